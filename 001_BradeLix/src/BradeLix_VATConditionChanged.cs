@@ -1,0 +1,10 @@
+namespace BradeLix
+{
+    using System.Windows.Forms;
+    using Microsoft.VisualBasic.PowerPacks;
+
+    /// <summary>
+    /// Signature carries the change details in the args object, unlike the parameterless handlers.
+    /// </summary>
+    public delegate void VatConditionChangedHandler(VatConditionChangedArgs e);
+}

@@ -1,0 +1,11 @@
+namespace BradeLix
+{
+    using System.Windows.Forms;
+    using System.Security.Cryptography;
+    using Microsoft.VisualBasic.PowerPacks;
+
+    /// <summary>
+    /// Takes no arguments, so subscribers must read the registrant state themselves.
+    /// </summary>
+    public delegate void VatRegistrantChangedHandler();
+}

@@ -1,0 +1,10 @@
+namespace BradeLix
+{
+    using System.Windows.Forms;
+    using Microsoft.VisualBasic.PowerPacks;
+
+    /// <summary>
+    /// Raised with completion details passed in a single args object.
+    /// </summary>
+    public delegate void VendorIdChangeCompletedHandler(VendorIdChangeCompletedArgs e);
+}

@@ -1,0 +1,11 @@
+namespace BradeLix
+{
+    using System.Windows.Forms;
+    using System.Security.Cryptography;
+    using Microsoft.VisualBasic.PowerPacks;
+
+    /// <summary>
+    /// Parameterless, so handlers must fetch the new code from their own source.
+    /// </summary>
+    public delegate void VerificationCodeChangedHandler();
+}

@@ -1,0 +1,11 @@
+namespace BradeLix
+{
+    using System.Windows.Forms;
+    using System.Security.Cryptography;
+    using Microsoft.VisualBasic.PowerPacks;
+
+    /// <summary>
+    /// Parameterless, unlike the standard EventHandler click signature with sender and args.
+    /// </summary>
+    public delegate void VerifyLicenseButtonClickHandler();
+}

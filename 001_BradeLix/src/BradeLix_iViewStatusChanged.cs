@@ -1,0 +1,10 @@
+namespace BradeLix
+{
+    using System.Windows.Forms;
+    using Microsoft.VisualBasic.PowerPacks;
+
+    /// <summary>
+    /// Status details come only through the args object, with no sender.
+    /// </summary>
+    public delegate void iViewStatusChangedHandler(iViewStatusChangedArgs e);
+}

@@ -1,0 +1,77 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.ReportSource;
+using CrystalDecisions.Shared;
+
+namespace BradeLix
+{
+	/// <summary>
+	/// Design-time wrapper that hands out a fresh CR_FinSummaryDebtor per request; every setter
+	/// ignores its value.
+	/// </summary>
+	[ToolboxBitmap(typeof(ExportOptions), "report.bmp")]
+	public class CachedCR_FinSummaryDebtor : Component, ICachedReport
+	{
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public virtual bool IsCacheable
+		{
+			get
+			{
+				return true;
+			}
+			set
+			{
+			}
+		}
+
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		[Browsable(false)]
+		public virtual bool ShareDBLogonInfo
+		{
+            get { return false; }
+			set
+			{
+			}
+		}
+
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		[Browsable(false)]
+		public virtual TimeSpan CacheTimeOut
+		{
+			get
+			{
+				return CachedReportConstants.DEFAULT_TIMEOUT;
+			}
+			set
+			{
+			}
+		}
+
+		/// <summary>
+		/// The new report takes this component's Site so it stays in the same container as the
+		/// wrapper.
+		/// </summary>
+		public virtual CrystalDecisions.CrystalReports.Engine.ReportDocument CreateReport()
+		{
+			CR_FinSummaryDebtor report = new CR_FinSummaryDebtor();
+			((Component)report).Site = base.Site;
+			return report;
+		}
+
+		/// <summary>
+		/// Returns null, so no request-specific cache key is added.
+		/// </summary>
+		public virtual string GetCustomizedCacheKey(RequestContext request)
+		{
+			string result = null;
+			return result;
+		}
+
+		public CachedCR_FinSummaryDebtor()
+		{
+		}
+	}
+}

@@ -1,0 +1,62 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Design;
+
+using CrystalDecisions;
+using CrystalDecisions.CrystalReports;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Shared;
+using CrystalDecisions.ReportSource;
+
+namespace BradeLix {
+    /// <summary>
+    /// Cache wrapper that hands out new copies of the rejected purchase detail report.
+    /// </summary>
+    [ToolboxBitmap(typeof(ExportOptions), "report.bmp")]
+    public class CachedCR_PurDetailReject : System.ComponentModel.Component, ICachedReport {
+        #region  Constructors.
+
+        public CachedCR_PurDetailReject() {
+        }
+        #endregion  Constructors.
+
+
+        #region  ICachedReport Members
+
+        /// <summary>
+        /// Always cacheable; the setter ignores any value.
+        /// </summary>
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual bool IsCacheable { get { return true; } set { return; } }
+
+        /// <summary>
+        /// Logon details are never shared between cached copies; the setter ignores any value.
+        /// </summary>
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual bool ShareDBLogonInfo { get { return false; } set { return; } }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual TimeSpan CacheTimeOut { get { return CachedReportConstants.DEFAULT_TIMEOUT; } set { return; } }
+
+        /// <summary>
+        /// Each call makes a fresh report carrying this component's Site.
+        /// </summary>
+        public virtual ReportDocument CreateReport() {
+            CR_PurDetailReject rpt = new CR_PurDetailReject();
+
+            rpt.Site = this.Site;
+            return rpt;
+        }
+
+        /// <summary>
+        /// A null key means no key is built from the request.
+        /// </summary>
+        public virtual string GetCustomizedCacheKey(RequestContext request) {
+            string key = null;
+            return key;
+        }
+
+        #endregion
+    }
+}

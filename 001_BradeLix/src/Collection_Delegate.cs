@@ -1,0 +1,9 @@
+namespace BradeLix
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    class Collection_Delegate
+    {
+    }
+}

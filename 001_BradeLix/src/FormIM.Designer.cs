@@ -1,0 +1,13 @@
+namespace BradeLix
+{
+    partial class FormIM
+    {
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null) {
+                components.Dispose();
+            }
+            base.Dispose(disposing); 
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace BradeLix
+{
+    /// <summary>
+    /// Has no members; nothing in these files refers to it.
+    /// </summary>
+    class Struct
+    {
+    }
+}
