@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using QuanLyNhaThuoc_.Properties;
-using QalepLib;
 using Microsoft.Win32;
 using System.Net.NetworkInformation;  // for NIC (Network Interface Card)
 

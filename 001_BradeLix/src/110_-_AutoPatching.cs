@@ -2,13 +2,8 @@ using System;
 using System.Windows.Forms;
 using Npgsql;
 using NpgsqlTypes;
-using ExecQuery = BradeLix.QryResult.ExecQuery;
 using BradeLix;
-using Microsoft.Office.Interop.Excel;
 using CrystalDecisions.Shared;
-using ATSoft.Highcharts;
-using ATSoft.Highcharts.Events;
-using ATSoft.Highcharts.Enums;
 
 namespace BradeLix
 {

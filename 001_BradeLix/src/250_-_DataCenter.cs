@@ -2,13 +2,10 @@ using System;
 using System.Windows.Forms;
 using Npgsql;
 using NpgsqlTypes;
-using ExecQuery = BradeLix.QryResult.ExecQuery;
 using Microsoft.Win32;
 using System.ServiceProcess;
-using Microsoft.Office.Interop.Excel;
 using System.Windows.Forms.DataVisualization.Charting;
 using Microsoft.VisualBasic;
-using DGVProps = BradeLix.DataGridViewProperties;
 
 namespace BradeLix
 {

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Npgsql;
 using NpgsqlTypes;
-using ExecQuery = BradeLix.QryResult.ExecQuery;
 
 namespace BradeLix
 {

@@ -1,7 +1,6 @@
 namespace BradeLix
 {
     using System.Windows.Forms;
-    using Microsoft.VisualBasic.PowerPacks;
 
     /// <summary>
     /// Signature carries the change details in the args object, unlike the parameterless handlers.

@@ -2,7 +2,6 @@ namespace BradeLix
 {
     using System.Windows.Forms;
     using System.Security.Cryptography;
-    using Microsoft.VisualBasic.PowerPacks;
 
     /// <summary>
     /// Takes no arguments, so subscribers must read the registrant state themselves.

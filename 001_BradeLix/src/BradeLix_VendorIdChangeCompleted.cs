@@ -1,7 +1,6 @@
 namespace BradeLix
 {
     using System.Windows.Forms;
-    using Microsoft.VisualBasic.PowerPacks;
 
     /// <summary>
     /// Raised with completion details passed in a single args object.

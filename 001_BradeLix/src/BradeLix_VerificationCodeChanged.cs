@@ -2,7 +2,6 @@ namespace BradeLix
 {
     using System.Windows.Forms;
     using System.Security.Cryptography;
-    using Microsoft.VisualBasic.PowerPacks;
 
     /// <summary>
     /// Parameterless, so handlers must fetch the new code from their own source.

@@ -2,7 +2,6 @@ namespace BradeLix
 {
     using System.Windows.Forms;
     using System.Security.Cryptography;
-    using Microsoft.VisualBasic.PowerPacks;
 
     /// <summary>
     /// Parameterless, unlike the standard EventHandler click signature with sender and args.

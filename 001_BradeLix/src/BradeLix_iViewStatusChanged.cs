@@ -1,7 +1,6 @@
 namespace BradeLix
 {
     using System.Windows.Forms;
-    using Microsoft.VisualBasic.PowerPacks;
 
     /// <summary>
     /// Status details come only through the args object, with no sender.

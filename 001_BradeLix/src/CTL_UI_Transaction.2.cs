@@ -1,6 +1,5 @@
 using System;
 
-using TransactionType = BradeLix.UTIL_Transaction.TransactionType;
 
 namespace BradeLix {
     public partial class CTL_UI_Transaction : CTL_BASE_DB {

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
-using LogOnOffControl;
 using Microsoft.Win32;
 using System.Management;
-using PostgresDbLib;
 
 namespace BradeLix
 {

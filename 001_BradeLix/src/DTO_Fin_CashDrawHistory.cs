@@ -1,7 +1,5 @@
 using System.Data;
 
-using ProUtility;
-using VOTools;
 
 namespace BradeLix
 {

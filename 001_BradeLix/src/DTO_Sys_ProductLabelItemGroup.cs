@@ -1,7 +1,5 @@
 using System.Data;
 
-using VOTools;
-using ProUtility;
 
 namespace BradeLix
 {

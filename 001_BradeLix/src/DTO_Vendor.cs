@@ -3,7 +3,6 @@ using System.Security.Cryptography;
 using Npgsql;
 using NpgsqlTypes;
 using System.Data;
-using DBConnection;
 
 namespace BradeLix
 {

@@ -1,6 +1,5 @@
 namespace BradeLix
 {
-    using Microsoft.VisualBasic.PowerPacks;
     using Npgsql;
     using System;
     using System.Data;

@@ -5,7 +5,6 @@ namespace BradeLix {
     using System.Drawing;
     using System.Windows.Forms;
     using Npgsql;
-    using Excel = Microsoft.Office.Interop.Excel; 
     using CrystalDecisions.CrystalReports.Engine;
     using CrystalDecisions.Shared;
     using Microsoft.Win32;

@@ -3,9 +3,7 @@ namespace BradeLix
     using CrystalDecisions.CrystalReports.Engine;
     using CrystalDecisions.Shared;
     using CrystalDecisions.Windows.Forms;
-    using DriveInfoEx;
     using Microsoft.VisualBasic;
-    using Microsoft.VisualBasic.PowerPacks;
     using Npgsql;
     using System;
     using System.ComponentModel;

@@ -1,4 +1,3 @@
-using BradeLix.ClassFile;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using Excel = Microsoft.Office.Interop.Excel;
 using System.Data;
 using Npgsql;
 using System.Data.OleDb;

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using Microsoft.Office.Interop.Excel;
 using NpgsqlTypes;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;

@@ -10,12 +10,7 @@ using System.Text;
 using System.Windows.Forms;
 using Npgsql;
 using NpgsqlTypes;
-using DriveInfoEx;
-using Microsoft.VisualBasic.PowerPacks.Printing;
 using Microsoft.Win32;
-using AppManage;
-using DBConnection;
-using DBData;
 
 #endregion
 

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using ExtensionFunctions; // note : string.Truncate()
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using Npgsql;

@@ -5,14 +5,11 @@ using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 using System.IO.Ports;
-using Microsoft.Office.Interop.Excel;
 using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
-using ProjectInterface;
 using Npgsql;
 using NpgsqlTypes;
-using Microsoft.VisualBasic.PowerPacks;
 
 namespace BradeLix
 {

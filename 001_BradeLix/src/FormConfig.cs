@@ -9,7 +9,6 @@ namespace BradeLix {
 	using System.Drawing.Printing;
 
 	using BradeLix.Properties;
-	using Utility;
 
 	public partial class FormConfig : UI_Screen {
 

@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms.PowerPacks;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Printing;

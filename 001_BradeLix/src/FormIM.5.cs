@@ -5,15 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using QubitERP.FrameWork.UTILITIES;
-using QubitERP.FrameWork.DAL;
-using QubitERP.FrameWork.CONTROL;
-using QubitERP.FrameWork.CORE;
-using QubitERP.FrameWork.DTO;
-using QubitERP.FrameWork.VO;
-using QubitERP.FrameWork.BL;
-using QubitERP.FrameWork.LOG;
-using QubitERP.FrameWork.REP;
 
 namespace BradeLix
 {

@@ -3,8 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using BradeLix.UTIL.Interface;
-using BradeLix.UTIL.DataObjects;
 
 namespace BradeLix {
   public partial class FormItem : UI_Screen {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using BradeLix.ComboListDataControl;
 namespace BradeLix
 {
 	public partial class FormItem : UI_Screen

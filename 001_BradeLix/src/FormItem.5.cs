@@ -3,12 +3,10 @@ using System.Linq;
 using System.Data;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using Microsoft.VisualBasic.PowerPacks.Printing;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace BradeLix
 {

@@ -5,14 +5,8 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using NpgsqlTypes;
 using Npgsql;
-using BradeLix.CDT;
-using BradeLix.VO;
-using BradeLix.BOM;
-using BradeLix.Supplier;
-using BradeLix.iLink;
 using Microsoft.Win32;
 using System.Reflection;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace BradeLix
 {

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 
-using Excel = Microsoft.Office.Interop.Excel;
 using NpgsqlTypes;
 
 namespace BradeLix

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Npgsql;
-using DataThai;
 
 namespace BradeLix {
 	public partial class FormPOS : UI_Screen {

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using DriveInfo;
 using System.Linq;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
@@ -18,8 +17,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Design;
 using System.Drawing.Text;
 using System.Drawing.Printing;
-using BradeLix.VO;
-using BradeLix.UI;
 
 namespace BradeLix {
     public partial class FormPOS : UI_Screen {

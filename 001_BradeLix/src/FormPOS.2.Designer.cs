@@ -4,8 +4,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.IO.Ports;
 using System.Windows.Forms;
-using Microsoft.VisualBasic.PowerPacks;
-using BradeLix.POCL_Component;
 
 namespace BradeLix
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Npgsql;
 
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace BradeLix
 {

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
-using Crystal = CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using BradeLix.Properties;
 

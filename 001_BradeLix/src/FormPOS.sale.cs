@@ -4,10 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 // Modules NameSpace
-using BradeLix.Report;
 
 // Microsoft Office NameSpace
-using Excel = Microsoft.Office.Interop.Excel;
 
 
 namespace BradeLix

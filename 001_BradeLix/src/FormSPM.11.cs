@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Npgsql;
 using CrystalDecisions.Shared;
 using CrystalDecisions.Windows.Forms;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace BradeLix
 {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using NpgsqlTypes;
 
-using Excel = Microsoft.Office.Interop.Excel;
 using CrystalDecisions.Shared;
 
 namespace BradeLix

@@ -7,7 +7,6 @@ namespace BradeLix
     using System.Drawing;
     using System.Resources;
     using System.Windows.Forms;
-    using _Excel = Microsoft.Office.Interop.Excel;
 
     public partial class FormSPM : UI_Screen
     {

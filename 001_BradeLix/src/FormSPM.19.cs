@@ -1,6 +1,5 @@
 namespace BradeLix
 {
-    using BradeLix.Warehouse;
     using Npgsql;
     using System;
     using System.Collections.Generic;

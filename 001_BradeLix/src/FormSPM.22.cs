@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
-using Excel = Microsoft.Office.Interop.Excel;
 #endregion
 
 namespace BradeLix

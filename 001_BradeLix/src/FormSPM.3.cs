@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using DataUtil;
-using CustomControlUtilities;
 namespace BradeLix
 {
     public partial class FormSPM : UI_Screen

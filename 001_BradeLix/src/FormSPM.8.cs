@@ -1,16 +1,13 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using BradeLix.Report;
 using Npgsql;
 using NpgsqlTypes;
 using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.Shared;
 using System.Drawing.Imaging;
-using Microsoft.VisualBasic.PowerPacks.Printing;
 using System.IO.Ports;
 using BradeLix.Properties;
-using BradeLix.Etax;
 using CrystalDecisions.CrystalReports.Engine;
 
 namespace BradeLix

@@ -6,7 +6,6 @@ using System.Globalization;
 using Config = BradeLix.APP_Config;
 
 using Npgsql;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace BradeLix
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using BradeLix.Model;
 using System.Drawing;
 
 namespace BradeLix

@@ -2,10 +2,7 @@ using System;
 using System.Windows.Forms;
 using Npgsql;
 using NpgsqlTypes;
-using ExecQuery = BradeLix.QryResult.ExecQuery;
 using Microsoft.Win32;
-using UACHelper;
-using Microsoft.Office.Interop.Excel;
 
 namespace BradeLix
 {

@@ -1,11 +1,8 @@
 using System.Windows.Forms;
 using System.Net.NetworkInformation;   // for NIC (Network Interface Card)
 using Microsoft.Win32;
-using LogOnOffControl;
 using CrystalDecisions.CrystalReports.Engine;
 using Npgsql;
-using ImageProcessing;
-using AlertSystem;
 
 namespace BradeLix
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Npgsql;
 using NpgsqlTypes;
-using ExecQuery = BradeLix.QryResult.ExecQuery;
 
 namespace BradeLix
 {

@@ -3,9 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using QBPrint;
-using BradeLix.DTO;
-using BradeLix.MsgBox;
 
 namespace BradeLix
 {

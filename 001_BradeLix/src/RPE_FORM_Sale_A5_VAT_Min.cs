@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 
-using ProUtility;
 
 namespace BradeLix
 {

@@ -1,5 +1,3 @@
-using BradeLix.ProController;
-using ProUtility;
 using CrystalDecisions.CrystalReports;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Windows.Forms;

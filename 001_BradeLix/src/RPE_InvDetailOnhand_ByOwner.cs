@@ -1,7 +1,6 @@
 using System;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using MsgBox = System.Windows.Forms.MessageBox;
 
 namespace BradeLix
 {

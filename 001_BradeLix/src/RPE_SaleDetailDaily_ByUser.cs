@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace BradeLix
 {

@@ -2,13 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 
-using BradeLix.RPT;
-using BradeLix.RPE_SALE;
-using BradeLix.RPE_PUR;
-using BradeLix.RPE_INV;
-using BradeLix.RPE_FIN;
-using BradeLix.RPE_MTN;
-using BradeLix.RPE_PMS;
 
 using CrystalDecisions.Shared;
 using Npgsql;

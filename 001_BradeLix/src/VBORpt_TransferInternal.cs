@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Xml.XPath;
-using Microsoft.Office.Interop.Excel;
 
 namespace BradeLix
 {

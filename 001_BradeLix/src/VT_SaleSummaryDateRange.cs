@@ -1,4 +1,3 @@
-using MFCommon;
 
 namespace BradeLix
 {

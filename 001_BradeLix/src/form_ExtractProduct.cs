@@ -4,13 +4,6 @@ namespace BradeLix {
 	using System.Drawing;
 	using System.Windows.Forms;
 	using Npgsql;
-	using DbConn;
-	using DbUtil;
-	using DbInit;
-	using DbOwner;
-	using DbInv;
-	using DbMfg;
-	using VoPos;
 
 	/// <summary>
 	/// This form lists one set's stocked lots and locations and previews the components it would

@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Globalization;
 using System.Runtime.CompilerServices;
-using DrivesClass;
 using Npgsql;
-using ConditionTools;
 
 namespace BradeLix
 {

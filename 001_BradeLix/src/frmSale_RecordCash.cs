@@ -3,7 +3,6 @@
 using System;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
-using Excel = Microsoft.Office.Interop.Excel;
 
 
 #endregion

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Npgsql;
 using System.Data;
 using System.Globalization;
-using DriveInfoEx;
 
 namespace Database_Upgrade_to_4_1
 {

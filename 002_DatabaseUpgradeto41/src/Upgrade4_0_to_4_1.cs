@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using AdvanceDataORM; using AdvanceUtilities; using DialogUtilities; using IOUtilities; using VELLAVANDataClass;
 
 namespace Database_Upgrade_to_4_1
 {
