@@ -1,0 +1,22 @@
+// Stands in for the Crystal Reports report source types (CrystalDecisions.ReportSource): the
+// interface of the cached report factories the program declares.
+using System;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Shared;
+
+namespace CrystalDecisions.ReportSource
+{
+    public interface ICachedReport
+    {
+        bool IsCacheable { get; set; }
+        bool ShareDBLogonInfo { get; set; }
+        TimeSpan CacheTimeOut { get; set; }
+        ReportDocument CreateReport();
+        string GetCustomizedCacheKey(RequestContext request);
+    }
+
+    public static class CachedReportConstants
+    {
+        public static readonly TimeSpan DEFAULT_TIMEOUT = TimeSpan.FromMinutes(10);
+    }
+}
