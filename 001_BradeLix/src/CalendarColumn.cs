@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace BradeLix
@@ -31,21 +32,30 @@ namespace BradeLix
             get { return typeof(DateTime); }
         }
 
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+        {
+            if (formattedValue is string && ((string)formattedValue).Length == 0) return null;
+            return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+        }
+
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // Mono's text box cell would put its own text box in place of the date picker.
+            if (Type.GetType("Mono.Runtime") == null) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             CalendarEditingControl control = (CalendarEditingControl)this.DataGridView.EditingControl;
             object value = this.GetValue(rowIndex);
-            control.SetValue(value is DateTime ? (DateTime)value : DateTime.Now.Date);
+            control.SetValue(value);
         }
     }
 
     /// <summary>
-    /// The date picker that edits a CalendarCell. Only a date the user picks marks the cell dirty.
+    /// The date picker that edits a CalendarCell. Only a date the user picks marks the cell dirty;
+    /// an empty cell shows today's date but gives back an empty value until a date is picked.
     /// </summary>
     public class CalendarEditingControl : DateTimePicker, IDataGridViewEditingControl
     {
         private bool isSettingValue = false;
+        private bool hasDate = false;
 
         public CalendarEditingControl()
         {
@@ -55,10 +65,11 @@ namespace BradeLix
         /// <summary>
         /// Shows the cell's date without counting it as a change.
         /// </summary>
-        public void SetValue(DateTime value)
+        public void SetValue(object value)
         {
+            hasDate = value is DateTime;
             isSettingValue = true;
-            this.Value = value;
+            this.Value = hasDate ? (DateTime)value : DateTime.Now.Date;
             isSettingValue = false;
             EditingControlValueChanged = false;
         }
@@ -71,7 +82,7 @@ namespace BradeLix
 
         public object EditingControlFormattedValue
         {
-            get { return this.Value.ToShortDateString(); }
+            get { return hasDate ? this.Value.ToShortDateString() : string.Empty; }
             set
             {
                 DateTime date;
@@ -125,6 +136,7 @@ namespace BradeLix
         {
             base.OnValueChanged(eventargs);
             if (isSettingValue) return;
+            hasDate = true;
             EditingControlValueChanged = true;
             if (EditingControlDataGridView != null) EditingControlDataGridView.NotifyCurrentCellDirty(true);
         }
