@@ -13,6 +13,7 @@ namespace BradeLix
     public enum SignedNumber      { AllSign, Positive, Negative }
     public enum ScaleComparison   { Same, Smaller, Larger }
     public enum ShiftDirection    { Up, Down }
+    public enum ItemDataFormat    { Separator, Year2Digits, Year4Digits, Month, Day, RunningNumber, DescribeText }
     /// <summary>
     /// Values start at 1; All is 5 and stands for every row rather than a single flag.
     /// </summary>

@@ -26,7 +26,7 @@ namespace BradeLix
     /// </summary>
     public enum InvoiceStatus        { Opened, Sold, Cancelled, AllStatus = 9 }
     public enum RefundStatus         { Opened, Posted }
-    public enum JoinType             { Inner, Left, Right }
+    public enum JoinType             { Inner, Left, Right, INNER = Inner, INNER_JOIN = Inner, InnerJoin = Inner, inner = Inner, Join = Inner, JoinTypeInner = Inner, None = Inner, LEFT = Left, LeftJoin = Left, Left_Join = Left, LEFT_OUTER = Left, JoinLeft = Left }
     /// <summary>
     /// Selects which price field to use; the net variants match the NetUnitPrice fields of
     /// ProductReceiptInformation.

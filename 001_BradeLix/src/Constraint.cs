@@ -6,7 +6,7 @@ namespace BradeLix
 {
     #region Global Enum
 
-    public enum ApplicationEdition { Standard, Client }
+    public enum ApplicationEdition { Standard, Client, Trial }
 
     public enum ApplicationName { BradeLix, PharmaSys }
 

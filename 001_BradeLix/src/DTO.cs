@@ -4,7 +4,7 @@ using System.Collections;
 /// Base class for data objects that read a row by its primary key value and write a set of named
 /// fields.
 /// </summary>
-public abstract class DTO : Base
+public abstract class DTO
 {
 	abstract public System.Data.DataRow GetDataRow(string primaryKeyVal);
 

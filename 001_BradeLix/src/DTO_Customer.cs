@@ -51,8 +51,8 @@ namespace BradeLix
         public PriceSource GetPriceSourceType(string customerId)
         {
             // Only "Q", case-insensitive, means BySaleQuantity. Any other value, including empty,
-            // maps to ByItem.
-            return (get_field_value_string("price_source", "customer_id", customerId).ToUpper() == "Q") ? PriceSource.BySaleQuantity : PriceSource.ByItem;
+            // maps to ByCustomerType.
+            return (get_field_value_string("price_source", "customer_id", customerId).ToUpper() == "Q") ? PriceSource.BySaleQuantity : PriceSource.ByCustomerType;
         }
 
         public bool SetAllergicRecords(string customerId, string value)

@@ -178,9 +178,9 @@ namespace BradeLix
             if (dt.Rows.Count > 0)
             {
                 if (UTIL_Data.ToBoolean(dt.Rows[0]["is_suppress"]) == true)
-                    result = FindItemResult.Suppressed;
+                    result = FindItemResult.FoundNonActive;
                 else
-                    result = FindItemResult.Active;
+                    result = FindItemResult.FoundActive;
             }
             
             return result;

@@ -91,7 +91,7 @@ namespace BradeLix
 		
 		public OrderType GetEnumOrderType(string poNo)
 		{
-			return ((this.get_field_value_string("order_type", "po_no", poNo).ToUpper() == "C") ? (OrderType.Consignment) : (OrderType.Normal));
+			return ((this.get_field_value_string("order_type", "po_no", poNo).ToUpper() == "C") ? (OrderType.Consignment) : (OrderType.Purchase));
 		}
 		
 		

@@ -87,7 +87,7 @@ namespace BradeLix
                 // lowerRow is the neighbour in the direction of the shift, above for shiftUp and
                 // below otherwise. It is not bounds-checked here, so an index outside the grid
                 // throws and lands in the empty catch below.
-                int lowerRow = rowIndex + ((shiftDirection == ShiftDirection.shiftUp) ? -1 : 1);
+                int lowerRow = rowIndex + ((shiftDirection == ShiftDirection.Up) ? -1 : 1);
                 try
                 {
                     DTO_InvoiceFooter invFooter = new DTO_InvoiceFooter();

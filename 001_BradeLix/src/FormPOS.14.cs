@@ -69,7 +69,7 @@ namespace BradeLix {
 				// Only "R" and "A", in any case, are known modes. Any other value gives None,
 				// which takes the else branch below and reads the stored row_discount as an
 				// amount.
-				DiscountMode rowDiscountMode = (discountMode == "R") ? DiscountMode.ByRate : (discountMode == "A") ? DiscountMode.ByAmount : DiscountMode.None;
+				DiscountMode rowDiscountMode = (discountMode == "R") ? DiscountMode.ByRate : (discountMode == "A") ? DiscountMode.ByAmount : DiscountMode.NotSet;
 				decimal discountRate = 0;
 				decimal discountAmount = 0;
 

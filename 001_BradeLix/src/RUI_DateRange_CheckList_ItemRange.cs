@@ -1456,7 +1456,7 @@ namespace BradeLix
 
 			// When the sort selector is hidden, the report is always ordered by item code,
 			// whatever radSort2 shows.
-			rv.ReportOrderBy = isShowSortSelector ? (radSort2.Checked ? OrderBy.ItemName : OrderBy.ItemCode) : OrderBy.ItemCode;
+			rv.ReportOrderBy = isShowSortSelector ? (radSort2.Checked ? OrderBy.TradeName : OrderBy.ItemCode) : OrderBy.ItemCode;
 			rv.SelectedIds = make_selected_items_array();
 			rv.FromDateTime = dtpFromDate.Value;
 			rv.ToDateTime = dtpToDate.Value;

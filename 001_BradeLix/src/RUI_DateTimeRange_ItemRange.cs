@@ -1049,7 +1049,7 @@ namespace BradeLix
 
             // When the sort selector is hidden, the report is always ordered by item code,
             // whatever radSort2 shows.
-            rptView.ReportOrderBy = isShowSortSelector ? (radSort2.Checked ? OrderBy.ByTradeName : OrderBy.ByItemCode) : OrderBy.ByItemCode;
+            rptView.ReportOrderBy = isShowSortSelector ? (radSort2.Checked ? OrderBy.TradeName : OrderBy.ItemCode) : OrderBy.ItemCode;
 
             rptView.Show();
         }

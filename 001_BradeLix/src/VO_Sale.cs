@@ -1160,7 +1160,7 @@ namespace BradeLix
 
 				if (!dTO_Sal_Invoice.SetDiscountAmount(invoiceNo, discountAmount)) result = false;
 				if (!dTO_Sal_Invoice.SetDiscountRate(invoiceNo, discountRate)) result = false;
-				if (!dTO_Sal_Invoice.SetDiscountMode(invoiceNo, discountRate != 0 ? DiscountMode.ByRate : DiscountMode.NoDiscount)) result = false;
+				if (!dTO_Sal_Invoice.SetDiscountMode(invoiceNo, discountRate != 0 ? DiscountMode.ByRate : DiscountMode.NotSet)) result = false;
 
 				if (!Step1_RebuildInvoiceAmount(invoiceNo)) result = false;
 				if (!Step2_RebuildAllNetCurrencyOfInvoiceDetailAfterInvoiceDiscount(invoiceNo)) result = false;
@@ -1190,7 +1190,7 @@ namespace BradeLix
 
 				if (!dTO_Sal_Invoice.SetDiscountAmount(invoiceNo, discountAmount)) result = false;
 				if (!dTO_Sal_Invoice.SetDiscountRate(invoiceNo, discountRate)) result = false;
-				if (!dTO_Sal_Invoice.SetDiscountMode(invoiceNo, discountAmount != 0 ? DiscountMode.ByAmount : DiscountMode.NoDiscount)) result = false;
+				if (!dTO_Sal_Invoice.SetDiscountMode(invoiceNo, discountAmount != 0 ? DiscountMode.ByAmount : DiscountMode.NotSet)) result = false;
 
 				if (!Step1_RebuildInvoiceAmount(invoiceNo)) result = false;
 				if (!Step2_RebuildAllNetCurrencyOfInvoiceDetailAfterInvoiceDiscount(invoiceNo)) result = false;

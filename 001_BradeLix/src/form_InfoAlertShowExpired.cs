@@ -35,7 +35,7 @@ namespace BradeLix {
             // as current as its last recheck.
             DataTable dt = dto.GetJoinDataTable(new string[] { "inv_item" },
                                                 new string[] { "item_code", "item_code" },
-                                                new TableQuery.JoinType[] { TableQuery.JoinType.JOIN },
+                                                new JoinType[] { JoinType.Inner },
                                                 new string[] { "a.item_code", "b.trade_name", "a.lot_no", "a.mfg_lot_no", "a.lot_expire_date" },
                                                 "a.is_expired_alert AND NOT b.is_suppress",
                                                 new string[] { "a.item_code", "a.lot_no" });

@@ -240,7 +240,7 @@ namespace Database_Upgrade_to_4_1
         }
 
         /// <summary>
-        /// The Poor edition always uses localhost; other editions read the host from the registry
+        /// The Standard edition always uses localhost; other editions read the host from the registry
         /// and store the configured default the first time.
         /// </summary>
         public static string GetDbHost()
@@ -248,7 +248,7 @@ namespace Database_Upgrade_to_4_1
             string Result = string.Empty;
 
             // for poor
-            if (APP_Config.Edition == ApplicationEdition.Poor)
+            if (APP_Config.Edition == ApplicationEdition.Standard)
             {
                 Result = @"localhost";
             }
