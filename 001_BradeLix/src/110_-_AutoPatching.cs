@@ -45,11 +45,7 @@ namespace BradeLix
     public delegate void SAL_OpenPageGoodsReturnHandler();
     public delegate void ReceiveAlertAcceptHandler();
     public delegate void ReceiveAlertCancelHandler();
-    public delegate void InfoAlert_CheckProductsExpiredStepHandler();
-    public delegate void InfoAlert_CheckReorderPointStepHandler();
     public delegate void InfoAlert_ConditionChangedHandler();
-    public delegate void InfoAlert_StartCheckProductsExpiredHandler();
-    public delegate void InfoAlert_StartCheckReorderPointHandler();
     public delegate void InvoiceRowDrugLabelStatusChangedHandler(InvoiceRowDrugLabelStatusChangedArgs e);
     public delegate void PriceSourceChangedHandler(PriceSourceChangedArgs e);
     public delegate void ProductSettedHandler();
@@ -71,7 +67,6 @@ namespace BradeLix
     public delegate void LoginValidHandler();
     public delegate void LoginInvalidHandler();
     public delegate void RowsNumberChangedHandler();
-    public delegate void ConnectionErrorHandler();
     public delegate void SwitchUserValidHandler();
     public delegate void SwitchUserInValidHandler();
     public delegate void PageAuthorityChangedHandler(PageAuthorityChangedArgs e);
@@ -114,10 +109,6 @@ namespace BradeLix
     public delegate void ProductLabelPrinterChangedHandler();
 
     // ... Page BACKUP	............................................
-    public delegate void BackupCompletedHandler();
-    public delegate void BackupCloseCompletedHandler();
-    public delegate void RestoreCompletedHandler();
-    public delegate void RestoreCloseCompletedHandler();
 
     // ... Page HELP	................................................
     public delegate void GuideClosedHandler();
