@@ -135,15 +135,6 @@ namespace BradeLix
         public string Attribute;
     }
 
-    public struct IServiceLicenseInfo
-    {
-        public string LicenseId;
-        public string BranchName;
-        public string CurrentIp;
-        public DateTime OnlineDateTime;
-        public bool Online;
-    }
-
     public enum IServiceTestLicenseResult { InvalidConnection, Active, Cancel, NoRegistered }
 
     public enum IServiceAuthenticationResult { NotConnected, Allow, NotAllow, Invalid }
