@@ -22,16 +22,14 @@ namespace Database_Upgrade_to_4_1
         {
             Upgrade4_0_to_4_1 instance = new Upgrade4_0_to_4_1();
             instance.DatabaseName = tbDBName.Text;
-            instance.Connection.Host = tbDBAddress.Text;
-            instance.Connection.Port = 5432;
-            instance.Connection.User = tbUser.Text;
-            instance.Connection.Password = tbPassword.Text;
             // The database name is set twice: DatabaseName is used for the existence check,
-            // Connection.Database for the actual connection.
-            instance.Connection.Database = tbDBName.Text;
+            // the connection for the upgrade itself.
+            instance.Connection = new Npgsql.NpgsqlConnection(UTIL_Database.GetDataConnectionString(tbDBAddress.Text, tbUser.Text, tbPassword.Text, tbDBName.Text));
+            instance.dbOpen();
 
             // Do shows its own success or error message, so the result is not used here.
             bool r = instance.Do();
+            instance.dbClose();
         }
 
         private void form_New_Shown(object sender, EventArgs e)
