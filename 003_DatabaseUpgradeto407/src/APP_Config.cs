@@ -78,6 +78,8 @@ namespace Database_Upgrade_to_4_0_7
           public static String PgServicePassword = "<PG_SERVICE_PASSWORD>";
 
           public static String PgSuperUser = "postgres";
+          // Capital letters and digits, at most 19: the registry "Access Code" keeps the password
+          // through SET_Encryption.EncryptionA, which carries nothing else (nor other key characters).
           public static String PgSuperPassword = "PGSUPERPASSWORD";
           public static String PgSuperPasswordEncryptKey = "PGSUPERPASSWORDENCRYPTKEY";
 
