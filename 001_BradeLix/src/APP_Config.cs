@@ -268,6 +268,10 @@ namespace BradeLix
           private static CultureInfo GetCulture(Calendar calendar)
           {
                CultureInfo culture = (CultureInfo)CultureInfo.GetCultureInfo("th-TH").Clone();
+               // Mono's th-TH takes only its Thai Buddhist calendar: there the Gregorian one comes
+               // with the invariant culture's formats.
+               if (!Array.Exists(culture.OptionalCalendars, c => c.GetType() == calendar.GetType()))
+                    culture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
                culture.DateTimeFormat.Calendar = calendar;
                return culture;
           }
