@@ -1,0 +1,160 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Npgsql;
+using Xunit;
+
+namespace BradeLix.Tests
+{
+    // The upgrade tools work on the database named bradelix (and its older names) of the local
+    // server, so their tests run alone, after the others, and put back a bradelix they find.
+    [CollectionDefinition("bradelix database", DisableParallelization = true)]
+    public class BradelixDatabaseCollection { }
+
+    internal static class UpgradeToolsSupport
+    {
+        internal static string Password;
+
+        /// <summary>
+        /// Sets the postgres password to the program's and stores it, encrypted, as the registry
+        /// "Access Code" the code reads, through the program's own setter. (The Standard edition
+        /// connects to localhost.)
+        /// </summary>
+        internal static void PrepareServer(string registrySubKey, string password, Func<string, bool> setAccessCode)
+        {
+            Password = password;
+            RunAsPostgres("psql", "-q", "-d", "postgres", "-c", "ALTER USER postgres PASSWORD '" + password + "'");
+            Microsoft.Win32.Registry.LocalMachine.CreateSubKey(registrySubKey).Close();
+            Assert.True(setAccessCode(password));
+        }
+
+        private static void RunAsPostgres(params string[] args)
+        {
+            var psi = new ProcessStartInfo("runuser", "-u postgres -- " + string.Join(" ", args.Select(a => "\"" + a.Replace("\"", "\\\"") + "\"")))
+            { UseShellExecute = false, RedirectStandardError = true };
+            using (var p = Process.Start(psi))
+            {
+                string err = p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                Assert.True(p.ExitCode == 0, err);
+            }
+        }
+
+        internal static NpgsqlConnection Open(string database)
+        {
+            var cn = new NpgsqlConnection("Host=localhost;Port=5432;Username=postgres;Password=" + Password + ";Database=" + database + ";Pooling=false");
+            cn.Open();
+            return cn;
+        }
+
+        internal static object Scalar(string database, string sql, params object[] values)
+        {
+            using (var cn = Open(database))
+            using (var cmd = new NpgsqlCommand(sql, cn))
+            {
+                for (int i = 0; i < values.Length; i++)
+                    cmd.Parameters.AddWithValue("p" + i, values[i]);
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        internal static void Execute(string database, string sql)
+        {
+            using (var cn = Open(database))
+            using (var cmd = new NpgsqlCommand(sql, cn))
+                cmd.ExecuteNonQuery();
+        }
+
+        internal static bool DatabaseExists(string name)
+        {
+            return Scalar("postgres", "SELECT count(*) FROM pg_database WHERE datname=@p0", name).ToString() != "0";
+        }
+
+        internal static void DropDatabase(string name)
+        {
+            Execute("postgres", "DROP DATABASE IF EXISTS \"" + name + "\" WITH (FORCE)");
+        }
+
+        internal static void CreateDatabase(string name, string fixture)
+        {
+            Execute("postgres", "CREATE DATABASE \"" + name + "\" ENCODING 'UTF8' TEMPLATE template0");
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            Execute(name, File.ReadAllText(Path.Combine(dir, "fixtures", fixture)));
+        }
+
+        /// <summary>
+        /// Renames a database of that name out of the way; Restore puts it back.
+        /// </summary>
+        internal static string MoveAside(string name)
+        {
+            if (!DatabaseExists(name))
+                return null;
+            NpgsqlConnection.ClearAllPools();
+            string keep = name + "_kept_" + Process.GetCurrentProcess().Id;
+            Scalar("postgres", "SELECT count(pg_terminate_backend(pid)) FROM pg_stat_activity WHERE datname=@p0", name);
+            Execute("postgres", "ALTER DATABASE \"" + name + "\" RENAME TO \"" + keep + "\"");
+            return keep;
+        }
+
+        internal static void Restore(string keep, string name)
+        {
+            DropDatabase(name);
+            if (keep != null)
+                Execute("postgres", "ALTER DATABASE \"" + keep + "\" RENAME TO \"" + name + "\"");
+        }
+
+        /// <summary>
+        /// Opens the window on a UI thread of its own, lets fill set its fields, clicks the button
+        /// and answers each message box the click shows (caption, text) from a timer. Returns the
+        /// boxes seen, as "caption|text".
+        /// </summary>
+        internal static List<string> Click(Func<Form> newForm, Action<Form> fill, string buttonName, Func<string, string, DialogResult> answer)
+        {
+            var seen = new List<string>();
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    Form form = newForm();
+                    var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                        {
+                            string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                            seen.Add(box.Text + "|" + text);
+                            box.DialogResult = answer(box.Text, text);
+                            box.Close();
+                        }
+                    };
+                    timer.Start();
+                    form.Show();
+                    Application.DoEvents(); // Load and Shown run before the user types
+                    fill(form);
+                    ((Button)form.Controls.Find(buttonName, true)[0]).PerformClick();
+                    timer.Stop();
+                    timer.Dispose();
+                    if (!form.IsDisposed)
+                        form.Close();
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (error != null)
+                throw new Exception("UI thread failed", error);
+            NpgsqlConnection.ClearAllPools();
+            return seen;
+        }
+    }
+}
