@@ -28,14 +28,7 @@ namespace BradeLix.Tests
         internal static void PrepareServer(string registrySubKey, string password, Func<string, bool> setAccessCode)
         {
             Password = password;
-            RunAsPostgres("psql", "-q", "-d", "postgres", "-c", "ALTER USER postgres PASSWORD '" + password + "'");
-            Microsoft.Win32.Registry.LocalMachine.CreateSubKey(registrySubKey).Close();
-            Assert.True(setAccessCode(password));
-        }
-
-        private static void RunAsPostgres(params string[] args)
-        {
-            var psi = new ProcessStartInfo("runuser", "-u postgres -- " + string.Join(" ", args.Select(a => "\"" + a.Replace("\"", "\\\"") + "\"")))
+            var psi = new ProcessStartInfo("runuser", "-u postgres -- psql -q -d postgres -c \"ALTER USER postgres PASSWORD '" + password + "'\"")
             { UseShellExecute = false, RedirectStandardError = true };
             using (var p = Process.Start(psi))
             {
@@ -43,6 +36,8 @@ namespace BradeLix.Tests
                 p.WaitForExit();
                 Assert.True(p.ExitCode == 0, err);
             }
+            Microsoft.Win32.Registry.LocalMachine.CreateSubKey(registrySubKey).Close();
+            Assert.True(setAccessCode(password));
         }
 
         internal static NpgsqlConnection Open(string database)
