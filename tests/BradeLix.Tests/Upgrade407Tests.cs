@@ -38,7 +38,7 @@ namespace BradeLix.Tests
         }
 
         [Fact]
-        public void VersionTwoDatabaseIsRenamedAndUpgradedTo407()
+        public void Pharmasys2DatabaseIsRenamedAndUpgradedTo407()
         {
             CreateDatabase("pharmasys2", "pharmasys_3_1.sql");
 
