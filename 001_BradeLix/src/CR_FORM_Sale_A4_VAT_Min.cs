@@ -1,0 +1,47 @@
+#pragma warning disable 1591
+
+namespace BradeLix
+{
+	/// <summary>
+	/// Crystal Report CR_FORM_Sale_A4_VAT_Min.
+	/// </summary>
+	public class CR_FORM_Sale_A4_VAT_Min : global::CrystalDecisions.CrystalReports.Engine.ReportClass
+	{
+		public CR_FORM_Sale_A4_VAT_Min()
+		{
+		}
+
+		public override string ResourceName
+		{
+			get
+			{
+				return "CR_FORM_Sale_A4_VAT_Min.rpt";
+			}
+			set
+			{
+			}
+		}
+
+		public override bool NewGenerator
+		{
+			get
+			{
+				return true;
+			}
+			set
+			{
+			}
+		}
+
+		public override string FullResourceName
+		{
+			get
+			{
+				return "BradeLix.CR_FORM_Sale_A4_VAT_Min.rpt";
+			}
+			set
+			{
+			}
+		}
+	}
+}
