@@ -12,6 +12,8 @@ namespace BradeLix
     /// </summary>
     public class DTO_Customer : DTO_BASE
     {
+        public const string TABLE_NAME = "sal_customer", CUSTOMER_ID = "customer_id", COMPANY_NAME = "company_name";
+
         public DTO_Customer()
             : base()
         {

@@ -10,6 +10,8 @@ namespace BradeLix
     /// </summary>
     public class DTO_Sal_Invoice : DTO_BASE
     {
+        public const string TABLE_NAME = "sal_invoice", INVOICE_NO = "invoice_no", CUSTOMER_ID = "customer_id", SELLING_DATE = "selling_date", NET_AMOUNT_INC_VAT = "net_amount_inc_vat";
+
         public DTO_Sal_Invoice()
         {
             this.TableName = "sal_invoice";

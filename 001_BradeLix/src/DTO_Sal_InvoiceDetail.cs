@@ -13,6 +13,8 @@ namespace BradeLix
     /// </summary>
     public class DTO_Sal_InvoiceDetail : DTO_BASE
     {
+        public const string LOT_NO = "lot_no", QTY = "qty", PENDING_QTY = "pending_qty";
+
         /// <summary>
         /// Set to true by the report builders when at least one printed row gets the VAT-exempt
         /// asterisk. The form reads it afterwards to decide whether to print the exemption note.
