@@ -1,0 +1,53 @@
+#!/bin/sh
+# Makes this machine's PostgreSQL what the program expects (run as root, Debian):
+# the postgres superuser password, the database bradelix made from schema.sql and seed.sql,
+# and the original backup (dbsetup/bradelix_original.backup) the program restores when it
+# finds no database.
+#   setup.sh                 all of it
+#   setup.sh --backup-only   password and backup file, no database bradelix
+set -e
+
+DIR=$(cd "$(dirname "$0")" && pwd)
+DB=bradelix
+PG_VERSION=15
+PG_PASSWORD=${BRADELIX_PG_PASSWORD:-"<PG_SUPER_PASSWORD>"}
+BACKUP_FILE="$DIR/bradelix_original.backup"
+WORK_DB=bradelix_original
+
+as_pg() { runuser -u postgres -- "$@"; }
+psql_pg() { as_pg psql -X -q -v ON_ERROR_STOP=1 "$@"; }
+
+if ! pg_lsclusters -h | grep -q "^$PG_VERSION  *main "; then
+    pg_createcluster "$PG_VERSION" main
+fi
+if ! pg_lsclusters -h | grep -q "^$PG_VERSION  *main .* online "; then
+    pg_ctlcluster "$PG_VERSION" main start
+fi
+
+echo "ALTER USER postgres PASSWORD :'pw';" | psql_pg -v pw="$PG_PASSWORD" -d postgres
+
+make_db() {
+    as_pg createdb -E UTF8 -T template0 "$1"
+    psql_pg -d "$1" -f "$DIR/schema.sql"
+    psql_pg -d "$1" -f "$DIR/seed.sql" >/dev/null
+}
+
+db_exists() {
+    [ "$(as_pg psql -X -At -d postgres -c "SELECT 1 FROM pg_database WHERE datname='$1'")" = 1 ]
+}
+
+if db_exists "$WORK_DB"; then as_pg dropdb "$WORK_DB"; fi
+make_db "$WORK_DB"
+as_pg pg_dump -Fc -b "$WORK_DB" > "$BACKUP_FILE.tmp"
+mv "$BACKUP_FILE.tmp" "$BACKUP_FILE"
+as_pg dropdb "$WORK_DB"
+echo "backup: $BACKUP_FILE"
+
+if [ "$1" != "--backup-only" ]; then
+    if db_exists "$DB"; then
+        echo "database $DB exists: left as it is"
+    else
+        make_db "$DB"
+        echo "database $DB created"
+    fi
+fi
