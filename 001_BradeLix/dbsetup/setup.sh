@@ -2,7 +2,8 @@
 # Makes this machine's PostgreSQL what the program expects (run as root, Debian):
 # the postgres superuser password, the database bradelix made from schema.sql and seed.sql,
 # and the original backup (dbsetup/bradelix_original.backup) the program restores when it
-# finds no database.
+# finds no database. The password is APP_Config.PgSuperPassword as the sources write it
+# (001's APP_Config, else 003's), or $BRADELIX_PG_PASSWORD when set.
 #   setup.sh                 all of it
 #   setup.sh --backup-only   password and backup file, no database bradelix
 set -e
@@ -10,7 +11,13 @@ set -e
 DIR=$(cd "$(dirname "$0")" && pwd)
 DB=bradelix
 PG_VERSION=15
-PG_PASSWORD=${BRADELIX_PG_PASSWORD:-"<PG_SUPER_PASSWORD>"}
+PG_PASSWORD=${BRADELIX_PG_PASSWORD:-}
+for src in "$DIR/../src" "$DIR/../../003_DatabaseUpgradeto407/src"; do
+    [ -n "$PG_PASSWORD" ] && break
+    [ -d "$src" ] || continue
+    PG_PASSWORD=$(grep -rh --include='*.cs' 'PgSuperPassword *= *"' "$src" | head -1 | sed 's/.*PgSuperPassword *= *"\([^"]*\)".*/\1/')
+done
+[ -n "$PG_PASSWORD" ] || { echo "no PgSuperPassword found" >&2; exit 1; }
 BACKUP_FILE="$DIR/bradelix_original.backup"
 WORK_DB=bradelix_original
 
