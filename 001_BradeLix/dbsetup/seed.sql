@@ -1,4 +1,5 @@
 -- bradelix database, version 4.1: rows the program needs on first start.
+SET client_encoding = 'UTF8';
 
 INSERT INTO sys_config (cnf_id, cnf_data_type, cnf_value) VALUES
 ('ProductVersion', 'string', '4.1');
