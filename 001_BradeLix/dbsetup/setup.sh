@@ -24,6 +24,13 @@ WORK_DB=bradelix_original
 as_pg() { runuser -u postgres -- "$@"; }
 psql_pg() { as_pg psql -X -q -v ON_ERROR_STOP=1 "$@"; }
 
+# The PostgreSQL installation key the Windows installer writes (UTIL_Database.GetDatabaseSystemLocation):
+# "Base Directory" + "bin" is where the program finds pg_dump.exe and pg_restore.exe (stubs/bin).
+REG="/etc/mono/registry/LocalMachine/software/postgresql/installations/postgresql-x64-$PG_VERSION"
+mkdir -p "$REG"
+printf '<values>\n<value name="Base Directory"\ntype="string">%s/</value>\n</values>\n' \
+    "$(cd "$DIR/../../stubs" && pwd)" > "$REG/values.xml"
+
 if ! pg_lsclusters -h | grep -q "^$PG_VERSION  *main "; then
     pg_createcluster "$PG_VERSION" main
 fi
