@@ -83,6 +83,27 @@ namespace BradeLix.Tests
         }
 
         /// <summary>
+        /// Makes the database from the schema and seed rows the main program ships (001_BradeLix/dbsetup).
+        /// </summary>
+        internal static void CreateShippedDatabase(string name)
+        {
+            Execute("postgres", "CREATE DATABASE \"" + name + "\" ENCODING 'UTF8' TEMPLATE template0");
+            Execute(name, File.ReadAllText(Path.Combine(DbsetupDirectory, "schema.sql")));
+            Execute(name, File.ReadAllText(Path.Combine(DbsetupDirectory, "seed.sql")));
+        }
+
+        internal static string DbsetupDirectory
+        {
+            get
+            {
+                var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+                while (!Directory.Exists(Path.Combine(dir.FullName, "001_BradeLix")))
+                    dir = dir.Parent;
+                return Path.Combine(dir.FullName, "001_BradeLix", "dbsetup");
+            }
+        }
+
+        /// <summary>
         /// Renames a database of that name out of the way; Restore puts it back.
         /// </summary>
         internal static string MoveAside(string name)
