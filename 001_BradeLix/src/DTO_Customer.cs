@@ -13,6 +13,7 @@ namespace BradeLix
     public class DTO_Customer : DTO_BASE
     {
         public const string TABLE_NAME = "sal_customer", CUSTOMER_ID = "customer_id", COMPANY_NAME = "company_name";
+        public enum dbField { customer_id }
 
         public DTO_Customer()
             : base()

@@ -8,6 +8,8 @@ namespace BradeLix
 {
     public class DTO_Item : DTO_BASE
     {
+        public enum dbField { ItemCode, TradeName }
+
         public string ReorderDataTableAdvance_TotalEstimatedAmountText
         {
             get { return reorderDataTableAdvance_totalEstimatedAmountText; }

@@ -6,6 +6,8 @@ namespace BradeLix
 {
     public class DTO_User : DTO_BASE
     {
+        public enum dbField { user_id, first_name, last_name }
+
         public DTO_User()
             : base()
         {

@@ -8,6 +8,8 @@ namespace BradeLix
 {
     public class DTO_Vendor : DTO_BASE
     {
+        public enum dbField { vendor_id }
+
         public DTO_Vendor()
         {
             TableName = "pur_vendor";
