@@ -134,7 +134,7 @@ namespace BradeLix
         /// false : นับรวมทั้งสินค้าที่สั่งซื้อ และ รับฝาก 
         /// </param>
         /// <returns>ยอดรวมเงินหลังตีคืน (เป็นยอดบวก)</returns>
-        public Decimal GetTotalPurchasedItemNetAmount(string rjNo, bool onlyPurchaseItems)
+        public Decimal GetTotalPurchasedItemNetAmount(string rjNo, bool onlyPurchaseItems = true)
         {
             // Same grouping as the credit note total below; only the summed column differs.
             decimal sumNetAmt = 0;
@@ -164,7 +164,7 @@ namespace BradeLix
         /// false : นับรวมทั้งสินค้าที่สั่งซื้อ และ รับฝาก 
         /// </param>
         /// <returns>ยอดรวมเงินที่ตีคืน (เป็นยอดบวก)</returns>
-        public Decimal GetTotalPurchasedItemCreditNoteAmount(string rjNo, bool onlyPurchaseItems)
+        public Decimal GetTotalPurchasedItemCreditNoteAmount(string rjNo, bool onlyPurchaseItems = true)
         {
             decimal sumCreditNoteAmt = 0;
 

@@ -28,7 +28,7 @@ namespace BradeLix
             // start empty or stale branches from an earlier load would remain.
             Array.Resize(ref this.licensesInfo, 0);
 
-            string xmlData = this.UTIL_iService.XmlGetILinkLicenses();
+            string xmlData = UTIL_iService.XmlGetILinkLicenses();
 
             // An empty reply leaves both the list and the array empty, and the branch name box
             // keeps whatever text it had.
@@ -162,7 +162,7 @@ namespace BradeLix
                 dtoItem.Connection = this.NewDbConnection();
                 dtoItem.dbOpen();
 
-                RTN_ImageValid = this.UTIL_Image.ImageRender(
+                RTN_ImageValid = UTIL_Image.ImageRender(
                     ref RTN_pbxItemImage,
                     "products",
                     dtoItem.GetPhotoFileName(itemCode),
@@ -351,7 +351,7 @@ namespace BradeLix
                 RTN_SwitchOn_radOrderStatus2_CheckedChanged = true;
                 RTN_SwitchOn_radOrderStatus3_CheckedChanged = true;
 
-                RTN_orderStatus = this.UTIL_Data.StringToOrderStatus(tbOrder.Rows[0]["order_status"].ToString());
+                RTN_orderStatus = UTIL_Data.StringToOrderStatus(tbOrder.Rows[0]["order_status"].ToString());
                 // Delete is only offered while the document is neither cancelled nor opened.
                 RTN_btOrderDelete.Enabled = !((RTN_orderStatus == OrderStatus.Cancelled) || (RTN_orderStatus == OrderStatus.Opened));
 
@@ -703,7 +703,7 @@ namespace BradeLix
             {
                 if (RTN_dgvStockList.SelectedRows[0].Cells["locOnhand"] != null)
                 {
-                    result = this.UTIL_Data.ToDecimal(RTN_dgvStockList.SelectedRows[0].Cells["locOnhand"].Value);
+                    result = UTIL_Data.ToDecimal(RTN_dgvStockList.SelectedRows[0].Cells["locOnhand"].Value);
                 }
             }
 
@@ -760,7 +760,7 @@ namespace BradeLix
             // 5
 
             if (booPass)
-                if (this.UTIL_Data.ToDecimal(RTN_tbxQty.Text) <= 0)
+                if (UTIL_Data.ToDecimal(RTN_tbxQty.Text) <= 0)
                     booPass = false;
 
             //------------
@@ -1041,7 +1041,7 @@ namespace BradeLix
                     i = RTN_dgvStockList.Rows.Add();
 
                     RTN_dgvStockList["lotNo", i].Value = tbLocOnhand.Rows[j]["lot_no"].ToString();
-                    RTN_dgvStockList["locOnhand", i].Value = this.UTIL_Data.ToProperText(tbLocOnhand.Rows[j]["loc_onhand"]);
+                    RTN_dgvStockList["locOnhand", i].Value = UTIL_Data.ToProperText(tbLocOnhand.Rows[j]["loc_onhand"]);
                     RTN_dgvStockList["unitId", i].Value = tbLocOnhand.Rows[j]["unit_id"].ToString();
                     RTN_dgvStockList["unitDesc", i].Value = tbLocOnhand.Rows[j]["unit_desc"].ToString();
                     RTN_dgvStockList["locId", i].Value = tbLocOnhand.Rows[j]["loc_id"].ToString();
@@ -1135,7 +1135,7 @@ namespace BradeLix
 
             // The branch name is taken from the license service at save time rather than from the
             // text box.
-            IServiceLicenseInfo info = this.UTIL_iService.GetLicenseInfo(licenseId);
+            IServiceLicenseInfo info = UTIL_iService.GetLicenseInfo(licenseId);
 
             dtoRtrnOrder.SetValue("target_license_id", licenseId);
             dtoRtrnOrder.SetValue("target_branch_name", info.BranchName);

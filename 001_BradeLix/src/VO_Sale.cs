@@ -1204,7 +1204,7 @@ namespace BradeLix
 			return result;
 		}
 
-		public bool AddNewRow(SelectSaleLocationMethod selectSaleLocationMethod, DateTime saleDateTime, string invoiceNo, bool isPostedInvoice, string customerType, int saleDetailInputMode, int seqNo, bool autoAddRow, string itemCode, string lotNo, string locId, decimal saleQty, string unitId, PriceSource priceSource, decimal amount, DiscountMode rowDiscountMode, decimal rowDiscountRate, decimal rowDiscountAmount, decimal billDiscountAmount)
+		public bool AddNewRow(SelectSaleLocationMethod selectSaleLocationMethod, DateTime saleDateTime, string invoiceNo, bool isPostedInvoice, string customerType, int saleDetailInputMode, int seqNo, bool autoAddRow, string itemCode, string lotNo, string locId, decimal saleQty, string unitId, PriceSource priceSource, decimal unitPrice, decimal amount, DiscountMode rowDiscountMode, decimal rowDiscountRate, decimal rowDiscountAmount, decimal billDiscountAmount)
 		{
 			// invoiceDetailId added list will be stored at (VO_Sale)AddInvoiceDetailIds property
 
