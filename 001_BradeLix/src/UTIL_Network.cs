@@ -107,14 +107,15 @@ namespace BradeLix
                 conn.Open();
                 string hbaFile = new NpgsqlCommand("SHOW hba_file", conn).ExecuteScalar().ToString();
                 bool found = false;
-                foreach (string line in File.ReadAllLines(hbaFile))
+                string text = File.ReadAllText(hbaFile);
+                foreach (string line in text.Split('\n'))
                 {
-                    string[] f = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] f = line.Split(new char[] { ' ', '\t', '\r' }, StringSplitOptions.RemoveEmptyEntries);
                     if (f.Length >= 5 && f[0] == "host" && f[1] == "all" && f[2] == "all" && f[3] == network && f[4] == "trust") found = true;
                 }
                 if (!found)
                 {
-                    File.AppendAllText(hbaFile, "host    all    all    " + network + "    trust" + Environment.NewLine);
+                    File.AppendAllText(hbaFile, (text.EndsWith("\n") || text == string.Empty ? "" : "\n") + "host    all    all    " + network + "    trust\n");
                     new NpgsqlCommand("SELECT pg_reload_conf()", conn).ExecuteScalar();
                 }
                 conn.Close();
