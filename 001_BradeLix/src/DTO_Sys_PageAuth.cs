@@ -92,6 +92,7 @@ namespace BradeLix
                 case "BACKUP-BCK": return PageItems.Backup_Backup;
                 case "BACKUP-CFG": return PageItems.Backup_AutoBackupSetting;
                 case "BACKUP-EXI": return PageItems.Backup_ExportImport;
+                case "HELP-HLP": return PageItems.Help_Help;
                 default: return PageItems.NONE;
             }
         }
