@@ -220,7 +220,7 @@ namespace BradeLix {
             mccTargetLocControl.ManageDelay = false;
             mccTargetLocControl.Size = new System.Drawing.Size(280, 100);
             mccTargetLocControl.AllowEdit = false;
-            mccTargetLocControl.ListAlignment = AutoCompleteControl.Alignment.TopRight;
+            mccTargetLocControl.ListAlignment = Alignment.TopRight;
 
             this.ParentForm.Controls.Add(mccTargetLocControl);
         }
@@ -312,7 +312,7 @@ namespace BradeLix {
             AdjPur_mcc_listVendorId.ManageDelay = false;
             AdjPur_mcc_listVendorId.Size = new System.Drawing.Size(420, 160);
             AdjPur_mcc_listVendorId.AllowEdit = false;
-            AdjPur_mcc_listVendorId.ListAlignment = AutoCompleteControl.Alignment.TopRight;
+            AdjPur_mcc_listVendorId.ListAlignment = Alignment.TopRight;
         }
 
         /// <summary>
@@ -362,7 +362,7 @@ namespace BradeLix {
             AdjPur_atc_listVendorName.Size = new System.Drawing.Size(420, 130);
             AdjPur_atc_listVendorName.SearchFromFirstChar = false;
             AdjPur_atc_listVendorName.FocusTextBoxAfterSelection = false;
-            AdjPur_atc_listVendorName.ListAlignment = AutoCompleteControl.Alignment.TopRight;
+            AdjPur_atc_listVendorName.ListAlignment = Alignment.TopRight;
         }
 
         private void AdjPur_finalset_atcVendorName() {

@@ -623,7 +623,7 @@ namespace BradeLix
             // raise the event.
             if (refreshParentData)
             {
-                if (TransactionCommitted != null) TransactionCommitted();
+                if (InfoAlert_ConditionChanged != null) InfoAlert_ConditionChanged();
             }
             return ok;
         }
