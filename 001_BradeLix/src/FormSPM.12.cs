@@ -9,38 +9,6 @@ namespace BradeLix
 {
     public partial class FormSPM : UI_Screen
     {
-        //--Variables
-        private DataGridViewProperties RJC_default_dgv_properties = new DataGridViewProperties();
-        private CTL_MultiColumnsComboBox RJC_mcc_listRJNo;
-        private CTL_MultiColumnsComboBox RJC_mcc_listVendorId;
-        private CTL_AutoComplete RJC_atc_listVendorName;
-        private DataGridView RJC_dgvStockList;
-        private TextBox RJC_atcVendorName;
-        private TextBox RJC_mccVendorId;
-        private TextBox RJC_mccRJNo;
-        private DataGridView RJC_dgvRejectList;
-        private Button RJC_btDelete;
-        private Button RJC_btPrint;
-        private Button RJC_btSaveNewReject;
-        private Panel RJC_panel_detail;
-        private DateTimePicker RJC_dtpRejectDate;
-        private Button RJC_btReject;
-        private TextBox RJC_tbxTotalCreditNoteAmount;
-        private PictureBox RJC_pbxRejectAlready;
-        private ComboBox RJC_cboFilterMedType;
-        private RadioButton RJC_radSearchBarcode;
-        private RadioButton RJC_radSearchTradeName;
-        private CheckBox RJC_cbxSearchCond;
-        private TextBox RJC_tbxTextSearch;
-        private ComboBox RJC_cboFilterItemType;
-        private CheckBox RJC_cbxHideSuppressItem;
-        private CTL_RecordMode RJC_rcmReject;
-        private Font RJC_dgvStockListFont;
-        private Font RJC_dgvRejectListFont;
-        private bool RJC_SwitchOn_dtpRejectDate_ValueChanged = false;
-        private string[] RJC_cboFilterItemTypeValues;
-        private string[] RJC_cboFilterMedTypeValues;
-
         //--Instance methods
         private void RJC_finalset_mccVendorId()
         {

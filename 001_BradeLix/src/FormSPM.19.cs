@@ -21,12 +21,12 @@ namespace BradeLix
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.al = (IM_PriceChangedHandler) Delegate.Combine(this.al, value);
+                this.priceChangedHandler = (IM_PriceChangedHandler) Delegate.Combine(this.priceChangedHandler, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.al = (IM_PriceChangedHandler) Delegate.Remove(this.al, value);
+                this.priceChangedHandler = (IM_PriceChangedHandler) Delegate.Remove(this.priceChangedHandler, value);
             }
         }
 
@@ -35,12 +35,12 @@ namespace BradeLix
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.am = (ItemUnitsChangedHandler) Delegate.Combine(this.am, value);
+                this.itemUnitsChangedHandler = (ItemUnitsChangedHandler) Delegate.Combine(this.itemUnitsChangedHandler, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.am = (ItemUnitsChangedHandler) Delegate.Remove(this.am, value);
+                this.itemUnitsChangedHandler = (ItemUnitsChangedHandler) Delegate.Remove(this.itemUnitsChangedHandler, value);
             }
         }
 

@@ -11,10 +11,10 @@ using Microsoft.Win32;
     public partial class FormSPM : UI_Screen {
         public event IM_OpenPageAdjustHandler IM_OpenPageAdjust {
             add {
-                ak += value;
+                openPageAdjustHandler += value;
             }
             remove {
-                ak -= value;
+                openPageAdjustHandler -= value;
             }
         }
 
@@ -45,8 +45,8 @@ using Microsoft.Win32;
         /// Forwards to IM_OpenPageAdjust subscribers; without subscribers it does nothing.
         /// </summary>
         private void guideInitOrderReceipt_IM_OpenPageAdjust() {
-            if (ak != null) {
-                ak();
+            if (openPageAdjustHandler != null) {
+                openPageAdjustHandler();
             }
         }
 

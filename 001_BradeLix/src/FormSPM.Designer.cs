@@ -443,7 +443,7 @@ namespace BradeLix
       this.RCP_imbReloadPO.Size = new System.Drawing.Size(25, 25);
       this.RCP_imbReloadPO.TabIndex = 4;
       this.toolTip1.SetToolTip(this.RCP_imbReloadPO, "Reload");
-      this.RCP_imbReloadPO.ImageButtonMouseClick += new MBS.ImageButtonMouseClickHandler(this.RCP_imbReloadPO_ImageButtonMouseClick);
+      this.RCP_imbReloadPO.ImageButtonMouseClick += new ImageButtonMouseClickHandler(this.RCP_imbReloadPO_ImageButtonMouseClick);
       // RCP_cbxShow2
       this.RCP_cbxShow2.AutoSize = true;
       this.RCP_cbxShow2.ForeColor = System.Drawing.Color.Green;

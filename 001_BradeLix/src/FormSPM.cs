@@ -404,17 +404,6 @@ namespace BradeLix
         CTL_AutoComplete ORD_atc_listVendorName;
         CTL_AutoComplete ORD_cac_listUniversalSearch;
 
-        Font RCP_dgvCellFont;
-
-        CTL_RecordMode RCP_rcmReceipt;
-
-        bool RCP_SwitchOn_cbxShow1_CheckedChanged;
-        bool RCP_SwitchOn_tbxBillDiscountRate_TextChanged;
-        bool RCP_SwitchOn_tbxBillDiscountAmount_TextChanged;
-        bool RCP_SwitchOn_radDefaultLoc_CheckedChanged;
-        bool RCP_SwitchOn_radItemLoc_CheckedChanged;
-
-        DiscountMode RCP_billDiscountMode;
         /// <summary>
         /// Tracks which bill-level discount input is in use. Setting the property also updates the
         /// bill discount boxes and the icon, so assign the property rather than the backing field
