@@ -15,7 +15,7 @@ namespace BradeLix {
             float[] ColumnsFillWeight = new float[] { 0, 100, 100 };
             string[] TableNames = new string[] { "inv_item", "inv_gen_name" };
             string[] JoinFields = new string[] { "generic_name_id", "generic_name_id" };
-            DTO.JoinType[] JoinTypes = new DTO.JoinType[] { DTO.JoinType.Inner };
+            JoinType[] JoinTypes = new JoinType[] { JoinType.Inner };
             string[] SelectFields = new string[] { "a.item_code", "b.generic_name", "a.trade_name" };
             string SqlWhereText = "(NOT a.is_suppress)";
             string[] FilterNameFields = new string[] { "UPPER(b.generic_name)", "UPPER(a.trade_name)" };
@@ -69,8 +69,8 @@ namespace BradeLix {
             float[] ColumnsFillWeight = new float[] { 0, 27, 27, 46 };
             string[] TableNames = new string[] { "inv_item_unit_data", "inv_item", "inv_gen_name" };
             string[] JoinFields = new string[] { "a.item_code", "b.item_code", "b.generic_name_id", "c.generic_name_id" };
-            DTO.JoinType[] JoinTypes = new DTO.JoinType[] { 
-                DTO.JoinType.Inner, DTO.JoinType.Left };
+            JoinType[] JoinTypes = new JoinType[] { 
+                JoinType.Inner, JoinType.Left };
             string[] SelectFields = new string[] { "c.generic_name", "a.barcode", "a.item_code", "b.trade_name" };
             string SqlWhereText = "(NOT b.is_suppress)";
             string[] FilterNameFields = new string[] { "a.item_code", "a.barcode" };
@@ -122,7 +122,7 @@ namespace BradeLix {
             float[] ColumnsFillWeight = new float[] { 25, 75 };
             string[] TableNames = new string[] { "inv_location" };
             string[] JoinFields = new string[] { "loc_id" };
-            DTO.JoinType[] JoinTypes = new DTO.JoinType[] { DTO.JoinType.Inner };
+            JoinType[] JoinTypes = new JoinType[] { JoinType.Inner };
             string[] SelectFields = new string[] { "loc_id", "loc_name" };
             string SqlWhereText = "NOT is_suppress";
             string[] OrderFields = new string[] { "loc_id" };
@@ -170,7 +170,7 @@ namespace BradeLix {
                 tType == TransactionType.Transfer) {
                 ctl_mccFilterLoc.TableNames = new string[] { "inv_loc_onhand", "inv_location" };
                 ctl_mccFilterLoc.JoinFields = new string[] { "loc_id", "loc_id" };
-                ctl_mccFilterLoc.JoinTypes = new DTO.JoinType[] { DTO.JoinType.Inner };
+                ctl_mccFilterLoc.JoinTypes = new JoinType[] { JoinType.Inner };
                 ctl_mccFilterLoc.SelectFields = new string[] { "a.loc_id", "b.loc_name" };
                 // inv_loc_onhand holds one row per lot, so a location can appear many times. The
                 // GROUP BY, carried inside the where text, folds these into one row per location.
@@ -183,7 +183,7 @@ namespace BradeLix {
             } else {
                 ctl_mccFilterLoc.TableNames = new string[] { "inv_location" };
                 ctl_mccFilterLoc.JoinFields = new string[] { "loc_id" };
-                ctl_mccFilterLoc.JoinTypes = new DTO.JoinType[] { DTO.JoinType.Inner };
+                ctl_mccFilterLoc.JoinTypes = new JoinType[] { JoinType.Inner };
                 ctl_mccFilterLoc.SelectFields = new string[] { "loc_id", "loc_name" };
                 ctl_mccFilterLoc.SqlWhereText = "NOT is_suppress";
                 ctl_mccFilterLoc.OrderFields = new string[] { "loc_id" };
@@ -204,7 +204,7 @@ namespace BradeLix {
             float[] ColumnsFillWeight = new float[] { 25, 75 };
             string[] TableNames = new string[] { "inv_location" };
             string[] JoinFields = new string[] { "loc_id" };
-            DTO.JoinType[] JoinTypes = new DTO.JoinType[] { DTO.JoinType.Inner };
+            JoinType[] JoinTypes = new JoinType[] { JoinType.Inner };
             string[] SelectFields = new string[] { "loc_id", "loc_name" };
             string SqlWhereText = "NOT is_suppress";
             string[] OrderFields = new string[] { "loc_id" };
@@ -250,7 +250,7 @@ namespace BradeLix {
             ref System.Windows.Forms.TextBox mccTextBox, ref CTL_MultiColumnsComboBox mccControl, string exceptLocId) {
             mccControl.TableNames = new string[] { "inv_location" };
             mccControl.JoinFields = new string[] { "loc_id" };
-            mccControl.JoinTypes = new DTO.JoinType[] { DTO.JoinType.Inner };
+            mccControl.JoinTypes = new JoinType[] { JoinType.Inner };
             mccControl.SelectFields = new string[] { "loc_id", "loc_name" };
             mccControl.SqlWhereText = "NOT is_suppress";
             if (exceptLocId != string.Empty) {
@@ -296,7 +296,7 @@ namespace BradeLix {
             float[] ColumnsFillWeight = new float[] { 25, 75 };
             string[] TableNames = new string[] { "pur_vendor", "sys_person" };
             string[] JoinFields = new string[] { "vendor_id", "person_id" };
-            DTO.JoinType[] JoinTypes = new DTO.JoinType[] { DTO.JoinType.Inner };
+            JoinType[] JoinTypes = new JoinType[] { JoinType.Inner };
             string[] SelectFields = get_vendor_id_filter_select_fields();
             string SqlWhereText = "NOT b.is_suppress";
             string[] OrderFields = new string[] { "a.vendor_id" };
@@ -342,7 +342,7 @@ namespace BradeLix {
             // field to getdata
             string[] TableNames = new string[] { "pur_vendor", "sys_person" };
             string[] JoinFields = new string[] { "vendor_id", "person_id" };
-            DTO.JoinType[] JoinTypes = new DTO.JoinType[] { DTO.JoinType.Inner };
+            JoinType[] JoinTypes = new JoinType[] { JoinType.Inner };
             string[] SelectFields = get_vendor_id_filter_select_fields();
             string SqlWhereText = "NOT b.is_suppress";
             // field filter criteria
@@ -480,7 +480,7 @@ namespace BradeLix {
             // The join pairs inv_loc_onhand (alias a) with inv_unit (alias b) on unit_id. The
             // unit's local description comes back as unit_desc, which the grid column binds to.
             string[] JoinFields = new string[] { "unit_id", "unit_id" };
-            DTO.JoinType[] JoinTypes = new DTO.JoinType[] { DTO.JoinType.Inner };
+            JoinType[] JoinTypes = new JoinType[] { JoinType.Inner };
             string[] SelectFields = new string[] { "a.*", "b.unit_desc_local AS unit_desc" };
             string SqlWhereText = "a.item_code='" + sql_escape(atcItemCode.Text) + "'";
             // An empty filter location means the "all" first row is picked, so no loc_id condition
@@ -662,7 +662,7 @@ namespace BradeLix {
             
             string[] TableNames = new string[] { "inv_unit" };
             string[] JoinFields = new string[] { "unit_id", "unit_id" };
-            DTO.JoinType[] JoinTypes = new DTO.JoinType[] { DTO.JoinType.Inner };
+            JoinType[] JoinTypes = new JoinType[] { JoinType.Inner };
             string[] SelectFields = new string[] { "a.unit_id", "b.unit_desc_local AS unit_desc" };
             string SqlWhereText = "a.item_code='" + sql_escape(itemCode) + "'";
             // An empty exceptUnitId keeps every unit. A non-empty one drops that unit, so it

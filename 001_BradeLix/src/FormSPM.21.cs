@@ -107,7 +107,7 @@ namespace BradeLix
             // Matches may come from anywhere in the text, not only from the first character.
             ORD_cac_listUniversalSearch.SearchFromFirstChar = false;
             ORD_cac_listUniversalSearch.FocusTextBoxAfterSelection = false;
-            ORD_cac_listUniversalSearch.ListAlignment = CTL_AutoComplete.Alignment.BottomRight;
+            ORD_cac_listUniversalSearch.ListAlignment = Alignment.BottomRight;
 
             string extTableName = "inv_item_unit_data";
             string extSearchColumn = "barcode";
