@@ -260,15 +260,11 @@ namespace BradeLix
           /// <summary>
           /// Date formats: yyyyMMddHHmmss written with ChristianCultureInfo reads back the same.
           /// </summary>
-          public static CultureInfo ChristianCultureInfo = GetCulture(new GregorianCalendar());
-          public static CultureInfo BuddhistCultureInfo = GetCulture(new ThaiBuddhistCalendar());
-
-          private static CultureInfo GetCulture(Calendar calendar)
-          {
-               CultureInfo culture = (CultureInfo)CultureInfo.GetCultureInfo("th-TH").Clone();
-               culture.DateTimeFormat.Calendar = calendar;
-               return culture;
-          }
+          public static CultureInfo ChristianCultureInfo = new CultureInfo("en-GB");
+          /// <summary>
+          /// th-TH, whose calendar is the Thai Buddhist one: years are written 543 ahead.
+          /// </summary>
+          public static CultureInfo BuddhistCultureInfo = new CultureInfo("th-TH");
 
           public static Color IF_TextBox_ID_Valid_BackColor = SystemColors.Window;
           public static Color IF_TextBox_ID_Valid_ForeColor = SystemColors.WindowText;
