@@ -246,6 +246,10 @@ namespace BradeLix
           public static int DiscountRateDecimal = 2;
           public static int VatRateDecimal = 2;
           public static int ConvFactorDecimal = 4;
+          /// <summary>
+          /// VAT rate (percent) a purchase order starts from until one is stored.
+          /// </summary>
+          public static decimal DefaultVatRate = 7;
 
           /// <summary>
           /// Shortest and longest barcode in use, reset from the data; 0 while there is none.
