@@ -246,6 +246,10 @@ namespace BradeLix
           public static int DiscountRateDecimal = 2;
           public static int VatRateDecimal = 2;
           public static int ConvFactorDecimal = 4;
+          /// <summary>
+          /// VAT rate (percent) a purchase order starts from until one is stored.
+          /// </summary>
+          public static decimal DefaultVatRate = 7;
 
           /// <summary>
           /// Shortest and longest barcode in use, reset from the data; 0 while there is none.
@@ -260,15 +264,11 @@ namespace BradeLix
           /// <summary>
           /// Date formats: yyyyMMddHHmmss written with ChristianCultureInfo reads back the same.
           /// </summary>
-          public static CultureInfo ChristianCultureInfo = GetCulture(new GregorianCalendar());
-          public static CultureInfo BuddhistCultureInfo = GetCulture(new ThaiBuddhistCalendar());
-
-          private static CultureInfo GetCulture(Calendar calendar)
-          {
-               CultureInfo culture = (CultureInfo)CultureInfo.GetCultureInfo("th-TH").Clone();
-               culture.DateTimeFormat.Calendar = calendar;
-               return culture;
-          }
+          public static CultureInfo ChristianCultureInfo = new CultureInfo("en-GB");
+          /// <summary>
+          /// th-TH, whose calendar is the Thai Buddhist one: years are written 543 ahead.
+          /// </summary>
+          public static CultureInfo BuddhistCultureInfo = new CultureInfo("th-TH");
 
           public static Color IF_TextBox_ID_Valid_BackColor = SystemColors.Window;
           public static Color IF_TextBox_ID_Valid_ForeColor = SystemColors.WindowText;
