@@ -401,7 +401,6 @@ namespace BradeLix
             payAmount.CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
             DataGridViewButtonColumn btDel = helper.CreateDgvButtonColumn("btDel", "", "ลบ");
             btDel.FlatStyle = FlatStyle.Popup;
-            btDel.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCellsExceptHeader;
             btDel.CellTemplate.Style.Font = new Font("MS Sans Serif", 9f, FontStyle.Bold);
             btDel.CellTemplate.Style.BackColor = SystemColors.ButtonFace;
             btDel.CellTemplate.Style.ForeColor = Color.Red;
@@ -413,6 +412,9 @@ namespace BradeLix
             this.PAY_dgvPaymentList.Columns.Add(cardChequeNo);
             this.PAY_dgvPaymentList.Columns.Add(payAmount);
             this.PAY_dgvPaymentList.Columns.Add(btDel);
+            // Set once the column is in: Mono sizes an auto-size column over the grid's new-record
+            // row as it is added, before that row has a cell for it.
+            btDel.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCellsExceptHeader;
         }
 
         private void PAY_reload_dgvPaymentList()
