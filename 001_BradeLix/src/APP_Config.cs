@@ -190,10 +190,8 @@ namespace BradeLix
           public static String PgServicePassword = "<PG_SERVICE_PASSWORD>";
 
           public static String PgSuperUser = "postgres";
-          // Capital letters and digits, at most 19: the registry "Access Code" keeps the password
-          // through SET_Encryption.EncryptionA, which carries nothing else (nor other key characters).
-          public static String PgSuperPassword = "PGSUPERPASSWORD";
-          public static String PgSuperPasswordEncryptKey = "PGSUPERPASSWORDENCRYPTKEY";
+          public static String PgSuperPassword = "<PG_SUPER_PASSWORD>";
+          public static String PgSuperPasswordEncryptKey = "<PG_SUPER_PASSWORD_ENCRYPT_KEY>";
 
           public static String BackupFileExtension = "bk";
           public static String BackupPrefixFileName_AllVersions = "pharmasys";
@@ -248,6 +246,10 @@ namespace BradeLix
           public static int DiscountRateDecimal = 2;
           public static int VatRateDecimal = 2;
           public static int ConvFactorDecimal = 4;
+          /// <summary>
+          /// VAT rate (percent) a purchase order starts from until one is stored.
+          /// </summary>
+          public static decimal DefaultVatRate = 7;
 
           /// <summary>
           /// Shortest and longest barcode in use, reset from the data; 0 while there is none.
@@ -262,19 +264,11 @@ namespace BradeLix
           /// <summary>
           /// Date formats: yyyyMMddHHmmss written with ChristianCultureInfo reads back the same.
           /// </summary>
-          public static CultureInfo ChristianCultureInfo = GetCulture(new GregorianCalendar());
-          public static CultureInfo BuddhistCultureInfo = GetCulture(new ThaiBuddhistCalendar());
-
-          private static CultureInfo GetCulture(Calendar calendar)
-          {
-               CultureInfo culture = (CultureInfo)CultureInfo.GetCultureInfo("th-TH").Clone();
-               // Mono's th-TH takes only its Thai Buddhist calendar: there the Gregorian one comes
-               // with the invariant culture's formats.
-               if (!Array.Exists(culture.OptionalCalendars, c => c.GetType() == calendar.GetType()))
-                    culture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
-               culture.DateTimeFormat.Calendar = calendar;
-               return culture;
-          }
+          public static CultureInfo ChristianCultureInfo = new CultureInfo("en-GB");
+          /// <summary>
+          /// th-TH, whose calendar is the Thai Buddhist one: years are written 543 ahead.
+          /// </summary>
+          public static CultureInfo BuddhistCultureInfo = new CultureInfo("th-TH");
 
           public static Color IF_TextBox_ID_Valid_BackColor = SystemColors.Window;
           public static Color IF_TextBox_ID_Valid_ForeColor = SystemColors.WindowText;
