@@ -195,8 +195,8 @@ namespace BradeLix
 
                     // The event is raised only after the config row is written, so listeners read
                     // the new method.
-                    if (LOC_SaleLocMethodChanged != null)
-                        LOC_SaleLocMethodChanged();
+                    if (IM_SelectSaleLocationMethodChanged != null)
+                        IM_SelectSaleLocationMethodChanged();
                 }
             }
         }
@@ -216,8 +216,8 @@ namespace BradeLix
                         sysconf.SetSystemConfig(DTO_Sys_Config.sysConfigId_selectSaleLocationMethod, "UseDefaultSaleLoc");
                         sysconf.dbClose();
 
-                        if (LOC_SaleLocMethodChanged != null)
-                            LOC_SaleLocMethodChanged();
+                        if (IM_SelectSaleLocationMethodChanged != null)
+                            IM_SelectSaleLocationMethodChanged();
                     }
                     else // แจ้งเตือน
                     {
@@ -525,7 +525,7 @@ namespace BradeLix
                         // The inner join with inv_lot adds the manufacturer lot number and expiry
                         // date to each line. A line whose lot is missing from inv_lot is left out
                         // of what is sent. Lines are sent in seq order.
-                        System.Data.DataTable dtblList = dtoTransOrderDetail.GetJoinDataTable(new string[] { "inv_lot" }, new string[] { "a.lot_no", "b.lot_no" }, new DTO.JoinType[] { DTO.JoinType.Inner }, new string[] { "a.*", "b.mfg_lot_no", "b.lot_expire_date" }, "rtrn_order_no='" + RTN_mccOrderNo.Text.Replace("'", "''") + "'", new string[] { "a.seq" });
+                        System.Data.DataTable dtblList = dtoTransOrderDetail.GetJoinDataTable(new string[] { "inv_lot" }, new string[] { "a.lot_no", "b.lot_no" }, new JoinType[] { JoinType.Inner }, new string[] { "a.*", "b.mfg_lot_no", "b.lot_expire_date" }, "rtrn_order_no='" + RTN_mccOrderNo.Text.Replace("'", "''") + "'", new string[] { "a.seq" });
                         for (int index = 0; index < dtblList.Rows.Count; index++)
                         {
                             DateTime? lotExpireDate = null;

@@ -773,8 +773,8 @@ namespace BradeLix
         }
         public event IM_PriceChangedHandler IM_PriceChanged
         {
-            add { q += value; }
-            remove { q -= value; }
+            add { priceChangedHandler += value; }
+            remove { priceChangedHandler -= value; }
         }
         /// <summary>
         /// Reads VAT registration and rate once at startup. The price list labels are chosen to

@@ -12,7 +12,6 @@ namespace BradeLix
 
     public partial class FormIM : UI_Screen
     {
-        private IContainer components = null;
         private bool RRC_SwitchOn_dgvRtrnOrder_SelectionChanged = true;
         private CTL_StatusBox LOC_ctlStatusBox = new CTL_StatusBox();
         private CTL_RecordMode LOC_ctlRecordMode = new CTL_RecordMode();
@@ -441,9 +440,9 @@ namespace BradeLix
             // Listeners get both the old and the new id, so they can re-key anything they hold. If
             // no listener is attached, nothing is sent.
             LocationIdChangedArgs args = new LocationIdChangedArgs(oldLocId, e.NewLocationId);
-            if (this.o != null)
+            if (this.LocationIdChanged != null)
             {
-                this.o(args);
+                this.LocationIdChanged(args);
             }
         }
 

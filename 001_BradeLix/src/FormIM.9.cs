@@ -46,9 +46,9 @@ namespace BradeLix
                     // Listeners are notified even when SafeDeleteLocation returns false, so they
                     // may get an id that was not actually removed.
                     LocationIdDeletedArgs e = new LocationIdDeletedArgs(text);
-                    if (this.Location_IdDeleted != null)
+                    if (this.LocationIdDeleted != null)
                     {
-                        this.Location_IdDeleted(e);
+                        this.LocationIdDeleted(e);
                     }
                 }
             }
@@ -597,9 +597,9 @@ namespace BradeLix
             this.LIF_dgvLotPriceList["btLotUnitPrice", rowIndex].Value = price.GetLotUnitPriceText(this.LIF_get_selected_lot_no(), str);
             price.dbClose();
             IM_PriceChangedArgs e2 = new IM_PriceChangedArgs(this.LIF_get_selected_item_code());
-            if (this.IM_PriceChanged != null)
+            if (this.priceChangedHandler != null)
             {
-                this.IM_PriceChanged(e2);
+                this.priceChangedHandler(e2);
             }
         }
 
@@ -630,9 +630,9 @@ namespace BradeLix
             this.LIF_dgvItemPriceList["btItemUnitPrice", rowIndex].Value = price.GetItemPriceText(this.LIF_get_selected_item_code(), str);
             price.dbClose();
             IM_PriceChangedArgs e2 = new IM_PriceChangedArgs(this.LIF_get_selected_item_code());
-            if (this.IM_PriceChanged != null)
+            if (this.priceChangedHandler != null)
             {
-                this.IM_PriceChanged(e2);
+                this.priceChangedHandler(e2);
             }
         }
 

@@ -293,8 +293,8 @@ namespace BradeLix
 		private CTL_AutoComplete RTN_atc_listGenericName;
 		private CTL_AutoComplete RTN_atc_listBarcode;
 		/// <summary>
-		/// Same null rule as the other handler fields: nothing in these files assigns it, so
-		/// price-change reporting is a no-op until a subscriber is attached.
+		/// Same null rule as the other handler fields: IM_PriceChanged's add and remove keep its
+		/// subscribers here, and price-change reporting is a no-op until one is attached.
 		/// </summary>
 		private IM_PriceChangedHandler priceChangedHandler;
 		
