@@ -54,12 +54,90 @@ INSERT INTO inv_item (item_code, trade_name, pur_unit_id, sal_unit_id) VALUES ('
 INSERT INTO inv_item_unit_data (item_code, unit_id) VALUES ('I1', 'U1');
 INSERT INTO sys_person (person_id, person_type_id, first_name) VALUES ('V1', 'V', 'Vendor');
 INSERT INTO pur_vendor (vendor_id, company_name) VALUES ('V1', 'Vendor Co');
+INSERT INTO pur_order (po_no, order_type, vendor_id, order_date, due_date, pay_due_date, order_status,
+    total_amount, total_net_amount_exc_vat, total_vat_amount, total_net_amount_inc_vat)
+    VALUES ('PO1', 'P', 'V1', now(), now(), now(), 'O', 125, 125, 8.75, 133.75);
+INSERT INTO pur_order_detail (po_no, item_code, row_status, order_qty, order_unit_id,
+    quote_unit_price, quote_amount, quote_net_amount_exc_vat, quote_vat_rate, quote_vat_amount, quote_net_amount_inc_vat,
+    actual_qty, actual_unit_id, actual_unit_price, actual_amount, actual_net_amount_exc_vat, actual_vat_rate,
+    actual_vat_amount, actual_net_amount_inc_vat)
+    VALUES ('PO1', 'I1', 'O', 10, 'U1', 12.5, 125, 125, 7, 8.75, 133.75, 10, 'U1', 12.5, 125, 125, 7, 8.75, 133.75);
 ";
 
+        /// <summary>
+        /// Goods receipt: a new receipt for the vendor, then the order line received (the receive
+        /// prompt accepted) puts the 10 boxes on the shelf in a new lot.
+        /// </summary>
         [Fact]
-        public void OpensAsMainMenuOpensIt()
+        public void ReceivingAnOrderLineRaisesStockOnHandInANewLot()
         {
-            Ui.Run(f => { }, null);
+            Ui.Run(f => ReceiveOrderLine(f), AcceptReceiveAlert);
+
+            Assert.Equal("R", Sql.Scalar("SELECT row_status FROM pur_order_detail WHERE po_no='PO1'").ToString());
+            string lotNo = Sql.Scalar("SELECT receive_lot_no FROM pur_order_detail WHERE po_no='PO1'").ToString();
+            Assert.Equal("I1", Sql.Scalar("SELECT item_code FROM inv_lot WHERE lot_no=@p0", lotNo));
+            Assert.Equal(10m, Sql.Scalar("SELECT sum(loc_onhand) FROM inv_loc_onhand WHERE lot_no=@p0 AND loc_id='L1' AND unit_id='U1'", lotNo));
+        }
+
+        /// <summary>
+        /// Return to vendor: 4 of the received boxes on a new return note, confirmed, leave 6.
+        /// </summary>
+        [Fact]
+        public void ReturningToTheVendorLowersStockOnHand()
+        {
+            Ui.Run(f =>
+            {
+                ReceiveOrderLine(f);
+                Ui.Select(f, "tabPageRJC");
+                Ui.Click(f, "RJC_btNewRJ_Click");
+                Ui.Pick(f, "RJC_mccVendorId", "V1", "RJC_mcc_listVendorId_AutoCompleteSelected");
+                Ui.Click(f, "RJC_btSaveNewReject_Click");
+                Ui.SelectRow(f, "RJC_dgvStockList", 0);
+                Ui.Type(f, "RJC_tbxQty", "4");
+                Ui.Click(f, "RJC_btAddRow_Click");
+                Ui.Click(f, "RJC_btReject_Click");
+            }, d => AcceptReceiveAlert(d) ?? (d.Text == "บันทึกการส่งคืนสินค้า" ? DialogResult.Yes : (DialogResult?)null));
+
+            Assert.Equal("L", Sql.Scalar("SELECT reject_status FROM pur_reject").ToString());
+            Assert.Equal(6m, Sql.Scalar("SELECT sum(loc_onhand) FROM inv_loc_onhand WHERE item_code='I1'"));
+        }
+
+        /// <summary>
+        /// Vendor payment: 100.00 paid on the 133.75 receipt leaves 33.75 owed.
+        /// </summary>
+        [Fact]
+        public void PayingTheVendorLowersWhatIsOwed()
+        {
+            Ui.Run(f =>
+            {
+                ReceiveOrderLine(f);
+                Ui.Select(f, "tabPagePAY");
+                Ui.Pick(f, "PAY_mccVendorId", "V1", "PAY_mcc_listVendorId_AutoCompleteSelected");
+                Ui.SelectRow(f, "PAY_dgvReceiptList", 0);
+                Ui.Edit(f, "PAY_dgvPaymentList", "payAmount", 0, "100");
+                DataGridView receipts = Ui.Field<DataGridView>(f, "PAY_dgvReceiptList");
+                Assert.Equal(33.75m, UTIL_Data.ToDecimal(receipts.SelectedRows[0].Cells["pendingAmount"].Value));
+            }, AcceptReceiveAlert);
+
+            Assert.Equal(100m, Sql.Scalar("SELECT sum(pay_amount) FROM pur_payment WHERE receipt_no=(SELECT receipt_no FROM pur_receipt)"));
+        }
+
+        static void ReceiveOrderLine(FormSPM f)
+        {
+            Ui.Select(f, "tabPageRCP");
+            Ui.Click(f, "RCP_btNewRc_Click");
+            Ui.Type(f, "RCP_mccVendorId", "V1");
+            Ui.Type(f, "RCP_mccLocation", "L1");
+            Ui.Click(f, "RCP_btSaveNew_Click");
+            Assert.Equal("PO1", Ui.Call(f, "RCP_get_selected_pono"));
+            Ui.CellClick(f, "RCP_dgvPODetail", "RCP_dgvPODetail_CellContentClick", "receipt", 0);
+        }
+
+        static DialogResult? AcceptReceiveAlert(Form dialog)
+        {
+            if (dialog is frmPurchase_ReceiveAlert)
+                ((Button)dialog.Controls["btAccept"]).PerformClick();
+            return null;
         }
     }
 
@@ -174,6 +252,84 @@ INSERT INTO pur_vendor (vendor_id, company_name) VALUES ('V1', 'Vendor Co');
                 if (child is Label || child is TextBox) yield return child.Text;
                 foreach (string t in TextsOf(child)) yield return t;
             }
+        }
+
+        internal static void Select(FormSPM f, string tabPageName)
+        {
+            TabControl tabs = Field<TabControl>(f, "tabControl1");
+            tabs.SelectedTab = Field<TabPage>(f, tabPageName);
+            Application.DoEvents();
+        }
+
+        internal static void Click(FormSPM f, string handler)
+        {
+            Call(f, handler, f, EventArgs.Empty);
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Types into a text box as a user would and leaves its look-up list closed.
+        /// </summary>
+        internal static void Type(FormSPM f, string textBoxName, string text)
+        {
+            TextBox box = Field<TextBox>(f, textBoxName);
+            box.Focus();
+            box.Text = text;
+            Application.DoEvents();
+            box.Parent.SelectNextControl(box, true, true, true, true);
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Types into a look-up box and picks the typed entry from its list.
+        /// </summary>
+        internal static void Pick(FormSPM f, string textBoxName, string text, string selectedHandler)
+        {
+            TextBox box = Field<TextBox>(f, textBoxName);
+            box.Focus();
+            box.Text = text;
+            Application.DoEvents();
+            Call(f, selectedHandler);
+            Application.DoEvents();
+        }
+
+        internal static void SelectRow(FormSPM f, string gridName, int rowIndex)
+        {
+            DataGridView grid = Field<DataGridView>(f, gridName);
+            Assert.True(grid.Rows.Count > rowIndex, gridName + " has no row " + rowIndex);
+            grid.Focus();
+            grid.CurrentCell = grid.Rows[rowIndex].Cells[FirstVisibleColumn(grid)];
+            grid.Rows[rowIndex].Selected = true;
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Edits one cell as a user does: into the cell, type, leave it.
+        /// </summary>
+        internal static void Edit(FormSPM f, string gridName, string columnName, int rowIndex, string text)
+        {
+            DataGridView grid = Field<DataGridView>(f, gridName);
+            grid.Focus();
+            grid.CurrentCell = grid[columnName, rowIndex];
+            Assert.True(grid.BeginEdit(true));
+            grid.EditingControl.Text = text;
+            grid.NotifyCurrentCellDirty(true);
+            Assert.True(grid.EndEdit());
+            Application.DoEvents();
+        }
+
+        static int FirstVisibleColumn(DataGridView grid)
+        {
+            foreach (DataGridViewColumn c in grid.Columns)
+                if (c.Visible) return c.Index;
+            return 0;
+        }
+
+        internal static void CellClick(FormSPM f, string gridName, string handler, string columnName, int rowIndex)
+        {
+            DataGridView grid = Field<DataGridView>(f, gridName);
+            Call(f, handler, grid, new DataGridViewCellEventArgs(grid.Columns[columnName].Index, rowIndex));
+            Application.DoEvents();
         }
 
         internal static T Field<T>(object o, string name)
