@@ -88,11 +88,7 @@ INSERT INTO pur_order_detail (po_no, item_code, row_status, order_qty, order_uni
             Ui.Run(f =>
             {
                 ReceiveOrderLine(f);
-                Ui.Select(f, "tabPageRJC");
-                Ui.Click(f, "RJC_btNewRJ_Click");
-                Ui.Pick(f, "RJC_mccVendorId", "V1", "RJC_mcc_listVendorId_AutoCompleteSelected");
-                Ui.Click(f, "RJC_btSaveNewReject_Click");
-                Ui.SelectRow(f, "RJC_dgvStockList", 0);
+                StartReturnNote(f);
                 Ui.Type(f, "RJC_tbxQty", "4");
                 Ui.Click(f, "RJC_btAddRow_Click");
                 Ui.Click(f, "RJC_btReject_Click");
@@ -100,6 +96,44 @@ INSERT INTO pur_order_detail (po_no, item_code, row_status, order_qty, order_uni
 
             Assert.Equal("L", Sql.Scalar("SELECT reject_status FROM pur_reject").ToString());
             Assert.Equal(6m, Sql.Scalar("SELECT sum(loc_onhand) FROM inv_loc_onhand WHERE item_code='I1'"));
+        }
+
+        /// <summary>
+        /// A returned line is credited at the received unit price before VAT; the VAT is taken on
+        /// that net amount and the credit note is the two added: 2 x 12.50 = 25.00 + 1.75.
+        /// </summary>
+        [Fact]
+        public void ReturnLineIsCreditedAtTheNetPricePlusVat()
+        {
+            Ui.Run(f =>
+            {
+                ReceiveOrderLine(f);
+                StartReturnNote(f);
+                Ui.Type(f, "RJC_tbxQty", "2");
+                Ui.Click(f, "RJC_btAddRow_Click");
+            }, AcceptReceiveAlert);
+
+            Assert.Equal(new object[] { 25m, 7m, 1.75m, 26.75m },
+                Sql.Row("SELECT amount, vat_rate, vat_amount, creditnote_amount FROM pur_reject_detail"));
+        }
+
+        /// <summary>
+        /// A return of more than is on hand is refused with a warning, and nothing is added.
+        /// </summary>
+        [Fact]
+        public void ReturnOfMoreThanIsOnHandIsRefused()
+        {
+            List<string> seen = Ui.Run(f =>
+            {
+                ReceiveOrderLine(f);
+                StartReturnNote(f);
+                Ui.Type(f, "RJC_tbxQty", "11");
+                Ui.Click(f, "RJC_btAddRow_Click");
+            }, d => AcceptReceiveAlert(d) ?? (d.Text == APP_Config.CaptionWarning ? DialogResult.OK : (DialogResult?)null));
+
+            Assert.Contains(seen, box => box.Contains("ไม่เพียงพอสำหรับส่งคืน"));
+            Assert.Equal(0L, Sql.Scalar("SELECT count(*) FROM pur_reject_detail"));
+            Assert.Equal(10m, Sql.Scalar("SELECT sum(loc_onhand) FROM inv_loc_onhand WHERE item_code='I1'"));
         }
 
         /// <summary>
@@ -131,6 +165,15 @@ INSERT INTO pur_order_detail (po_no, item_code, row_status, order_qty, order_uni
             Ui.Click(f, "RCP_btSaveNew_Click");
             Assert.Equal("PO1", Ui.Call(f, "RCP_get_selected_pono"));
             Ui.CellClick(f, "RCP_dgvPODetail", "RCP_dgvPODetail_CellContentClick", "receipt", 0);
+        }
+
+        static void StartReturnNote(FormSPM f)
+        {
+            Ui.Select(f, "tabPageRJC");
+            Ui.Click(f, "RJC_btNewRJ_Click");
+            Ui.Pick(f, "RJC_mccVendorId", "V1", "RJC_mcc_listVendorId_AutoCompleteSelected");
+            Ui.Click(f, "RJC_btSaveNewReject_Click");
+            Ui.SelectRow(f, "RJC_dgvStockList", 0);
         }
 
         static DialogResult? AcceptReceiveAlert(Form dialog)
@@ -182,6 +225,19 @@ INSERT INTO pur_order_detail (po_no, item_code, row_status, order_qty, order_uni
             }
         }
 
+        internal static object[] Row(string sql)
+        {
+            using (var cn = Open())
+            using (var cmd = new NpgsqlCommand(sql, cn))
+            using (var r = cmd.ExecuteReader())
+            {
+                Assert.True(r.Read(), "no row: " + sql);
+                var values = new object[r.FieldCount];
+                r.GetValues(values);
+                return values;
+            }
+        }
+
         internal static void Exec(string sql)
         {
             using (var cn = Open())
@@ -209,7 +265,9 @@ INSERT INTO pur_order_detail (po_no, item_code, row_status, order_qty, order_uni
                     foreach (Form open in new List<Form>(Application.OpenForms.Cast()))
                     {
                         if (open == form || !open.Visible) continue;
-                        string text = string.Join(" ", TextsOf(open));
+                        // Mono's message box paints its text; it is kept in a field.
+                        FieldInfo boxText = open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        string text = boxText != null ? (string)boxText.GetValue(open) : string.Join(" ", TextsOf(open));
                         seen.Add(open.GetType().Name + "|" + open.Text + "|" + text);
                         DialogResult? r = answer == null ? null : answer(open);
                         if (r.HasValue) { open.DialogResult = r.Value; open.Close(); }
