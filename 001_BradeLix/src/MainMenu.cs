@@ -748,7 +748,7 @@ namespace BradeLix
             objSys.Connection = NewDbConnection();
             objSys.dbOpen();
 
-            string[] sqlseq = new string[26];
+            string[] sqlseq = new string[25];
 
             int s = 0;
 
