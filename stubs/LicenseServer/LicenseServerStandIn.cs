@@ -14,9 +14,12 @@ namespace BradeLix.LicenseServer
 {
     public class LicenseServerStandIn : IDisposable
     {
-        /// <summary>Environment variable holding the port; the program's service paths use the same one.</summary>
-        public const string PortSetting = "BRADELIX_SERVICE_PORT";
-        public const int DefaultPort = 18050;
+        /// <summary>
+        /// The program's setting for its web services (APP_Config.AppResponsePath): an address on
+        /// this machine whose port the stand-in listens on.
+        /// </summary>
+        public const string UrlSetting = "BRADELIX_SERVICE_URL";
+        public const int DefaultPort = 8765;
 
         private readonly HttpListener listener = new HttpListener();
         private readonly List<string> requests = new List<string>();
@@ -30,12 +33,13 @@ namespace BradeLix.LicenseServer
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
         }
 
-        /// <summary>The port named by BRADELIX_SERVICE_PORT, else 18050.</summary>
+        /// <summary>The port of the address in BRADELIX_SERVICE_URL, else 8765 (the program's default).</summary>
         public static int PortFromSetting()
         {
-            int port;
-            string value = Environment.GetEnvironmentVariable(PortSetting);
-            return int.TryParse(value, out port) && port > 0 ? port : DefaultPort;
+            Uri url;
+            string value = Environment.GetEnvironmentVariable(UrlSetting);
+            if (Uri.TryCreate(value, UriKind.Absolute, out url) && url.Port > 0) return url.Port;
+            return DefaultPort;
         }
 
         /// <summary>Path and query of each request received, oldest first.</summary>

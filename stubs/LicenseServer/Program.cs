@@ -1,5 +1,5 @@
 // Starts the stand-in for the maker's web services (see LicenseServerStandIn.cs) on 127.0.0.1.
-// Port: the first argument, else BRADELIX_SERVICE_PORT, else 18050. Runs until Enter is pressed,
+// Port: the first argument, else the port of BRADELIX_SERVICE_URL, else 8765. Runs until Enter is pressed,
 // or until it is ended when started without input (in the background).
 using System;
 using System.Threading;
