@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Npgsql;
+using Xunit;
+
+namespace BradeLix.Tests
+{
+    /// <summary>
+    /// A database made from dbsetup with a location, a unit and an item for the inventory screen.
+    /// </summary>
+    public class InventoryDatabase : IDisposable
+    {
+        internal const string DbName = "bradelix_inventory_tests";
+        private readonly string savedDbName = APP_Config.bradeLix_dbName;
+
+        public InventoryDatabase()
+        {
+            UpgradeToolsSupport.PrepareServer(APP_Config.ApplicationRegistrySubKey, APP_Config.PgSuperPassword, UTIL_Database.SetDbAccessPassword);
+            // The server takes the password as the program reads it back from its "Access Code".
+            UpgradeToolsSupport.PrepareServer(APP_Config.ApplicationRegistrySubKey, UTIL_Database.GetDbAccessPassword(), stored => true);
+            UpgradeToolsSupport.DropDatabase(DbName);
+            UpgradeToolsSupport.CreateShippedDatabase(DbName);
+            UpgradeToolsSupport.Execute(DbName, @"
+INSERT INTO inv_location (loc_id, loc_name) VALUES ('L1', 'Shelf 1');
+INSERT INTO inv_unit (unit_id, unit_desc_local, scale) VALUES ('U1', 'box', 1);
+INSERT INTO inv_item (item_code, trade_name, pur_unit_id, sal_unit_id, default_loc_id) VALUES ('I1', 'Paracetamol', 'U1', 'U1', 'L1');
+INSERT INTO inv_item_unit_data (item_code, unit_id) VALUES ('I1', 'U1');");
+            APP_Config.bradeLix_dbName = DbName;
+            APP_Config.UserId = "admin";
+        }
+
+        public void Dispose()
+        {
+            APP_Config.bradeLix_dbName = savedDbName;
+            NpgsqlConnection.ClearAllPools();
+            UpgradeToolsSupport.DropDatabase(DbName);
+        }
+    }
+
+    [Collection("bradelix database")]
+    public class InventoryTests : IClassFixture<InventoryDatabase>
+    {
+        public InventoryTests()
+        {
+            UpgradeToolsSupport.Execute(InventoryDatabase.DbName, "DELETE FROM inv_history; DELETE FROM inv_loc_onhand; DELETE FROM inv_lot_unit_data; DELETE FROM inv_lot;");
+        }
+
+        static object Scalar(string sql)
+        {
+            return UpgradeToolsSupport.Scalar(InventoryDatabase.DbName, sql);
+        }
+
+        /// <summary>
+        /// Stock adjustment tab: 10 boxes worth 100.00 put on a new lot at L1 are on hand there,
+        /// and the movement is in the history.
+        /// </summary>
+        [Fact]
+        public void AdjustmentChangesStockOnHandAndWritesHistory()
+        {
+            RunAdjustTab((f, adj) => Adjust(adj, 0, "10", "100"), d => null);
+
+            Assert.Equal(10m, Scalar("SELECT sum(loc_onhand) FROM inv_loc_onhand WHERE item_code='I1' AND loc_id='L1'"));
+            Assert.Equal(new object[] { "ADJ", 10m, 100m },
+                new object[] { Scalar("SELECT t_type FROM inv_history"), Scalar("SELECT t_qty FROM inv_history"), Scalar("SELECT t_amount FROM inv_history") });
+        }
+
+        /// <summary>
+        /// Taking more than is on hand asks first; answered No, nothing changes.
+        /// </summary>
+        [Fact]
+        public void AdjustmentBelowZeroIsAskedAndNoLeavesStock()
+        {
+            List<string> seen = RunAdjustTab((f, adj) =>
+            {
+                Adjust(adj, 0, "10", "100");
+                Adjust(adj, 1, "-15", "-150");
+            }, d => d.Text == "คำเตือน" ? DialogResult.No : (DialogResult?)null);
+
+            Assert.Contains(seen, box => box.Contains("หลังการปรับยอด มีค่าน้อยกว่า ศูนย์"));
+            Assert.Equal(10m, Scalar("SELECT sum(loc_onhand) FROM inv_loc_onhand WHERE item_code='I1'"));
+            Assert.Equal(1L, Scalar("SELECT count(*) FROM inv_history"));
+        }
+
+        /// <summary>
+        /// Picks item I1, the stock row (0 is the new-lot row), the target location, the quantity
+        /// and amount, and saves.
+        /// </summary>
+        static void Adjust(CTL_UI_Transaction adj, int stockRow, string qty, string amount)
+        {
+            Field<TextBox>(adj, "Adj_mccTargetLoc").Text = "L1";
+            Field<TextBox>(adj, "atcItemCode").Text = "I1";
+            Call(adj, "ctl_atcItemCode_AutoCompleteSelected");
+            DataGridView stock = Field<DataGridView>(adj, "dgvStockList");
+            Assert.True(stock.Rows.Count > stockRow, "no stock row " + stockRow);
+            stock.CurrentCell = stock.Rows[stockRow].Cells["locId"];
+            stock.Rows[stockRow].Selected = true;
+            Application.DoEvents();
+            Field<TextBox>(adj, "Adj_tbxQty").Text = qty;
+            Field<TextBox>(adj, "Adj_tbxAmount").Text = amount;
+            Application.DoEvents();
+            Call(adj, "btSave_Click", adj, EventArgs.Empty);
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Runs FormIM as MainMenu starts it, on the stock adjustment tab, on an STA thread of its
+        /// own; message boxes are answered (and their texts kept) from a timer.
+        /// </summary>
+        static List<string> RunAdjustTab(Action<FormIM, CTL_UI_Transaction> steps, Func<Form, DialogResult?> answer)
+        {
+            var seen = new List<string>();
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                FormIM form = null;
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    var open = new List<Form>();
+                    foreach (Form o in Application.OpenForms) open.Add(o);
+                    foreach (Form o in open)
+                    {
+                        if (o == form || !o.Visible) continue;
+                        FieldInfo boxText = o.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        seen.Add(o.Text + "|" + (boxText != null ? (string)boxText.GetValue(o) : string.Empty));
+                        o.DialogResult = answer(o) ?? DialogResult.OK;
+                        o.Close();
+                    }
+                };
+                try
+                {
+                    timer.Start();
+                    form = new FormIM();
+                    form.SetupForm();
+                    form.UserInterfaceStarter();
+                    form.Show();
+                    form.SelectTabAdjust();
+                    Application.DoEvents();
+                    steps(form, Field<CTL_UI_Transaction>(form, "ctl_transactionADJ"));
+                }
+                catch (Exception ex) { error = ex; }
+                finally
+                {
+                    timer.Stop();
+                    if (form != null) { form.Close(); form.Dispose(); }
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromMinutes(3)), "the screen did not finish");
+            if (error != null) throw new Exception("on the screen: " + error, error);
+            return seen;
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        static object Call(object o, string name, params object[] args)
+        {
+            foreach (MethodInfo m in o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
+                if (m.Name == name && m.GetParameters().Length == args.Length)
+                    return m.Invoke(o, args);
+            throw new MissingMethodException(o.GetType().Name, name);
+        }
+    }
+}
