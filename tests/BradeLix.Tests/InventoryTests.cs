@@ -24,10 +24,11 @@ namespace BradeLix.Tests
             UpgradeToolsSupport.DropDatabase(DbName);
             UpgradeToolsSupport.CreateShippedDatabase(DbName);
             UpgradeToolsSupport.Execute(DbName, @"
-INSERT INTO inv_location (loc_id, loc_name) VALUES ('L1', 'Shelf 1');
-INSERT INTO inv_unit (unit_id, unit_desc_local, scale) VALUES ('U1', 'box', 1);
+INSERT INTO inv_location (loc_id, loc_name) VALUES ('L1', 'Shelf 1'), ('L2', 'Shelf 2');
+INSERT INTO inv_unit (unit_id, unit_desc_local, scale) VALUES ('U1', 'box', 1), ('U2', 'tablet', 2);
 INSERT INTO inv_item (item_code, trade_name, pur_unit_id, sal_unit_id, default_loc_id) VALUES ('I1', 'Paracetamol', 'U1', 'U1', 'L1');
-INSERT INTO inv_item_unit_data (item_code, unit_id) VALUES ('I1', 'U1');");
+INSERT INTO inv_item_unit_data (item_code, unit_id) VALUES ('I1', 'U1'), ('I1', 'U2');
+INSERT INTO inv_item_unit_conv (item_code, from_unit_id, to_unit_id, factor) VALUES ('I1', 'U1', 'U2', 10);");
             APP_Config.bradeLix_dbName = DbName;
             APP_Config.UserId = "admin";
         }
@@ -85,6 +86,78 @@ INSERT INTO inv_item_unit_data (item_code, unit_id) VALUES ('I1', 'U1');");
         }
 
         /// <summary>
+        /// Location transfer tab: 4 of the 10 at L1 moved to L2 leave 6 at L1 and 4 at L2.
+        /// </summary>
+        [Fact]
+        public void TransferMovesStockBetweenLocations()
+        {
+            RunAdjustTab((f, adj) =>
+            {
+                Adjust(adj, 0, "10", "100");
+                Transfer(f, "4");
+                Assert.True(Field<Button>(Field<CTL_UI_Transaction>(f, "ctl_transactionTRN"), "btSave").Enabled);
+                Call(Field<CTL_UI_Transaction>(f, "ctl_transactionTRN"), "btSave_Click", null, EventArgs.Empty);
+            }, d => null);
+
+            Assert.Equal(6m, Scalar("SELECT sum(loc_onhand) FROM inv_loc_onhand WHERE loc_id='L1'"));
+            Assert.Equal(4m, Scalar("SELECT sum(loc_onhand) FROM inv_loc_onhand WHERE loc_id='L2'"));
+        }
+
+        /// <summary>
+        /// A transfer of more than is on hand cannot be saved.
+        /// </summary>
+        [Fact]
+        public void TransferOfMoreThanIsOnHandCannotBeSaved()
+        {
+            RunAdjustTab((f, adj) =>
+            {
+                Adjust(adj, 0, "10", "100");
+                Transfer(f, "15");
+                Assert.False(Field<Button>(Field<CTL_UI_Transaction>(f, "ctl_transactionTRN"), "btSave").Enabled);
+            }, d => null);
+
+            Assert.Equal(0L, Scalar("SELECT count(*) FROM inv_loc_onhand WHERE loc_id='L2'"));
+        }
+
+        /// <summary>
+        /// Unit conversion tab: 2 of the 10 boxes made into tablets at 10 a box leave 8 boxes and
+        /// 20 tablets.
+        /// </summary>
+        [Fact]
+        public void ConversionChangesUnitsAtTheFactor()
+        {
+            RunAdjustTab((f, adj) =>
+            {
+                Adjust(adj, 0, "10", "100");
+                Field<TabControl>(f, "tabControl1").SelectedTab = Field<TabPage>(f, "tabPageCNV");
+                Application.DoEvents();
+                CTL_UI_Transaction cnv = Field<CTL_UI_Transaction>(f, "ctl_transactionCNV");
+                Field<TextBox>(cnv, "atcItemCode").Text = "I1";
+                Call(cnv, "ctl_atcItemCode_AutoCompleteSelected");
+                Field<ComboBox>(cnv, "Cnv_cboTargetUnitId").SelectedValue = "U2";
+                Field<TextBox>(cnv, "Cnv_tbxSourceQty").Text = "2";
+                Application.DoEvents();
+                Call(cnv, "btSave_Click", null, EventArgs.Empty);
+            }, d => null);
+
+            Assert.Equal(8m, Scalar("SELECT sum(loc_onhand) FROM inv_loc_onhand WHERE unit_id='U1'"));
+            Assert.Equal(20m, Scalar("SELECT sum(loc_onhand) FROM inv_loc_onhand WHERE unit_id='U2'"));
+        }
+
+        static void Transfer(FormIM f, string qty)
+        {
+            Field<TabControl>(f, "tabControl1").SelectedTab = Field<TabPage>(f, "tabPageTRN");
+            Application.DoEvents();
+            CTL_UI_Transaction trn = Field<CTL_UI_Transaction>(f, "ctl_transactionTRN");
+            Field<TextBox>(trn, "atcItemCode").Text = "I1";
+            Call(trn, "ctl_atcItemCode_AutoCompleteSelected");
+            Application.DoEvents();
+            Field<TextBox>(trn, "Trn_mccTargetLoc").Text = "L2";
+            Field<TextBox>(trn, "Trn_tbxQty").Text = qty;
+            Application.DoEvents();
+        }
+
+        /// <summary>
         /// Picks item I1, the stock row (0 is the new-lot row), the target location, the quantity
         /// and amount, and saves.
         /// </summary>
@@ -97,6 +170,7 @@ INSERT INTO inv_item_unit_data (item_code, unit_id) VALUES ('I1', 'U1');");
             Assert.True(stock.Rows.Count > stockRow, "no stock row " + stockRow);
             stock.CurrentCell = stock.Rows[stockRow].Cells["locId"];
             stock.Rows[stockRow].Selected = true;
+            Field<ComboBox>(adj, "cboUnitId").SelectedValue = "U1";
             Application.DoEvents();
             Field<TextBox>(adj, "Adj_tbxQty").Text = qty;
             Field<TextBox>(adj, "Adj_tbxAmount").Text = amount;
