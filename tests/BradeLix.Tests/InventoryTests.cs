@@ -46,7 +46,8 @@ INSERT INTO inv_item_unit_conv (item_code, from_unit_id, to_unit_id, factor) VAL
     {
         public InventoryTests()
         {
-            UpgradeToolsSupport.Execute(InventoryDatabase.DbName, "DELETE FROM inv_history; DELETE FROM inv_loc_onhand; DELETE FROM inv_lot_unit_data; DELETE FROM inv_lot;");
+            UpgradeToolsSupport.Execute(InventoryDatabase.DbName, "DELETE FROM inv_history; DELETE FROM inv_loc_onhand; DELETE FROM inv_lot_unit_data; DELETE FROM inv_lot;"
+                + " UPDATE inv_location SET loc_id='L1' WHERE loc_id='L9';");
         }
 
         static object Scalar(string sql)
@@ -144,6 +145,69 @@ INSERT INTO inv_item_unit_conv (item_code, from_unit_id, to_unit_id, factor) VAL
             Assert.Equal(20m, Scalar("SELECT sum(loc_onhand) FROM inv_loc_onhand WHERE unit_id='U2'"));
         }
 
+        /// <summary>
+        /// Storage locations tab: L1 renamed L9 through the change-id dialog moves its stock and
+        /// history to L9, and listeners hear both ids.
+        /// </summary>
+        [Fact]
+        public void LocationIdChangeRenamesItEverywhere()
+        {
+            LocationIdChangedArgs heard = null;
+            RunAdjustTab((f, adj) =>
+            {
+                Adjust(adj, 0, "10", "100");
+                f.LocationIdChanged += e => heard = e;
+                ChangeLocationId(f, "L1");
+            }, d => AnswerChangeLocId(d, "L9"));
+
+            Assert.Equal(new[] { "L1", "L9" }, new[] { heard.ChangeFromLocationId, heard.ChangeToLocationId });
+            Assert.Equal(0L, Scalar("SELECT count(*) FROM inv_location WHERE loc_id='L1'"));
+            Assert.Equal(10m, Scalar("SELECT sum(loc_onhand) FROM inv_loc_onhand WHERE loc_id='L9'"));
+            Assert.Equal("L9", Scalar("SELECT t_loc_id FROM inv_history"));
+        }
+
+        /// <summary>
+        /// A location cannot take the id of another: the change is refused and nothing moves.
+        /// </summary>
+        [Fact]
+        public void LocationIdChangeToAnIdInUseIsRefused()
+        {
+            List<string> seen = RunAdjustTab((f, adj) =>
+            {
+                Adjust(adj, 0, "10", "100");
+                ChangeLocationId(f, "L1");
+            }, d => AnswerChangeLocId(d, "L2"));
+
+            Assert.Contains(seen, box => box.Contains("'L2' อยู่แล้ว"));
+            Assert.Equal(1L, Scalar("SELECT count(*) FROM inv_location WHERE loc_id='L1'"));
+            Assert.Equal(10m, Scalar("SELECT sum(loc_onhand) FROM inv_loc_onhand WHERE loc_id='L1'"));
+        }
+
+        static void ChangeLocationId(FormIM f, string locId)
+        {
+            Field<TabControl>(f, "tabControl1").SelectedTab = Field<TabPage>(f, "tabPageLOC");
+            Application.DoEvents();
+            Field<TextBox>(f, "LOC_tbxLocId").Text = locId;
+            Application.DoEvents();
+            Call(f, "LOC_imbChangeId_ImageButtonMouseClick");
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Types the new id into the change-id dialog and presses OK; any other box gets OK.
+        /// </summary>
+        static DialogResult? AnswerChangeLocId(Form d, string newLocId)
+        {
+            if (!(d is frmInventory_ChangeLocId)) return null;
+            d.Controls["tbxToLocId"].Text = newLocId;
+            d.BeginInvoke(new Action(() =>
+            {
+                ((Button)d.Controls["btOk"]).PerformClick();
+                if (d.Visible) d.Close();
+            }));
+            return DialogResult.None;
+        }
+
         static void Transfer(FormIM f, string qty)
         {
             Field<TabControl>(f, "tabControl1").SelectedTab = Field<TabPage>(f, "tabPageTRN");
@@ -181,7 +245,8 @@ INSERT INTO inv_item_unit_conv (item_code, from_unit_id, to_unit_id, factor) VAL
 
         /// <summary>
         /// Runs FormIM as MainMenu starts it, on the stock adjustment tab, on an STA thread of its
-        /// own; message boxes are answered (and their texts kept) from a timer.
+        /// own; each message box or dialog is answered once (and its text kept) from a timer: OK
+        /// unless the answer says otherwise, left open on None.
         /// </summary>
         static List<string> RunAdjustTab(Action<FormIM, CTL_UI_Transaction> steps, Func<Form, DialogResult?> answer)
         {
@@ -190,6 +255,7 @@ INSERT INTO inv_item_unit_conv (item_code, from_unit_id, to_unit_id, factor) VAL
             var thread = new Thread(() =>
             {
                 FormIM form = null;
+                var answered = new HashSet<Form>();
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) =>
                 {
@@ -200,8 +266,9 @@ INSERT INTO inv_item_unit_conv (item_code, from_unit_id, to_unit_id, factor) VAL
                         if (o == form || !o.Visible) continue;
                         FieldInfo boxText = o.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                         seen.Add(o.Text + "|" + (boxText != null ? (string)boxText.GetValue(o) : string.Empty));
-                        o.DialogResult = answer(o) ?? DialogResult.OK;
-                        o.Close();
+                        if (!answered.Add(o)) continue;
+                        DialogResult r = answer(o) ?? DialogResult.OK;
+                        if (r != DialogResult.None) { o.DialogResult = r; o.Close(); }
                     }
                 };
                 try
