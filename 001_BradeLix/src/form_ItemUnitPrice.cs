@@ -334,13 +334,15 @@ namespace BradeLix
             colItemLevelAmount.DefaultCellStyle.ForeColor = Color.Red;
 
             DataGridViewImageColumn imgColDelete = dgvHelper.CreateDgvImageColumn("delete", "ลบ");
-            imgColDelete.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCellsExceptHeader;
 
             dgvItemLevelPrice.Columns.Add(colHiddenLpId);
             dgvItemLevelPrice.Columns.Add(colMinQty);
             dgvItemLevelPrice.Columns.Add(colItemLevelPrice);
             dgvItemLevelPrice.Columns.Add(colItemLevelAmount);
             dgvItemLevelPrice.Columns.Add(imgColDelete);
+            // Set once the column is in: Mono sizes an auto-size column over the grid's new-record
+            // row as it is added, before that row has a cell for it.
+            imgColDelete.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCellsExceptHeader;
         }
 
         private static string sql_quote(string value)

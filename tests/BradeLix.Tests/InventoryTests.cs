@@ -183,6 +183,48 @@ INSERT INTO inv_item_unit_conv (item_code, from_unit_id, to_unit_id, factor) VAL
             Assert.Equal(10m, Scalar("SELECT sum(loc_onhand) FROM inv_loc_onhand WHERE loc_id='L1'"));
         }
 
+        /// <summary>
+        /// Lot info tab: a general-customer price of 12.50 a box set in the item price dialog is
+        /// the price the POS then takes, and listeners hear the item's price changed.
+        /// </summary>
+        [Fact]
+        public void ItemPriceSetOnTheLotInfoTabIsWhatThePosReads()
+        {
+            string heard = null;
+            RunAdjustTab((f, adj) =>
+            {
+                f.IM_PriceChanged += e => heard = e.ItemCode;
+                f.SelectTabLotInfo();
+                Application.DoEvents();
+                f.LIF_SelectItem("I1");
+                Application.DoEvents();
+                DataGridView prices = Field<DataGridView>(f, "LIF_dgvItemPriceList");
+                int row = 0;
+                while (prices["unitId", row].Value.ToString() != "U1") row++;
+                prices.CurrentCell = prices["btItemUnitPrice", row];
+                Call(f, "LIF_dgvItemPriceList_CellContentClick", prices, new DataGridViewCellEventArgs(prices.Columns["btItemUnitPrice"].Index, row));
+            }, d =>
+            {
+                if (!(d is form_ItemUnitPrice)) return null;
+                d.BeginInvoke(new Action(() =>
+                {
+                    DataGridView grid = (DataGridView)d.Controls["dgvItemUnitPrice"];
+                    grid.CurrentCell = grid["itemUnitPrice", 0];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "12.50";
+                    grid.EndEdit();
+                    d.Close();
+                }));
+                return DialogResult.None;
+            });
+
+            Assert.Equal("I1", heard);
+            var sale = new VO_Sale { Connection = new NpgsqlConnection(UTIL_Database.GetDataConnectionString()) };
+            sale.Connection.Open();
+            Assert.Equal(12.50m, sale.GetDefaultUnitPriceByCustomerType("01", "I1", string.Empty, "U1").UnitPrice);
+            sale.Connection.Close();
+        }
+
         static void ChangeLocationId(FormIM f, string locId)
         {
             Field<TabControl>(f, "tabControl1").SelectedTab = Field<TabPage>(f, "tabPageLOC");
