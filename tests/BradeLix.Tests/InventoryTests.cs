@@ -225,6 +225,36 @@ INSERT INTO inv_item_unit_conv (item_code, from_unit_id, to_unit_id, factor) VAL
             sale.Connection.Close();
         }
 
+        /// <summary>
+        /// Lot info tab, round prices to the quarter baht: item, lot and level prices alike
+        /// (12.30 to 12.25, 10.10 to 10.00, 33.40 to 33.50).
+        /// </summary>
+        [Fact]
+        public void RoundPricesRoundsEveryPriceToTheQuarterBaht()
+        {
+            UpgradeToolsSupport.Execute(InventoryDatabase.DbName, @"
+DELETE FROM inv_item_unit_price; DELETE FROM inv_lot_unit_price; DELETE FROM inv_item_level_price;
+INSERT INTO inv_item_unit_price (item_code, unit_id, customer_type, item_unit_price) VALUES ('I1', 'U1', '01', 12.30);
+INSERT INTO inv_lot_unit_price (lot_no, unit_id, customer_type, lot_unit_price) VALUES ('LOT1', 'U1', '01', 10.10);
+INSERT INTO inv_item_level_price (item_code, unit_id, min_qty, item_level_amount) VALUES ('I1', 'U1', 3, 33.40);");
+
+            RunAdjustTab((f, adj) =>
+            {
+                f.SelectTabLotInfo();
+                Application.DoEvents();
+                Call(f, "LIF_imbRoundPrice_ImageButtonMouseClick");
+            }, d =>
+            {
+                if (!(d is form_RoundPrice)) return null;
+                d.BeginInvoke(new Action(() => ((Button)d.Controls["btOk"]).PerformClick()));
+                return DialogResult.None;
+            });
+
+            Assert.Equal(12.25m, Scalar("SELECT item_unit_price FROM inv_item_unit_price"));
+            Assert.Equal(10.00m, Scalar("SELECT lot_unit_price FROM inv_lot_unit_price"));
+            Assert.Equal(33.50m, Scalar("SELECT item_level_amount FROM inv_item_level_price"));
+        }
+
         static void ChangeLocationId(FormIM f, string locId)
         {
             Field<TabControl>(f, "tabControl1").SelectedTab = Field<TabPage>(f, "tabPageLOC");
