@@ -260,17 +260,25 @@ INSERT INTO pur_order_detail (po_no, item_code, row_status, order_qty, order_uni
             {
                 FormSPM form = null;
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                var answered = new HashSet<Form>();
                 timer.Tick += (s, e) =>
                 {
                     foreach (Form open in new List<Form>(Application.OpenForms.Cast()))
                     {
-                        if (open == form || !open.Visible) continue;
+                        if (open == form || !open.Visible || answered.Contains(open)) continue;
+                        answered.Add(open);
                         // Mono's message box paints its text; it is kept in a field.
                         FieldInfo boxText = open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                         string text = boxText != null ? (string)boxText.GetValue(open) : string.Join(" ", TextsOf(open));
                         seen.Add(open.GetType().Name + "|" + open.Text + "|" + text);
-                        DialogResult? r = answer == null ? null : answer(open);
-                        if (r.HasValue) { open.DialogResult = r.Value; open.Close(); }
+                        // Answered after this tick returns, so a box the answer opens gets a tick too.
+                        Form dialog = open;
+                        dialog.BeginInvoke((Action)(() =>
+                        {
+                            DialogResult? r = answer == null ? null : answer(dialog);
+                            if (r.HasValue) { dialog.DialogResult = r.Value; dialog.Close(); }
+                            else if (boxText != null) dialog.Close();   // a box nobody expected: closed as is
+                        }));
                     }
                 };
                 try
