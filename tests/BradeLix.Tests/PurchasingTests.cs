@@ -182,233 +182,235 @@ INSERT INTO pur_order_detail (po_no, item_code, row_status, order_qty, order_uni
                 ((Button)dialog.Controls["btAccept"]).PerformClick();
             return null;
         }
-    }
 
-    internal static class Sql
-    {
-        internal static string RepoRoot()
+        static class Sql
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (dir != null && !File.Exists(Path.Combine(dir, "BradeLix.sln")))
-                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-            return dir;
-        }
-
-        internal static void AsPostgres(string psqlArgs)
-        {
-            var psi = new ProcessStartInfo("runuser", "-u postgres -- psql -X -q " + psqlArgs)
-            { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true };
-            using (var p = Process.Start(psi))
+            internal static string RepoRoot()
             {
-                p.StandardOutput.ReadToEnd();
-                string err = p.StandardError.ReadToEnd();
-                p.WaitForExit();
-                Assert.True(p.ExitCode == 0, err);
+                string dir = AppDomain.CurrentDomain.BaseDirectory;
+                while (dir != null && !File.Exists(Path.Combine(dir, "BradeLix.sln")))
+                    dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+                return dir;
             }
-        }
 
-        internal static NpgsqlConnection Open()
-        {
-            var cn = new NpgsqlConnection(UTIL_Database.GetDataConnectionString());
-            cn.Open();
-            return cn;
-        }
-
-        internal static object Scalar(string sql, params object[] values)
-        {
-            using (var cn = Open())
-            using (var cmd = new NpgsqlCommand(sql, cn))
+            internal static void AsPostgres(string psqlArgs)
             {
-                for (int i = 0; i < values.Length; i++)
-                    cmd.Parameters.AddWithValue("p" + i, values[i]);
-                return cmd.ExecuteScalar();
-            }
-        }
-
-        internal static object[] Row(string sql)
-        {
-            using (var cn = Open())
-            using (var cmd = new NpgsqlCommand(sql, cn))
-            using (var r = cmd.ExecuteReader())
-            {
-                Assert.True(r.Read(), "no row: " + sql);
-                var values = new object[r.FieldCount];
-                r.GetValues(values);
-                return values;
-            }
-        }
-
-        internal static void Exec(string sql)
-        {
-            using (var cn = Open())
-            using (var cmd = new NpgsqlCommand(sql, cn))
-                cmd.ExecuteNonQuery();
-        }
-    }
-
-    /// <summary>
-    /// Runs FormSPM on a UI thread of its own, set up as MainMenu sets it up, and answers each
-    /// message box and dialog it opens (caption and text given to answer) from a timer.
-    /// </summary>
-    internal static class Ui
-    {
-        internal static List<string> Run(Action<FormSPM> steps, Func<Form, DialogResult?> answer)
-        {
-            var seen = new List<string>();
-            Exception error = null;
-            var thread = new Thread(() =>
-            {
-                FormSPM form = null;
-                var timer = new System.Windows.Forms.Timer { Interval = 100 };
-                var answered = new HashSet<Form>();
-                timer.Tick += (s, e) =>
+                var psi = new ProcessStartInfo("runuser", "-u postgres -- psql -X -q " + psqlArgs)
+                { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true };
+                using (var p = Process.Start(psi))
                 {
-                    foreach (Form open in new List<Form>(Application.OpenForms.Cast()))
+                    p.StandardOutput.ReadToEnd();
+                    string err = p.StandardError.ReadToEnd();
+                    p.WaitForExit();
+                    Assert.True(p.ExitCode == 0, err);
+                }
+            }
+
+            internal static NpgsqlConnection Open()
+            {
+                var cn = new NpgsqlConnection(UTIL_Database.GetDataConnectionString());
+                cn.Open();
+                return cn;
+            }
+
+            internal static object Scalar(string sql, params object[] values)
+            {
+                using (var cn = Open())
+                using (var cmd = new NpgsqlCommand(sql, cn))
+                {
+                    for (int i = 0; i < values.Length; i++)
+                        cmd.Parameters.AddWithValue("p" + i, values[i]);
+                    return cmd.ExecuteScalar();
+                }
+            }
+
+            internal static object[] Row(string sql)
+            {
+                using (var cn = Open())
+                using (var cmd = new NpgsqlCommand(sql, cn))
+                using (var r = cmd.ExecuteReader())
+                {
+                    Assert.True(r.Read(), "no row: " + sql);
+                    var values = new object[r.FieldCount];
+                    r.GetValues(values);
+                    return values;
+                }
+            }
+
+            internal static void Exec(string sql)
+            {
+                using (var cn = Open())
+                using (var cmd = new NpgsqlCommand(sql, cn))
+                    cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// Runs FormSPM on a UI thread of its own, set up as MainMenu sets it up, and answers each
+        /// message box and dialog it opens (caption and text given to answer) from a timer.
+        /// </summary>
+        static class Ui
+        {
+            internal static List<string> Run(Action<FormSPM> steps, Func<Form, DialogResult?> answer)
+            {
+                var seen = new List<string>();
+                Exception error = null;
+                var thread = new Thread(() =>
+                {
+                    FormSPM form = null;
+                    var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                    var answered = new HashSet<Form>();
+                    timer.Tick += (s, e) =>
                     {
-                        if (open == form || !open.Visible || answered.Contains(open)) continue;
-                        answered.Add(open);
-                        // Mono's message box paints its text; it is kept in a field.
-                        FieldInfo boxText = open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                        string text = boxText != null ? (string)boxText.GetValue(open) : string.Join(" ", TextsOf(open));
-                        seen.Add(open.GetType().Name + "|" + open.Text + "|" + text);
-                        // Answered after this tick returns, so a box the answer opens gets a tick too.
-                        Form dialog = open;
-                        dialog.BeginInvoke((Action)(() =>
+                        foreach (Form open in OpenForms())
                         {
-                            DialogResult? r = answer == null ? null : answer(dialog);
-                            if (r.HasValue) { dialog.DialogResult = r.Value; dialog.Close(); }
-                            else if (boxText != null) dialog.Close();   // a box nobody expected: closed as is
-                        }));
+                            if (open == form || !open.Visible || answered.Contains(open)) continue;
+                            answered.Add(open);
+                            // Mono's message box paints its text; it is kept in a field.
+                            FieldInfo boxText = open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                            string text = boxText != null ? (string)boxText.GetValue(open) : string.Join(" ", TextsOf(open));
+                            seen.Add(open.GetType().Name + "|" + open.Text + "|" + text);
+                            // Answered after this tick returns, so a box the answer opens gets a tick too.
+                            Form dialog = open;
+                            dialog.BeginInvoke((Action)(() =>
+                            {
+                                DialogResult? r = answer == null ? null : answer(dialog);
+                                if (r.HasValue) { dialog.DialogResult = r.Value; dialog.Close(); }
+                                else if (boxText != null) dialog.Close();   // a box nobody expected: closed as is
+                            }));
+                        }
+                    };
+                    try
+                    {
+                        timer.Start();
+                        form = new FormSPM();
+                        form.SetupForm();
+                        form.UserInterfaceStarter();
+                        form.Show();
+                        Application.DoEvents();
+                        steps(form);
+                        Application.DoEvents();
                     }
-                };
-                try
-                {
-                    timer.Start();
-                    form = new FormSPM();
-                    form.SetupForm();
-                    form.UserInterfaceStarter();
-                    form.Show();
-                    Application.DoEvents();
-                    steps(form);
-                    Application.DoEvents();
-                }
-                catch (Exception ex) { error = ex; }
-                finally
-                {
-                    timer.Stop();
-                    if (form != null) { form.Close(); form.Dispose(); }
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromMinutes(3)), "the screen did not finish");
-            if (error != null) throw new Exception("on the screen: " + error, error);
-            return seen;
-        }
-
-        static IEnumerable<Form> Cast(this FormCollection forms)
-        {
-            foreach (Form f in forms) yield return f;
-        }
-
-        static IEnumerable<string> TextsOf(Control c)
-        {
-            foreach (Control child in c.Controls)
-            {
-                if (child is Label || child is TextBox) yield return child.Text;
-                foreach (string t in TextsOf(child)) yield return t;
+                    catch (Exception ex) { error = ex; }
+                    finally
+                    {
+                        timer.Stop();
+                        if (form != null) { form.Close(); form.Dispose(); }
+                    }
+                });
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.Start();
+                Assert.True(thread.Join(TimeSpan.FromMinutes(3)), "the screen did not finish");
+                if (error != null) throw new Exception("on the screen: " + error, error);
+                return seen;
             }
-        }
 
-        internal static void Select(FormSPM f, string tabPageName)
-        {
-            TabControl tabs = Field<TabControl>(f, "tabControl1");
-            tabs.SelectedTab = Field<TabPage>(f, tabPageName);
-            Application.DoEvents();
-        }
+            static List<Form> OpenForms()
+            {
+                var forms = new List<Form>();
+                foreach (Form f in Application.OpenForms) forms.Add(f);
+                return forms;
+            }
 
-        internal static void Click(FormSPM f, string handler)
-        {
-            Call(f, handler, f, EventArgs.Empty);
-            Application.DoEvents();
-        }
+            static IEnumerable<string> TextsOf(Control c)
+            {
+                foreach (Control child in c.Controls)
+                {
+                    if (child is Label || child is TextBox) yield return child.Text;
+                    foreach (string t in TextsOf(child)) yield return t;
+                }
+            }
 
-        /// <summary>
-        /// Types into a text box as a user would and leaves its look-up list closed.
-        /// </summary>
-        internal static void Type(FormSPM f, string textBoxName, string text)
-        {
-            TextBox box = Field<TextBox>(f, textBoxName);
-            box.Focus();
-            box.Text = text;
-            Application.DoEvents();
-            box.Parent.SelectNextControl(box, true, true, true, true);
-            Application.DoEvents();
-        }
+            internal static void Select(FormSPM f, string tabPageName)
+            {
+                TabControl tabs = Field<TabControl>(f, "tabControl1");
+                tabs.SelectedTab = Field<TabPage>(f, tabPageName);
+                Application.DoEvents();
+            }
 
-        /// <summary>
-        /// Types into a look-up box and picks the typed entry from its list.
-        /// </summary>
-        internal static void Pick(FormSPM f, string textBoxName, string text, string selectedHandler)
-        {
-            TextBox box = Field<TextBox>(f, textBoxName);
-            box.Focus();
-            box.Text = text;
-            Application.DoEvents();
-            Call(f, selectedHandler);
-            Application.DoEvents();
-        }
+            internal static void Click(FormSPM f, string handler)
+            {
+                Call(f, handler, f, EventArgs.Empty);
+                Application.DoEvents();
+            }
 
-        internal static void SelectRow(FormSPM f, string gridName, int rowIndex)
-        {
-            DataGridView grid = Field<DataGridView>(f, gridName);
-            Assert.True(grid.Rows.Count > rowIndex, gridName + " has no row " + rowIndex);
-            grid.Focus();
-            grid.CurrentCell = grid.Rows[rowIndex].Cells[FirstVisibleColumn(grid)];
-            grid.Rows[rowIndex].Selected = true;
-            Application.DoEvents();
-        }
+            /// <summary>
+            /// Types into a text box as a user would and leaves its look-up list closed.
+            /// </summary>
+            internal static void Type(FormSPM f, string textBoxName, string text)
+            {
+                TextBox box = Field<TextBox>(f, textBoxName);
+                box.Focus();
+                box.Text = text;
+                Application.DoEvents();
+                box.Parent.SelectNextControl(box, true, true, true, true);
+                Application.DoEvents();
+            }
 
-        /// <summary>
-        /// Edits one cell as a user does: into the cell, type, leave it.
-        /// </summary>
-        internal static void Edit(FormSPM f, string gridName, string columnName, int rowIndex, string text)
-        {
-            DataGridView grid = Field<DataGridView>(f, gridName);
-            grid.Focus();
-            grid.CurrentCell = grid[columnName, rowIndex];
-            Assert.True(grid.BeginEdit(true));
-            grid.EditingControl.Text = text;
-            grid.NotifyCurrentCellDirty(true);
-            Assert.True(grid.EndEdit());
-            Application.DoEvents();
-        }
+            /// <summary>
+            /// Types into a look-up box and picks the typed entry from its list.
+            /// </summary>
+            internal static void Pick(FormSPM f, string textBoxName, string text, string selectedHandler)
+            {
+                TextBox box = Field<TextBox>(f, textBoxName);
+                box.Focus();
+                box.Text = text;
+                Application.DoEvents();
+                Call(f, selectedHandler);
+                Application.DoEvents();
+            }
 
-        static int FirstVisibleColumn(DataGridView grid)
-        {
-            foreach (DataGridViewColumn c in grid.Columns)
-                if (c.Visible) return c.Index;
-            return 0;
-        }
+            internal static void SelectRow(FormSPM f, string gridName, int rowIndex)
+            {
+                DataGridView grid = Field<DataGridView>(f, gridName);
+                Assert.True(grid.Rows.Count > rowIndex, gridName + " has no row " + rowIndex);
+                grid.Focus();
+                grid.CurrentCell = grid.Rows[rowIndex].Cells[FirstVisibleColumn(grid)];
+                grid.Rows[rowIndex].Selected = true;
+                Application.DoEvents();
+            }
 
-        internal static void CellClick(FormSPM f, string gridName, string handler, string columnName, int rowIndex)
-        {
-            DataGridView grid = Field<DataGridView>(f, gridName);
-            Call(f, handler, grid, new DataGridViewCellEventArgs(grid.Columns[columnName].Index, rowIndex));
-            Application.DoEvents();
-        }
+            /// <summary>
+            /// Edits one cell as a user does: into the cell, type, leave it.
+            /// </summary>
+            internal static void Edit(FormSPM f, string gridName, string columnName, int rowIndex, string text)
+            {
+                DataGridView grid = Field<DataGridView>(f, gridName);
+                grid.Focus();
+                grid.CurrentCell = grid[columnName, rowIndex];
+                Assert.True(grid.BeginEdit(true));
+                grid.EditingControl.Text = text;
+                grid.NotifyCurrentCellDirty(true);
+                Assert.True(grid.EndEdit());
+                Application.DoEvents();
+            }
 
-        internal static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
+            static int FirstVisibleColumn(DataGridView grid)
+            {
+                foreach (DataGridViewColumn c in grid.Columns)
+                    if (c.Visible) return c.Index;
+                return 0;
+            }
 
-        internal static object Call(object o, string name, params object[] args)
-        {
-            foreach (MethodInfo m in o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
-                if (m.Name == name && m.GetParameters().Length == args.Length)
-                    return m.Invoke(o, args);
-            throw new MissingMethodException(o.GetType().Name, name);
+            internal static void CellClick(FormSPM f, string gridName, string handler, string columnName, int rowIndex)
+            {
+                DataGridView grid = Field<DataGridView>(f, gridName);
+                Call(f, handler, grid, new DataGridViewCellEventArgs(grid.Columns[columnName].Index, rowIndex));
+                Application.DoEvents();
+            }
+
+            internal static T Field<T>(object o, string name)
+            {
+                return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+            }
+
+            internal static object Call(object o, string name, params object[] args)
+            {
+                foreach (MethodInfo m in o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
+                    if (m.Name == name && m.GetParameters().Length == args.Length)
+                        return m.Invoke(o, args);
+                throw new MissingMethodException(o.GetType().Name, name);
+            }
         }
     }
 }
