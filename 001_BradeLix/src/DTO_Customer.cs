@@ -12,6 +12,8 @@ namespace BradeLix
     /// </summary>
     public class DTO_Customer : DTO_BASE
     {
+        public const string TABLE_NAME = "sal_customer", CUSTOMER_ID = "customer_id", COMPANY_NAME = "company_name";
+
         public DTO_Customer()
             : base()
         {
@@ -51,8 +53,8 @@ namespace BradeLix
         public PriceSource GetPriceSourceType(string customerId)
         {
             // Only "Q", case-insensitive, means BySaleQuantity. Any other value, including empty,
-            // maps to ByItem.
-            return (get_field_value_string("price_source", "customer_id", customerId).ToUpper() == "Q") ? PriceSource.BySaleQuantity : PriceSource.ByItem;
+            // maps to ByCustomerType.
+            return (get_field_value_string("price_source", "customer_id", customerId).ToUpper() == "Q") ? PriceSource.BySaleQuantity : PriceSource.ByCustomerType;
         }
 
         public bool SetAllergicRecords(string customerId, string value)
