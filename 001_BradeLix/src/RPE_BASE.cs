@@ -335,6 +335,88 @@ namespace BradeLix
         {
             hiddenField.Width = 0;
         }
+
+        protected TextObject GetTextObject(ReportDocument report, string sectionName, string objectName)
+        {
+            return (TextObject)report.ReportDefinition.Sections[sectionName].ReportObjects[objectName];
+        }
+
+        protected FieldObject GetFieldObject(ReportDocument report, string sectionName, string objectName)
+        {
+            return (FieldObject)report.ReportDefinition.Sections[sectionName].ReportObjects[objectName];
+        }
+
+        /// <summary>
+        /// Writes the report title and the date range into Section2's tojTitle, tojFromDate and
+        /// tojToDate, with or without the time of day.
+        /// </summary>
+        protected void SetTitleAndDateRange(ReportDocument report, bool withTime)
+        {
+            GetTextObject(report, "Section2", "tojTitle").Text = GetReportTitle();
+            GetTextObject(report, "Section2", "tojFromDate").Text = withTime ? GetFormattedDateTime(fromDateTime) : GetFormattedDate(fromDateTime);
+            GetTextObject(report, "Section2", "tojToDate").Text = withTime ? GetFormattedDateTime(toDateTime) : GetFormattedDate(toDateTime);
+        }
+
+        /// <summary>
+        /// The ends of the item range and the column they filter ("ItemCode" or "TradeName"), as
+        /// itemRangeBy chose: "I" ranges item codes, anything else trade names.
+        /// </summary>
+        protected string GetFromItem()
+        {
+            return itemRangeBy == "I" ? fromItemCode : fromTradeName;
+        }
+
+        protected string GetToItem()
+        {
+            return itemRangeBy == "I" ? toItemCode : toTradeName;
+        }
+
+        protected string GetItemFilterBy()
+        {
+            return itemRangeBy == "I" ? "ItemCode" : "TradeName";
+        }
+
+        /// <summary>
+        /// The purchase queries' sort column for reportOrderBy ("m." the purchase rows, "i." the
+        /// items).
+        /// </summary>
+        protected string GetItemOrderColumn()
+        {
+            return reportOrderBy == OrderBy.TradeName ? "i.trade_name" : "m.item_code";
+        }
+
+        /// <summary>
+        /// Writes the item range into Section2's lbItem and tojItemsRange.
+        /// </summary>
+        protected void SetItemRangeText(ReportDocument report)
+        {
+            GetTextObject(report, "Section2", "lbItem").Text = itemRangeBy == "I" ? "รหัสสินค้า  :" : "ช่วงสินค้า  :";
+            GetTextObject(report, "Section2", "tojItemsRange").Text = GetFromItem() + " - " + GetToItem();
+        }
+
+        /// <summary>
+        /// Takes the profit column out of a layout when profit may not be shown: the detail field
+        /// (Section3) and its header (Section2) give their width to the other columns, listed left
+        /// to right, and the profit totals are hidden.
+        /// </summary>
+        protected void HideProfitColumn(ReportDocument report, string profitFieldName, string profitLabelName,
+            string[] fieldNames, string[] labelNames, string[] profitTotalNames)
+        {
+            if (showProfit) return;
+            FieldObject profitField = GetFieldObject(report, "Section3", profitFieldName);
+            TextObject profitLabel = GetTextObject(report, "Section2", profitLabelName);
+            FieldObject[] fields = new FieldObject[fieldNames.Length];
+            for (int i = 0; i < fieldNames.Length; i++) fields[i] = GetFieldObject(report, "Section3", fieldNames[i]);
+            TextObject[] labels = new TextObject[labelNames.Length];
+            for (int i = 0; i < labelNames.Length; i++) labels[i] = GetTextObject(report, "Section2", labelNames[i]);
+            HideField(ref profitField, ref fields);
+            HideLabel(ref profitLabel, ref labels);
+            foreach (string totalName in profitTotalNames)
+            {
+                FieldObject total = GetFieldObject(report, "Section3", totalName);
+                HideFieldObject(ref total);
+            }
+        }
         #endregion
     }
 #endregion RU_BASE

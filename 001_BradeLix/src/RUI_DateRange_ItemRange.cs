@@ -160,7 +160,7 @@ namespace BradeLix
             );
             atc_listFromItem.ColumnsFillWeight = atcFillWeight;
             atc_listFromItem.AutoCompleteSelected +=
-                new CTL_AutoComplete.AutoCompleteSelectedHandler(atc_listFromItemCode_AutoCompleteSelected);
+                new AutoCompleteSelectedHandler(atc_listFromItemCode_AutoCompleteSelected);
             atc_listFromItem.DisplayedColumnIndex = 0;
             atc_listFromItem.ManageDelay = true;
             atc_listFromItem.Size = new Size(416, 156);
@@ -246,7 +246,7 @@ namespace BradeLix
 
             atc_listToItem.ColumnsFillWeight = atcFillWeight;
             atc_listToItem.AutoCompleteSelected +=
-                new CTL_AutoComplete.AutoCompleteSelectedHandler(atc_listToItemCode_AutoCompleteSelected);
+                new AutoCompleteSelectedHandler(atc_listToItemCode_AutoCompleteSelected);
             atc_listToItem.DisplayedColumnIndex = 0;
             atc_listToItem.ManageDelay = true;
             atc_listToItem.Size = new Size(416, 156);

@@ -509,14 +509,14 @@ namespace BradeLix
                         {
                             if (this.showProfit)
                             {
-                                BradeLix.RPE_SALE.RPE_SaleSumMoneyDailySlip_withProfit rptSaleMnSlip_wP = new RPE_SALE.RPE_SaleSumMoneyDailySlip_withProfit();
+                                RPE_SaleSumMoneyDailySlip_withProfit rptSaleMnSlip_wP = new RPE_SaleSumMoneyDailySlip_withProfit();
                                 rptSaleMnSlip_wP.ProgramItemId = this.programItemId;
                                 rptSaleMnSlip_wP.FromDateTime = this.fromDateTime;
                                 this.crViewer1.ReportSource = rptSaleMnSlip_wP.GetReportSource();
                             }
                             else
                             {
-                                BradeLix.RPE_SALE.RPE_SaleSumMoneyDailySlip rptSaleMnSlip = new RPE_SALE.RPE_SaleSumMoneyDailySlip();
+                                RPE_SaleSumMoneyDailySlip rptSaleMnSlip = new RPE_SaleSumMoneyDailySlip();
                                 rptSaleMnSlip.ProgramItemId = this.programItemId;
                                 rptSaleMnSlip.FromDateTime = this.fromDateTime;
                                 this.crViewer1.ReportSource = rptSaleMnSlip.GetReportSource();
@@ -526,14 +526,14 @@ namespace BradeLix
                         {
                             if (this.showProfit)
                             {
-                                BradeLix.RPE_SALE.RPE_SaleSumMoneyDailySlip_withProfit_noClient rptSaleMnSlip_wP_nc = new RPE_SALE.RPE_SaleSumMoneyDailySlip_withProfit_noClient();
+                                RPE_SaleSumMoneyDailySlip_withProfit_noClient rptSaleMnSlip_wP_nc = new RPE_SaleSumMoneyDailySlip_withProfit_noClient();
                                 rptSaleMnSlip_wP_nc.ProgramItemId = this.programItemId;
                                 rptSaleMnSlip_wP_nc.FromDateTime = this.fromDateTime;
                                 this.crViewer1.ReportSource = rptSaleMnSlip_wP_nc.GetReportSource();
                             }
                             else
                             {
-                                BradeLix.RPE_SALE.RPE_SaleSumMoneyDailySlip_noClient rptSaleMnSlip_nc = new RPE_SALE.RPE_SaleSumMoneyDailySlip_noClient();
+                                RPE_SaleSumMoneyDailySlip_noClient rptSaleMnSlip_nc = new RPE_SaleSumMoneyDailySlip_noClient();
                                 rptSaleMnSlip_nc.ProgramItemId = this.programItemId;
                                 rptSaleMnSlip_nc.FromDateTime = this.fromDateTime;
                                 this.crViewer1.ReportSource = rptSaleMnSlip_nc.GetReportSource();
@@ -545,14 +545,14 @@ namespace BradeLix
                         {
                             if (this.showProfit)
                             {
-                                BradeLix.RPE_SALE.RPE_SaleSumMoneyDailyA5_withProfit rptSaleMnA5_wP = new RPE_SALE.RPE_SaleSumMoneyDailyA5_withProfit();
+                                RPE_SaleSumMoneyDailyA5_withProfit rptSaleMnA5_wP = new RPE_SaleSumMoneyDailyA5_withProfit();
                                 rptSaleMnA5_wP.ProgramItemId = this.programItemId;
                                 rptSaleMnA5_wP.FromDateTime = this.fromDateTime;
                                 this.crViewer1.ReportSource = rptSaleMnA5_wP.GetReportSource();
                             }
                             else
                             {
-                                BradeLix.RPE_SALE.RPE_SaleSumMoneyDailyA5 rptSaleMnA5 = new RPE_SALE.RPE_SaleSumMoneyDailyA5();
+                                RPE_SaleSumMoneyDailyA5 rptSaleMnA5 = new RPE_SaleSumMoneyDailyA5();
                                 rptSaleMnA5.ProgramItemId = this.programItemId;
                                 rptSaleMnA5.FromDateTime = this.fromDateTime;
                                 this.crViewer1.ReportSource = rptSaleMnA5.GetReportSource();
@@ -562,14 +562,14 @@ namespace BradeLix
                         {
                             if (this.showProfit)
                             {
-                                BradeLix.RPE_SALE.RPE_SaleSumMoneyDailyA5_withProfit_noClient rptSaleMnA5_wP_nc = new RPE_SALE.RPE_SaleSumMoneyDailyA5_withProfit_noClient();
+                                RPE_SaleSumMoneyDailyA5_withProfit_noClient rptSaleMnA5_wP_nc = new RPE_SaleSumMoneyDailyA5_withProfit_noClient();
                                 rptSaleMnA5_wP_nc.ProgramItemId = this.programItemId;
                                 rptSaleMnA5_wP_nc.FromDateTime = this.fromDateTime;
                                 this.crViewer1.ReportSource = rptSaleMnA5_wP_nc.GetReportSource();
                             }
                             else
                             {
-                                BradeLix.RPE_SALE.RPE_SaleSumMoneyDailyA5_noClient rptSaleMnA5_nc = new RPE_SALE.RPE_SaleSumMoneyDailyA5_noClient();
+                                RPE_SaleSumMoneyDailyA5_noClient rptSaleMnA5_nc = new RPE_SaleSumMoneyDailyA5_noClient();
                                 rptSaleMnA5_nc.ProgramItemId = this.programItemId;
                                 rptSaleMnA5_nc.FromDateTime = this.fromDateTime;
                                 this.crViewer1.ReportSource = rptSaleMnA5_nc.GetReportSource();
@@ -581,14 +581,14 @@ namespace BradeLix
                         {
                             if (this.showProfit)
                             {
-                                BradeLix.RPE_SALE.RPE_SaleSumMoneyDailyA4_withProfit rptSaleMnA4_wP = new RPE_SALE.RPE_SaleSumMoneyDailyA4_withProfit();
+                                RPE_SaleSumMoneyDailyA4_withProfit rptSaleMnA4_wP = new RPE_SaleSumMoneyDailyA4_withProfit();
                                 rptSaleMnA4_wP.ProgramItemId = this.programItemId;
                                 rptSaleMnA4_wP.FromDateTime = this.fromDateTime;
                                 this.crViewer1.ReportSource = rptSaleMnA4_wP.GetReportSource();
                             }
                             else
                             {
-                                BradeLix.RPE_SALE.RPE_SaleSumMoneyDailyA4 rptSaleMnA4 = new RPE_SALE.RPE_SaleSumMoneyDailyA4();
+                                RPE_SaleSumMoneyDailyA4 rptSaleMnA4 = new RPE_SaleSumMoneyDailyA4();
                                 rptSaleMnA4.ProgramItemId = this.programItemId;
                                 rptSaleMnA4.FromDateTime = this.fromDateTime;
                                 this.crViewer1.ReportSource = rptSaleMnA4.GetReportSource();
@@ -598,14 +598,14 @@ namespace BradeLix
                         {
                             if (this.showProfit)
                             {
-                                BradeLix.RPE_SALE.RPE_SaleSumMoneyDailyA4_withProfit_noClient rptSaleMnA4_wP_nc = new RPE_SALE.RPE_SaleSumMoneyDailyA4_withProfit_noClient();
+                                RPE_SaleSumMoneyDailyA4_withProfit_noClient rptSaleMnA4_wP_nc = new RPE_SaleSumMoneyDailyA4_withProfit_noClient();
                                 rptSaleMnA4_wP_nc.ProgramItemId = this.programItemId;
                                 rptSaleMnA4_wP_nc.FromDateTime = this.fromDateTime;
                                 this.crViewer1.ReportSource = rptSaleMnA4_wP_nc.GetReportSource();
                             }
                             else
                             {
-                                BradeLix.RPE_SALE.RPE_SaleSumMoneyDailyA4_noClient rptSaleMnA4_nc = new RPE_SALE.RPE_SaleSumMoneyDailyA4_noClient();
+                                RPE_SaleSumMoneyDailyA4_noClient rptSaleMnA4_nc = new RPE_SaleSumMoneyDailyA4_noClient();
                                 rptSaleMnA4_nc.ProgramItemId = this.programItemId;
                                 rptSaleMnA4_nc.FromDateTime = this.fromDateTime;
                                 this.crViewer1.ReportSource = rptSaleMnA4_nc.GetReportSource();
@@ -621,7 +621,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_SALE.RPE_SaleDetailDaily rptSaleDtDay = new RPE_SALE.RPE_SaleDetailDaily();
+                RPE_SaleDetailDaily rptSaleDtDay = new RPE_SaleDetailDaily();
                 rptSaleDtDay.ProgramItemId = this.programItemId;
                 rptSaleDtDay.FromDateTime = this.fromDateTime;
                 rptSaleDtDay.ToDateTime = this.toDateTime;
@@ -634,7 +634,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_SALE.RPE_SaleDetailDaily_IncVat rptSaleDtDy_VT = new RPE_SALE.RPE_SaleDetailDaily_IncVat();
+                RPE_SaleDetailDaily_IncVat rptSaleDtDy_VT = new RPE_SaleDetailDaily_IncVat();
                 rptSaleDtDy_VT.ProgramItemId = this.programItemId;
                 rptSaleDtDy_VT.FromDateTime = this.fromDateTime;
                 rptSaleDtDy_VT.ToDateTime = this.toDateTime;
@@ -647,7 +647,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_SALE.RPE_SaleDetailDailyExtend rptSaleDtDyExd = new RPE_SALE.RPE_SaleDetailDailyExtend();
+                RPE_SaleDetailDailyExtend rptSaleDtDyExd = new RPE_SaleDetailDailyExtend();
                 rptSaleDtDyExd.ProgramItemId = this.programItemId;
                 rptSaleDtDyExd.FromDateTime = this.fromDateTime;
                 rptSaleDtDyExd.ToDateTime = this.toDateTime;
@@ -660,7 +660,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_SALE.RPE_SaleDetailDailyExtend_IncVat rptSaleDtDyExd_VT = new RPE_SALE.RPE_SaleDetailDailyExtend_IncVat();
+                RPE_SaleDetailDailyExtend_IncVat rptSaleDtDyExd_VT = new RPE_SaleDetailDailyExtend_IncVat();
                 rptSaleDtDyExd_VT.ProgramItemId = this.programItemId;
                 rptSaleDtDyExd_VT.FromDateTime = this.fromDateTime;
                 rptSaleDtDyExd_VT.ToDateTime = this.toDateTime;
@@ -673,7 +673,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_SALE.RPE_SaleDetailDaily_ByInvoice rptSaleDtByIns = new RPE_SALE.RPE_SaleDetailDaily_ByInvoice();
+                RPE_SaleDetailDaily_ByInvoice rptSaleDtByIns = new RPE_SaleDetailDaily_ByInvoice();
                 rptSaleDtByIns.ProgramItemId = this.programItemId;
                 rptSaleDtByIns.FromDateTime = this.fromDateTime;
                 rptSaleDtByIns.ToDateTime = this.toDateTime;
@@ -686,7 +686,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_SALE.RPE_SaleDetailDaily_ByItem rptSaleDtDy_ItID_OnH = new RPE_SALE.RPE_SaleDetailDaily_ByItem();
+                RPE_SaleDetailDaily_ByItem rptSaleDtDy_ItID_OnH = new RPE_SaleDetailDaily_ByItem();
                 rptSaleDtDy_ItID_OnH.ProgramItemId = this.programItemId;
                 // Every item-range block sends only one pair. "I" sends item codes; any other
                 // value sends trade names and leaves the code pair unset on the report.
@@ -712,7 +712,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_SALE.RPE_SaleDetailDaily_ByItemType rptSaleDtDy_ItTp = new RPE_SALE.RPE_SaleDetailDaily_ByItemType();
+                RPE_SaleDetailDaily_ByItemType rptSaleDtDy_ItTp = new RPE_SaleDetailDaily_ByItemType();
                 rptSaleDtDy_ItTp.ProgramItemId = this.programItemId;        
                 // SelectedIds may still be null if never assigned. It is passed as-is, so the
                 // report decides what null or empty means.
@@ -728,7 +728,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_SALE.RPE_SaleDetailDaily_ByCustomer rptSaleDtDy_CsOnH = new RPE_SALE.RPE_SaleDetailDaily_ByCustomer();
+                RPE_SaleDetailDaily_ByCustomer rptSaleDtDy_CsOnH = new RPE_SaleDetailDaily_ByCustomer();
                 rptSaleDtDy_CsOnH.ProgramItemId = this.programItemId;                
                 rptSaleDtDy_CsOnH.SelectedIds = selectedIds;
                 rptSaleDtDy_CsOnH.FromDateTime = this.fromDateTime;
@@ -742,7 +742,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_SALE.RPE_SaleDetailDaily_ByCustomerType rptSaleDtDy_CsTp = new RPE_SALE.RPE_SaleDetailDaily_ByCustomerType();
+                RPE_SaleDetailDaily_ByCustomerType rptSaleDtDy_CsTp = new RPE_SaleDetailDaily_ByCustomerType();
                 rptSaleDtDy_CsTp.ProgramItemId = this.programItemId;        
                 rptSaleDtDy_CsTp.SelectedIds = selectedIds;
                 rptSaleDtDy_CsTp.FromDateTime = this.fromDateTime;
@@ -756,7 +756,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_SALE.RPE_SaleDetailDaily_ByUnit rptSaleDtDy_Unt = new RPE_SALE.RPE_SaleDetailDaily_ByUnit();
+                RPE_SaleDetailDaily_ByUnit rptSaleDtDy_Unt = new RPE_SaleDetailDaily_ByUnit();
                 rptSaleDtDy_Unt.ProgramItemId = this.programItemId;
                 rptSaleDtDy_Unt.SelectedIds = selectedIds;
                 rptSaleDtDy_Unt.FromDateTime = this.fromDateTime;
@@ -770,7 +770,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_SALE.RPE_SaleDetailDaily_ByUser rptSaleDtDy_User = new RPE_SALE.RPE_SaleDetailDaily_ByUser();
+                RPE_SaleDetailDaily_ByUser rptSaleDtDy_User = new RPE_SaleDetailDaily_ByUser();
                 rptSaleDtDy_User.ProgramItemId = this.programItemId;        
                 rptSaleDtDy_User.SelectedIds = selectedIds;
                 rptSaleDtDy_User.FromDateTime = this.fromDateTime;
@@ -784,7 +784,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_SALE.RPE_SaleDetailReject rptSaleDtRj = new RPE_SALE.RPE_SaleDetailReject();
+                RPE_SaleDetailReject rptSaleDtRj = new RPE_SaleDetailReject();
                 rptSaleDtRj.ProgramItemId = this.programItemId;
                 rptSaleDtRj.FromDateTime = this.fromDateTime;
                 rptSaleDtRj.ToDateTime = this.toDateTime;
@@ -796,7 +796,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_SALE.RPE_SaleSummaryDateRange rptSaleSumDtRg = new RPE_SALE.RPE_SaleSummaryDateRange();
+                RPE_SaleSummaryDateRange rptSaleSumDtRg = new RPE_SaleSummaryDateRange();
                 rptSaleSumDtRg.ProgramItemId = this.programItemId;
                 rptSaleSumDtRg.FromDateTime = this.fromDateTime;
                 rptSaleSumDtRg.ToDateTime = this.toDateTime;
@@ -809,7 +809,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_SALE.RPE_SaleSummaryDateRange_ByCustomer rptSumMD_ByMem = new RPE_SALE.RPE_SaleSummaryDateRange_ByCustomer();
+                RPE_SaleSummaryDateRange_ByCustomer rptSumMD_ByMem = new RPE_SaleSummaryDateRange_ByCustomer();
                 rptSumMD_ByMem.ProgramItemId = this.programItemId;
                 rptSumMD_ByMem.SelectedIds = selectedIds;
                 rptSumMD_ByMem.FromDateTime = this.fromDateTime;
@@ -823,7 +823,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_SALE.RPE_SaleSummaryDateRange_ByUser rptSaleSumDtRg_ByUs = new RPE_SALE.RPE_SaleSummaryDateRange_ByUser();
+                RPE_SaleSummaryDateRange_ByUser rptSaleSumDtRg_ByUs = new RPE_SaleSummaryDateRange_ByUser();
                 rptSaleSumDtRg_ByUs.ProgramItemId = this.programItemId;
                 rptSaleSumDtRg_ByUs.SelectedIds = selectedIds;
                 rptSaleSumDtRg_ByUs.FromDateTime = this.fromDateTime;
@@ -837,7 +837,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_SALE.RPE_SaleSummaryDateRange_ByItemType rptSaleSumDtRg_ByItTp = new RPE_SALE.RPE_SaleSummaryDateRange_ByItemType();
+                RPE_SaleSummaryDateRange_ByItemType rptSaleSumDtRg_ByItTp = new RPE_SaleSummaryDateRange_ByItemType();
                 rptSaleSumDtRg_ByItTp.ProgramItemId = this.programItemId;
                 rptSaleSumDtRg_ByItTp.SelectedIds = selectedIds;
                 rptSaleSumDtRg_ByItTp.FromDateTime = this.fromDateTime;
@@ -852,7 +852,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = false;
                 this.crViewer1.ShowGroupTreeButton = false;
 
-                BradeLix.RPE_SALE.RPE_SaleKy7 rptMtSale7 = new RPE_SALE.RPE_SaleKy7();
+                RPE_SaleKy7 rptMtSale7 = new RPE_SaleKy7();
                 rptMtSale7.ProgramItemId = this.programItemId;
                 rptMtSale7.FromDateTime = this.fromDateTime;
                 rptMtSale7.ToDateTime = this.toDateTime;
@@ -865,7 +865,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = false;
                 this.crViewer1.ShowGroupTreeButton = false;
 
-                BradeLix.RPE_SALE.RPE_Sale2556Ky10 rpt2556Sale10 = new RPE_SALE.RPE_Sale2556Ky10();
+                RPE_Sale2556Ky10 rpt2556Sale10 = new RPE_Sale2556Ky10();
                 rpt2556Sale10.ProgramItemId = this.programItemId;
                 if (itemRangeBy == "I")
                 {
@@ -888,7 +888,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = false;
                 this.crViewer1.ShowGroupTreeButton = false;
 
-                BradeLix.RPE_SALE.RPE_Sale2556Ky11 rpt2556Sale11 = new RPE_SALE.RPE_Sale2556Ky11();
+                RPE_Sale2556Ky11 rpt2556Sale11 = new RPE_Sale2556Ky11();
                 rpt2556Sale11.ProgramItemId = this.programItemId;
                 if (itemRangeBy == "I")
                 {
@@ -911,7 +911,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = false;
                 this.crViewer1.ShowGroupTreeButton = false;
 
-                BradeLix.RPE_SALE.RPE_SaleKy9 rptMtSale9 = new RPE_SALE.RPE_SaleKy9();
+                RPE_SaleKy9 rptMtSale9 = new RPE_SaleKy9();
                 rptMtSale9.ProgramItemId = this.programItemId;
                 rptMtSale9.FromDateTime = this.fromDateTime;
                 rptMtSale9.ToDateTime = this.toDateTime;
@@ -924,7 +924,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = false;
                 this.crViewer1.ShowGroupTreeButton = false;
 
-                BradeLix.RPE_SALE.RPE_Sale2556Ky12 rpt2556Sale8 = new RPE_SALE.RPE_Sale2556Ky12();
+                RPE_Sale2556Ky12 rpt2556Sale8 = new RPE_Sale2556Ky12();
                 rpt2556Sale8.ProgramItemId = this.programItemId;
                 rpt2556Sale8.FromDateTime = this.fromDateTime;
                 rpt2556Sale8.ToDateTime = this.toDateTime;
@@ -937,7 +937,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = false;
                 this.crViewer1.ShowGroupTreeButton = false;
 
-                BradeLix.RPE_SALE.RPE_Sale2556Ky13 rptMtSale8 = new RPE_SALE.RPE_Sale2556Ky13();
+                RPE_Sale2556Ky13 rptMtSale8 = new RPE_Sale2556Ky13();
                 rptMtSale8.ProgramItemId = this.programItemId;
                 if (itemRangeBy == "I")
                 {
@@ -960,7 +960,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_PUR.RPE_PurDetailDaily_ByItem rptPurDtDy_ItID = new RPE_PUR.RPE_PurDetailDaily_ByItem();
+                RPE_PurDetailDaily_ByItem rptPurDtDy_ItID = new RPE_PurDetailDaily_ByItem();
                 rptPurDtDy_ItID.ProgramItemId = this.programItemId;
                 if (itemRangeBy == "I")
                 {
@@ -984,7 +984,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_PUR.RPE_PurDetailDaily_ByOrder rptPurDtDyOd = new RPE_PUR.RPE_PurDetailDaily_ByOrder();
+                RPE_PurDetailDaily_ByOrder rptPurDtDyOd = new RPE_PurDetailDaily_ByOrder();
                 rptPurDtDyOd.ProgramItemId = this.programItemId;
                 rptPurDtDyOd.FromDateTime = this.fromDateTime;
                 rptPurDtDyOd.ToDateTime = this.toDateTime;
@@ -996,7 +996,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_PUR.RPE_PurDetailDaily_ByVendor rptPurDtDyVd = new RPE_PUR.RPE_PurDetailDaily_ByVendor();
+                RPE_PurDetailDaily_ByVendor rptPurDtDyVd = new RPE_PurDetailDaily_ByVendor();
                 rptPurDtDyVd.ProgramItemId = this.programItemId;
                 rptPurDtDyVd.SelectedIds = selectedIds;
                 rptPurDtDyVd.FromDateTime = this.fromDateTime;
@@ -1009,7 +1009,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_PUR.RPE_PurDetailDailyRc_ByVendorItem rptPurDtDyRc_SpIt = new RPE_PUR.RPE_PurDetailDailyRc_ByVendorItem();
+                RPE_PurDetailDailyRc_ByVendorItem rptPurDtDyRc_SpIt = new RPE_PurDetailDailyRc_ByVendorItem();
                 rptPurDtDyRc_SpIt.ProgramItemId = this.programItemId;
                 if (itemRangeBy == "I")
                 {
@@ -1033,7 +1033,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_PUR.RPE_PurSummaryDateRangeRc_ByVendorItem rptPurSumMVdIt = new RPE_PUR.RPE_PurSummaryDateRangeRc_ByVendorItem();
+                RPE_PurSummaryDateRangeRc_ByVendorItem rptPurSumMVdIt = new RPE_PurSummaryDateRangeRc_ByVendorItem();
                 rptPurSumMVdIt.ProgramItemId = this.programItemId;
                 if (itemRangeBy == "I")
                 {
@@ -1057,7 +1057,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_PUR.RPE_PurDetailReject rptPurDtRj = new RPE_PUR.RPE_PurDetailReject();
+                RPE_PurDetailReject rptPurDtRj = new RPE_PurDetailReject();
                 rptPurDtRj.ProgramItemId = this.programItemId;
                 rptPurDtRj.SelectedIds = selectedIds;
                 rptPurDtRj.FromDateTime = this.fromDateTime;
@@ -1070,7 +1070,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_PUR.RPE_PurSummaryDateRange rptPurSumD = new RPE_PUR.RPE_PurSummaryDateRange();
+                RPE_PurSummaryDateRange rptPurSumD = new RPE_PurSummaryDateRange();
                 rptPurSumD.ProgramItemId = this.programItemId;
                 rptPurSumD.FromDateTime = this.fromDateTime;
                 rptPurSumD.ToDateTime = this.toDateTime;
@@ -1082,7 +1082,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_PUR.RPE_PurSummaryDateRange_ByVendor rptPurSumD_ByMem = new RPE_PUR.RPE_PurSummaryDateRange_ByVendor();
+                RPE_PurSummaryDateRange_ByVendor rptPurSumD_ByMem = new RPE_PurSummaryDateRange_ByVendor();
                 rptPurSumD_ByMem.ProgramItemId = this.programItemId;
                 rptPurSumD_ByMem.SelectedIds = selectedIds;
                 rptPurSumD_ByMem.FromDateTime = this.fromDateTime;
@@ -1095,7 +1095,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_PUR.RPE_PurSummaryAccumulate rptPurSumAc = new RPE_PUR.RPE_PurSummaryAccumulate();
+                RPE_PurSummaryAccumulate rptPurSumAc = new RPE_PurSummaryAccumulate();
                 rptPurSumAc.ProgramItemId = this.programItemId;
                 rptPurSumAc.SelectedIds = selectedIds;
                 rptPurSumAc.FromDateTime = this.fromDateTime;
@@ -1108,7 +1108,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;            
 
-                BradeLix.RPE_PUR.RPE_PurXDetailDaily rptPurXDtDy = new RPE_PUR.RPE_PurXDetailDaily();
+                RPE_PurXDetailDaily rptPurXDtDy = new RPE_PurXDetailDaily();
                 rptPurXDtDy.ProgramItemId = this.programItemId;
                 if (itemRangeBy == "I")
                 {
@@ -1132,7 +1132,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_PUR.RPE_PurXDetailDaily_ByItem rptPurXDtDyIt = new RPE_PUR.RPE_PurXDetailDaily_ByItem();
+                RPE_PurXDetailDaily_ByItem rptPurXDtDyIt = new RPE_PurXDetailDaily_ByItem();
                 rptPurXDtDyIt.ProgramItemId = this.programItemId;
                 if (itemRangeBy == "I")
                 {
@@ -1156,7 +1156,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_PUR.RPE_PurXDetailDaily_ByVendor rptPurXDtDyVd = new RPE_PUR.RPE_PurXDetailDaily_ByVendor();
+                RPE_PurXDetailDaily_ByVendor rptPurXDtDyVd = new RPE_PurXDetailDaily_ByVendor();
                 rptPurXDtDyVd.ProgramItemId = this.programItemId;
                 rptPurXDtDyVd.SelectedIds = selectedIds;
                 rptPurXDtDyVd.FromDateTime = this.fromDateTime;
@@ -1169,7 +1169,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_PUR.RPE_PurXDetailDaily_ByVendorItem rptPurXDtDyVdIt = new RPE_PUR.RPE_PurXDetailDaily_ByVendorItem();
+                RPE_PurXDetailDaily_ByVendorItem rptPurXDtDyVdIt = new RPE_PurXDetailDaily_ByVendorItem();
                 rptPurXDtDyVdIt.ProgramItemId = this.programItemId;
                 if (itemRangeBy == "I")
                 {
@@ -1193,7 +1193,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_PUR.RPE_PurXSummary_ByItem rptPurXSmIt = new RPE_PUR.RPE_PurXSummary_ByItem();
+                RPE_PurXSummary_ByItem rptPurXSmIt = new RPE_PurXSummary_ByItem();
                 rptPurXSmIt.ProgramItemId = this.programItemId;
                 if (itemRangeBy == "I")
                 {
@@ -1216,7 +1216,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_PUR.RPE_PurXSummary_ByVendor rptPurXSmVd = new RPE_PUR.RPE_PurXSummary_ByVendor();
+                RPE_PurXSummary_ByVendor rptPurXSmVd = new RPE_PurXSummary_ByVendor();
                 rptPurXSmVd.ProgramItemId = this.programItemId;
                 rptPurXSmVd.SelectedIds = selectedIds;
                 rptPurXSmVd.FromDateTime = this.fromDateTime;
@@ -1229,7 +1229,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_PUR.RPE_PurXSummary_ByVendorItem rptPurXSmVdIt = new RPE_PUR.RPE_PurXSummary_ByVendorItem();
+                RPE_PurXSummary_ByVendorItem rptPurXSmVdIt = new RPE_PurXSummary_ByVendorItem();
                 rptPurXSmVdIt.ProgramItemId = this.programItemId;
                 if (itemRangeBy == "I")
                 {
@@ -1253,7 +1253,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = false;
                 this.crViewer1.ShowGroupTreeButton = false;
 
-                BradeLix.RPE_PUR.RPE_PurKy10 rptMtPur6 = new RPE_PUR.RPE_PurKy10();
+                RPE_PurKy10 rptMtPur6 = new RPE_PurKy10();
                 rptMtPur6.ProgramItemId = this.programItemId;
                 rptMtPur6.FromDateTime = this.fromDateTime;
                 rptMtPur6.ToDateTime = this.toDateTime;
@@ -1268,7 +1268,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = false;
                 this.crViewer1.ShowGroupTreeButton = false;
 
-                BradeLix.RPE_PUR.RPE_Pur2556Ky9 rpt2556Pur7 = new RPE_PUR.RPE_Pur2556Ky9();
+                RPE_Pur2556Ky9 rpt2556Pur7 = new RPE_Pur2556Ky9();
                 rpt2556Pur7.ProgramItemId = this.programItemId;
                 rpt2556Pur7.FromDateTime = this.fromDateTime;
                 rpt2556Pur7.ToDateTime = this.toDateTime;
@@ -1281,7 +1281,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_INV.RPE_InvDetailOnhand rptInvDtOnH = new RPE_INV.RPE_InvDetailOnhand();
+                RPE_InvDetailOnhand rptInvDtOnH = new RPE_InvDetailOnhand();
                 rptInvDtOnH.ProgramItemId = this.programItemId;
                 if (itemRangeBy == "I")
                 {
@@ -1304,7 +1304,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_INV.RPE_InvDetailOnhand_ByItemType rptInvDtOnH_ByItTp = new RPE_INV.RPE_InvDetailOnhand_ByItemType();
+                RPE_InvDetailOnhand_ByItemType rptInvDtOnH_ByItTp = new RPE_InvDetailOnhand_ByItemType();
                 rptInvDtOnH_ByItTp.ProgramItemId = this.programItemId;
                 rptInvDtOnH_ByItTp.SelectedIds = selectedIds;
                 rptInvDtOnH_ByItTp.AtEndOfDate = this.atEndOfDate;
@@ -1316,7 +1316,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_INV.RPE_InvDetailOnhand_ByItem rptInvDtOnH_ID = new RPE_INV.RPE_InvDetailOnhand_ByItem();
+                RPE_InvDetailOnhand_ByItem rptInvDtOnH_ID = new RPE_InvDetailOnhand_ByItem();
                 rptInvDtOnH_ID.ProgramItemId = this.programItemId;
                 if (itemRangeBy == "I")
                 {
@@ -1338,7 +1338,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_INV.RPE_InvDetailOnhand_ByOwner rptInvDtOnHVd = new RPE_INV.RPE_InvDetailOnhand_ByOwner();
+                RPE_InvDetailOnhand_ByOwner rptInvDtOnHVd = new RPE_InvDetailOnhand_ByOwner();
                 rptInvDtOnHVd.ProgramItemId = this.programItemId;
                 // Both owner flags are forwarded unchanged. How they combine with SelectedIds is
                 // decided inside the report.
@@ -1354,7 +1354,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_INV.RPE_InvDetailOnhand_ByLoc rptInvDtOnHLc = new RPE_INV.RPE_InvDetailOnhand_ByLoc();
+                RPE_InvDetailOnhand_ByLoc rptInvDtOnHLc = new RPE_InvDetailOnhand_ByLoc();
                 rptInvDtOnHLc.ProgramItemId = this.programItemId;
                 rptInvDtOnHLc.SelectedIds = selectedIds;
                 rptInvDtOnHLc.AtEndOfDate = this.atEndOfDate;
@@ -1366,7 +1366,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_INV.RPE_InvDetailOnhand_WithCost rptInvDtOnH_wC = new RPE_INV.RPE_InvDetailOnhand_WithCost();
+                RPE_InvDetailOnhand_WithCost rptInvDtOnH_wC = new RPE_InvDetailOnhand_WithCost();
                 rptInvDtOnH_wC.ProgramItemId = this.programItemId;
                 if (itemRangeBy == "I")
                 {
@@ -1388,7 +1388,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_INV.RPE_InvDetailOnhand_WithCost_ByItem rptInvDtOnH_wC_ID = new RPE_INV.RPE_InvDetailOnhand_WithCost_ByItem();
+                RPE_InvDetailOnhand_WithCost_ByItem rptInvDtOnH_wC_ID = new RPE_InvDetailOnhand_WithCost_ByItem();
                 rptInvDtOnH_wC_ID.ProgramItemId = this.programItemId;
                 if (itemRangeBy == "I")
                 {
@@ -1410,7 +1410,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_INV.RPE_InvDetailOnhand_WithCost_ByOwner rptInvDtOnH_wC_OW = new RPE_INV.RPE_InvDetailOnhand_WithCost_ByOwner();
+                RPE_InvDetailOnhand_WithCost_ByOwner rptInvDtOnH_wC_OW = new RPE_InvDetailOnhand_WithCost_ByOwner();
                 rptInvDtOnH_wC_OW.ProgramItemId = this.programItemId;
                 rptInvDtOnH_wC_OW.IsSelectedShopItems = this.isSelectedShopItems;
                 rptInvDtOnH_wC_OW.IsSelectedAllOwners = this.isSelectedAllOwners;
@@ -1424,7 +1424,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_INV.RPE_InvDetailHistory rptInvDtHs = new RPE_INV.RPE_InvDetailHistory();
+                RPE_InvDetailHistory rptInvDtHs = new RPE_InvDetailHistory();
                 rptInvDtHs.ProgramItemId = this.programItemId;
                 if (itemRangeBy == "I")
                 {
@@ -1446,7 +1446,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_INV.RPE_InvDetailHistory_ByItem rptInvDtHs_ID = new RPE_INV.RPE_InvDetailHistory_ByItem();
+                RPE_InvDetailHistory_ByItem rptInvDtHs_ID = new RPE_InvDetailHistory_ByItem();
                 rptInvDtHs_ID.ProgramItemId = this.programItemId;
                 if (itemRangeBy == "I")
                 {
@@ -1468,7 +1468,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_INV.RPE_InvDetailHistory_ByLoc rptInvDtHs_ByLc = new RPE_INV.RPE_InvDetailHistory_ByLoc();
+                RPE_InvDetailHistory_ByLoc rptInvDtHs_ByLc = new RPE_InvDetailHistory_ByLoc();
                 rptInvDtHs_ByLc.ProgramItemId = this.programItemId;
                 if (itemRangeBy == "I")
                 {
@@ -1490,7 +1490,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_INV.RPE_InvSummaryHistory rptInvSmHs = new RPE_INV.RPE_InvSummaryHistory();
+                RPE_InvSummaryHistory rptInvSmHs = new RPE_InvSummaryHistory();
                 rptInvSmHs.ProgramItemId = this.programItemId;
                 if (itemRangeBy == "I")
                 {
@@ -1512,7 +1512,7 @@ namespace BradeLix
 			// viewer's current state.
 			if (rpeName == "RPE_PrdItemList")
 			{
-                BradeLix.RPE_MTN.RPE_PrdItemList rptMtnItemList = new RPE_MTN.RPE_PrdItemList();
+                RPE_PrdItemList rptMtnItemList = new RPE_PrdItemList();
                 rptMtnItemList.ProgramItemId = this.programItemId;
                 if (itemRangeBy == "I")
                 {
@@ -1532,7 +1532,7 @@ namespace BradeLix
             
 			if (rpeName == "RPE_PrdItemUnitDataList")
 			{
-                BradeLix.RPE_MTN.RPE_PrdItemUnitDataList rptMtnItemUnit = new RPE_MTN.RPE_PrdItemUnitDataList();
+                RPE_PrdItemUnitDataList rptMtnItemUnit = new RPE_PrdItemUnitDataList();
                 rptMtnItemUnit.ProgramItemId = this.programItemId;
                 if (itemRangeBy == "I")
                 {
@@ -1551,14 +1551,14 @@ namespace BradeLix
             
 			if (rpeName == "RPE_PrdExpire")
 			{
-                BradeLix.RPE_PMS.RPE_PrdExpire rptMtnPrExp = new RPE_PMS.RPE_PrdExpire();
+                RPE_PrdExpire rptMtnPrExp = new RPE_PrdExpire();
                 rptMtnPrExp.ProgramItemId = this.programItemId;
                 this.crViewer1.ReportSource = rptMtnPrExp.GetReportSource();
 			}
             
             if (rpeName == "RPE_PrdExpireNearly")
 			{
-                BradeLix.RPE_PMS.RPE_PrdExpireNearly rptMtnPrExpNy = new RPE_PMS.RPE_PrdExpireNearly();
+                RPE_PrdExpireNearly rptMtnPrExpNy = new RPE_PrdExpireNearly();
                 rptMtnPrExpNy.ProgramItemId = this.programItemId;
                 // Reads the property rather than the field. Both return the same value.
                 rptMtnPrExpNy.ToDateTime = this.ToDateTime;
@@ -1570,7 +1570,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_PMS.RPE_PrdItem_ByGenericName rptMtnPrd_ByGen = new RPE_PMS.RPE_PrdItem_ByGenericName();
+                RPE_PrdItem_ByGenericName rptMtnPrd_ByGen = new RPE_PrdItem_ByGenericName();
                 rptMtnPrd_ByGen.ProgramItemId = this.programItemId;
                 rptMtnPrd_ByGen.SelectedIds = selectedIds;
                 this.crViewer1.ReportSource = rptMtnPrd_ByGen.GetReportSource();
@@ -1578,14 +1578,14 @@ namespace BradeLix
             
 			if (rpeName == "RPE_PrdReorder")
 			{
-                BradeLix.RPE_PMS.RPE_PrdReorder rptMtnPrdR = new RPE_PMS.RPE_PrdReorder();
+                RPE_PrdReorder rptMtnPrdR = new RPE_PrdReorder();
                 rptMtnPrdR.ProgramItemId = this.programItemId;
                 this.crViewer1.ReportSource = rptMtnPrdR.GetReportSource();
 			}
             
             if (rpeName == "RPE_PrdNoSale")
 			{
-                BradeLix.RPE_PMS.RPE_PrdNoSale rptMtnPrdNoSl = new RPE_PMS.RPE_PrdNoSale();
+                RPE_PrdNoSale rptMtnPrdNoSl = new RPE_PrdNoSale();
 			    rptMtnPrdNoSl.ProgramItemId = this.programItemId;
 				rptMtnPrdNoSl.FromDateTime = this.fromDateTime;
 				this.crViewer1.ReportSource = rptMtnPrdNoSl.GetReportSource();
@@ -1593,7 +1593,7 @@ namespace BradeLix
             
             if (rpeName == "RPE_PrdTopProfit")
 			{
-                BradeLix.RPE_PMS.RPE_PrdTopProfit rptMtnPrdTpPft = new RPE_PMS.RPE_PrdTopProfit();
+                RPE_PrdTopProfit rptMtnPrdTpPft = new RPE_PrdTopProfit();
 			    rptMtnPrdTpPft.ProgramItemId = this.programItemId;
 				rptMtnPrdTpPft.FromDateTime = this.fromDateTime;
                 // A zero here comes from the int default when the caller never set NumberOfItems.
@@ -1604,28 +1604,28 @@ namespace BradeLix
             // Finance balance reports take no filters beyond the program item.
             if (rpeName == "RPE_FinDetailCreditor")
             {
-                BradeLix.RPE_FIN.RPE_FinDetailCreditor rptFinDtCd = new RPE_FIN.RPE_FinDetailCreditor();
+                RPE_FinDetailCreditor rptFinDtCd = new RPE_FinDetailCreditor();
                 rptFinDtCd.ProgramItemId = this.programItemId;
                 this.crViewer1.ReportSource = rptFinDtCd.GetReportSource();
             }
             
             if (rpeName == "RPE_FinSummaryCreditor")
             {
-                BradeLix.RPE_FIN.RPE_FinSummaryCreditor rptFinSumCd = new RPE_FIN.RPE_FinSummaryCreditor();
+                RPE_FinSummaryCreditor rptFinSumCd = new RPE_FinSummaryCreditor();
                 rptFinSumCd.ProgramItemId = this.programItemId;
                 this.crViewer1.ReportSource = rptFinSumCd.GetReportSource();
             }
             
             if (rpeName == "RPE_FinDetailDebtor")
             {
-                BradeLix.RPE_FIN.RPE_FinDetailDebtor rptFinDtDb = new RPE_FIN.RPE_FinDetailDebtor();
+                RPE_FinDetailDebtor rptFinDtDb = new RPE_FinDetailDebtor();
                 rptFinDtDb.ProgramItemId = this.programItemId;
                 this.crViewer1.ReportSource = rptFinDtDb.GetReportSource();
             }
             
             if (rpeName == "RPE_FinSummaryDebtor")
             {
-                BradeLix.RPE_FIN.RPE_FinSummaryDebtor rptFinSumDb = new RPE_FIN.RPE_FinSummaryDebtor();
+                RPE_FinSummaryDebtor rptFinSumDb = new RPE_FinSummaryDebtor();
                 rptFinSumDb.ProgramItemId = this.programItemId;
                 this.crViewer1.ReportSource = rptFinSumDb.GetReportSource();
             }
@@ -1635,7 +1635,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_FIN.RPE_FinDetailPay rptFinDtPyb = new RPE_FIN.RPE_FinDetailPay();
+                RPE_FinDetailPay rptFinDtPyb = new RPE_FinDetailPay();
                 rptFinDtPyb.ProgramItemId = this.programItemId;
                 rptFinDtPyb.SelectedIds = selectedIds;
                 rptFinDtPyb.FromDateTime = this.fromDateTime;
@@ -1648,7 +1648,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_FIN.RPE_FinDetailReceipt rptFinDtRc = new RPE_FIN.RPE_FinDetailReceipt();
+                RPE_FinDetailReceipt rptFinDtRc = new RPE_FinDetailReceipt();
                 rptFinDtRc.ProgramItemId = this.programItemId;
                 rptFinDtRc.SelectedIds = selectedIds;
                 rptFinDtRc.FromDateTime = this.fromDateTime;
@@ -1658,7 +1658,7 @@ namespace BradeLix
             
             if (rpeName == "RPE_FinVatPur")
             {
-                BradeLix.RPE_FIN.RPE_FinVatPur rptFinVtPur = new RPE_FIN.RPE_FinVatPur();
+                RPE_FinVatPur rptFinVtPur = new RPE_FinVatPur();
                 rptFinVtPur.ProgramItemId = this.programItemId;
                 rptFinVtPur.MonthOf = this.monthOf;
                 rptFinVtPur.YearOf = this.yearOf;
@@ -1667,7 +1667,7 @@ namespace BradeLix
             
             if (rpeName == "RPE_FinVatSale")
             {
-                BradeLix.RPE_FIN.RPE_FinVatSale rptFinVtSal = new RPE_FIN.RPE_FinVatSale();
+                RPE_FinVatSale rptFinVtSal = new RPE_FinVatSale();
                 rptFinVtSal.ProgramItemId = this.programItemId;
                 rptFinVtSal.MonthOf = this.monthOf;
                 rptFinVtSal.YearOf = this.yearOf;
@@ -1679,7 +1679,7 @@ namespace BradeLix
                 this.crViewer1.DisplayGroupTree = true;
                 this.crViewer1.ShowGroupTreeButton = true;
 
-                BradeLix.RPE_FIN.RPE_FinDetailCashDraw rptFinCashDwDt = new RPE_FIN.RPE_FinDetailCashDraw();
+                RPE_FinDetailCashDraw rptFinCashDwDt = new RPE_FinDetailCashDraw();
                 rptFinCashDwDt.ProgramItemId = this.programItemId;
                 rptFinCashDwDt.SelectedIds = selectedIds;
                 rptFinCashDwDt.FromDateTime = this.fromDateTime;
@@ -1691,13 +1691,13 @@ namespace BradeLix
 			// ProgramItemId. These reports receive no filters.
 			if(directReportName == "RPE_InfoAlertPrdExpire")
 			{
-                BradeLix.RPE_INFO.RPE_InfoAlertPrdExpire rptInfoAlrPrExp = new RPE_INFO.RPE_InfoAlertPrdExpire();
+                RPE_InfoAlertPrdExpire rptInfoAlrPrExp = new RPE_InfoAlertPrdExpire();
                 this.crViewer1.ReportSource = rptInfoAlrPrExp.GetReportSource();
 			}
             
 			if(directReportName == "RPE_InfoAlertReorder")
 			{
-                BradeLix.RPE_INFO.RPE_InfoAlertReorder rptInfoAlrReOd = new RPE_INFO.RPE_InfoAlertReorder();
+                RPE_InfoAlertReorder rptInfoAlrReOd = new RPE_InfoAlertReorder();
                 this.crViewer1.ReportSource = rptInfoAlrReOd.GetReportSource();
 			}
 		}

@@ -1,0 +1,111 @@
+namespace BradeLix
+{
+    using System.ComponentModel;
+    using CrystalDecisions.CrystalReports.Engine;
+
+    /// <summary>
+    /// Typed wrapper over the embedded report CR_SaleDetailDaily_ByUser.rpt.
+    /// </summary>
+    public class CR_SaleDetailDaily_ByUser : ReportClass
+    {
+        public CR_SaleDetailDaily_ByUser()
+        {
+        }
+
+        public override string ResourceName
+        {
+            get
+            {
+                return "CR_SaleDetailDaily_ByUser.rpt";
+            }
+            set
+            {
+            }
+        }
+
+        public override bool NewGenerator
+        {
+            get
+            {
+                return true;
+            }
+            set
+            {
+            }
+        }
+
+        public override string FullResourceName
+        {
+            get
+            {
+                return "BradeLix.CR_SaleDetailDaily_ByUser.rpt";
+            }
+            set
+            {
+            }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public global::CrystalDecisions.CrystalReports.Engine.Section Section1
+        {
+            get
+            {
+                return base.ReportDefinition.Sections[0];
+            }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public global::CrystalDecisions.CrystalReports.Engine.Section Section2
+        {
+            get
+            {
+                return base.ReportDefinition.Sections[1];
+            }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public global::CrystalDecisions.CrystalReports.Engine.Section GroupHeaderSection1
+        {
+            get
+            {
+                return base.ReportDefinition.Sections[2];
+            }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public global::CrystalDecisions.CrystalReports.Engine.Section Section3
+        {
+            get
+            {
+                return base.ReportDefinition.Sections[3];
+            }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public global::CrystalDecisions.CrystalReports.Engine.Section GroupFooterSection1
+        {
+            get
+            {
+                return base.ReportDefinition.Sections[4];
+            }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public global::CrystalDecisions.CrystalReports.Engine.Section Section4
+        {
+            get
+            {
+                return base.ReportDefinition.Sections[5];
+            }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public global::CrystalDecisions.CrystalReports.Engine.Section Section5
+        {
+            get
+            {
+                return base.ReportDefinition.Sections[6];
+            }
+        }
+    }
+}

@@ -1,0 +1,32 @@
+namespace BradeLix
+{
+    /// <summary>
+    /// Goods returned on sold invoices from fromDateTime to toDateTime: the invoice rows with a
+    /// negative quantity, and their invoices.
+    /// </summary>
+    public class RPE_SaleDetailReject : RPE_BASE
+    {
+        public RPE_SaleDetailReject()
+        {
+        }
+
+        public CR_SaleDetailReject GetReportSource()
+        {
+            CR_SaleDetailReject report = new CR_SaleDetailReject();
+
+            DTO_Sal_Invoice dtoInv = new DTO_Sal_Invoice();
+            dtoInv.Connection = NewDbConnection();
+            dtoInv.dbOpen();
+            DTO_Sal_InvoiceDetail dtoInvDetail = new DTO_Sal_InvoiceDetail();
+            dtoInvDetail.Connection = NewDbConnection();
+            dtoInvDetail.dbOpen();
+            report.Database.Tables["PharmaSys_VT_Invoice"].SetDataSource(dtoInv.GetReportDataFromTable(fromDateTime, toDateTime, false));
+            report.Database.Tables["PharmaSys_VT_InvoiceDetail"].SetDataSource(dtoInvDetail.GetReportDataFromTable(fromDateTime, toDateTime, NumberFilter.NegativeOnly, false));
+            dtoInvDetail.dbClose();
+            dtoInv.dbClose();
+
+            SetTitleAndDateRange(report, true);
+            return report;
+        }
+    }
+}
