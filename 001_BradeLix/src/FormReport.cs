@@ -175,7 +175,7 @@ namespace BradeLix
             {
                 case "DET": return "รายงานแบบละเอียด";
                 case "SUM": return "รายงานแบบสรุป";
-                case "FORM": return "แบบฟอร์มเอกสาร";
+                case "FRM": return "แบบฟอร์มเอกสาร";
                 default: return groupId;
             }
         }
@@ -206,26 +206,14 @@ namespace BradeLix
                 case "RUI_DateTimeRange": return new RUI_DateTimeRange();
                 case "RUI_DateTimeRange_CheckList": return new RUI_DateTimeRange_CheckList();
                 case "RUI_DateTimeRange_ItemRange": return new RUI_DateTimeRange_ItemRange();
-                case "RUI_DateTimeRange_ItemRange_NoSort":
-                    RUI_DateTimeRange_ItemRange uiDTI = new RUI_DateTimeRange_ItemRange();
-                    uiDTI.IsShowSortSelector = false;
-                    return uiDTI;
                 case "RUI_Date_PrintType": return new RUI_Date_PrintType();
                 case "RUI_DocNo": return new RUI_DocNo();
                 case "RUI_EndOfDate_ItemRange": return new RUI_EndOfDate_ItemRange();
-                case "RUI_EndOfDate_ItemRange_NoSort":
-                    RUI_EndOfDate_ItemRange uiEI = new RUI_EndOfDate_ItemRange();
-                    uiEI.IsShowSortSelector = false;
-                    return uiEI;
                 case "RUI_EndOfDate_ItemTypeList": return new RUI_EndOfDate_ItemTypeList();
                 case "RUI_EndOfDate_LocationList": return new RUI_EndOfDate_LocationList();
                 case "RUI_EndOfDate_OwnerList": return new RUI_EndOfDate_OwnerList();
                 case "RUI_FuturePeriod": return new RUI_FuturePeriod();
                 case "RUI_ItemRange": return new RUI_ItemRange();
-                case "RUI_ItemRange_NoSort":
-                    RUI_ItemRange uiI = new RUI_ItemRange();
-                    uiI.IsShowSortSelector = false;
-                    return uiI;
                 case "RUI_Monthly": return new RUI_Monthly();
                 case "RUI_PastPeriod_CheckList": return new RUI_PastPeriod_CheckList();
                 case "RUI_PastPeriod_NumOfItems": return new RUI_PastPeriod_NumOfItems();
@@ -237,6 +225,14 @@ namespace BradeLix
         {
             // Group nodes have no parameter screen.
             if (node == null || node.Parent == null) return;
+
+            // A report without a parameter screen opens at once.
+            if (string.IsNullOrEmpty(node.Tag as string))
+            {
+                ReportView reportView = new ReportView(node.Name);
+                reportView.Show();
+                return;
+            }
 
             RUI_BASE ui = create_inquiry_ui(node.Tag as string);
             if (ui == null)

@@ -1,0 +1,215 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Windows.Forms;
+using Npgsql;
+using Xunit;
+
+namespace BradeLix.Tests
+{
+    /// <summary>
+    /// A database made from the shipped schema and seed (001_BradeLix/dbsetup), made again for
+    /// each run, holding one day of sales, purchases and stock; the program's settings point at it
+    /// and the admin user is signed in.
+    /// </summary>
+    public class ReportDatabase : IDisposable
+    {
+        internal const string DbName = "bradelix_report_tests";
+        internal static readonly DateTime Day = new DateTime(2024, 3, 5);
+        private readonly string savedDbName = APP_Config.bradeLix_dbName;
+
+        public ReportDatabase()
+        {
+            string dbsetup = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dbsetup, "001_BradeLix", "dbsetup"))) dbsetup = Path.GetDirectoryName(dbsetup);
+            dbsetup = Path.Combine(dbsetup, "001_BradeLix", "dbsetup");
+
+            Psql("-d postgres -c \"DROP DATABASE IF EXISTS " + DbName + " WITH (FORCE)\"");
+            Psql("-d postgres -c \"CREATE DATABASE " + DbName + " ENCODING 'UTF8' TEMPLATE template0\"");
+            Psql("-d " + DbName + " -f \"" + Path.Combine(dbsetup, "schema.sql") + "\"");
+            Psql("-d " + DbName + " -f \"" + Path.Combine(dbsetup, "seed.sql") + "\"");
+
+            // The server gets the password the program reads back from its registry "Access Code".
+            Microsoft.Win32.Registry.LocalMachine.CreateSubKey(APP_Config.ApplicationRegistrySubKey).Close();
+            Assert.True(UTIL_Database.SetDbAccessPassword(APP_Config.PgSuperPassword));
+            Psql("-d postgres -c \"ALTER USER postgres PASSWORD '" + UTIL_Database.GetDbAccessPassword() + "'\"");
+            APP_Config.bradeLix_dbName = DbName;
+            APP_Config.UserId = "admin";
+
+            Execute(
+                "INSERT INTO inv_unit (unit_id, unit_desc_local) VALUES ('BOX', 'กล่อง'), ('TAB', 'เม็ด');" +
+                "INSERT INTO inv_location (loc_id, loc_name, shop_id) VALUES ('L1', 'หน้าร้าน', @shop), ('L2', 'คลัง', @shop);" +
+                "INSERT INTO inv_item (item_code, trade_name, item_type, pur_unit_id, sal_unit_id, last_sell_date) VALUES" +
+                " ('A001', 'Aspirin', '', 'BOX', 'TAB', '2024-03-05'), ('B001', 'Brufen', '', 'BOX', 'TAB', '2023-01-10');" +
+                "INSERT INTO inv_lot (lot_no, item_code, owner_id, mfg_lot_no, lot_receive_date, lot_expire_date) VALUES" +
+                " ('LA1', 'A001', @owner, 'M-A1', '2024-03-01', '2026-01-31'), ('LB1', 'B001', @owner, 'M-B1', '2024-03-01', '2026-06-30');" +
+                "INSERT INTO inv_loc_onhand (item_code, owner_id, loc_id, lot_no, unit_id, loc_onhand) VALUES" +
+                " ('A001', @owner, 'L1', 'LA1', 'TAB', 90), ('A001', @owner, 'L2', 'LA1', 'TAB', 100), ('B001', @owner, 'L2', 'LB1', 'TAB', 50);" +
+                "INSERT INTO pur_vendor (vendor_id, company_name) VALUES ('V1', 'Pharma Supply');" +
+                "INSERT INTO pur_order (po_no, vendor_id, order_date, order_status, total_amount, total_net_amount_exc_vat, total_net_amount_inc_vat) VALUES" +
+                " ('PO1', 'V1', '2024-03-05 09:00', 'R', 500, 500, 500);" +
+                "INSERT INTO pur_order_detail (po_no, item_code, row_status, order_qty, order_unit_id, actual_qty, actual_unit_id, receipt_no, receive_lot_no, receive_loc_id, actual_received_date, actual_amount, actual_net_amount_exc_vat, actual_net_amount_inc_vat) VALUES" +
+                " ('PO1', 'A001', 'R', 200, 'TAB', 200, 'TAB', 'RC1', 'LA1', 'L2', '2024-03-05 10:00', 500, 500, 500);" +
+                "INSERT INTO sal_customer (customer_id, company_name) VALUES ('C1', 'Walk-in');" +
+                "INSERT INTO sal_invoice (invoice_no, selling_date, customer_id, user_id, invoice_status, receipt_status, receipt_term, total_amount, net_amount_inc_vat, net_amount_exc_vat) VALUES" +
+                " ('INV1', '2024-03-05 10:30', 'C1', 'admin', 'S', 'Y', '1', 50, 50, 50)," +
+                " ('INV2', '2024-03-05 15:00', 'C1', 'admin', 'S', 'Y', '1', 30, 30, 30)," +
+                " ('INV3', '2024-03-06 09:00', 'C1', 'admin', 'S', 'Y', '1', 99, 99, 99);" +
+                "INSERT INTO sal_invoice_detail (invoice_no, seq_no, item_code, lot_no, owner_id, loc_id, unit_id, qty, lot_unit_cost, cost, gross_unit_price, gross_amount, net_amount_inc_vat, net_unit_price_inc_vat, net_amount_exc_vat, net_unit_price_exc_vat) VALUES" +
+                " ('INV1', 1, 'A001', 'LA1', @owner, 'L1', 'TAB', 10, 2.5, 25, 5, 50, 50, 5, 50, 5)," +
+                " ('INV2', 1, 'A001', 'LA1', @owner, 'L1', 'TAB', 6, 2.5, 15, 5, 30, 30, 5, 30, 5)," +
+                " ('INV3', 1, 'A001', 'LA1', @owner, 'L1', 'TAB', 9, 2.5, 22.5, 11, 99, 99, 11, 99, 11);" +
+                "INSERT INTO sal_receipt (invoice_no, receipt_date, receipt_type, receipt, change, net_receipt) VALUES" +
+                " ('INV1', '2024-03-05 10:31', '1', 100, 50, 50), ('INV2', '2024-03-05 15:01', '1', 30, 0, 30), ('INV3', '2024-03-06 09:01', '1', 99, 0, 99);",
+                new NpgsqlParameter("shop", APP_Config.ShopId), new NpgsqlParameter("owner", APP_Config.ShopOwnerCode));
+        }
+
+        internal static void Execute(string sql, params NpgsqlParameter[] parameters)
+        {
+            using (var conn = new NpgsqlConnection(UTIL_Database.GetDataConnectionString()))
+            {
+                conn.Open();
+                using (var cmd = new NpgsqlCommand(sql, conn))
+                {
+                    cmd.Parameters.AddRange(parameters);
+                    cmd.ExecuteNonQuery();
+                }
+            }
+        }
+
+        private static void Psql(string arguments)
+        {
+            var psi = new ProcessStartInfo("runuser", "-u postgres -- psql -X -q -v ON_ERROR_STOP=1 " + arguments)
+            { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true };
+            using (var p = Process.Start(psi))
+            {
+                p.StandardOutput.ReadToEnd();
+                string err = p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                Assert.True(p.ExitCode == 0, err);
+            }
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+            APP_Config.bradeLix_dbName = savedDbName;
+            NpgsqlConnection.ClearAllPools();
+            Psql("-d postgres -c \"DROP DATABASE IF EXISTS " + DbName + " WITH (FORCE)\"");
+        }
+
+        /// <summary>
+        /// Runs an action and closes any message box it shows, returning the boxes' texts.
+        /// </summary>
+        internal static List<string> Boxes(Action action)
+        {
+            var texts = new List<string>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!f.GetType().FullName.StartsWith("System.Windows.Forms.MessageBox")) continue;
+                    var text = new List<string> { f.Text };
+                    foreach (var fi in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                        if (fi.FieldType == typeof(string)) text.Add((string)fi.GetValue(f));
+                    texts.Add(string.Join(" ", text));
+                    f.DialogResult = DialogResult.OK;
+                    f.Close();
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return texts;
+        }
+    }
+
+    /// <summary>
+    /// The reports as the user opens them: a report item's parameter screen, its show button, the
+    /// ReportView it opens and what the report engine gave the report.
+    /// </summary>
+    [Collection("bradelix database")]
+    public class ReportTests : IClassFixture<ReportDatabase>
+    {
+        private static T Control<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// Opens the parameter screen of a report item, lets the test fill it, clicks its show
+        /// button and returns the ReportView it opened.
+        /// </summary>
+        private static ReportView Open<TScreen>(string reportItemId, Action<TScreen> fill) where TScreen : RUI_BASE, new()
+        {
+            var screen = new TScreen();
+            screen.ProgramItemId = reportItemId;
+            screen.Show();
+            fill(screen);
+            var before = Application.OpenForms.OfType<ReportView>().ToList();
+            Assert.Empty(ReportDatabase.Boxes(() => Control<Button>(screen, "btShowReport").PerformClick()));
+            screen.Close();
+            return Application.OpenForms.OfType<ReportView>().Except(before).Single();
+        }
+
+        private static ReportDocument Report(ReportView view)
+        {
+            return (ReportDocument)Control<CrystalReportViewer>(view, "crViewer1").ReportSource;
+        }
+
+        /// <summary>
+        /// The rows the engine gave one of the report's tables, as the viewer shows them.
+        /// </summary>
+        private static DataTable Rows(ReportView view, string tableName)
+        {
+            var viewer = Control<CrystalReportViewer>(view, "crViewer1");
+            var page = viewer.Controls.OfType<TabControl>().Single().TabPages.Cast<TabPage>().Single(p => p.Text == tableName);
+            return (DataTable)page.Controls.OfType<DataGridView>().Single().DataSource;
+        }
+
+        private static void SetDates(Control screen, DateTime from, DateTime to)
+        {
+            Control<DateTimePicker>(screen, "dtpFromDate").Value = from;
+            Control<DateTimePicker>(screen, "dtpToDate").Value = to;
+        }
+
+        [Fact]
+        public void Smoke_EveryReportItemOpens()
+        {
+            var ids = new List<string>();
+            using (var conn = new NpgsqlConnection(UTIL_Database.GetDataConnectionString()))
+            {
+                conn.Open();
+                using (var cmd = new NpgsqlCommand("SELECT report_item_id FROM sys_report_item WHERE rpe_name<>'' ORDER BY report_item_id", conn))
+                using (var r = cmd.ExecuteReader()) while (r.Read()) ids.Add(r.GetString(0));
+            }
+            var errors = new List<string>();
+            foreach (string id in ids)
+            {
+                try
+                {
+                    var boxes = ReportDatabase.Boxes(() =>
+                    {
+                        var rv = new ReportView(id);
+                        rv.FromDateTime = ReportDatabase.Day; rv.ToDateTime = ReportDatabase.Day.AddDays(1);
+                        rv.AtEndOfDate = ReportDatabase.Day; rv.SelectedIds = new string[0]; rv.SelectedOptions = new bool[] { false, false, false, true };
+                        rv.FromItemCode = "A"; rv.ToItemCode = "Z"; rv.PrintType = "A4"; rv.MonthOf = 3; rv.YearOf = 2024; rv.NumberOfItems = 5; rv.DocNumber = "PO1";
+                        rv.Show();
+                        if (Report(rv) == null) errors.Add(id + ": no report");
+                        rv.Close();
+                    });
+                    foreach (var b in boxes) errors.Add(id + ": BOX " + b);
+                }
+                catch (Exception ex) { errors.Add(id + ": " + ex.GetType().Name + " " + ex.Message); }
+            }
+            Assert.True(errors.Count == 0, string.Join("\n", errors));
+        }
+    }
+}
