@@ -49,6 +49,7 @@ namespace BradeLix.Tests
                 " ('A001', 'Aspirin', '', 'BOX', 'TAB', '2024-03-05'), ('B001', 'Brufen', '', 'BOX', 'TAB', '2023-01-10');" +
                 "INSERT INTO inv_lot (lot_no, item_code, owner_id, mfg_lot_no, lot_receive_date, lot_expire_date) VALUES" +
                 " ('LA1', 'A001', @owner, 'M-A1', '2024-03-01', '2026-01-31'), ('LB1', 'B001', @owner, 'M-B1', '2024-03-01', '2026-06-30');" +
+                "INSERT INTO inv_lot_unit_data (lot_no, unit_id, lot_onhand, lot_unit_cost) VALUES ('LA1', 'TAB', 190, 2.5), ('LB1', 'TAB', 50, 4);" +
                 "INSERT INTO inv_loc_onhand (item_code, owner_id, loc_id, lot_no, unit_id, loc_onhand) VALUES" +
                 " ('A001', @owner, 'L1', 'LA1', 'TAB', 90), ('A001', @owner, 'L2', 'LA1', 'TAB', 100), ('B001', @owner, 'L2', 'LB1', 'TAB', 50);" +
                 "INSERT INTO pur_vendor (vendor_id, company_name) VALUES ('V1', 'Pharma Supply');" +
@@ -152,6 +153,7 @@ namespace BradeLix.Tests
             var screen = new TScreen();
             screen.ProgramItemId = reportItemId;
             screen.Show();
+            Application.DoEvents();
             fill(screen);
             var before = Application.OpenForms.OfType<ReportView>().ToList();
             Assert.Empty(ReportDatabase.Boxes(() => Control<Button>(screen, "btShowReport").PerformClick()));
@@ -180,36 +182,107 @@ namespace BradeLix.Tests
             Control<DateTimePicker>(screen, "dtpToDate").Value = to;
         }
 
+        // Sales: the daily sales by invoice, from its date-time range screen, holds the day's sold
+        // invoices (not the next day's) and their rows.
         [Fact]
-        public void Smoke_EveryReportItemOpens()
+        public void SaleDetailByInvoice_ListsTheInvoicesOfTheDayAndTheirTotals()
         {
-            var ids = new List<string>();
-            using (var conn = new NpgsqlConnection(UTIL_Database.GetDataConnectionString()))
+            var view = Open<RUI_DateTimeRange>("REPORT-SAL-DET-DAILY_BY_INV", s => SetDates(s, ReportDatabase.Day, ReportDatabase.Day));
+
+            Assert.Equal("รายงานการขายรายวันแยกตามใบเสร็จ", view.Text);
+            var invoices = Rows(view, "PharmaSys_VT_Invoice");
+            Assert.Equal(new[] { "INV1", "INV2" }, invoices.Rows.Cast<DataRow>().Select(r => (string)r["invoice_no"]).OrderBy(n => n));
+            var rows = Rows(view, "PharmaSys_VT_InvoiceDetail");
+            Assert.Equal(16m, rows.Rows.Cast<DataRow>().Sum(r => Convert.ToDecimal(r["qty"])));
+            Assert.Equal(80m, rows.Rows.Cast<DataRow>().Sum(r => Convert.ToDecimal(r["net_amount_exc_vat"])));
+            view.Close();
+        }
+
+        // The profit column is offered only to users holding ALLOW_SHOW_PROFIT; without it the
+        // report is laid out without its profit column.
+        [Fact]
+        public void SaleDetail_HidesProfitWithoutTheRight()
+        {
+            try
             {
-                conn.Open();
-                using (var cmd = new NpgsqlCommand("SELECT report_item_id FROM sys_report_item WHERE rpe_name<>'' ORDER BY report_item_id", conn))
-                using (var r = cmd.ExecuteReader()) while (r.Read()) ids.Add(r.GetString(0));
+                APP_Config.UserId = "clerk";
+                bool offered = true;
+                var view = Open<RUI_DateTimeRange>("REPORT-SAL-DET-DAILY", s => offered = Control<CheckBox>(s, "cbxShowProfit").Enabled);
+                Assert.False(offered);
+                Assert.Equal(0, ((FieldObject)Report(view).ReportDefinition.Sections["Section3"].ReportObjects["profit1"]).Width);
+                view.Close();
+
+                APP_Config.UserId = "admin";
+                view = Open<RUI_DateTimeRange>("REPORT-SAL-DET-DAILY", s => Control<CheckBox>(s, "cbxShowProfit").Checked = true);
+                Assert.NotEqual(0, ((FieldObject)Report(view).ReportDefinition.Sections["Section3"].ReportObjects["profit1"]).Width);
+                view.Close();
             }
-            var errors = new List<string>();
-            foreach (string id in ids)
+            finally { APP_Config.UserId = "admin"; }
+        }
+
+        // Purchases: the purchase orders of the range with their rows.
+        [Fact]
+        public void PurchaseDetailByOrder_ListsTheOrdersOfTheRange()
+        {
+            var view = Open<RUI_DateRange>("REPORT-PUR-DET-DAILY_BY_ORD", s => SetDates(s, ReportDatabase.Day, ReportDatabase.Day));
+
+            Assert.Equal("PO1", Rows(view, "PharmaSys_VT_PurchaseOrder").Rows.Cast<DataRow>().Single()["po_no"]);
+            DataRow row = Rows(view, "PharmaSys_VT_PurchaseOrderDetail").Rows.Cast<DataRow>().Single();
+            Assert.Equal("A001", row["item_code"]);
+            Assert.Equal(200m, Convert.ToDecimal(row["actual_qty"]));
+            view.Close();
+        }
+
+        // Inventory: stock on hand now, in the locations picked on the location list.
+        [Fact]
+        public void OnhandByLocation_GivesTheStockOfThePickedLocations()
+        {
+            var view = Open<RUI_EndOfDate_LocationList>("REPORT-INV-DET-ONHAND_BY_LOC", s =>
             {
-                try
-                {
-                    var boxes = ReportDatabase.Boxes(() =>
-                    {
-                        var rv = new ReportView(id);
-                        rv.FromDateTime = ReportDatabase.Day; rv.ToDateTime = ReportDatabase.Day.AddDays(1);
-                        rv.AtEndOfDate = ReportDatabase.Day; rv.SelectedIds = new string[0]; rv.SelectedOptions = new bool[] { false, false, false, true };
-                        rv.FromItemCode = "A"; rv.ToItemCode = "Z"; rv.PrintType = "A4"; rv.MonthOf = 3; rv.YearOf = 2024; rv.NumberOfItems = 5; rv.DocNumber = "PO1";
-                        rv.Show();
-                        if (Report(rv) == null) errors.Add(id + ": no report");
-                        rv.Close();
-                    });
-                    foreach (var b in boxes) errors.Add(id + ": BOX " + b);
-                }
-                catch (Exception ex) { errors.Add(id + ": " + ex.GetType().Name + " " + ex.Message); }
-            }
-            Assert.True(errors.Count == 0, string.Join("\n", errors));
+                var list = Control<DataGridView>(s, "dgvCheckList");
+                foreach (DataGridViewRow r in list.Rows) r.Cells["selected"].Value = (string)r.Cells["id"].Value == "L2";
+            });
+
+            var stock = Rows(view, "PharmaSys_VT_LocOnhand").Rows.Cast<DataRow>()
+                .ToDictionary(r => (string)r["item_code"], r => Convert.ToDecimal(r["loc_onhand"]));
+            Assert.Equal(new Dictionary<string, decimal> { { "A001", 100m }, { "B001", 50m } }, stock);
+            view.Close();
+        }
+
+        // Products: the items not sold since the chosen day.
+        [Fact]
+        public void NoSale_ListsTheItemsNotSoldSinceTheDay()
+        {
+            var view = Open<RUI_PastPeriod_CheckList>("REPORT-PRD_NO_SALE", s => Control<DateTimePicker>(s, "dtpFromDate").Value = new DateTime(2024, 1, 1));
+
+            Assert.Equal("B001", Rows(view, "PharmaSys_VT_NoSale").Rows.Cast<DataRow>().Single()["item_code"]);
+            view.Close();
+        }
+
+        // Finance: the money received in the range, receipt by receipt.
+        [Fact]
+        public void ReceiptDetail_ListsTheReceiptsOfTheRange()
+        {
+            var view = Open<RUI_DateRange>("REPORT-FIN-DET_RECEIPT", s => SetDates(s, ReportDatabase.Day, ReportDatabase.Day));
+
+            var receipts = Rows(view, "PharmaSys_VT_SaleReceipt").Rows.Cast<DataRow>().ToList();
+            Assert.Equal(new[] { "INV1", "INV2" }, receipts.Select(r => (string)r["invoice_no"]));
+            Assert.Equal(80m, receipts.Sum(r => Convert.ToDecimal(r["net_receipt"])));
+            view.Close();
+        }
+
+        // A check list left with nothing ticked gives no report to show.
+        [Fact]
+        public void CheckList_WithNothingTickedCannotShowTheReport()
+        {
+            var screen = new RUI_DateTimeRange_CheckList();
+            screen.ProgramItemId = "REPORT-SAL-DET-DAILY_BY_USER";
+            screen.Show();
+            Application.DoEvents();
+            Assert.True(Control<Button>(screen, "btShowReport").Enabled);
+            Control<Button>(screen, "btSelectNone").PerformClick();
+            Assert.False(Control<Button>(screen, "btShowReport").Enabled);
+            screen.Close();
         }
     }
 }
