@@ -20,7 +20,8 @@ namespace BradeLix
             DTO_Sal_InvoiceDetail dtoInvDetail = new DTO_Sal_InvoiceDetail();
             dtoInvDetail.Connection = NewDbConnection();
             dtoInvDetail.dbOpen();
-            report.Database.Tables["PharmaSys_VT_Invoice"].SetDataSource(dtoInv.GetReportDataFromTable(fromDateTime, toDateTime, false));
+            report.Database.Tables["PharmaSys_VT_Invoice"].SetDataSource(dtoInv.GetReportDataFromTable(fromDateTime, toDateTime,
+                "a.invoice_no IN (SELECT invoice_no FROM sal_invoice_detail WHERE qty<0)", false));
             report.Database.Tables["PharmaSys_VT_InvoiceDetail"].SetDataSource(dtoInvDetail.GetReportDataFromTable(fromDateTime, toDateTime, NumberFilter.NegativeOnly, false));
             dtoInvDetail.dbClose();
             dtoInv.dbClose();
