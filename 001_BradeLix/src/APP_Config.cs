@@ -190,8 +190,8 @@ namespace BradeLix
           public static String PgServicePassword = "<PG_SERVICE_PASSWORD>";
 
           public static String PgSuperUser = "postgres";
-          public static String PgSuperPassword = "<PG_SUPER_PASSWORD>";
-          public static String PgSuperPasswordEncryptKey = "<PG_SUPER_PASSWORD_ENCRYPT_KEY>";
+          public static String PgSuperPassword = "PGSUPERPASSWORD";
+          public static String PgSuperPasswordEncryptKey = "PGSUPERPASSWORDENCRYPTKEY";
 
           public static String BackupFileExtension = "bk";
           public static String BackupPrefixFileName_AllVersions = "pharmasys";

@@ -5,8 +5,8 @@ namespace BradeLix
 {
     /// <summary>
     /// Registration window shown while License.TestLicense fails. A key code is stored only when
-    /// it passes the same check TestLicense runs on the stored value; the try choice stores the
-    /// trial code, which TestLicense accepts only in the Trial edition.
+    /// it passes the same check TestLicense runs on the stored value; the try choice records the
+    /// trial's start time and stores no code.
     /// </summary>
     public partial class form_Register : UI_FORM_BASE_DB
     {
@@ -101,12 +101,7 @@ namespace BradeLix
         {
             // The start time is written once; License keeps an earlier one when it exists.
             License.TrialVersionRecordStartTime();
-            if (UTIL_Registry.SetApplicationRegistry(APP_Config.RegValueName_KeyCode, APP_Config.TrialRegistryCode))
-            {
-                isRegisterValid = true;
-                this.Close();
-                if (RegisterValid != null) RegisterValid();
-            }
+            ResetTrialButton();
         }
 
         private void btClose_Click(object sender, EventArgs e)
