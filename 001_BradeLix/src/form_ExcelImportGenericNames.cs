@@ -224,6 +224,7 @@ namespace BradeLix
             Marshal.ReleaseComObject((object) workbook);
             Marshal.ReleaseComObject((object) application);
           }
+          catch (ArgumentException) when (worksheet != null) { } // not a COM object (the stand-in)
           finally
           {
             GC.Collect();
@@ -610,6 +611,7 @@ namespace BradeLix
             Marshal.ReleaseComObject((object) workbook);
             Marshal.ReleaseComObject((object) application);
           }
+          catch (ArgumentException) { } // not a COM object (the stand-in)
           finally
           {
             GC.Collect();

@@ -87,7 +87,7 @@ namespace BradeLix
         /// </summary>
         private void build_dgvSource()
         {
-            UTIL_DataGridViewHelper.SetDatagridViewStyleForImportExport(ref dgvSource);
+            global::BradeLix.UTIL_DataGridViewHelper.SetDatagridViewStyleForImportExport(ref dgvSource);
             dgvSource.DefaultCellStyle.ForeColor = Color.MediumBlue;
             dgvSource.AlternatingRowsDefaultCellStyle.ForeColor = Color.MediumBlue;
             dgvSource.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
@@ -704,6 +704,7 @@ namespace BradeLix
                         System.Runtime.InteropServices.Marshal.ReleaseComObject(excelWorkbook);
                         System.Runtime.InteropServices.Marshal.ReleaseComObject(excelApp);
                     }
+                    catch (ArgumentException) when (excelWorksheet != null) { } // not a COM object (the stand-in)
                     finally
                     {
                         GC.Collect();
@@ -737,7 +738,7 @@ namespace BradeLix
         /// </summary>
         private void build_dgvDest()
         {
-            UTIL_DataGridViewHelper.SetDatagridViewStyleForImportExport(ref dgvDest);
+            global::BradeLix.UTIL_DataGridViewHelper.SetDatagridViewStyleForImportExport(ref dgvDest);
             dgvDest.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dgvDest.DefaultCellStyle.ForeColor = Color.MediumBlue;
             dgvDest.AlternatingRowsDefaultCellStyle.ForeColor = Color.MediumBlue;
@@ -2730,6 +2731,7 @@ namespace BradeLix
                         System.Runtime.InteropServices.Marshal.ReleaseComObject(excelWorkbook);
                         System.Runtime.InteropServices.Marshal.ReleaseComObject(excelApp);
                     }
+                    catch (ArgumentException) { } // not a COM object (the stand-in)
                     finally
                     {
                         GC.Collect();
