@@ -178,7 +178,7 @@ namespace BradeLix
             DTO_Pur_RejectDetail dtoRejectDetail = new DTO_Pur_RejectDetail();
             dtoRejectDetail.SetConnection(conn, transaction);
 
-            totalNetAmount = dtoRejectDetail.GetTotalPurchasedItemNetAmount(RJC_get_rj_no());
+            totalNetAmount = dtoRejectDetail.GetTotalPurchasedItemNetAmount(RJC_get_rj_no(), true);
 
             // The transaction is passed to CloseConnection, presumably so that a shared connection
             // is not closed while a transaction is active.
@@ -194,7 +194,7 @@ namespace BradeLix
             DTO_Pur_RejectDetail dtoRejectDetail = new DTO_Pur_RejectDetail();
             dtoRejectDetail.SetConnection(conn, transaction);
 
-            totalCreditNoteAmount = dtoRejectDetail.GetTotalPurchasedItemCreditNoteAmount(RJC_get_rj_no());
+            totalCreditNoteAmount = dtoRejectDetail.GetTotalPurchasedItemCreditNoteAmount(RJC_get_rj_no(), true);
 
             dtoRejectDetail.CloseConnection(transaction);
 

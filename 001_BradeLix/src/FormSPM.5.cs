@@ -309,7 +309,7 @@ namespace BradeLix
             Pur_OrderDetail.dbOpen();
 
             string[] inner_table_name = new string[3] { "inv_item", "inv_unit", "inv_unit" };
-            string[] inner_table_joinOnFields = new string[6] { "a.item_code","b.item_code","a.actual_unit_id","c.unit_id","a.actual_premium_unit_id","d.unit_id" };
+            string[] inner_table_joinOnFields = new string[6] { "a.item_code", "b.item_code", "a.actual_unit_id", "c.unit_id", "a.actual_premium_unit_id", "d.unit_id" };
             // default(JoinType) applies to the first two joins, which are the item and the
             // purchase unit.
             JoinType[] join_type = new JoinType[] { default(JoinType), default(JoinType), JoinType.Left };
