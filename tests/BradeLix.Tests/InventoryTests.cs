@@ -19,8 +19,6 @@ namespace BradeLix.Tests
         public InventoryDatabase()
         {
             UpgradeToolsSupport.PrepareServer(APP_Config.ApplicationRegistrySubKey, APP_Config.PgSuperPassword, UTIL_Database.SetDbAccessPassword);
-            // The server takes the password as the program reads it back from its "Access Code".
-            UpgradeToolsSupport.PrepareServer(APP_Config.ApplicationRegistrySubKey, UTIL_Database.GetDbAccessPassword(), stored => true);
             UpgradeToolsSupport.DropDatabase(DbName);
             UpgradeToolsSupport.CreateShippedDatabase(DbName);
             UpgradeToolsSupport.Execute(DbName, @"
