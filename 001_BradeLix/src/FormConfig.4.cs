@@ -519,7 +519,7 @@ namespace BradeLix
                 x.dbClose();
                 // Listeners are told about the label printer change only after the new name has
                 // been saved and the connection closed.
-                if (BarcodeLabelChanged != null) BarcodeLabelChanged();
+                if (ProductLabelPrinterChanged != null) ProductLabelPrinterChanged();
             }
         }
 

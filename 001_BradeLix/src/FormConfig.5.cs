@@ -635,7 +635,7 @@ namespace BradeLix
             Cmd_Rebuild_Item_PBL_cboProductLabelFormatArg rebuildArg = new Cmd_Rebuild_Item_PBL_cboProductLabelFormatArg(e.FormatId);
             // The rebuild request goes out only when something has subscribed; with no subscriber
             // the event is null and the call is skipped.
-            if (Rebuild_Item_PBL_cboProductLabelFormat != null) Rebuild_Item_PBL_cboProductLabelFormat(rebuildArg);
+            if (Cmd_Rebuild_Item_PBL_cboProductLabelFormat != null) Cmd_Rebuild_Item_PBL_cboProductLabelFormat(rebuildArg);
         }
 
         private void PLS_btRenameLabelFormat_Click(object sender, EventArgs e)

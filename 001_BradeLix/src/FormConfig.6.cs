@@ -398,7 +398,7 @@ namespace BradeLix
             // The change event is raised after saving, with the id of the format that was saved.
             // It is called directly, so it expects a subscriber to be attached.
             ProductLabelFormatChangedArg argw = new ProductLabelFormatChangedArg(PLS_get_formatId());
-            mInvokeProductLabelFormatChanged.Invoke(argw);
+            ProductLabelFormatChanged.Invoke(argw);
         }
 
         private void PLS_radPriceByCustomerType_CheckedChanged(object sender, EventArgs e)
@@ -553,8 +553,8 @@ namespace BradeLix
 					// The event reports the final state of the box, not what the user clicked.
 					// After a failed switch-on nothing is raised at all.
 					var arg = new iViewStatusChangedArgs(NET_cbxTurnOnIView.Checked ? "On" : "Off");
-					if (mInvokeiViewStatusChanged != null) {
-						mInvokeiViewStatusChanged(arg);
+					if (iViewStatusChanged != null) {
+						iViewStatusChanged(arg);
 					}
 				}
 			}
@@ -645,8 +645,8 @@ namespace BradeLix
 				// Unlike iView, this event is raised on every pass, including a failed switch-on.
 				// It carries whatever the box shows at that point.
 				var arg = new iLinkStatusChangedArgs(NET_cbxTurnOnILink.Checked ? "On" : "Off");
-				if (mInvokeiLinkStatusChanged != null) {
-					mInvokeiLinkStatusChanged(arg);
+				if (iLinkStatusChanged != null) {
+					iLinkStatusChanged(arg);
 				}
 			}
         }

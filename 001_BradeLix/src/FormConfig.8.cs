@@ -161,8 +161,8 @@ namespace BradeLix
                 // data.
                 if (bVatRegistrant_changed)
                 {
-                    if (bd != null)
-                        bd();
+                    if (VatRegistrantChanged != null)
+                        VatRegistrantChanged();
                 }
 
                 // Rounding is offered only after a recalculation, because adding or extracting VAT
@@ -199,15 +199,15 @@ namespace BradeLix
                 //------------------------------------------------------------------
                 VatConditionChangedArgs e = new VatConditionChangedArgs(condition);
                 // Raised on every successful save, whether or not the VAT condition changed.
-                bc(e);
+                VatConditionChanged(e);
                 //------------------------------------------------------------------                
                 //------------------------------------------------------------------
                 if (b_all_ok)
                 {
                     if (b_salePostBeforePrintReceipt_changed)
                     {
-                        if (be != null)                        
-                            be();                    
+                        if (SalePostBeforePrintReceiptSettingChanged != null)                        
+                            SalePostBeforePrintReceiptSettingChanged();                    
                     }
                 }
                 //------------------------------------------------------------------            

@@ -503,7 +503,7 @@ namespace BradeLix {
 
 			// refresh parent user level
 			if(UAC_get_user_id() == APP_Config.UserId) {
-				if(user_levelRefresh != null) user_levelRefresh();
+				if(aw != null) aw();
 			}
 		}
 
