@@ -85,7 +85,7 @@ namespace BradeLix
         private bool DEV_SwitchOn_nudChrCode4_ValueChanged = true;
         private bool DEV_SwitchOn_nudChrCode5_ValueChanged = true;
         private string DEV_NotDefinedPrinterText = "-- ไม่ติดตั้ง --";
-        private string DefaultShopId = "001";
+        private string DefaultShopId = APP_Config.ShopId;
         private decimal DefaultVatRate = 7;
         private CTL_StatusBox DOC_ctlStatusBox = new CTL_StatusBox();
         private int PRS1_dgvAddText_dataRowCount = 0;

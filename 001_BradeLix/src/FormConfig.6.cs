@@ -849,7 +849,6 @@ namespace BradeLix
 
             DataGridViewTextBoxColumn seqNoColumn = dgvUtil.CreateDgvTextBoxColumn("seqNo", "seq_no", "ลำดับ");
             seqNoColumn.ReadOnly = true;
-            seqNoColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
             seqNoColumn.CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
             seqNoColumn.CellTemplate.Style.BackColor = SystemColors.Control;
 
@@ -862,7 +861,6 @@ namespace BradeLix
             footerTextEnColumn.FillWeight = 100f;
 
             DataGridViewImageColumn btDelColumn = dgvUtil.CreateDgvImageColumn("btDel", "ลบ");
-            btDelColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCellsExceptHeader;
 
             // The order columns are added here sets their left-to-right order in the grid, with
             // the hidden id first and the delete button last.
@@ -871,6 +869,10 @@ namespace BradeLix
             PRS1_dgvAddText.Columns.Add(footerTextLocalColumn);
             PRS1_dgvAddText.Columns.Add(footerTextEnColumn);
             PRS1_dgvAddText.Columns.Add(btDelColumn);
+            // Set once the columns are in: Mono sizes an auto-size column over the grid's new-record
+            // row as it is added, before that row has a cell for it.
+            seqNoColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+            btDelColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCellsExceptHeader;
         }
     }
 }

@@ -1,0 +1,200 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Npgsql;
+using Xunit;
+
+namespace BradeLix.Tests
+{
+    /// <summary>
+    /// A database made from dbsetup with a staff user for the settings screen.
+    /// </summary>
+    public class ConfigDatabase : IDisposable
+    {
+        internal const string DbName = "bradelix_config_tests";
+        private readonly string savedDbName = APP_Config.bradeLix_dbName;
+
+        public ConfigDatabase()
+        {
+            UpgradeToolsSupport.PrepareServer(APP_Config.ApplicationRegistrySubKey, APP_Config.PgSuperPassword, UTIL_Database.SetDbAccessPassword);
+            UpgradeToolsSupport.DropDatabase(DbName);
+            UpgradeToolsSupport.CreateShippedDatabase(DbName);
+            UpgradeToolsSupport.Execute(DbName, @"
+INSERT INTO sys_user (user_id, password, first_name) VALUES ('clerk', 'clerk1234', 'Clerk');
+INSERT INTO sys_page_auth (user_id, auth_page_id) VALUES ('clerk', 'POS-SAL'), ('clerk', 'CRM-CUS');");
+            APP_Config.bradeLix_dbName = DbName;
+            APP_Config.UserId = "admin";
+            // MainMenu builds the machine's default settings before any screen opens.
+            var setting = new DTO_Sys_ComSetting { Connection = new NpgsqlConnection(UTIL_Database.GetDataConnectionString()) };
+            setting.dbOpen();
+            setting.TestAndReBuildDefaultComSetting(APP_Config.ClientId);
+            setting.dbClose();
+        }
+
+        public void Dispose()
+        {
+            APP_Config.bradeLix_dbName = savedDbName;
+            NpgsqlConnection.ClearAllPools();
+            UpgradeToolsSupport.DropDatabase(DbName);
+        }
+    }
+
+    [Collection("bradelix database")]
+    public class ConfigTests : IClassFixture<ConfigDatabase>
+    {
+        public ConfigTests()
+        {
+            UpgradeToolsSupport.Execute(ConfigDatabase.DbName, "UPDATE sys_shop SET shop_name='Old Name', is_vat_registrant=false, price_inc_vat=true;");
+        }
+
+        static object Scalar(string sql)
+        {
+            return UpgradeToolsSupport.Scalar(ConfigDatabase.DbName, sql);
+        }
+
+        /// <summary>
+        /// Shop information tab: a shop name typed and saved is the one in sys_shop, and listeners
+        /// hear the VAT condition.
+        /// </summary>
+        [Fact]
+        public void SavedShopNameIsStoredInSysShop()
+        {
+            VatConditionChangedArgs heard = null;
+            Run(f =>
+            {
+                f.VatConditionChanged += e => heard = e;
+                f.SelectTabShopInfo();
+                Application.DoEvents();
+                Field<TextBox>(f, "SIF_tbxShopName").Text = "Corner Pharmacy";
+                Call(f, "SIF_btSave_Click", null, EventArgs.Empty);
+            }, d => null);
+
+            Assert.Equal("Corner Pharmacy", Scalar("SELECT shop_name FROM sys_shop"));
+            Assert.NotNull(heard);
+        }
+
+        /// <summary>
+        /// Shop information tab, VAT registrant: moving prices to exclude VAT asks first, and
+        /// Cancel saves nothing (not even the new name) and puts the pricing choice back.
+        /// </summary>
+        [Fact]
+        public void PricingChangeCancelledSavesNothing()
+        {
+            UpgradeToolsSupport.Execute(ConfigDatabase.DbName, "UPDATE sys_shop SET is_vat_registrant=true;");
+            bool includeVatShown = false;
+            List<string> seen = Run(f =>
+            {
+                f.VatConditionChanged += e => { };
+                f.SelectTabShopInfo();
+                Application.DoEvents();
+                Field<TextBox>(f, "SIF_tbxShopName").Text = "Corner Pharmacy";
+                Field<RadioButton>(f, "SIF_radPriceExcludeVAT").Checked = true;
+                Call(f, "SIF_btSave_Click", null, EventArgs.Empty);
+                Application.DoEvents();
+                includeVatShown = Field<RadioButton>(f, "SIF_radPriceIncludeVAT").Checked;
+            }, d => d.Text == APP_Config.CaptionWarning ? DialogResult.Cancel : (DialogResult?)null);
+
+            Assert.Contains(seen, box => box.StartsWith(APP_Config.CaptionWarning + "|"));
+            Assert.Equal("Old Name", Scalar("SELECT shop_name FROM sys_shop"));
+            Assert.Equal(true, Scalar("SELECT price_inc_vat FROM sys_shop"));
+            Assert.True(includeVatShown);
+        }
+
+        /// <summary>
+        /// Users tab: a page unticked in the rights tree for a user is a page IsPageAuthorized then
+        /// refuses that user, while the rights left stand.
+        /// </summary>
+        [Fact]
+        public void RightRemovedFromUserIsRefused()
+        {
+            Run(f =>
+            {
+                Field<TabControl>(f, "tabControl1").SelectedTab = Field<TabPage>(f, "tabPageUAC");
+                Application.DoEvents();
+                DataGridView users = Field<DataGridView>(f, "UAC_dgvUserList");
+                int row = 0;
+                while (users["userId", row].Value.ToString() != "clerk") row++;
+                users.CurrentCell = users["userId", row];
+                Call(f, "UAC_dgvUserList_RowEnter", users, new DataGridViewCellEventArgs(0, row));
+                Application.DoEvents();
+                TreeNode page = Field<TreeView>(f, "UAC_trvPageList").Nodes.Find("CRM-CUS", true)[0];
+                Assert.True(page.Checked);
+                page.Checked = false;
+                Application.DoEvents();
+            }, d => null);
+
+            var auth = new DTO_Sys_PageAuth { Connection = new NpgsqlConnection(UTIL_Database.GetDataConnectionString()) };
+            auth.dbOpen();
+            Assert.False(auth.IsPageAuthorized("clerk", "CRM-CUS"));
+            Assert.True(auth.IsPageAuthorized("clerk", "POS-SAL"));
+            auth.dbClose();
+        }
+
+        /// <summary>
+        /// Runs FormConfig as MainMenu starts it on an STA thread of its own; each message box or
+        /// dialog is answered once (and its text kept) from a timer: OK unless the answer says
+        /// otherwise.
+        /// </summary>
+        static List<string> Run(Action<FormConfig> steps, Func<Form, DialogResult?> answer)
+        {
+            var seen = new List<string>();
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                FormConfig form = null;
+                var answered = new HashSet<Form>();
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    var open = new List<Form>();
+                    foreach (Form o in Application.OpenForms) open.Add(o);
+                    foreach (Form o in open)
+                    {
+                        if (o == form || !o.Visible) continue;
+                        FieldInfo boxText = o.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        seen.Add(o.Text + "|" + (boxText != null ? (string)boxText.GetValue(o) : string.Empty));
+                        if (!answered.Add(o)) continue;
+                        DialogResult r = answer(o) ?? DialogResult.OK;
+                        if (r != DialogResult.None) { o.DialogResult = r; o.Close(); }
+                    }
+                };
+                try
+                {
+                    timer.Start();
+                    form = new FormConfig();
+                    form.SetupForm();
+                    form.UserInterfaceStarter();
+                    form.Show();
+                    Application.DoEvents();
+                    steps(form);
+                }
+                catch (Exception ex) { error = ex; }
+                finally
+                {
+                    timer.Stop();
+                    if (form != null) { form.Close(); form.Dispose(); }
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromMinutes(3)), "the screen did not finish");
+            if (error != null) throw new Exception("on the screen: " + error, error);
+            return seen;
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        static object Call(object o, string name, params object[] args)
+        {
+            foreach (MethodInfo m in o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
+                if (m.Name == name && m.GetParameters().Length == args.Length)
+                    return m.Invoke(o, args);
+            throw new MissingMethodException(o.GetType().Name, name);
+        }
+    }
+}
