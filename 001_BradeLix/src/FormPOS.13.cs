@@ -4,59 +4,10 @@ using System.Drawing;
 
 namespace BradeLix
 {
-    public class FormPOS : UI_Screen
+    public partial class FormPOS : UI_Screen
     {
         #region Auto generated variables
-        private System.Windows.Forms.ToolTip toolTip1;
-        private System.Windows.Forms.PictureBox SAL_pbxProduct;
-        private System.Windows.Forms.TextBox SAL_mccCustomerId;
-        private System.Windows.Forms.TextBox SAL_mccInvoiceNo;
-        private System.Windows.Forms.Button SAL_btPrint;
-        private System.Windows.Forms.Button SAL_btSaleRecord;
-        private System.Windows.Forms.RadioButton SAL_radCash;
-        private System.Windows.Forms.RadioButton SAL_radCreditCard;
-        private System.Windows.Forms.GroupBox SAL_gpxProductInfo;
-        private System.Windows.Forms.TextBox SAL_tbxRegNo;
-        private System.Windows.Forms.TextBox SAL_atcBarcode;
-        private System.Windows.Forms.TextBox SAL_atcGenericName;
-        private System.Windows.Forms.TextBox SAL_atcTradeName;
-        private System.Windows.Forms.TextBox SAL_atcItemCode;
-        private System.Windows.Forms.PictureBox SAL_pbxInfinity;
-        private System.Windows.Forms.TextBox SAL_mccLoc;
-        private System.Windows.Forms.TextBox SAL_tbxAvail;
-        private System.Windows.Forms.Button SAL_btRecordRow;
-        private System.Windows.Forms.TextBox SAL_tbxAmount;
-        private System.Windows.Forms.ComboBox SAL_cboUnit;
-        private System.Windows.Forms.TextBox SAL_tbxUnitPrice;
-        private System.Windows.Forms.TextBox SAL_tbxQty;
-        private System.Windows.Forms.PictureBox SAL_pbxPostAlready;
-        private System.Windows.Forms.CheckBox SAL_cbxUniversalSearch;
-        private System.Windows.Forms.TextBox SAL_cacUniversalSearch;
-        private System.Windows.Forms.DataGridView SAL_dgvSaleDetail;
         #endregion
-        protected bool SAL_ProductPhotoValid { get; set; }
-        private int SAL_pageNumber;
-        private string SAL_tempErrMsg;
-        private Color SAL_backColor_defaultEnterField;
-        private Color SAL_backColor_not_defaultEnterField;
-        private CTL_MultiColumnsComboBox SAL_mcc_listLoc;
-        private CTL_AutoComplete SAL_atc_listItemCode;
-        private CTL_AutoComplete SAL_atc_listTradeName;
-        private CTL_AutoComplete SAL_atc_listGenericName;
-        private CTL_AutoComplete SAL_atc_listBarcode;
-        private int[] SAL_invoiceInputMode;
-        private string[] SAL_memCustomerType;
-        private string[] SAL_memSelectedPriceCustomerType;
-        private decimal[] SAL_memSelectedPriceMinQty;
-        private int[] SAL_memSelectedPriceMode;
-        private PriceSource[] SAL_fvmPriceSource;
-        private bool[] SAL_fvmIsParentItem;
-        private string[] SAL_fvmUnitPrice;
-        private bool[] SAL_SwitchOn_tbxUnitPrice_TextChanged;
-        private bool[] SAL_SwitchOn_tbxAmount_TextChanged;
-        private bool[] SAL_enbButtonRecordRow;
-        private bool[] SAL_enbButtonSaleRecord;
-        private bool[] SAL_enbButtonPrint;
         //====================================================================
         //form mccCustomerId's event handlers
         //====================================================================

@@ -11,58 +11,21 @@ namespace BradeLix
         // 
         // section GoodsReturn (Head) :
         //
-        private System.Windows.Forms.TextBox GRT_atcCustomerName;
-        private System.Windows.Forms.TextBox GRT_mccCustomerId;
-        private System.Windows.Forms.TextBox GRT_mccInvoiceRef;
-        private System.Windows.Forms.TextBox GRT_mccGrNo;
-        private System.Windows.Forms.DateTimePicker GRT_dtpReturnDate;
-        private System.Windows.Forms.TextBox GRT_tbxSaleDate;
         // section ItemList (Sale Invoice Item)
-        private System.Windows.Forms.DataGridView GRT_dgvItemList;
         // section ReturnInput
-        private System.Windows.Forms.TextBox GRT_tbx_row_vatAmount;
-        private System.Windows.Forms.TextBox GRT_tbx_return_vatRate;
-        private System.Windows.Forms.TextBox GRT_tbx_row_netAmountIncVat;
-        private System.Windows.Forms.TextBox GRT_tbx_row_grossUnitPriceExcVat;
-        private System.Windows.Forms.Label GRT_lbUnit;
-        private System.Windows.Forms.TextBox GRT_tbx_row_returnQty;
         // section ReturnList (Goods Return Item)
-        private System.Windows.Forms.DataGridView GRT_dgvReturnList;
-        private System.Windows.Forms.TextBox GRT_tbx_return_netAmount;
-        private System.Windows.Forms.TextBox GRT_tbx_row_discount;
-        private System.Windows.Forms.TextBox GRT_tbx_row_grossAmountExcVat;
         // Return/Issue Property :
         //
         private InputMode GRT_inputMode_return = InputMode.None;
         private InputMode GRT_inputMode_returnRow = InputMode.None;
         //
         // GoodsReturn property
-        private CTL_MultiColumnsComboBox GRT_mcc_listGrNo;
-        private CTL_MultiColumnsComboBox GRT_mcc_listCustomerId;
-        private CTL_MultiColumnsComboBox GRT_mcc_listInvoiceRef;
         // Row value holding/calculation utility variables
         private string GRT_rowErrMsg = string.Empty;
-        private decimal GRT_pendingQty = 0.0M;
         private string GRT_prevReturnQty = "0";
         private string GRT_rowValue_locId = string.Empty;
         private string GRT_rowValue_unitId = string.Empty;
-        private decimal GRT_rowValue_grossUnitPriceExcVat = 0.0M;
-        private decimal GRT_rowValue_grossAmountExcVat = 0.0M;
-        private decimal GRT_rowValue_rowDiscountRate = 0.0M;
-        private decimal GRT_rowValue_rowDiscount = 0.0M;
         private string GRT_rowValue_rowDiscountMode = string.Empty;
-        private decimal GRT_rowValue_billDiscount = 0.0M;
-        private decimal GRT_rowValue_netAmountExcVat = 0.0M;
-        private decimal GRT_rowValue_netUnitPriceExcVat = 0.0M;
-        private decimal GRT_rowValue_rowVatAmount = 0.0M;
-        private decimal GRT_rowValue_netAmountIncVat = 0.0M;
-        private decimal GRT_rowValue_netUnitPriceIncVat = 0.0M;
-        private decimal GRT_rowValue_grossAmountIncVat = 0.0M;
-        private decimal GRT_rowValue_grossUnitPriceIncVat = 0.0M;
-        private bool GRT_SwitchOn_dgvItemList_RowEnter = false;
-        private bool GRT_SwitchOn_tbxReturnQty_Validating = false;
-        private bool GRT_SwitchOn_tbxReturnQty_Validated = false;
-        private bool GRT_SwitchOn_dgvReturnList_RowEnter = false;
         //
         // Return/Issue :
         //

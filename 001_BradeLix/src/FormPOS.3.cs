@@ -9,38 +9,19 @@ namespace BradeLix
     {
         /* #################################  SAL Section  ####################################### */
         
-        private DataGridView SAL_dgvLotList;
 
-        private TextBox SAL_atcBarcode;
-        private TextBox SAL_atcGenericName;
-        private TextBox SAL_atcTradeName;
-        private TextBox SAL_atcItemCode;
 
-        private TextBox SAL_mccLoc;
 
-        private ComboBox SAL_cboUnit;
 
-        private CheckBox SAL_cbxAutoAddRow;
-        private RadioButton SAL_radShowLotInStock;
 
-        private TextBox SAL_cacUniversalSearch;
 
-        private Int32 SAL_pageNumber = 0;
 
-        private CTL_MultiColumnsComboBox SAL_mcc_listLoc;
 
-        private CTL_AutoComplete SAL_cac_listUniversalSearch;
-        private CTL_AutoComplete SAL_atc_listItemCode;
-        private CTL_AutoComplete SAL_atc_listTradeName;
-        private CTL_AutoComplete SAL_atc_listGenericName;
-        private CTL_AutoComplete SAL_atc_listBarcode;
 
         /// <summary>
         /// Per-page state indexed by SAL_pageNumber: the input mode of each page, and whether the
         /// unit box's SelectedIndexChanged handling is switched on.
         /// </summary>
-        private Int32[] SAL_detailInputMode;
-        private Boolean[] SAL_SwitchOn_cboUnit_SelectedIndexChanged;
 
         /* ############################################# */
 

@@ -625,8 +625,6 @@ namespace BradeLix
         private bool[] SAL_enbButtonSaleRecord;
         private bool[] SAL_enbButtonPrint;
         private bool[] SAL_productPhotoValid;
-        private InputMode GRT_inputMode_return;
-        private InputMode GRT_inputMode_returnRow;
         private CTL_MultiColumnsComboBox GRT_mcc_listGrNo;
         private CTL_MultiColumnsComboBox GRT_mcc_listCustomerId;
         private CTL_MultiColumnsComboBox GRT_mcc_listInvoiceRef;
@@ -635,16 +633,11 @@ namespace BradeLix
         private int GRT_GrFilterMode2;
         private int GRT_InvoiceFilterMode1;
         private string GRT_goodsReturnErrMsg;
-        private string GRT_rowErrMsg;
         private decimal GRT_pendingQty;
-        private string GRT_prevReturnQty;
-        private string GRT_rowValue_locId;
-        private string GRT_rowValue_unitId;
         private decimal GRT_rowValue_grossUnitPriceExcVat;
         private decimal GRT_rowValue_grossAmountExcVat;
         private decimal GRT_rowValue_rowDiscountRate;
         private decimal GRT_rowValue_rowDiscount;
-        private string GRT_rowValue_rowDiscountMode;
         private decimal GRT_rowValue_billDiscount;
         private decimal GRT_rowValue_netAmountExcVat;
         private decimal GRT_rowValue_netUnitPriceExcVat;

@@ -11,104 +11,10 @@ namespace BradeLix
     {
         #region --- Sales ---
         
-        private System.Windows.Forms.DateTimePicker SAL_dtpSaleDate;
-        private System.Windows.Forms.ToolTip toolTip1;
-        private System.Windows.Forms.DateTimePicker SAL_dtpSaleTime;
-        private System.Windows.Forms.TextBox SAL_tbxNetAmountIncVat;
-        private System.Windows.Forms.TextBox SAL_tbxBillDiscountAmount;
-        private System.Windows.Forms.TextBox SAL_tbxTotalAmount;
-        private System.Windows.Forms.PictureBox SAL_pbxProduct;
-        private System.Windows.Forms.TextBox SAL_atcCustomerName;
-        private System.Windows.Forms.TextBox SAL_mccCustomerId;
-        private System.Windows.Forms.ToolStripMenuItem SAL_tsmiByCustomer;
-        private System.Windows.Forms.ToolStripMenuItem SAL_tsmiAllCustomer;
-        private System.Windows.Forms.PictureBox SAL_pbxMnu_SaleDateTime;
-        private System.Windows.Forms.Button SAL_btSaleRecord;
-        private System.Windows.Forms.GroupBox SAL_gpxReceiptTerm;
-        private System.Windows.Forms.RadioButton SAL_radCredit;
-        private System.Windows.Forms.RadioButton SAL_radCash;
-        private System.Windows.Forms.RadioButton SAL_radCreditCard;
-        private System.Windows.Forms.Label SAL_lbSaleRecord;
-        private System.Windows.Forms.TextBox SAL_tbxBillDiscountRate;
-        private System.Windows.Forms.TextBox SAL_tbxRowDiscountAmount;
-        private System.Windows.Forms.TextBox SAL_tbxRowNetAmount;
-        private System.Windows.Forms.TextBox SAL_tbxRowDiscountRate;
-        private System.Windows.Forms.GroupBox SAL_gpxProductInfo;
-        private System.Windows.Forms.TextBox SAL_tbxRegNo;
-        private System.Windows.Forms.Label SAL_lbDetailInputMode;
-        private System.Windows.Forms.TextBox SAL_atcBarcode;
-        private System.Windows.Forms.TextBox SAL_atcGenericName;
-        private System.Windows.Forms.TextBox SAL_atcTradeName;
-        private System.Windows.Forms.TextBox SAL_atcItemCode;
-        private System.Windows.Forms.TextBox SAL_mccLoc;
-        private System.Windows.Forms.TextBox SAL_tbxAvail;
-        private System.Windows.Forms.Label SAL_lbAvail;
-        private System.Windows.Forms.Button SAL_btRecordRow;
-        private System.Windows.Forms.TextBox SAL_tbxAmount;
-        private System.Windows.Forms.TextBox SAL_tbxUnitPrice;
-        private System.Windows.Forms.TextBox SAL_tbxQty;
-        private System.Windows.Forms.TabPage tabPagePOS;
-        private System.Windows.Forms.CheckBox SAL_cbxAutoAddRow;
-        private System.Windows.Forms.PictureBox SAL_pbxIsProductSet;
-        private System.Windows.Forms.TextBox SAL_tbxVatAmount;
-        private System.Windows.Forms.TextBox SAL_tbxVatRate;
-        private System.Windows.Forms.PictureBox SAL_pbxBillDiscountIcon;
-        private System.Windows.Forms.CheckBox SAL_cbxUniversalSearch;
-        private System.Windows.Forms.TextBox SAL_cacUniversalSearch;
-        private System.Windows.Forms.ToolStripMenuItem SAL_tsmiPostedOnly;
-        private System.Windows.Forms.ToolStripMenuItem SAL_tsmiNotPostedOnly;
-        private System.Windows.Forms.ToolStripMenuItem SAL_tsmiPostedAndNotPosted;
-        private System.Windows.Forms.DataGridView SAL_dgvSaleDetail;
-        private System.Windows.Forms.ToolStripMenuItem SAL_tsmiSortItemAsc;
-        private System.Windows.Forms.ToolStripMenuItem SAL_tsmiSortItemDesc;
-        private System.Windows.Forms.ToolStripMenuItem SAL_tsmiSortNameAsc;
-        private System.Windows.Forms.ToolStripMenuItem SAL_tsmiSortNameDesc;
-        private System.Windows.Forms.ToolStripMenuItem SAL_tsmiSortSeqAsc;
 
-        private int SAL_pageNumber = 0;
-        private CTL_MultiColumnsComboBox SAL_mcc_listInvoiceNo;
-        private CTL_MultiColumnsComboBox SAL_mcc_listCustomerId;
-        private CTL_MultiColumnsComboBox SAL_mcc_listLoc;
-        private CTL_AutoComplete SAL_cac_listUniversalSearch;
-        private CTL_AutoComplete SAL_atc_listItemCode;
-        private CTL_AutoComplete SAL_atc_listTradeName;
-        private CTL_AutoComplete SAL_atc_listGenericName;
-        private CTL_AutoComplete SAL_atc_listBarcode;
 
-        private bool SAL_allowDiscountWhileSelling = false; //อนุญาติกำหนดสวนลดได้(อนุญาติ) มองเห็นเมนู กำหนดส่วนลดขณะขาย
-        private bool SAL_tempAllowDiscountWhileSelling = false; // อนุญาติกำหนดสวนลดได้(ชั่วคราว) มองเห็นเมนู พร้อมการคำนวณ
-        private int[] SAL_InvoiceFilterMode1;
-        private int[] SAL_InvoiceFilterMode2;
-        private int[] SAL_InvoiceFilterMode3;
-        private bool[] SAL_isPostInvoice;
-        private bool[] SAL_isVatInvoice;
-        private bool[] SAL_isPriceIncVat;
-        private InvoiceStatus[] SAL_memInvoiceStatus;
 
         // for storing, memmory to switch on or off events
-        private string[] SAL_fvmLoc;
-        private string[] SAL_fvmAmount;
-        private DiscountMode[] SAL_fvmRowDiscountMode;
-        private string[] SAL_fvmRowDiscountRate;
-        private string[] SAL_fvmRowDiscountAmount;
-        private string[] SAL_fvmRowNetAmount;
-        private int[] SAL_fvmReceiptCondition;
-        private DiscountMode[] SAL_fvmBillDiscountMode;
-        private string[] SAL_fvmDiscountRate;
-        private string[] SAL_fvmDiscountAmount;
-        private bool[] SAL_SwitchOn_mccLoc_TextChanged;
-        private bool[] SAL_SwitchOn_tbxQty_TextChanged;
-        private bool[] SAL_SwitchOn_tbxUnitPrice_TextChanged;
-        private bool[] SAL_SwitchOn_tbxAmount_TextChanged;
-        private bool[] SAL_SwitchOn_tbxRowDiscountRate_TextChanged;
-        private bool[] SAL_SwitchOn_tbxRowDiscountAmount_TextChanged;
-        private bool[] SAL_SwitchOn_radCash_CheckedChanged;
-        private bool[] SAL_SwitchOn_radCreditCard_CheckedChanged;
-        private bool[] SAL_SwitchOn_radCredit_CheckedChanged;
-        private bool[] SAL_SwitchOn_tbxBillDiscountRate_TextChanged;
-        private bool[] SAL_SwitchOn_tbxDiscountAmount_TextChanged;
-        private bool[] SAL_enbButtonSaleRecord;
-        protected bool SAL_ProductPhotoValid { get; set; }
 
 
         /// <summary>

@@ -12,39 +12,6 @@ namespace BradeLix
 {
     public partial class FormPOS : UI_Screen
     {
-        private TextBox SAL_tbxNetAmountIncVat;
-        private TextBox SAL_tbxBillDiscountAmount;
-        private DataGridView SAL_dgvLotList;
-        private TextBox SAL_atcTradeName;
-        private TextBox SAL_atcItemCode;
-        private TextBox SAL_mccLoc;
-        private TextBox SAL_tbxAvail;
-        private ComboBox SAL_cboUnit;
-        private TextBox SAL_tbxQty;
-
-        private TextBox GRT_atcCustomerName;
-        private TextBox GRT_mccCustomerId;
-        private TextBox GRT_mccInvoiceRef;
-        private TextBox GRT_mccGrNo;
-        private TextBox GRT_tbxSaleDate;
-        private DataGridView GRT_dgvItemList;
-        private TextBox GRT_tbx_return_vatRate;
-        private Button GRT_btRecordRow;
-        private TextBox GRT_tbx_row_returnQty;
-        private DataGridView GRT_dgvReturnList;
-        private Label GRT_lbRowMode;
-
-        InputMode GRT_inputMode_return;
-
-        private CTL_MultiColumnsComboBox GRT_mcc_listGrNo;
-        private CTL_MultiColumnsComboBox GRT_mcc_listCustomerId;
-        private CTL_MultiColumnsComboBox GRT_mcc_listInvoiceRef;
-        private CTL_AutoComplete GRT_atc_listCustomerName;
-
-        private decimal GRT_rowValue_rowDiscountRate = 0m;
-        private string GRT_rowValue_rowDiscountMode = string.Empty;
-
-
         private decimal SAL_get_net_amount_inc_vat()
         {
             return UTIL_Data.ToDecimal(SAL_tbxNetAmountIncVat.Text);
