@@ -227,7 +227,7 @@ namespace BradeLix {
 			CreateNewPurchaseOrder();
 		}
 		private void guideInitSale_IM_OpenPageAdjust() {
-			if(SwitchFromGuideInitSaleToAdjustStock != null) SwitchFromGuideInitSaleToAdjustStock();
+			if(IM_OpenPageAdjust != null) IM_OpenPageAdjust();
 		}
 
 		/// <summary>

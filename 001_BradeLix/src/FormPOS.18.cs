@@ -805,7 +805,7 @@ namespace BradeLix {
             SAL_goto_enter_by_field();
             SAL_set_detail_input_mode_label_text();
             SAL_tbxQty.Text = "1";
-            if (this.beginGoodsReturn != null) beginGoodsReturn();
+            if (this.SAL_OpenPageGoodsReturn != null) SAL_OpenPageGoodsReturn();
         }
 
         #endregion guideLine_GoodsReturn

@@ -536,7 +536,7 @@ namespace BradeLix
 			SAL_SwitchOn_mccCustomerId_TextChanged[SAL_pageNumber] = true;
 			
 			CreatedNewCustomerArgs x = new CreatedNewCustomerArgs(e.CustomerId);
-			ad(x);
+			if (CreatedNewCustomer != null) CreatedNewCustomer(x);
 			
 			DTO_Customer dto = new DTO_Customer();
 			dto.Connection = NewDbConnection();
@@ -595,7 +595,7 @@ namespace BradeLix
 		private void SAL_imbGotoCustomer_ImageButtonMouseClick()
 		{
 			GotoCustomerArgs e = new GotoCustomerArgs(SAL_mccCustomerId.Text);
-			ae(e);
+			if (GotoCustomer != null) GotoCustomer(e);
 			
 		} 
 		#endregion

@@ -308,7 +308,6 @@ namespace BradeLix
         /// <summary>
         /// Raised after a cash invoice has been committed and its receipt printed.
         /// </summary>
-        public delegate void CashInvoicePostedHandler();
         public event CashInvoicePostedHandler CashInvoicePosted;
         #endregion
     }
