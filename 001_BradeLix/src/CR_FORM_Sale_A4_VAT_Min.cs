@@ -43,5 +43,15 @@ namespace BradeLix
 			{
 			}
 		}
+
+		[System.ComponentModel.Browsable(false)]
+		[System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
+		public global::CrystalDecisions.CrystalReports.Engine.Section Section2
+		{
+			get
+			{
+				return this.ReportDefinition.Sections[1];
+			}
+		}
 	}
 }

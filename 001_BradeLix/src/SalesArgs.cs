@@ -63,4 +63,17 @@ namespace BradeLix
             this.BarcodeLength = barcodeLength;
         }
     }
+
+    /// <summary>
+    /// Carries the receipt due date chosen in the credit sale dialog.
+    /// </summary>
+    public class ReceiptDueDateChangeCompleteArgs : EventArgs
+    {
+        public DateTime ReceiptDueDateValue;
+
+        public ReceiptDueDateChangeCompleteArgs(DateTime receiptDueDateValue)
+        {
+            this.ReceiptDueDateValue = receiptDueDateValue;
+        }
+    }
 }
