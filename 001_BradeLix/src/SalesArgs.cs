@@ -63,17 +63,4 @@ namespace BradeLix
             this.BarcodeLength = barcodeLength;
         }
     }
-
-    /// <summary>
-    /// Carries the receipt due date chosen in the credit sale dialog.
-    /// </summary>
-    public class ReceiptDueDateChangeCompleteArgs : EventArgs
-    {
-        public DateTime ReceiptDueDateValue;
-
-        public ReceiptDueDateChangeCompleteArgs(DateTime receiptDueDateValue)
-        {
-            this.ReceiptDueDateValue = receiptDueDateValue;
-        }
-    }
 }
