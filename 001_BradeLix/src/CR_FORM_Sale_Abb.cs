@@ -43,5 +43,35 @@ namespace BradeLix
 			{
 			}
 		}
+
+		[System.ComponentModel.Browsable(false)]
+		[System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
+		public global::CrystalDecisions.CrystalReports.Engine.Section Section1
+		{
+			get
+			{
+				return this.ReportDefinition.Sections[0];
+			}
+		}
+
+		[System.ComponentModel.Browsable(false)]
+		[System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
+		public global::CrystalDecisions.CrystalReports.Engine.Section Section3
+		{
+			get
+			{
+				return this.ReportDefinition.Sections[2];
+			}
+		}
+
+		[System.ComponentModel.Browsable(false)]
+		[System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
+		public global::CrystalDecisions.CrystalReports.Engine.Section Section4
+		{
+			get
+			{
+				return this.ReportDefinition.Sections[3];
+			}
+		}
 	}
 }

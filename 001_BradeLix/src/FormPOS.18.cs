@@ -36,7 +36,7 @@ namespace BradeLix {
         private void SAL_mccInvoiceNo_TextChanged(object sender, EventArgs e) {
             if (SAL_SwitchOn_mccInvoiceNo_TextChanged[SAL_pageNumber]) {
                 bool IsOK = true;
-                DTO.DTO_Sal_Invoice dtoSAL_invoice = new DTO.DTO_Sal_Invoice();
+                DTO_Sal_Invoice dtoSAL_invoice = new DTO_Sal_Invoice();
                 dtoSAL_invoice.Connection = NewDbConnection();
                 dtoSAL_invoice.dbOpen();
                 if (dtoSAL_invoice.InvoiceExists(SAL_get_invoice_no())) {
@@ -86,7 +86,7 @@ namespace BradeLix {
         private void SAL_mccCustomerId_TextChanged(object sender, EventArgs e) {
             if (SAL_SwitchOn_mccCustomerId_TextChanged[SAL_pageNumber]) {
                 if (SAL_customer_exists(SAL_get_customer_id())) {
-                    DTO.DTO_Customer DTO_ie = new DTO.DTO_Customer();
+                    DTO_Customer DTO_ie = new DTO_Customer();
                     DTO_ie.Connection = NewDbConnection();
                     DTO_ie.dbOpen();
                     // The customer's price source type decides whether unit prices come from the
@@ -115,7 +115,7 @@ namespace BradeLix {
         /// receipt keeps matching the bill after its discount changes.
         /// </summary>
         private void SAL_update_receipt_after_change_billDiscount() {
-            DTO.DTO_Sal_Invoice dtoSal_Invoice = new DTO.DTO_Sal_Invoice();
+            DTO_Sal_Invoice dtoSal_Invoice = new DTO_Sal_Invoice();
             dtoSal_Invoice.Connection = NewDbConnection();
             dtoSal_Invoice.dbOpen();
             string ReceiptTerm = dtoSal_Invoice.GetReceiptTerm(SAL_get_invoice_no());
@@ -124,7 +124,7 @@ namespace BradeLix {
             // Only receipts with term "C" or "D" are adjusted; any other term leaves the receipt
             // unchanged.
             if (ReceiptTerm == "C" || ReceiptTerm == "D") {
-                DTO.DTO_Sal_Receipt dtoSal_Receipt = new DTO.DTO_Sal_Receipt();
+                DTO_Sal_Receipt dtoSal_Receipt = new DTO_Sal_Receipt();
                 dtoSal_Receipt.Connection = NewDbConnection();
                 dtoSal_Receipt.dbOpen();
                 DataTable dtx = dtoSal_Receipt.GetDataTable(new string[] { "receipt_id", "receipt", "net_receipt" }
@@ -369,7 +369,7 @@ namespace BradeLix {
         /// Stores the due date chosen in the credit dialog against the invoice on this page.
         /// </summary>
         private void frmSale_recordCredit_ReceiptDueDateChangeComplete(ReceiptDueDateChangeCompleteArgs e) {
-            DTO.DTO_Sal_Invoice dtoSal_Invoice = new DTO.DTO_Sal_Invoice();
+            DTO_Sal_Invoice dtoSal_Invoice = new DTO_Sal_Invoice();
             dtoSal_Invoice.Connection = NewDbConnection();
             dtoSal_Invoice.dbOpen();
             dtoSal_Invoice.SetReceiptDueDate(
@@ -433,12 +433,12 @@ namespace BradeLix {
         /// </summary>
         private bool SAL_is_included_presale_lot(string invoiceNo) {
             bool ret = false;
-            DTO.DTO_Sal_InvoiceDetail DTO_det = new DTO.DTO_Sal_InvoiceDetail();
+            DTO_Sal_InvoiceDetail DTO_det = new DTO_Sal_InvoiceDetail();
             DTO_det.Connection = NewDbConnection();
             DTO_det.dbOpen();
             string[] fields = { "inv_lot" };
             string[] table = { "a.lot_no", "b.lot_no" };
-            DTO.JoinType[] jt = new DTO.JoinType[1];
+            JoinType[] jt = new JoinType[1];
             string[] on = { "a.lot_no" };
             string where = "a.invoice_no='" + SAL_sql_escape(invoiceNo) + "'"
                          + " AND b.is_presale_lot";
@@ -492,7 +492,7 @@ namespace BradeLix {
         /// </summary>
         private void SAL_atcItemCode_TextChanged(object sender, EventArgs e) {
             if (SAL_SwitchOn_atcItemCode_TextChanged[SAL_pageNumber]) {
-                DTO.DTO_Item dtoItem = new DTO.DTO_Item();
+                DTO_Item dtoItem = new DTO_Item();
                 dtoItem.Connection = NewDbConnection();
                 dtoItem.dbOpen();
                 if (dtoItem.ItemExists(SAL_atcItemCode.Text, true)) {
@@ -511,7 +511,7 @@ namespace BradeLix {
         #region tbxRegNo
         private void SAL_tbxRegNo_TextChanged(object sender, EventArgs e) {
             if (SAL_SwitchOn_tbxRegNo_TextChanged[SAL_pageNumber]) {
-                DTO.DTO_Item DTO_Item = new DTO.DTO_Item();
+                DTO_Item DTO_Item = new DTO_Item();
                 DTO_Item.Connection = NewDbConnection();
                 DTO_Item.dbOpen();
                 // Inserts a space after the first character for a herbal medicine number, or after
@@ -566,7 +566,7 @@ namespace BradeLix {
         #region atcBarCode
         private void SAL_atcBarcode_TextChanged(object sender, EventArgs e) {
             if (SAL_SwitchOn_atcBarCode_TextChanged[SAL_pageNumber]) {
-                DTO.DTO_ItemUnitData DTO_item = new DTO.DTO_ItemUnitData();
+                DTO_ItemUnitData DTO_item = new DTO_ItemUnitData();
                 DTO_item.Connection = NewDbConnection();
                 DTO_item.dbOpen();
                 if (DTO_item.BarcodeExists(SAL_atcBarcode.Text)) {
@@ -658,7 +658,7 @@ namespace BradeLix {
                 SAL_set_mccLoc_Filter(POS_LocationFilterMethod.SaleLocationOnly);
             }
 
-            VO.VO_Sale VO_SAL = new VO.VO_Sale();
+            VO_Sale VO_SAL = new VO_Sale();
             VO_SAL.Connection = NewDbConnection();
             VO_SAL.dbOpen();
             string optimumLocationId = string.Empty;
@@ -679,7 +679,7 @@ namespace BradeLix {
                 // When no unit is selected, the first unit with stock above zero for the chosen
                 // lot and location is used; if there is no such row, the unit stays empty.
                 if (SAL_cboUnit.SelectedValue.ToString() == string.Empty) {
-                    DTO.DTO_LocOnhand dtoLocOnhand = new DTO.DTO_LocOnhand();
+                    DTO_LocOnhand dtoLocOnhand = new DTO_LocOnhand();
                     dtoLocOnhand.Connection = NewDbConnection();
                     dtoLocOnhand.dbOpen();
                     dtoLocOnhand.SetLimit(1);

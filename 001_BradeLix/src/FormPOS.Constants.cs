@@ -24,4 +24,13 @@ namespace BradeLix
     {
         public const int AutoInvoice = 0;
     }
+
+    /// <summary>
+    /// Price mode handed back by the price list (PriceSelectedArgs.SelectedPriceMode): 0 is the
+    /// normal price of the customer type; other modes are special prices.
+    /// </summary>
+    public static class SpecialPriceModeType
+    {
+        public const int NormalPrice = 0;
+    }
 }
