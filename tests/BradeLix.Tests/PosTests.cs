@@ -135,10 +135,114 @@ namespace BradeLix.Tests
             return pos;
         }
 
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+        }
+
+        private static object Call(object form, string name, params object[] args)
+        {
+            return form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public,
+                null, args.Select(a => a.GetType()).ToArray(), null).Invoke(form, args);
+        }
+
+        private static void Click(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Runs an action; while it runs, a timer answers the first dialog of type TDialog with
+        /// answer and closes every message box, whose texts are returned.
+        /// </summary>
+        private static List<string> Answering<TDialog>(Action<TDialog> answer, Action action) where TDialog : Form
+        {
+            var texts = new List<string>();
+            bool answered = false;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.GetType().FullName.StartsWith("System.Windows.Forms.MessageBox"))
+                    {
+                        var text = new List<string> { f.Text };
+                        foreach (var fi in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                            if (fi.FieldType == typeof(string)) text.Add((string)fi.GetValue(f));
+                        texts.Add(string.Join(" ", text));
+                        f.DialogResult = DialogResult.OK;
+                        f.Close();
+                    }
+                    else if (!answered && f is TDialog && f.Visible)
+                    {
+                        answered = true;
+                        answer((TDialog)f);
+                        if (f.Visible) f.Close();
+                    }
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return texts;
+        }
+
+        /// <summary>
+        /// Picks an item by its code as the item code list does, sets the quantity and adds the row.
+        /// </summary>
+        private static List<string> AddRow(FormPOS pos, string itemCode, string qty)
+        {
+            Field<CheckBox>(pos, "SAL_cbxAutoAddRow").Checked = false;
+            Field<TextBox>(pos, "SAL_atcItemCode").Text = itemCode;
+            return Answering<Form>(f => { }, () =>
+            {
+                Call(pos, "SAL_atc_listItemCode_AutoCompleteSelected");
+                Field<TextBox>(pos, "SAL_tbxQty").Text = qty;
+                Click(pos, "SAL_btRecordRow_Click");
+            });
+        }
+
+        private static object Invoice(string column, string invoiceNo)
+        {
+            return PosDatabase.Scalar("SELECT " + column + " FROM sal_invoice WHERE invoice_no=@n", new NpgsqlParameter("n", invoiceNo));
+        }
+
+        private static decimal Onhand()
+        {
+            return Convert.ToDecimal(PosDatabase.Scalar("SELECT loc_onhand FROM inv_loc_onhand WHERE lot_no='LA1' AND loc_id='L1'"));
+        }
+
+        /// <summary>
+        /// Records the open bill as paid in cash through the cash dialog.
+        /// </summary>
+        private static List<string> PayCash(FormPOS pos, string received)
+        {
+            Field<RadioButton>(pos, "SAL_radCash").Checked = true;
+            return Answering<frmSale_RecordCash>(f =>
+            {
+                Field<TextBox>(f, "tbxReceipt").Text = received;
+                Click(f, "btRecord_Click");
+            }, () => Click(pos, "SAL_btSaleRecord_Click"));
+        }
+
+        // A bill of 2 tablets at the customer type's price of 5, paid with 20 in cash: the row
+        // takes the stock, recording the sale posts the invoice and keeps the cash received.
         [Fact]
-        public void Opens()
+        public void CashSale_TakesTheStockAndPostsTheInvoice()
         {
             var pos = OpenPos();
+            decimal before = Onhand();
+
+            Assert.Empty(AddRow(pos, "A001", "2"));
+            string invoiceNo = Field<TextBox>(pos, "SAL_mccInvoiceNo").Text;
+            Assert.Equal("O", Invoice("invoice_status", invoiceNo));
+            Assert.Equal(10m, Convert.ToDecimal(Invoice("net_amount_inc_vat", invoiceNo)));
+            Assert.Equal(before - 2, Onhand());
+
+            Assert.Empty(PayCash(pos, "20"));
+            Assert.Equal("S", Invoice("invoice_status", invoiceNo));
+            Assert.Equal(10m, Convert.ToDecimal(PosDatabase.Scalar("SELECT change FROM sal_receipt WHERE invoice_no=@n", new NpgsqlParameter("n", invoiceNo))));
             pos.Close();
         }
     }
