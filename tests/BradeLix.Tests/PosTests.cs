@@ -226,8 +226,8 @@ namespace BradeLix.Tests
             }, () => Click(pos, "SAL_btSaleRecord_Click"));
         }
 
-        // A bill of 2 tablets at the customer type's price of 5, paid with 20 in cash: the row
-        // takes the stock, recording the sale posts the invoice and keeps the cash received.
+        // A bill of 2 tablets at the customer type's price of 5, paid with 20 in cash: recording
+        // the sale posts the invoice, takes the stock and keeps the change given.
         [Fact]
         public void CashSale_TakesTheStockAndPostsTheInvoice()
         {
@@ -238,10 +238,11 @@ namespace BradeLix.Tests
             string invoiceNo = Field<TextBox>(pos, "SAL_mccInvoiceNo").Text;
             Assert.Equal("O", Invoice("invoice_status", invoiceNo));
             Assert.Equal(10m, Convert.ToDecimal(Invoice("net_amount_inc_vat", invoiceNo)));
-            Assert.Equal(before - 2, Onhand());
+            Assert.Equal(before, Onhand());
 
             Assert.Empty(PayCash(pos, "20"));
             Assert.Equal("S", Invoice("invoice_status", invoiceNo));
+            Assert.Equal(before - 2, Onhand());
             Assert.Equal(10m, Convert.ToDecimal(PosDatabase.Scalar("SELECT change FROM sal_receipt WHERE invoice_no=@n", new NpgsqlParameter("n", invoiceNo))));
             pos.Close();
         }
