@@ -147,9 +147,9 @@ namespace BradeLix.Tests
                 null, args.Select(a => a.GetType()).ToArray(), null).Invoke(form, args);
         }
 
-        private static void Click(object form, string handler)
+        private static void Click(object form, string handler, EventArgs e = null)
         {
-            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, e ?? EventArgs.Empty });
         }
 
         /// <summary>
@@ -189,13 +189,33 @@ namespace BradeLix.Tests
         }
 
         /// <summary>
+        /// Types into a box that has a pick list; the list's delayed drop-down is stopped, as
+        /// picking from it does.
+        /// </summary>
+        private static void Type(FormPOS pos, string box, string list, string text)
+        {
+            Field<TextBox>(pos, box).Text = text;
+            Call(Field<object>(pos, list), "Off");
+        }
+
+        private sealed class NoDialog : Form { }
+
+        /// <summary>
+        /// Runs an action, closing every message box it shows; returns the boxes' texts.
+        /// </summary>
+        private static List<string> Boxes(Action action)
+        {
+            return Answering<NoDialog>(f => { }, action);
+        }
+
+        /// <summary>
         /// Picks an item by its code as the item code list does, sets the quantity and adds the row.
         /// </summary>
         private static List<string> AddRow(FormPOS pos, string itemCode, string qty)
         {
             Field<CheckBox>(pos, "SAL_cbxAutoAddRow").Checked = false;
-            Field<TextBox>(pos, "SAL_atcItemCode").Text = itemCode;
-            return Answering<Form>(f => { }, () =>
+            Type(pos, "SAL_atcItemCode", "SAL_atc_listItemCode", itemCode);
+            return Boxes(() =>
             {
                 Call(pos, "SAL_atc_listItemCode_AutoCompleteSelected");
                 Field<TextBox>(pos, "SAL_tbxQty").Text = qty;
@@ -244,6 +264,129 @@ namespace BradeLix.Tests
             Assert.Equal("S", Invoice("invoice_status", invoiceNo));
             Assert.Equal(before - 2, Onhand());
             Assert.Equal(10m, Convert.ToDecimal(PosDatabase.Scalar("SELECT change FROM sal_receipt WHERE invoice_no=@n", new NpgsqlParameter("n", invoiceNo))));
+            pos.Close();
+        }
+
+        /// <summary>
+        /// Starts a goods return against the invoice and picks its first sold row.
+        /// </summary>
+        private static void StartReturn(FormPOS pos, string invoiceNo)
+        {
+            Click(pos, "GRT_btNewGr_Click");
+            Type(pos, "GRT_mccInvoiceRef", "GRT_mcc_listInvoiceRef", invoiceNo);
+            Call(pos, "GRT_mcc_listInvoiceRef_AutoCompleteSelected");
+            Field<DataGridView>(pos, "GRT_dgvItemList").Rows[0].Selected = true;
+            Call(pos, "GRT_dgvItemList_row_selected");
+        }
+
+        private static List<string> EnterReturnQty(FormPOS pos, string qty)
+        {
+            Field<TextBox>(pos, "GRT_tbx_row_returnQty").Text = qty;
+            return Boxes(() =>
+            {
+                Click(pos, "GRT_tbx_row_returnQty_Validating", new System.ComponentModel.CancelEventArgs());
+                Click(pos, "GRT_tbx_row_returnQty_Validated");
+            });
+        }
+
+        // The print button of the sale screen opens the bill panel; its full receipt print hands the
+        // bill to the report engine, whose printout holds the invoice and the item sold.
+        [Fact]
+        public void SaleBills_PrintsTheFullReceipt()
+        {
+            var pos = OpenPos();
+            Assert.Empty(AddRow(pos, "A001", "1"));
+            string invoiceNo = Field<TextBox>(pos, "SAL_mccInvoiceNo").Text;
+            Assert.Empty(PayCash(pos, "5"));
+            var before = Directory.Exists(db.PrintDir) ? Directory.GetFiles(db.PrintDir) : new string[0];
+
+            Assert.Empty(Answering<printPanel_SaleBills>(p => Click(p, "btFullReceiptPrint_Click"), () => Click(pos, "SAL_btPrint_Click")));
+
+            string printed = File.ReadAllText(Directory.GetFiles(db.PrintDir).Except(before).Single());
+            Assert.Contains("CR_FORM_Sale_A4", printed);
+            Assert.Contains(invoiceNo, printed);
+            Assert.Contains("Aspirin", printed);
+            pos.Close();
+        }
+
+        // A return of 1 of the 3 tablets sold puts it back into the lot it was sold from.
+        [Fact]
+        public void GoodsReturn_PutsTheReturnedQuantityBackInStock()
+        {
+            var pos = OpenPos();
+            Assert.Empty(AddRow(pos, "A001", "3"));
+            string invoiceNo = Field<TextBox>(pos, "SAL_mccInvoiceNo").Text;
+            Assert.Empty(PayCash(pos, "15"));
+            decimal before = Onhand();
+
+            StartReturn(pos, invoiceNo);
+            Assert.Empty(EnterReturnQty(pos, "1"));
+            var boxes = Boxes(() =>
+            {
+                Click(pos, "GRT_btRecordRow_Click");
+                Click(pos, "GRT_btReturn_Click");
+            });
+
+            Assert.Contains(boxes, b => b.Contains("บันทึกรายการรับคืนเสร็จสมบูรณ์"));
+            Assert.Equal(before + 1, Onhand());
+            Assert.Equal(1m, Convert.ToDecimal(PosDatabase.Scalar(
+                "SELECT sum(return_qty) FROM sal_goodsreturn_row r JOIN sal_goodsreturn g ON g.gr_no=r.gr_no WHERE g.ref_invoice_no=@n", new NpgsqlParameter("n", invoiceNo))));
+            pos.Close();
+        }
+
+        // More than was sold cannot be returned: the box is put back to the last quantity taken.
+        [Fact]
+        public void GoodsReturn_RefusesMoreThanWasSold()
+        {
+            var pos = OpenPos();
+            Assert.Empty(AddRow(pos, "A001", "2"));
+            string invoiceNo = Field<TextBox>(pos, "SAL_mccInvoiceNo").Text;
+            Assert.Empty(PayCash(pos, "10"));
+
+            StartReturn(pos, invoiceNo);
+            var boxes = EnterReturnQty(pos, "5");
+
+            Assert.Contains(boxes, b => b.Contains("จำนวนรับคืนจะต้องไม่เกินจำนวนที่ขายไป"));
+            Assert.NotEqual("5", Field<TextBox>(pos, "GRT_tbx_row_returnQty").Text);
+            pos.Close();
+        }
+
+        // A row discount of 10 percent on 2 tablets at 5 leaves a bill of 9.
+        [Fact]
+        public void RowDiscountRate_TakesThePercentOffTheRow()
+        {
+            var pos = OpenPos();
+            Field<CheckBox>(pos, "SAL_cbxAutoAddRow").Checked = false;
+            Type(pos, "SAL_atcItemCode", "SAL_atc_listItemCode", "A001");
+            var boxes = Boxes(() =>
+            {
+                Call(pos, "SAL_atc_listItemCode_AutoCompleteSelected");
+                Field<TextBox>(pos, "SAL_tbxQty").Text = "2";
+                Field<TextBox>(pos, "SAL_tbxRowDiscountRate").Text = "10";
+                Click(pos, "SAL_tbxRowDiscountRate_Leave");
+                Click(pos, "SAL_btRecordRow_Click");
+            });
+
+            Assert.Empty(boxes);
+            string invoiceNo = Field<TextBox>(pos, "SAL_mccInvoiceNo").Text;
+            Assert.Equal(9m, Convert.ToDecimal(Invoice("net_amount_inc_vat", invoiceNo)));
+            pos.Close();
+        }
+
+        // An item code that does not exist leaves the add-row button off, and its shortcut key
+        // (F8) then creates no bill.
+        [Fact]
+        public void UnknownItemCode_AddsNoRow()
+        {
+            var pos = OpenPos();
+            long invoices = Convert.ToInt64(PosDatabase.Scalar("SELECT count(*) FROM sal_invoice"));
+            Type(pos, "SAL_atcItemCode", "SAL_atc_listItemCode", "ZZZ");
+            Field<TextBox>(pos, "SAL_tbxQty").Text = "1";
+
+            Assert.False(Field<Button>(pos, "SAL_btRecordRow").Enabled);
+            Click(pos, "tabControl1_KeyUp", new KeyEventArgs(Keys.F8));
+            Assert.Equal(invoices, Convert.ToInt64(PosDatabase.Scalar("SELECT count(*) FROM sal_invoice")));
+            Assert.Equal(0, Field<DataGridView>(pos, "SAL_dgvSaleDetail").Rows.Count);
             pos.Close();
         }
     }
