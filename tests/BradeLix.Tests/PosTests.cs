@@ -1,0 +1,393 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Npgsql;
+using Xunit;
+
+namespace BradeLix.Tests
+{
+    /// <summary>
+    /// A database made from the shipped schema and seed, holding one item (A001) with a lot of 100
+    /// tablets in the sale location, a customer price, and the walk-in customer; the program's
+    /// settings point at it and the admin user is signed in. Bills are printed into a folder of
+    /// their own.
+    /// </summary>
+    public class PosDatabase : IDisposable
+    {
+        internal const string DbName = "bradelix_pos_tests";
+        internal readonly string PrintDir = Path.Combine(Path.GetTempPath(), "bradelix-pos-tests-print");
+        private readonly string savedDbName = APP_Config.bradeLix_dbName;
+
+        public PosDatabase()
+        {
+            string dbsetup = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dbsetup, "001_BradeLix", "dbsetup"))) dbsetup = Path.GetDirectoryName(dbsetup);
+            dbsetup = Path.Combine(dbsetup, "001_BradeLix", "dbsetup");
+
+            Psql("-d postgres -c \"DROP DATABASE IF EXISTS " + DbName + " WITH (FORCE)\"");
+            Psql("-d postgres -c \"CREATE DATABASE " + DbName + " ENCODING 'UTF8' TEMPLATE template0\"");
+            Psql("-d " + DbName + " -f \"" + Path.Combine(dbsetup, "schema.sql") + "\"");
+            Psql("-d " + DbName + " -f \"" + Path.Combine(dbsetup, "seed.sql") + "\"");
+
+            Microsoft.Win32.Registry.LocalMachine.CreateSubKey(APP_Config.ApplicationRegistrySubKey).Close();
+            Assert.True(UTIL_Database.SetDbAccessPassword(APP_Config.PgSuperPassword));
+            Psql("-d postgres -c \"ALTER USER postgres PASSWORD '" + UTIL_Database.GetDbAccessPassword() + "'\"");
+            APP_Config.bradeLix_dbName = DbName;
+            APP_Config.UserId = "admin";
+            Environment.SetEnvironmentVariable("BRADELIX_PRINT_DIR", PrintDir);
+            if (Directory.Exists(PrintDir)) Directory.Delete(PrintDir, true);
+
+            Execute(
+                "INSERT INTO inv_unit (unit_id, unit_desc_local) VALUES ('TAB', 'เม็ด');" +
+                "INSERT INTO inv_location (loc_id, loc_name, shop_id, is_sale_loc, sale_loc_seq) VALUES ('L1', 'หน้าร้าน', @shop, true, 1);" +
+                "INSERT INTO inv_item (item_code, trade_name, pur_unit_id, sal_unit_id, default_loc_id) VALUES ('A001', 'Aspirin', 'TAB', 'TAB', 'L1');" +
+                "INSERT INTO inv_item_unit_data (item_code, unit_id, item_onhand, item_unit_cost) VALUES ('A001', 'TAB', 100, 2.5);" +
+                "INSERT INTO inv_item_unit_price (item_code, unit_id, customer_type, item_unit_price) VALUES ('A001', 'TAB', '01', 5), ('A001', 'TAB', '02', 4);" +
+                "INSERT INTO inv_lot (lot_no, item_code, owner_id, lot_receive_date) VALUES ('LA1', 'A001', @owner, '2024-03-01');" +
+                "INSERT INTO inv_lot_unit_data (lot_no, unit_id, lot_onhand, lot_unit_cost) VALUES ('LA1', 'TAB', 100, 2.5);" +
+                "INSERT INTO inv_loc_onhand (item_code, owner_id, loc_id, lot_no, unit_id, loc_onhand) VALUES ('A001', @owner, 'L1', 'LA1', 'TAB', 100);" +
+                "INSERT INTO sal_customer (customer_id, customer_type, company_name) VALUES ('C1', '01', 'Walk-in');" +
+                "INSERT INTO sys_person (person_id, person_type_id, first_name) VALUES ('C1', 'C', 'Walk-in');",
+                new NpgsqlParameter("shop", APP_Config.ShopId), new NpgsqlParameter("owner", APP_Config.ShopOwnerCode));
+
+            // As the main menu does on start.
+            DTO_Sys_ComSetting comSetting = new DTO_Sys_ComSetting();
+            comSetting.Connection = new NpgsqlConnection(UTIL_Database.GetDataConnectionString());
+            comSetting.dbOpen();
+            Assert.True(comSetting.TestAndReBuildDefaultComSetting(APP_Config.ClientId));
+            comSetting.SetComSetting(APP_Config.ClientId, ComSetting.PosDefaultCustomerId, "C1");
+            comSetting.dbClose();
+        }
+
+        internal static void Execute(string sql, params NpgsqlParameter[] parameters)
+        {
+            using (var conn = new NpgsqlConnection(UTIL_Database.GetDataConnectionString()))
+            {
+                conn.Open();
+                using (var cmd = new NpgsqlCommand(sql, conn))
+                {
+                    cmd.Parameters.AddRange(parameters);
+                    cmd.ExecuteNonQuery();
+                }
+            }
+        }
+
+        internal static object Scalar(string sql, params NpgsqlParameter[] parameters)
+        {
+            using (var conn = new NpgsqlConnection(UTIL_Database.GetDataConnectionString()))
+            {
+                conn.Open();
+                using (var cmd = new NpgsqlCommand(sql, conn))
+                {
+                    cmd.Parameters.AddRange(parameters);
+                    return cmd.ExecuteScalar();
+                }
+            }
+        }
+
+        private static void Psql(string arguments)
+        {
+            var psi = new ProcessStartInfo("runuser", "-u postgres -- psql -X -q -v ON_ERROR_STOP=1 " + arguments)
+            { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true };
+            using (var p = Process.Start(psi))
+            {
+                p.StandardOutput.ReadToEnd();
+                string err = p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                Assert.True(p.ExitCode == 0, err);
+            }
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+            APP_Config.bradeLix_dbName = savedDbName;
+            NpgsqlConnection.ClearAllPools();
+            Psql("-d postgres -c \"DROP DATABASE IF EXISTS " + DbName + " WITH (FORCE)\"");
+        }
+    }
+
+    /// <summary>
+    /// The sale screen as the main menu opens it, driven through its own handlers.
+    /// </summary>
+    [Collection("bradelix database")]
+    public class PosTests : IClassFixture<PosDatabase>
+    {
+        private readonly PosDatabase db;
+
+        public PosTests(PosDatabase db)
+        {
+            this.db = db;
+        }
+
+        private static FormPOS OpenPos()
+        {
+            var pos = new FormPOS();
+            pos.SetupForm();
+            pos.UserInterfaceStarter();
+            pos.Show();
+            Application.DoEvents();
+            return pos;
+        }
+
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+        }
+
+        private static object Call(object form, string name, params object[] args)
+        {
+            return form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public,
+                null, args.Select(a => a.GetType()).ToArray(), null).Invoke(form, args);
+        }
+
+        private static void Click(object form, string handler, EventArgs e = null)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, e ?? EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Runs an action; while it runs, a timer answers the first dialog of type TDialog with
+        /// answer and closes every message box, whose texts are returned.
+        /// </summary>
+        private static List<string> Answering<TDialog>(Action<TDialog> answer, Action action) where TDialog : Form
+        {
+            var texts = new List<string>();
+            bool answered = false;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.GetType().FullName.StartsWith("System.Windows.Forms.MessageBox"))
+                    {
+                        var text = new List<string> { f.Text };
+                        foreach (var fi in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                            if (fi.FieldType == typeof(string)) text.Add((string)fi.GetValue(f));
+                        texts.Add(string.Join(" ", text));
+                        f.DialogResult = DialogResult.OK;
+                        f.Close();
+                    }
+                    else if (!answered && f is TDialog && f.Visible)
+                    {
+                        answered = true;
+                        answer((TDialog)f);
+                        if (f.Visible) f.Close();
+                    }
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return texts;
+        }
+
+        /// <summary>
+        /// Types into a box that has a pick list; the list's delayed drop-down is stopped, as
+        /// picking from it does.
+        /// </summary>
+        private static void Type(FormPOS pos, string box, string list, string text)
+        {
+            Field<TextBox>(pos, box).Text = text;
+            Call(Field<object>(pos, list), "Off");
+        }
+
+        private sealed class NoDialog : Form { }
+
+        /// <summary>
+        /// Runs an action, closing every message box it shows; returns the boxes' texts.
+        /// </summary>
+        private static List<string> Boxes(Action action)
+        {
+            return Answering<NoDialog>(f => { }, action);
+        }
+
+        /// <summary>
+        /// Picks an item by its code as the item code list does, sets the quantity and adds the row.
+        /// </summary>
+        private static List<string> AddRow(FormPOS pos, string itemCode, string qty)
+        {
+            Field<CheckBox>(pos, "SAL_cbxAutoAddRow").Checked = false;
+            Type(pos, "SAL_atcItemCode", "SAL_atc_listItemCode", itemCode);
+            return Boxes(() =>
+            {
+                Call(pos, "SAL_atc_listItemCode_AutoCompleteSelected");
+                Field<TextBox>(pos, "SAL_tbxQty").Text = qty;
+                Click(pos, "SAL_btRecordRow_Click");
+            });
+        }
+
+        private static object Invoice(string column, string invoiceNo)
+        {
+            return PosDatabase.Scalar("SELECT " + column + " FROM sal_invoice WHERE invoice_no=@n", new NpgsqlParameter("n", invoiceNo));
+        }
+
+        private static decimal Onhand()
+        {
+            return Convert.ToDecimal(PosDatabase.Scalar("SELECT loc_onhand FROM inv_loc_onhand WHERE lot_no='LA1' AND loc_id='L1'"));
+        }
+
+        /// <summary>
+        /// Records the open bill as paid in cash through the cash dialog.
+        /// </summary>
+        private static List<string> PayCash(FormPOS pos, string received)
+        {
+            Field<RadioButton>(pos, "SAL_radCash").Checked = true;
+            return Answering<frmSale_RecordCash>(f =>
+            {
+                Field<TextBox>(f, "tbxReceipt").Text = received;
+                Click(f, "btRecord_Click");
+            }, () => Click(pos, "SAL_btSaleRecord_Click"));
+        }
+
+        // A bill of 2 tablets at the customer type's price of 5, paid with 20 in cash: recording
+        // the sale posts the invoice, takes the stock and keeps the change given.
+        [Fact]
+        public void CashSale_TakesTheStockAndPostsTheInvoice()
+        {
+            var pos = OpenPos();
+            decimal before = Onhand();
+
+            Assert.Empty(AddRow(pos, "A001", "2"));
+            string invoiceNo = Field<TextBox>(pos, "SAL_mccInvoiceNo").Text;
+            Assert.Equal("O", Invoice("invoice_status", invoiceNo));
+            Assert.Equal(10m, Convert.ToDecimal(Invoice("net_amount_inc_vat", invoiceNo)));
+            Assert.Equal(before, Onhand());
+
+            Assert.Empty(PayCash(pos, "20"));
+            Assert.Equal("S", Invoice("invoice_status", invoiceNo));
+            Assert.Equal(before - 2, Onhand());
+            Assert.Equal(10m, Convert.ToDecimal(PosDatabase.Scalar("SELECT change FROM sal_receipt WHERE invoice_no=@n", new NpgsqlParameter("n", invoiceNo))));
+            pos.Close();
+        }
+
+        /// <summary>
+        /// Starts a goods return against the invoice and picks its first sold row.
+        /// </summary>
+        private static void StartReturn(FormPOS pos, string invoiceNo)
+        {
+            Click(pos, "GRT_btNewGr_Click");
+            Type(pos, "GRT_mccInvoiceRef", "GRT_mcc_listInvoiceRef", invoiceNo);
+            Call(pos, "GRT_mcc_listInvoiceRef_AutoCompleteSelected");
+            Field<DataGridView>(pos, "GRT_dgvItemList").Rows[0].Selected = true;
+            Call(pos, "GRT_dgvItemList_row_selected");
+        }
+
+        private static List<string> EnterReturnQty(FormPOS pos, string qty)
+        {
+            Field<TextBox>(pos, "GRT_tbx_row_returnQty").Text = qty;
+            return Boxes(() =>
+            {
+                Click(pos, "GRT_tbx_row_returnQty_Validating", new System.ComponentModel.CancelEventArgs());
+                Click(pos, "GRT_tbx_row_returnQty_Validated");
+            });
+        }
+
+        // The print button of the sale screen opens the bill panel; its full receipt print hands the
+        // bill to the report engine, whose printout holds the invoice and the item sold.
+        [Fact]
+        public void SaleBills_PrintsTheFullReceipt()
+        {
+            var pos = OpenPos();
+            Assert.Empty(AddRow(pos, "A001", "1"));
+            string invoiceNo = Field<TextBox>(pos, "SAL_mccInvoiceNo").Text;
+            Assert.Empty(PayCash(pos, "5"));
+            var before = Directory.Exists(db.PrintDir) ? Directory.GetFiles(db.PrintDir) : new string[0];
+
+            Assert.Empty(Answering<printPanel_SaleBills>(p => Click(p, "btFullReceiptPrint_Click"), () => Click(pos, "SAL_btPrint_Click")));
+
+            string printed = File.ReadAllText(Directory.GetFiles(db.PrintDir).Except(before).Single());
+            Assert.Contains("CR_FORM_Sale_A4", printed);
+            Assert.Contains(invoiceNo, printed);
+            Assert.Contains("Aspirin", printed);
+            pos.Close();
+        }
+
+        // A return of 1 of the 3 tablets sold puts it back into the lot it was sold from.
+        [Fact]
+        public void GoodsReturn_PutsTheReturnedQuantityBackInStock()
+        {
+            var pos = OpenPos();
+            Assert.Empty(AddRow(pos, "A001", "3"));
+            string invoiceNo = Field<TextBox>(pos, "SAL_mccInvoiceNo").Text;
+            Assert.Empty(PayCash(pos, "15"));
+            decimal before = Onhand();
+
+            StartReturn(pos, invoiceNo);
+            Assert.Empty(EnterReturnQty(pos, "1"));
+            var boxes = Boxes(() =>
+            {
+                Click(pos, "GRT_btRecordRow_Click");
+                Click(pos, "GRT_btReturn_Click");
+            });
+
+            Assert.Contains(boxes, b => b.Contains("บันทึกรายการรับคืนเสร็จสมบูรณ์"));
+            Assert.Equal(before + 1, Onhand());
+            Assert.Equal(1m, Convert.ToDecimal(PosDatabase.Scalar(
+                "SELECT sum(return_qty) FROM sal_goodsreturn_row r JOIN sal_goodsreturn g ON g.gr_no=r.gr_no WHERE g.ref_invoice_no=@n", new NpgsqlParameter("n", invoiceNo))));
+            pos.Close();
+        }
+
+        // More than was sold cannot be returned: the box is put back to the last quantity taken.
+        [Fact]
+        public void GoodsReturn_RefusesMoreThanWasSold()
+        {
+            var pos = OpenPos();
+            Assert.Empty(AddRow(pos, "A001", "2"));
+            string invoiceNo = Field<TextBox>(pos, "SAL_mccInvoiceNo").Text;
+            Assert.Empty(PayCash(pos, "10"));
+
+            StartReturn(pos, invoiceNo);
+            var boxes = EnterReturnQty(pos, "5");
+
+            Assert.Contains(boxes, b => b.Contains("จำนวนรับคืนจะต้องไม่เกินจำนวนที่ขายไป"));
+            Assert.NotEqual("5", Field<TextBox>(pos, "GRT_tbx_row_returnQty").Text);
+            pos.Close();
+        }
+
+        // A row discount of 10 percent on 2 tablets at 5 leaves a bill of 9.
+        [Fact]
+        public void RowDiscountRate_TakesThePercentOffTheRow()
+        {
+            var pos = OpenPos();
+            Field<CheckBox>(pos, "SAL_cbxAutoAddRow").Checked = false;
+            Type(pos, "SAL_atcItemCode", "SAL_atc_listItemCode", "A001");
+            var boxes = Boxes(() =>
+            {
+                Call(pos, "SAL_atc_listItemCode_AutoCompleteSelected");
+                Field<TextBox>(pos, "SAL_tbxQty").Text = "2";
+                Field<TextBox>(pos, "SAL_tbxRowDiscountRate").Text = "10";
+                Click(pos, "SAL_tbxRowDiscountRate_Leave");
+                Click(pos, "SAL_btRecordRow_Click");
+            });
+
+            Assert.Empty(boxes);
+            string invoiceNo = Field<TextBox>(pos, "SAL_mccInvoiceNo").Text;
+            Assert.Equal(9m, Convert.ToDecimal(Invoice("net_amount_inc_vat", invoiceNo)));
+            pos.Close();
+        }
+
+        // An item code that does not exist leaves the add-row button off, and its shortcut key
+        // (F8) then creates no bill.
+        [Fact]
+        public void UnknownItemCode_AddsNoRow()
+        {
+            var pos = OpenPos();
+            long invoices = Convert.ToInt64(PosDatabase.Scalar("SELECT count(*) FROM sal_invoice"));
+            Type(pos, "SAL_atcItemCode", "SAL_atc_listItemCode", "ZZZ");
+            Field<TextBox>(pos, "SAL_tbxQty").Text = "1";
+
+            Assert.False(Field<Button>(pos, "SAL_btRecordRow").Enabled);
+            Click(pos, "tabControl1_KeyUp", new KeyEventArgs(Keys.F8));
+            Assert.Equal(invoices, Convert.ToInt64(PosDatabase.Scalar("SELECT count(*) FROM sal_invoice")));
+            Assert.Equal(0, Field<DataGridView>(pos, "SAL_dgvSaleDetail").Rows.Count);
+            pos.Close();
+        }
+    }
+}
