@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -26,19 +25,9 @@ namespace BradeLix.Tests
 
         public ReportDatabase()
         {
-            string dbsetup = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dbsetup, "001_BradeLix", "dbsetup"))) dbsetup = Path.GetDirectoryName(dbsetup);
-            dbsetup = Path.Combine(dbsetup, "001_BradeLix", "dbsetup");
-
-            Psql("-d postgres -c \"DROP DATABASE IF EXISTS " + DbName + " WITH (FORCE)\"");
-            Psql("-d postgres -c \"CREATE DATABASE " + DbName + " ENCODING 'UTF8' TEMPLATE template0\"");
-            Psql("-d " + DbName + " -f \"" + Path.Combine(dbsetup, "schema.sql") + "\"");
-            Psql("-d " + DbName + " -f \"" + Path.Combine(dbsetup, "seed.sql") + "\"");
-
-            // The server gets the password the program reads back from its registry "Access Code".
-            Microsoft.Win32.Registry.LocalMachine.CreateSubKey(APP_Config.ApplicationRegistrySubKey).Close();
-            Assert.True(UTIL_Database.SetDbAccessPassword(APP_Config.PgSuperPassword));
-            Psql("-d postgres -c \"ALTER USER postgres PASSWORD '" + UTIL_Database.GetDbAccessPassword() + "'\"");
+            UpgradeToolsSupport.PrepareServer(APP_Config.ApplicationRegistrySubKey, APP_Config.PgSuperPassword, UTIL_Database.SetDbAccessPassword);
+            UpgradeToolsSupport.DropDatabase(DbName);
+            UpgradeToolsSupport.CreateShippedDatabase(DbName);
             APP_Config.bradeLix_dbName = DbName;
             APP_Config.UserId = "admin";
 
@@ -84,25 +73,12 @@ namespace BradeLix.Tests
             }
         }
 
-        private static void Psql(string arguments)
-        {
-            var psi = new ProcessStartInfo("runuser", "-u postgres -- psql -X -q -v ON_ERROR_STOP=1 " + arguments)
-            { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true };
-            using (var p = Process.Start(psi))
-            {
-                p.StandardOutput.ReadToEnd();
-                string err = p.StandardError.ReadToEnd();
-                p.WaitForExit();
-                Assert.True(p.ExitCode == 0, err);
-            }
-        }
-
         public void Dispose()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
             APP_Config.bradeLix_dbName = savedDbName;
             NpgsqlConnection.ClearAllPools();
-            Psql("-d postgres -c \"DROP DATABASE IF EXISTS " + DbName + " WITH (FORCE)\"");
+            UpgradeToolsSupport.DropDatabase(DbName);
         }
 
         /// <summary>
