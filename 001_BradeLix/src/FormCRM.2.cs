@@ -10,6 +10,9 @@ namespace BradeLix
 
     public partial class FormCRM : UI_Screen
     {
+        private PriceSourceChangedHandler cp;
+        private BarcodeOfCustomerMayChangedHandler cq;
+
         public event PriceSourceChangedHandler PriceSourceChanged
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

@@ -602,8 +602,8 @@ namespace BradeLix
 			MED_sync_DMT(oldMedTypeId, oldMedTypeId, !isSuppress, isSuppress);
 			
             //{Delegate}
-            if (EVS_MED_Item_Changed != null)
-                EVS_MED_Item_Changed();
+            if (IM_ReloadItemList != null)
+                IM_ReloadItemList();
         }
 
         private void MED_process_delete_item_on_grid(int CurrentRow)
@@ -781,20 +781,20 @@ namespace BradeLix
         {
             BarcodeOfItemMayChangedArgs args = new BarcodeOfItemMayChangedArgs(e.BarcodeLength);
 
-            if (EVS_MED_BarcodeOfItemMayChanged != null)
-                EVS_MED_BarcodeOfItemMayChanged(args);
+            if (BarcodeOfItemMayChanged != null)
+                BarcodeOfItemMayChanged(args);
         }
         private void frmItemUnitData_IM_PriceChanged(IM_PriceChangedArgs e)
         {
-            if (EVS_MED_IM_PriceChanged != null)
-                EVS_MED_IM_PriceChanged(e);
+            if (IM_PriceChanged != null)
+                IM_PriceChanged(e);
         }
         private void frmItemUnitData_RowsNumberChanged()
         {
             ItemUnitsChangedArgs args = new ItemUnitsChangedArgs(MED_tbxItemCode.Text);
 
-            if (EVS_MED_ItemUnitsChanged != null)
-                EVS_MED_ItemUnitsChanged(args);
+            if (ItemUnitsChanged != null)
+                ItemUnitsChanged(args);
         }
         /// <summary>
         /// The unit button is refreshed after the dialog closes since units or barcodes may have

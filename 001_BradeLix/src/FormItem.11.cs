@@ -152,7 +152,7 @@ namespace BradeLix {
         MED_sync_DMT(medType1, medType2, isSuppress1, isSuppress2);
       }
 
-      if (t != null) t.Invoke();
+      if (IM_ReloadItemList != null) IM_ReloadItemList.Invoke();
     }
     
     public void MED_Retest_iLinkItems() {

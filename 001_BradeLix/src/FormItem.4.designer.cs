@@ -263,8 +263,8 @@ namespace BradeLix
 						{
 							MED_dgvItemList.Rows[_rowIndex - 1].Selected = true;
 						}
-						if (MED_ItemsDeleteProcessFinished != null)
-							MED_ItemsDeleteProcessFinished();
+						if (IM_ReloadItemList != null)
+							IM_ReloadItemList();
 					}
 				}
 			}

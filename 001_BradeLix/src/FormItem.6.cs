@@ -12,7 +12,6 @@ namespace BradeLix
         #region Local variable
 
         // form controls
-        System.ComponentModel.IContainer components = null;
         string[] DMT_cboSourceMedTypeValues = new string[0];
         string[] DMT_cboTargetMedTypeValues = new string[0];
         CTL_StatusBox ITT_ctlStatusBox = new CTL_StatusBox();

@@ -287,7 +287,7 @@ namespace BradeLix
             frm.ItemChangeCompleted += new ItemChangeCompletedHandler(frmChangeItemCode_ItemChangeCompleted);
             frm.ShowDialog();
             frm.Dispose();
-            if (RefreshRequested != null) RefreshRequested();
+            if (IM_ReloadItemList != null) IM_ReloadItemList();
          }
 
          /// <summary>
