@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Npgsql;
+using Xunit;
+using static BradeLix.Tests.UpgradeToolsSupport;
+
+namespace BradeLix.Tests
+{
+    // The items screen (FormItem) and the customers screen (FormCRM) on the database the program
+    // ships, opened as MainMenu opens them and driven through their own handlers.
+    [Collection("bradelix database")]
+    public class ItemsCrmTests : IDisposable
+    {
+        private readonly string kept;
+
+        public ItemsCrmTests()
+        {
+            PrepareServer(APP_Config.ApplicationRegistrySubKey, APP_Config.PgSuperPassword, UTIL_Database.SetDbAccessPassword);
+            // The server takes the password the program reads back from its registry "Access Code".
+            PrepareServer(APP_Config.ApplicationRegistrySubKey, UTIL_Database.GetDbAccessPassword(), p => true);
+            kept = MoveAside(APP_Config.bradeLix_dbName);
+            CreateShippedDatabase(APP_Config.bradeLix_dbName);
+            APP_Config.UserId = "admin";
+            // The shop-wide expiry alert period MED_save compares with (not in the seed rows).
+            Execute(APP_Config.bradeLix_dbName, "INSERT INTO sys_config (cnf_id, cnf_data_type, cnf_value) VALUES ('acExpiredAlertDays', 'int', '30')");
+        }
+
+        public void Dispose()
+        {
+            NpgsqlConnection.ClearAllPools();
+            Restore(kept, APP_Config.bradeLix_dbName);
+        }
+
+        [Fact]
+        public void NewProductWithItsUnitIsWhatThePosLookUpFinds()
+        {
+            string itemCode = null;
+            var boxes = OnScreen(NewFormItem, form =>
+            {
+                Call(form, "MED_newItem");
+                Set<TextBox>(form, "MED_tbxTradeName").Text = "Paracetamol 500";
+                itemCode = Set<TextBox>(form, "MED_tbxItemCode").Text;
+                Call(form, "MED_save");
+            });
+            Assert.Empty(boxes);
+            Assert.Equal("Paracetamol 500", Scalar(APP_Config.bradeLix_dbName, "SELECT trade_name FROM inv_item WHERE item_code=@p0", itemCode));
+
+            // The unit dialog the screen opens for the saved item: a unit picked on its blank row.
+            Execute(APP_Config.bradeLix_dbName, "INSERT INTO inv_unit (unit_id, unit_desc_local, scale) VALUES ('TAB', 'เม็ด', 1)");
+            boxes = OnScreen(() => new form_ItemUnitData(itemCode), form =>
+            {
+                var grid = Set<DataGridView>(form, "dgvItemUnitData");
+                grid.Rows[grid.Rows.Count - 1].Cells["unitId"].Value = "TAB";
+            });
+            Assert.Empty(boxes);
+
+            // What the POS takes for the item when no barcode is scanned.
+            var item = new DTO_Item();
+            item.Connection = new NpgsqlConnection(UTIL_Database.GetDataConnectionString());
+            item.dbOpen();
+            Assert.Equal("TAB", item.GetSaleUnitId(itemCode));
+            item.dbClose();
+        }
+
+        // As MainMenu sets the screens up at sign-in, before they are shown.
+        static Form NewFormItem()
+        {
+            var form = new FormItem();
+            form.SetupForm();
+            form.UserInterfaceStarter();
+            return form;
+        }
+
+        static T Set<T>(object form, string field)
+        {
+            return (T)form.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+        }
+
+        static void Call(object form, string method, params object[] args)
+        {
+            form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, args);
+        }
+
+        /// <summary>
+        /// Shows the screen on a UI thread of its own, runs the steps and answers every message box
+        /// (Yes/OK), returning them as "caption|text".
+        /// </summary>
+        static List<string> OnScreen(Func<Form> newForm, Action<Form> steps)
+        {
+            var seen = new List<string>();
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                        {
+                            string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                            seen.Add(box.Text + "|" + text);
+                            box.DialogResult = DialogResult.Yes;
+                            box.Close();
+                        }
+                    };
+                    timer.Start();
+                    Form form = newForm();
+                    form.Show();
+                    Application.DoEvents();
+                    steps(form);
+                    timer.Stop();
+                    timer.Dispose();
+                    form.Close();
+                    form.Dispose();
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (error != null)
+                throw new Exception("UI thread failed", error);
+            NpgsqlConnection.ClearAllPools();
+            return seen;
+        }
+    }
+}
