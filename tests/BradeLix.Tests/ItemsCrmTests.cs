@@ -66,6 +66,17 @@ namespace BradeLix.Tests
             item.dbClose();
         }
 
+        [Fact]
+        public void ItemCodeIsNotChangedToACodeAlreadyInUse()
+        {
+            Execute(APP_Config.bradeLix_dbName, "INSERT INTO inv_item (item_code, trade_name) VALUES ('A1', 'Aspirin'), ('B1', 'Brufen')");
+            var boxes = Click(() => new frmMedicine_ChangeItemCode("A1"),
+                form => ((TextBox)form.Controls.Find("tbxToItem", true)[0]).Text = "B1", "btOk", (caption, text) => DialogResult.OK);
+            Assert.Contains(boxes, b => b.Contains("'B1'"));
+            Assert.Equal("Aspirin", Scalar(APP_Config.bradeLix_dbName, "SELECT trade_name FROM inv_item WHERE item_code='A1'"));
+            Assert.Equal("Brufen", Scalar(APP_Config.bradeLix_dbName, "SELECT trade_name FROM inv_item WHERE item_code='B1'"));
+        }
+
         // As MainMenu sets the screens up at sign-in, before they are shown.
         static Form NewFormItem()
         {
