@@ -10,8 +10,8 @@ using static BradeLix.Tests.UpgradeToolsSupport;
 
 namespace BradeLix.Tests
 {
-    // The items screen (FormItem) and the customers screen (FormCRM) on the database the program
-    // ships, opened as MainMenu opens them and driven through their own handlers.
+    // The items screen (FormItem) and its dialogs on the database the program ships, opened as
+    // MainMenu opens them and driven through their own handlers.
     [Collection("bradelix database")]
     public class ItemsCrmTests : IDisposable
     {
