@@ -190,8 +190,10 @@ namespace BradeLix
           public static String PgServicePassword = "<PG_SERVICE_PASSWORD>";
 
           public static String PgSuperUser = "postgres";
-          public static String PgSuperPassword = "<PG_SUPER_PASSWORD>";
-          public static String PgSuperPasswordEncryptKey = "<PG_SUPER_PASSWORD_ENCRYPT_KEY>";
+          // Capital letters and digits, at most 19: the registry "Access Code" keeps the password
+          // through SET_Encryption.EncryptionA, which carries nothing else (nor other key characters).
+          public static String PgSuperPassword = "PGSUPERPASSWORD";
+          public static String PgSuperPasswordEncryptKey = "PGSUPERPASSWORDENCRYPTKEY";
 
           public static String BackupFileExtension = "bk";
           public static String BackupPrefixFileName_AllVersions = "pharmasys";

@@ -52,7 +52,6 @@ namespace BradeLix
 
             DataGridViewButtonColumn col_rcpPayDel = dgv.CreateDgvButtonColumn("btDel", "", "ลบ");
             col_rcpPayDel.FlatStyle = FlatStyle.Popup;
-            col_rcpPayDel.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCellsExceptHeader;
             col_rcpPayDel.CellTemplate.Style.Font = new Font("MS Sans Serif", 9, FontStyle.Bold);
             col_rcpPayDel.CellTemplate.Style.BackColor = SystemColors.ButtonFace;
             col_rcpPayDel.CellTemplate.Style.ForeColor = Color.Red;
@@ -67,6 +66,9 @@ namespace BradeLix
             RCP_dgvReceiptList.Columns.Add(col_rcpPawNo);
             RCP_dgvReceiptList.Columns.Add(col_rcpPayAmt);
             RCP_dgvReceiptList.Columns.Add(col_rcpPayDel);
+            // Set once the column is in: Mono sizes an auto-size column over the grid's new-record
+            // row as it is added, before that row has a cell for it.
+            col_rcpPayDel.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCellsExceptHeader;
 
             #endregion
         }

@@ -86,7 +86,8 @@ namespace BradeLix
             dtoSysConfig.Connection = this.NewDbConnection();
             dtoSysConfig.dbOpen();
             // Compares path roots case-insensitively, so "c:\" and "C:\" match.
-            string systemDrive = System.IO.Path.GetPathRoot(Environment.SystemDirectory);
+            // Mono on Linux has no system directory (empty): there the root is the system drive.
+            string systemDrive = System.IO.Path.GetPathRoot(Environment.SystemDirectory != string.Empty ? Environment.SystemDirectory : "/");
             string backupDirectory = BradeLix.UTIL_Database.DirectoryStringDecode(dtoSysConfig.GetSystemConfigString(DTO_Sys_Config.sysConfigId_autoBackupDirectory));
             string backupDrive = System.IO.Path.GetPathRoot(backupDirectory);
             // Set on every call so the caller can name the system drive in its message after a

@@ -20,13 +20,14 @@ namespace BradeLix.Tests
         public ItemsCrmTests()
         {
             PrepareServer(APP_Config.ApplicationRegistrySubKey, APP_Config.PgSuperPassword, UTIL_Database.SetDbAccessPassword);
-            // The server takes the password the program reads back from its registry "Access Code".
-            PrepareServer(APP_Config.ApplicationRegistrySubKey, UTIL_Database.GetDbAccessPassword(), p => true);
             kept = MoveAside(APP_Config.bradeLix_dbName);
             CreateShippedDatabase(APP_Config.bradeLix_dbName);
             APP_Config.UserId = "admin";
-            // The shop-wide expiry alert period MED_save compares with (not in the seed rows).
-            Execute(APP_Config.bradeLix_dbName, "INSERT INTO sys_config (cnf_id, cnf_data_type, cnf_value) VALUES ('acExpiredAlertDays', 'int', '30')");
+            // The shop-wide settings MED_save reads, made at sign-in as MainMenu does.
+            var sysConfig = new DTO_Sys_Config { Connection = new NpgsqlConnection(UTIL_Database.GetDataConnectionString()) };
+            sysConfig.dbOpen();
+            sysConfig.SystemConfigStartup();
+            sysConfig.dbClose();
         }
 
         public void Dispose()
