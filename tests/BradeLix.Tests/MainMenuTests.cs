@@ -26,7 +26,7 @@ namespace BradeLix.Tests
                 { "pbxSPM_Click", "frmSPM" }, { "pbxIM_Click", "frmIM" }, { "pbxReport_Click", "frmReport" },
                 { "pbxConfig_Click", "frmConfig" }, { "pbxBackup_Click", "frmDataMgr" }, { "pbxHelp_Click", "frmHelp" },
             };
-            string opened = string.Empty;
+            string opened = string.Empty, errorBoxes = string.Empty;
             Exception error = null;
             var thread = new Thread(() =>
             {
@@ -36,8 +36,8 @@ namespace BradeLix.Tests
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
                     {
-                        var text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        Console.Error.WriteLine("BOX " + f.Text + " | " + (text == null ? f.GetType().Name : text.GetValue(f)));
+                        if (f.Text == APP_Config.CaptionError || f.Text == "Error messsage")
+                            errorBoxes += f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) + "\n";
                         f.DialogResult = DialogResult.Cancel;
                         f.Close();
                     }
@@ -68,6 +68,7 @@ namespace BradeLix.Tests
             thread.Join();
 
             Assert.Null(error);
+            Assert.Equal(string.Empty, errorBoxes);
             Assert.Equal("frmPOS frmCRM frmItem frmSPM frmIM frmReport frmConfig frmDataMgr frmHelp ", opened);
         }
     }
