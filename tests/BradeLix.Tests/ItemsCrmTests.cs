@@ -78,6 +78,25 @@ namespace BradeLix.Tests
             Assert.Equal("Brufen", Scalar(APP_Config.bradeLix_dbName, "SELECT trade_name FROM inv_item WHERE item_code='B1'"));
         }
 
+        [Fact]
+        public void NewCustomerIsSavedUnderTheIdTheScreenGivesIt()
+        {
+            string customerId = null;
+            bool saved = false;
+            var boxes = OnScreen(() => { var form = new FormCRM(); form.SetupForm(); form.UserInterfaceStarter(); return form; }, form =>
+            {
+                Set<ListBox>(form, "CUS_lbxCustomerType").SelectedIndex = 0;
+                Call(form, "CUS_btNew_Click", form, EventArgs.Empty);
+                customerId = Set<TextBox>(form, "CUS_tbxCustomerId").Text;
+                Set<TextBox>(form, "CUS_tbxFirstName").Text = "Somchai";
+                saved = (bool)form.GetType().GetMethod("CUS_save", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+            });
+            Assert.True(saved, string.Join("\n", boxes));
+            Assert.NotEqual(string.Empty, customerId);
+            Assert.Equal("Somchai", Scalar(APP_Config.bradeLix_dbName, "SELECT first_name FROM sys_person WHERE person_id=@p0", customerId));
+            Assert.Equal(1L, Scalar(APP_Config.bradeLix_dbName, "SELECT count(*) FROM sal_customer WHERE customer_id=@p0", customerId));
+        }
+
         // As MainMenu sets the screens up at sign-in, before they are shown.
         static Form NewFormItem()
         {
