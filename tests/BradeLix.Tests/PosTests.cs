@@ -244,6 +244,23 @@ namespace BradeLix.Tests
             pos.Close();
         }
 
+        [Fact]
+        public void CreditSale_PostsTheInvoiceOnCreditTerms()
+        {
+            var pos = OpenPos();
+            decimal before = Onhand();
+            Field<RadioButton>(pos, "SAL_radCredit").Checked = true;
+
+            Assert.Empty(AddRow(pos, "A001", "1"));
+            string invoiceNo = Field<TextBox>(pos, "SAL_mccInvoiceNo").Text;
+            Assert.Empty(Answering<frmSale_RecordCredit>(f => Click(f, "btRecord_Click"), () => Click(pos, "SAL_btSaleRecord_Click")));
+
+            Assert.Equal("S", Invoice("invoice_status", invoiceNo));
+            Assert.Equal("T", Invoice("receipt_term", invoiceNo));
+            Assert.Equal(before - 1, Onhand());
+            pos.Close();
+        }
+
         /// <summary>
         /// Starts a goods return against the invoice and picks its first sold row.
         /// </summary>
