@@ -414,13 +414,13 @@ namespace BradeLix
 		
 		public bool SetVatAmount(string poNo, decimal value)
 		{
-			return this.set_field_value_decimal("vat_amount", value, "po_no", poNo);
+			return this.set_field_value_decimal("total_vat_amount", value, "po_no", poNo);
 		}
 		
 		
 		public bool SetNetAmount(string poNo, decimal value)
 		{
-			return this.set_field_value_decimal("net_amount", value, "po_no", poNo);
+			return this.set_field_value_decimal("total_net_amount_inc_vat", value, "po_no", poNo);
 		}
 		
 		

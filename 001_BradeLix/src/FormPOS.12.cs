@@ -388,7 +388,7 @@ namespace BradeLix
             dtoInvoice.SetValue("total_amount",     total_amount);
             dtoInvoice.SetValue("discount_rate",    discount_rate);
             dtoInvoice.SetValue("discount",         discount);
-            dtoInvoice.SetValue("net_amount",       net_amount);
+            dtoInvoice.SetValue("net_amount_inc_vat", net_amount);
             dtoInvoice.SetValue("vat_rate",         SAL_get_vat_rate());
             dtoInvoice.SetValue("net_amount_exc_vat", net_amount_exc_vat);
             dtoInvoice.SetValue("vat_amount",       vat_amount);
