@@ -98,7 +98,7 @@ namespace BradeLix.Tests
         }
 
         // As MainMenu sets the screens up at sign-in, before they are shown.
-        static Form NewFormItem()
+        internal static Form NewFormItem()
         {
             var form = new FormItem();
             form.SetupForm();
@@ -106,12 +106,12 @@ namespace BradeLix.Tests
             return form;
         }
 
-        static T Set<T>(object form, string field)
+        internal static T Set<T>(object form, string field)
         {
             return (T)form.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
         }
 
-        static void Call(object form, string method, params object[] args)
+        internal static void Call(object form, string method, params object[] args)
         {
             form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, args);
         }
@@ -120,7 +120,7 @@ namespace BradeLix.Tests
         /// Shows the screen on a UI thread of its own, runs the steps and answers every message box
         /// (Yes/OK), returning them as "caption|text".
         /// </summary>
-        static List<string> OnScreen(Func<Form> newForm, Action<Form> steps)
+        internal static List<string> OnScreen(Func<Form> newForm, Action<Form> steps)
         {
             var seen = new List<string>();
             Exception error = null;

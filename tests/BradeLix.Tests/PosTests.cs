@@ -18,12 +18,21 @@ namespace BradeLix.Tests
     /// </summary>
     public class PosDatabase : IDisposable
     {
-        internal const string DbName = "bradelix_pos_tests";
-        internal readonly string PrintDir = Path.Combine(Path.GetTempPath(), "bradelix-pos-tests-print");
+        internal readonly string DbName;
+        internal readonly string PrintDir;
         private readonly string savedDbName = APP_Config.bradeLix_dbName;
 
-        public PosDatabase()
+        public PosDatabase() : this("bradelix_pos_tests")
         {
+        }
+
+        /// <summary>
+        /// The same database under another name, for a test class of its own.
+        /// </summary>
+        protected PosDatabase(string dbName)
+        {
+            DbName = dbName;
+            PrintDir = Path.Combine(Path.GetTempPath(), dbName + "-print");
             UpgradeToolsSupport.PrepareServer(APP_Config.ApplicationRegistrySubKey, APP_Config.PgSuperPassword, UTIL_Database.SetDbAccessPassword);
             UpgradeToolsSupport.DropDatabase(DbName);
             UpgradeToolsSupport.CreateShippedDatabase(DbName);
@@ -102,7 +111,7 @@ namespace BradeLix.Tests
             this.db = db;
         }
 
-        private static FormPOS OpenPos()
+        internal static FormPOS OpenPos()
         {
             var pos = new FormPOS();
             pos.SetupForm();
@@ -113,18 +122,18 @@ namespace BradeLix.Tests
         }
 
 
-        private static T Field<T>(object form, string name)
+        internal static T Field<T>(object form, string name)
         {
             return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
         }
 
-        private static object Call(object form, string name, params object[] args)
+        internal static object Call(object form, string name, params object[] args)
         {
             return form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public,
                 null, args.Select(a => a.GetType()).ToArray(), null).Invoke(form, args);
         }
 
-        private static void Click(object form, string handler, EventArgs e = null)
+        internal static void Click(object form, string handler, EventArgs e = null)
         {
             form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, e ?? EventArgs.Empty });
         }
@@ -133,7 +142,7 @@ namespace BradeLix.Tests
         /// Runs an action; while it runs, a timer answers the first dialog of type TDialog with
         /// answer and closes every message box, whose texts are returned.
         /// </summary>
-        private static List<string> Answering<TDialog>(Action<TDialog> answer, Action action) where TDialog : Form
+        internal static List<string> Answering<TDialog>(Action<TDialog> answer, Action action) where TDialog : Form
         {
             var texts = new List<string>();
             bool answered = false;
@@ -169,7 +178,7 @@ namespace BradeLix.Tests
         /// Types into a box that has a pick list; the list's delayed drop-down is stopped, as
         /// picking from it does.
         /// </summary>
-        private static void Type(FormPOS pos, string box, string list, string text)
+        internal static void Type(FormPOS pos, string box, string list, string text)
         {
             Field<TextBox>(pos, box).Text = text;
             Call(Field<object>(pos, list), "Off");
@@ -180,7 +189,7 @@ namespace BradeLix.Tests
         /// <summary>
         /// Runs an action, closing every message box it shows; returns the boxes' texts.
         /// </summary>
-        private static List<string> Boxes(Action action)
+        internal static List<string> Boxes(Action action)
         {
             return Answering<NoDialog>(f => { }, action);
         }
@@ -188,7 +197,7 @@ namespace BradeLix.Tests
         /// <summary>
         /// Picks an item by its code as the item code list does, sets the quantity and adds the row.
         /// </summary>
-        private static List<string> AddRow(FormPOS pos, string itemCode, string qty)
+        internal static List<string> AddRow(FormPOS pos, string itemCode, string qty)
         {
             Field<CheckBox>(pos, "SAL_cbxAutoAddRow").Checked = false;
             Type(pos, "SAL_atcItemCode", "SAL_atc_listItemCode", itemCode);
@@ -200,12 +209,12 @@ namespace BradeLix.Tests
             });
         }
 
-        private static object Invoice(string column, string invoiceNo)
+        internal static object Invoice(string column, string invoiceNo)
         {
             return PosDatabase.Scalar("SELECT " + column + " FROM sal_invoice WHERE invoice_no=@n", new NpgsqlParameter("n", invoiceNo));
         }
 
-        private static decimal Onhand()
+        internal static decimal Onhand()
         {
             return Convert.ToDecimal(PosDatabase.Scalar("SELECT loc_onhand FROM inv_loc_onhand WHERE lot_no='LA1' AND loc_id='L1'"));
         }
@@ -213,7 +222,7 @@ namespace BradeLix.Tests
         /// <summary>
         /// Records the open bill as paid in cash through the cash dialog.
         /// </summary>
-        private static List<string> PayCash(FormPOS pos, string received)
+        internal static List<string> PayCash(FormPOS pos, string received)
         {
             Field<RadioButton>(pos, "SAL_radCash").Checked = true;
             return Answering<frmSale_RecordCash>(f =>
