@@ -341,6 +341,22 @@ namespace BradeLix
             return (TextObject)report.ReportDefinition.Sections[sectionName].ReportObjects[objectName];
         }
 
+        /// <summary>
+        /// Binds the daily sale summary rows of the day in fromDateTime to a daily sale money
+        /// summary report and writes its title and date into Section1.
+        /// </summary>
+        protected void FillDailySaleSummary(ReportDocument report)
+        {
+            VO_Sale voSale = new VO_Sale();
+            voSale.Connection = NewDbConnection();
+            voSale.dbOpen();
+            report.Database.Tables["BradeLix_VT_DailySaleSummaryDetail"].SetDataSource(voSale.GetDailySaleSummaryDetailReportData(fromDateTime));
+            voSale.dbClose();
+
+            GetTextObject(report, "Section1", "tojTitle").Text = GetReportTitle();
+            GetTextObject(report, "Section1", "tojDate").Text = GetFormattedDate(fromDateTime);
+        }
+
         protected FieldObject GetFieldObject(ReportDocument report, string sectionName, string objectName)
         {
             return (FieldObject)report.ReportDefinition.Sections[sectionName].ReportObjects[objectName];

@@ -12,14 +12,7 @@ namespace BradeLix
         public CR_SaleSumMoneyDailyA4 GetReportSource()
         {
             CR_SaleSumMoneyDailyA4 report = new CR_SaleSumMoneyDailyA4();
-            VO_Sale voSale = new VO_Sale();
-            voSale.Connection = NewDbConnection();
-            voSale.dbOpen();
-            report.Database.Tables["BradeLix_VT_DailySaleSummaryDetail"].SetDataSource(voSale.GetDailySaleSummaryDetailReportData(fromDateTime));
-            voSale.dbClose();
-
-            GetTextObject(report, "Section1", "tojTitle").Text = GetReportTitle();
-            GetTextObject(report, "Section1", "tojDate").Text = GetFormattedDate(fromDateTime);
+            FillDailySaleSummary(report);
             return report;
         }
     }
@@ -36,14 +29,7 @@ namespace BradeLix
         public CR_SaleSumMoneyDailyA4_withProfit GetReportSource()
         {
             CR_SaleSumMoneyDailyA4_withProfit report = new CR_SaleSumMoneyDailyA4_withProfit();
-            VO_Sale voSale = new VO_Sale();
-            voSale.Connection = NewDbConnection();
-            voSale.dbOpen();
-            report.Database.Tables["BradeLix_VT_DailySaleSummaryDetail"].SetDataSource(voSale.GetDailySaleSummaryDetailReportData(fromDateTime));
-            voSale.dbClose();
-
-            GetTextObject(report, "Section1", "tojTitle").Text = GetReportTitle();
-            GetTextObject(report, "Section1", "tojDate").Text = GetFormattedDate(fromDateTime);
+            FillDailySaleSummary(report);
             return report;
         }
     }
@@ -60,14 +46,7 @@ namespace BradeLix
         public CR_SaleSumMoneyDailyA5 GetReportSource()
         {
             CR_SaleSumMoneyDailyA5 report = new CR_SaleSumMoneyDailyA5();
-            VO_Sale voSale = new VO_Sale();
-            voSale.Connection = NewDbConnection();
-            voSale.dbOpen();
-            report.Database.Tables["BradeLix_VT_DailySaleSummaryDetail"].SetDataSource(voSale.GetDailySaleSummaryDetailReportData(fromDateTime));
-            voSale.dbClose();
-
-            GetTextObject(report, "Section1", "tojTitle").Text = GetReportTitle();
-            GetTextObject(report, "Section1", "tojDate").Text = GetFormattedDate(fromDateTime);
+            FillDailySaleSummary(report);
             return report;
         }
     }
@@ -84,14 +63,7 @@ namespace BradeLix
         public CR_SaleSumMoneyDailyA5_noClient GetReportSource()
         {
             CR_SaleSumMoneyDailyA5_noClient report = new CR_SaleSumMoneyDailyA5_noClient();
-            VO_Sale voSale = new VO_Sale();
-            voSale.Connection = NewDbConnection();
-            voSale.dbOpen();
-            report.Database.Tables["BradeLix_VT_DailySaleSummaryDetail"].SetDataSource(voSale.GetDailySaleSummaryDetailReportData(fromDateTime));
-            voSale.dbClose();
-
-            GetTextObject(report, "Section1", "tojTitle").Text = GetReportTitle();
-            GetTextObject(report, "Section1", "tojDate").Text = GetFormattedDate(fromDateTime);
+            FillDailySaleSummary(report);
             return report;
         }
     }
@@ -108,14 +80,7 @@ namespace BradeLix
         public CR_SaleSumMoneyDailyA5_withProfit GetReportSource()
         {
             CR_SaleSumMoneyDailyA5_withProfit report = new CR_SaleSumMoneyDailyA5_withProfit();
-            VO_Sale voSale = new VO_Sale();
-            voSale.Connection = NewDbConnection();
-            voSale.dbOpen();
-            report.Database.Tables["BradeLix_VT_DailySaleSummaryDetail"].SetDataSource(voSale.GetDailySaleSummaryDetailReportData(fromDateTime));
-            voSale.dbClose();
-
-            GetTextObject(report, "Section1", "tojTitle").Text = GetReportTitle();
-            GetTextObject(report, "Section1", "tojDate").Text = GetFormattedDate(fromDateTime);
+            FillDailySaleSummary(report);
             return report;
         }
     }
@@ -132,14 +97,7 @@ namespace BradeLix
         public CR_SaleSumMoneyDailySlip GetReportSource()
         {
             CR_SaleSumMoneyDailySlip report = new CR_SaleSumMoneyDailySlip();
-            VO_Sale voSale = new VO_Sale();
-            voSale.Connection = NewDbConnection();
-            voSale.dbOpen();
-            report.Database.Tables["BradeLix_VT_DailySaleSummaryDetail"].SetDataSource(voSale.GetDailySaleSummaryDetailReportData(fromDateTime));
-            voSale.dbClose();
-
-            GetTextObject(report, "Section1", "tojTitle").Text = GetReportTitle();
-            GetTextObject(report, "Section1", "tojDate").Text = GetFormattedDate(fromDateTime);
+            FillDailySaleSummary(report);
             return report;
         }
     }
@@ -156,14 +114,7 @@ namespace BradeLix
         public CR_SaleSumMoneyDailySlip_withProfit_noClient GetReportSource()
         {
             CR_SaleSumMoneyDailySlip_withProfit_noClient report = new CR_SaleSumMoneyDailySlip_withProfit_noClient();
-            VO_Sale voSale = new VO_Sale();
-            voSale.Connection = NewDbConnection();
-            voSale.dbOpen();
-            report.Database.Tables["BradeLix_VT_DailySaleSummaryDetail"].SetDataSource(voSale.GetDailySaleSummaryDetailReportData(fromDateTime));
-            voSale.dbClose();
-
-            GetTextObject(report, "Section1", "tojTitle").Text = GetReportTitle();
-            GetTextObject(report, "Section1", "tojDate").Text = GetFormattedDate(fromDateTime);
+            FillDailySaleSummary(report);
             return report;
         }
     }
