@@ -1,0 +1,229 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Npgsql;
+using Xunit;
+using static BradeLix.Tests.ItemsCrmTests;
+
+namespace BradeLix.Tests
+{
+    public class ItemsProductDatabase : PosDatabase
+    {
+        public ItemsProductDatabase() : base("bradelix_itprod_tests")
+        {
+            // The shop-wide settings the items screen reads, made at sign-in as MainMenu does.
+            var sysConfig = new DTO_Sys_Config { Connection = new NpgsqlConnection(UTIL_Database.GetDataConnectionString()) };
+            sysConfig.dbOpen();
+            sysConfig.SystemConfigStartup();
+            sysConfig.dbClose();
+            // A unit whose shown description is its id (see BarcodeEnteredInTheUnitGridIsFoundByThePos).
+            Execute("INSERT INTO inv_unit (unit_id, unit_desc_local) VALUES ('PCS', 'PCS')");
+        }
+    }
+
+    /// <summary>
+    /// The products page of the items screen and the dialogs it opens, driven through their own
+    /// handlers as MainMenu opens the screen.
+    /// </summary>
+    [Collection("bradelix database")]
+    public class ItemsProductTests : IClassFixture<ItemsProductDatabase>
+    {
+        public ItemsProductTests(ItemsProductDatabase db)
+        {
+        }
+
+        private static object Value(string sql, params object[] args)
+        {
+            return PosDatabase.Scalar(sql, args.Select((a, i) => new NpgsqlParameter("p" + i, a)).ToArray());
+        }
+
+        /// <summary>
+        /// An item of its own with a lot of qty tablets in location L1.
+        /// </summary>
+        private static void Stock(string itemCode, string lotNo, decimal qty)
+        {
+            PosDatabase.Execute(
+                "INSERT INTO inv_item (item_code, trade_name, pur_unit_id, sal_unit_id, default_loc_id) VALUES (@i, @i, 'TAB', 'TAB', 'L1');" +
+                "INSERT INTO inv_item_unit_data (item_code, unit_id, item_onhand, item_unit_cost) VALUES (@i, 'TAB', @q, 1);" +
+                "INSERT INTO inv_lot (lot_no, item_code, owner_id, lot_receive_date) VALUES (@l, @i, @o, '2024-03-01');" +
+                "INSERT INTO inv_lot_unit_data (lot_no, unit_id, lot_onhand, lot_unit_cost) VALUES (@l, 'TAB', @q, 1);" +
+                "INSERT INTO inv_loc_onhand (item_code, owner_id, loc_id, lot_no, unit_id, loc_onhand) VALUES (@i, @o, 'L1', @l, 'TAB', @q);",
+                new NpgsqlParameter("i", itemCode), new NpgsqlParameter("l", lotNo), new NpgsqlParameter("q", qty),
+                new NpgsqlParameter("o", APP_Config.ShopOwnerCode));
+        }
+
+        /// <summary>
+        /// An item with the one unit PCS and no stock.
+        /// </summary>
+        private static void Product(string itemCode)
+        {
+            PosDatabase.Execute("INSERT INTO inv_item (item_code, trade_name, pur_unit_id, sal_unit_id) VALUES (@i, @i, 'PCS', 'PCS');" +
+                "INSERT INTO inv_item_unit_data (item_code, unit_id) VALUES (@i, 'PCS')", new NpgsqlParameter("i", itemCode));
+        }
+
+        /// <summary>
+        /// Runs an action that opens a dialog of type T modally; a timer hands the dialog to
+        /// answer and closes it if still open. Message boxes are left to OnScreen.
+        /// </summary>
+        private static void Answer<T>(Action<T> answer, Action action) where T : Form
+        {
+            bool answered = false;
+            var timer = new System.Windows.Forms.Timer { Interval = 150 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (answered || dialog == null) return;
+                answered = true;
+                answer(dialog);
+                if (dialog.Visible) dialog.Close();
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            Assert.True(answered, typeof(T).Name + " was not shown");
+        }
+
+        /// <summary>
+        /// Runs a screen on a UI thread of its own; for warnings answered OK (PosTests.Boxes),
+        /// which OnScreen answers Yes.
+        /// </summary>
+        private static void OnThread(Action act)
+        {
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                try { act(); }
+                catch (Exception e) { error = e; }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            NpgsqlConnection.ClearAllPools();
+            if (error != null)
+                throw new Exception("UI thread failed", error);
+        }
+
+        /// <summary>
+        /// Picks an existing item on the products page by typing its code.
+        /// </summary>
+        private static void SelectItem(Form form, string itemCode)
+        {
+            Set<TextBox>(form, "MED_tbxItemCode").Text = itemCode;
+            Application.DoEvents();
+        }
+
+        // A changed item code carries the item's lots, stock, units and history with it.
+        [Fact]
+        public void ChangedItemCodeMovesItsLotsAndHistory()
+        {
+            Stock("B001", "LB1", 10);
+            PosDatabase.Execute("INSERT INTO inv_history (t_type, item_code, lot_no, t_unit_id, t_qty) VALUES ('RCV', 'B001', 'LB1', 'TAB', 10)");
+
+            var boxes = OnScreen(NewFormItem, form =>
+            {
+                SelectItem(form, "B001");
+                Answer<frmMedicine_ChangeItemCode>(dialog =>
+                {
+                    Set<TextBox>(dialog, "tbxToItem").Text = "B002";
+                    PosTests.Click(dialog, "btOk_Click");
+                }, () => Call(form, "MED_imbChangeId_ImageButtonMouseClick"));
+            });
+
+            Assert.Empty(boxes);
+            Assert.Equal(0L, Value("SELECT count(*) FROM inv_item WHERE item_code='B001'"));
+            Assert.Equal("B001", Value("SELECT trade_name FROM inv_item WHERE item_code='B002'"));
+            Assert.Equal("B002", Value("SELECT item_code FROM inv_lot WHERE lot_no='LB1'"));
+            Assert.Equal("B002", Value("SELECT item_code FROM inv_loc_onhand WHERE lot_no='LB1'"));
+            Assert.Equal(1L, Value("SELECT count(*) FROM inv_item_unit_data WHERE item_code='B002'"));
+            Assert.Equal(1L, Value("SELECT count(*) FROM inv_history WHERE item_code='B002' AND lot_no='LB1'"));
+        }
+
+        // A product with only its units set up is deleted with them.
+        [Fact]
+        public void ProductDeleteRemovesTheItemAndItsUnits()
+        {
+            PosDatabase.Execute("INSERT INTO inv_item (item_code, trade_name) VALUES ('D001', 'Dettol');" +
+                "INSERT INTO inv_item_unit_data (item_code, unit_id) VALUES ('D001', 'TAB')");
+
+            var boxes = OnScreen(NewFormItem, form =>
+            {
+                SelectItem(form, "D001");
+                PosTests.Click(form, "MED_lbItemsDelete1_Click");
+            });
+
+            Assert.Contains(boxes, b => b.Contains("'D001'"));
+            Assert.Equal(0L, Value("SELECT count(*) FROM inv_item WHERE item_code='D001'"));
+            Assert.Equal(0L, Value("SELECT count(*) FROM inv_item_unit_data WHERE item_code='D001'"));
+        }
+
+        // A product that has lots is not deleted: the screen says why.
+        [Fact]
+        public void ProductWithLotsIsNotDeleted()
+        {
+            Stock("E001", "LE1", 5);
+
+            var boxes = OnScreen(NewFormItem, form =>
+            {
+                SelectItem(form, "E001");
+                PosTests.Click(form, "MED_lbItemsDelete1_Click");
+            });
+
+            Assert.Contains(boxes, b => b.Contains("ไม่สามารถลบรายการสินค้าได้"));
+            Assert.Equal(1L, Value("SELECT count(*) FROM inv_item WHERE item_code='E001'"));
+            Assert.Equal(1L, Value("SELECT count(*) FROM inv_item_unit_data WHERE item_code='E001'"));
+        }
+
+        // A barcode typed into the unit grid is what the POS look-up by barcode finds. The grid
+        // saves the row by the unit's shown description; Mono's combo cell shows the unit id
+        // there instead of the description, so the unit here reads the same either way.
+        [Fact]
+        public void BarcodeEnteredInTheUnitGridIsFoundByThePos()
+        {
+            Product("F001");
+
+            var boxes = OnScreen(NewFormItem, form =>
+            {
+                SelectItem(form, "F001");
+                Answer<form_ItemUnitData>(dialog =>
+                {
+                    var grid = Set<DataGridView>(dialog, "dgvItemUnitData");
+                    grid.Rows[0].Cells["barcode"].Value = "8851234567890";
+                }, () => Call(form, "MED_call_itemUnitData_form"));
+            });
+
+            Assert.Empty(boxes);
+            var itemUnit = new DTO_ItemUnitData { Connection = new NpgsqlConnection(UTIL_Database.GetDataConnectionString()) };
+            itemUnit.dbOpen();
+            Assert.Equal("PCS", itemUnit.GetUnitIdFromBarcode("8851234567890"));
+            itemUnit.dbClose();
+            Assert.Equal("F001", Value("SELECT item_code FROM inv_item_unit_data WHERE barcode='8851234567890'"));
+        }
+
+        // A barcode another item already holds is refused and not stored.
+        [Fact]
+        public void BarcodeOfAnotherItemIsRefused()
+        {
+            Product("G001");
+            Product("G002");
+            PosDatabase.Execute("UPDATE inv_item_unit_data SET barcode='8850000000011' WHERE item_code='G001'");
+
+            List<string> boxes = null;
+            OnThread(() =>
+            {
+                var form = new form_ItemUnitData("G002");
+                boxes = PosTests.Boxes(() =>
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Set<DataGridView>(form, "dgvItemUnitData").Rows[0].Cells["barcode"].Value = "8850000000011";
+                });
+                form.Close();
+            });
+
+            Assert.Contains(boxes, b => b.Contains("8850000000011") && b.Contains("G001"));
+            Assert.Equal("", Value("SELECT barcode FROM inv_item_unit_data WHERE item_code='G002'"));
+        }
+    }
+}
