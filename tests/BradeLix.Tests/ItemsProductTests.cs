@@ -225,5 +225,79 @@ namespace BradeLix.Tests
             Assert.Contains(boxes, b => b.Contains("8850000000011") && b.Contains("G001"));
             Assert.Equal("", Value("SELECT barcode FROM inv_item_unit_data WHERE item_code='G002'"));
         }
+
+        /// <summary>
+        /// In the bill-of-materials dialog: picks a component by its code as its code list does,
+        /// sets the quantity and adds it.
+        /// </summary>
+        private static void AddComponent(form_SetBOM bom, string itemCode, string qty)
+        {
+            Set<TextBox>(bom, "atcItemCode").Text = itemCode;
+            Call(bom, "ctl_atcItemCode_AutoCompleteSelected");
+            Set<TextBox>(bom, "tbxReqQty").Text = qty;
+            PosTests.Click(bom, "btAddToBom_Click");
+        }
+
+        // A set made of 2 tablets of a component: the bill of materials is kept for the set's
+        // unit, and making 3 sets takes 6 tablets from the component's lot into a new lot of
+        // the set, which the set detail then shows.
+        [Fact]
+        public void BillOfMaterialsMakesProductSets()
+        {
+            Stock("K001", "LK1", 20);
+            Stock("S001", "LS1", 0);
+            int detailLots = -1;
+
+            var boxes = OnScreen(NewFormItem, form =>
+            {
+                SelectItem(form, "S001");
+                Answer<form_SetBOM>(bom =>
+                {
+                    AddComponent(bom, "K001", "2");
+                    Answer<form_SetProduct>(set =>
+                    {
+                        Set<TextBox>(set, "tbxLocId").Text = "L1";
+                        Set<TextBox>(set, "tbxSetQty").Text = "3";
+                        PosTests.Click(set, "btSetProduct_Click");
+                    }, () => PosTests.Click(bom, "btSetProduct_Click"));
+                    Answer<form_SetProductDetail>(detail => detailLots = Set<DataGridView>(detail, "dgvParentLotList").Rows.Count,
+                        () => PosTests.Click(bom, "pbxShowParentDetail_Click"));
+                }, () => Call(form, "MED_call_setBOM_form"));
+            });
+
+            Assert.Equal(new[] { "|จัดชุดสินค้าเรียบร้อยแล้ว" }, boxes);
+            Assert.Equal("TAB", Value("SELECT parent_unit_id FROM mfg_bom_parent WHERE parent_code='S001'"));
+            Assert.Equal(2m, Value("SELECT req_qty FROM mfg_bom_child WHERE child_code='K001'"));
+            Assert.Equal(14m, Value("SELECT loc_onhand FROM inv_loc_onhand WHERE lot_no='LK1'"));
+            Assert.Equal(3m, Value("SELECT sum(loc_onhand) FROM inv_loc_onhand WHERE item_code='S001' AND loc_id='L1'"));
+            Assert.Equal(6m, Value("SELECT c.qty FROM mfg_product_set_child c JOIN mfg_product_set s ON s.set_id=c.set_id WHERE s.parent_code='S001' AND c.lot_no='LK1'"));
+            Assert.Equal(1, detailLots);
+        }
+
+        // More sets than the component's stock covers are not made.
+        [Fact]
+        public void ProductSetIsNotMadeBeyondTheComponentStock()
+        {
+            Stock("K002", "LK2", 4);
+            Stock("S002", "LS2", 0);
+            bool enabled = true;
+
+            var boxes = OnScreen(() => new form_SetBOM("S002"), bom =>
+            {
+                AddComponent((form_SetBOM)bom, "K002", "2");
+                Answer<form_SetProduct>(set =>
+                {
+                    Set<TextBox>(set, "tbxLocId").Text = "L1";
+                    Set<TextBox>(set, "tbxSetQty").Text = "3";
+                    enabled = Set<Button>(set, "btSetProduct").Enabled;
+                    PosTests.Click(set, "btSetProduct_Click");
+                }, () => PosTests.Click(bom, "btSetProduct_Click"));
+            });
+
+            Assert.Empty(boxes);
+            Assert.False(enabled);
+            Assert.Equal(4m, Value("SELECT loc_onhand FROM inv_loc_onhand WHERE lot_no='LK2'"));
+            Assert.Equal(0L, Value("SELECT count(*) FROM mfg_product_set WHERE parent_code='S002'"));
+        }
     }
 }
