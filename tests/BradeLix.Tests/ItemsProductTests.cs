@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -298,6 +301,106 @@ namespace BradeLix.Tests
             Assert.False(enabled);
             Assert.Equal(4m, Value("SELECT loc_onhand FROM inv_loc_onhand WHERE lot_no='LK2'"));
             Assert.Equal(0L, Value("SELECT count(*) FROM mfg_product_set WHERE parent_code='S002'"));
+        }
+
+        // The label text typed in the item label dialog is kept for the item in its language.
+        [Fact]
+        public void ItemLabelIsSavedForTheItem()
+        {
+            Product("H001");
+
+            var boxes = OnScreen(NewFormItem, form =>
+            {
+                SelectItem(form, "H001");
+                Answer<form_SetItemLabel>(label =>
+                {
+                    Set<TextBox>(label, "tbxInstruction").Text = "ครั้งละ 1 เม็ด";
+                    Set<TextBox>(label, "tbxWarning").Text = "ห้ามใช้ในเด็ก";
+                    PosTests.Click(label, "btSave_Click");
+                }, () => PosTests.Click(form, "MED_btSetLabel_Click"));
+                Assert.True(Set<bool>(form, "MED_isExistLabel"));
+            });
+
+            Assert.Empty(boxes);
+            Assert.Equal("ครั้งละ 1 เม็ด", Value("SELECT instruction FROM inv_item_label WHERE item_code='H001'"));
+            Assert.Equal("ห้ามใช้ในเด็ก", Value("SELECT warning FROM inv_item_label WHERE item_code='H001'"));
+        }
+
+        // A label saved blank in Thai keeps the row while the English label still has text, and
+        // removes it once both are blank.
+        [Fact]
+        public void BlankLabelIsRemovedOnlyWhenBothLanguagesAreBlank()
+        {
+            Product("H002");
+            PosDatabase.Execute("INSERT INTO inv_item_label (item_code, instruction, warning_en) VALUES ('H002', 'ครั้งละ 1 เม็ด', 'Keep dry')");
+
+            Func<Form> newLabel = () => new form_SetItemLabel("H002");
+            Assert.Empty(OnScreen(newLabel, label =>
+            {
+                PosTests.Click(label, "btClear_Click");
+                PosTests.Click(label, "btSave_Click");
+            }));
+            Assert.Equal("", Value("SELECT instruction FROM inv_item_label WHERE item_code='H002'"));
+            Assert.Equal("Keep dry", Value("SELECT warning_en FROM inv_item_label WHERE item_code='H002'"));
+
+            Assert.Empty(OnScreen(newLabel, label =>
+            {
+                Set<RadioButton>(label, "radEng").Checked = true;
+                PosTests.Click(label, "btClear_Click");
+                PosTests.Click(label, "btSave_Click");
+            }));
+            Assert.Equal(0L, Value("SELECT count(*) FROM inv_item_label WHERE item_code='H002'"));
+        }
+
+        // A picture loaded for the item is copied to the product pictures under the item code,
+        // named on the item and shown; removing it deletes the file and the name.
+        [Fact]
+        public void PictureIsStoredUnderTheItemCodeAndRemoved()
+        {
+            Product("P001");
+            string dir = Path.Combine(Path.GetTempPath(), "bradelix_itprod_pictures") + Path.DirectorySeparatorChar;
+            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            Directory.CreateDirectory(dir);
+            string picture = Path.Combine(Path.GetTempPath(), "bradelix_itprod_aspirin.png");
+            using (var bitmap = new Bitmap(8, 8)) bitmap.Save(picture, ImageFormat.Png);
+            string kept = APP_Config.Directory_ImageProduct;
+            APP_Config.Directory_ImageProduct = dir;
+            try
+            {
+                object stored = null;
+                bool shown = false, stillThere = true;
+                var boxes = OnScreen(NewFormItem, form =>
+                {
+                    SelectItem(form, "P001");
+                    Set<OpenFileDialog>(form, "openFile_Photo").FileName = picture;
+                    // Mono's file dialog: its Open button takes the file name it was given.
+                    var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().FullName.Contains("CommonDialog")).ToList())
+                            f.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+                    };
+                    timer.Start();
+                    Call(form, "MED_imbLoadPicItem_ImageButtonMouseClick");
+                    timer.Stop();
+                    stored = Value("SELECT photo_filename FROM inv_item WHERE item_code='P001'");
+                    stillThere = File.Exists(dir + "P001.png");
+                    shown = Set<bool>(form, "MED_imageValid");
+
+                    Call(form, "MED_imbRemovePicItem_ImageButtonMouseClick");
+                });
+
+                Assert.Equal("P001.png", stored);
+                Assert.True(stillThere);
+                Assert.True(shown);
+                Assert.Single(boxes);
+                Assert.Equal("", Value("SELECT photo_filename FROM inv_item WHERE item_code='P001'"));
+                Assert.False(File.Exists(dir + "P001.png"));
+            }
+            finally
+            {
+                APP_Config.Directory_ImageProduct = kept;
+            }
         }
     }
 }
