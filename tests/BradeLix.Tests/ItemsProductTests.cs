@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -401,6 +402,101 @@ namespace BradeLix.Tests
             {
                 APP_Config.Directory_ImageProduct = kept;
             }
+        }
+
+        /// <summary>
+        /// Runs the label page's print document as PrintDocument.Print does, each page drawn on
+        /// an A4 bitmap (hundredths of an inch). Mono's PrintDocument.Print itself refuses to run
+        /// without an installed printer.
+        /// </summary>
+        private static List<Bitmap> PrintOnBitmaps(Form form)
+        {
+            var pages = new List<Bitmap>();
+            var bounds = new Rectangle(0, 0, 827, 1169);
+            PosTests.Click(form, "PBL_printDocument_BeginPrint", new PrintEventArgs());
+            PrintPageEventArgs e;
+            do
+            {
+                var page = new Bitmap(bounds.Width, bounds.Height);
+                pages.Add(page);
+                using (var graphics = Graphics.FromImage(page))
+                {
+                    graphics.Clear(Color.White);
+                    e = new PrintPageEventArgs(graphics, bounds, bounds, null);
+                    PosTests.Click(form, "PBL_printDocument_PrintPage", e);
+                }
+            } while (e.HasMorePages && pages.Count < 10);
+            return pages;
+        }
+
+        private static bool Inked(Bitmap page)
+        {
+            for (int x = 0; x < page.Width; x++)
+                for (int y = 0; y < page.Height; y++)
+                    if (page.GetPixel(x, y).ToArgb() != Color.White.ToArgb()) return true;
+            return false;
+        }
+
+        /// <summary>
+        /// Opens the product label page of the items screen, as a click on its tab does.
+        /// </summary>
+        private static void OpenLabelPage(Form form)
+        {
+            Set<TabControl>(form, "tabControl1").SelectedTab = Set<TabPage>(form, "tabPagePBL");
+            Application.DoEvents();
+        }
+
+        private static void SetLabelPrinter(string printerName)
+        {
+            var comSetting = new DTO_Sys_ComSetting { Connection = new NpgsqlConnection(UTIL_Database.GetDataConnectionString()) };
+            comSetting.dbOpen();
+            comSetting.SetComSetting(APP_Config.ClientId, ComSetting.DevProductLabelPrinterName, printerName);
+            comSetting.dbClose();
+        }
+
+        // 40 labels of an item in the item group, on the shop's 4 by 8 label sheet, print on two
+        // pages. Mono's page settings refuse the print and preview buttons without an installed
+        // printer, so the page's own print document handlers print onto bitmaps.
+        [Fact]
+        public void ProductLabelsPrintOnAsManySheetsAsTheyFill()
+        {
+            Product("Q001");
+            PosDatabase.Execute("UPDATE inv_item_unit_data SET barcode='8850000000028' WHERE item_code='Q001';" +
+                "INSERT INTO sys_product_label_itemgroup_list (itemgroup_id, item_code, unit_id, qty) VALUES (1, 'Q001', 'PCS', 40)");
+            SetLabelPrinter("Label printer");
+            List<Bitmap> pages = null;
+            string total = null;
+
+            OnScreen(NewFormItem, form =>
+            {
+                OpenLabelPage(form);
+                total = Set<TextBox>(form, "PBL_tbxTotal").Text;
+                pages = PrintOnBitmaps(form);
+            });
+
+            Assert.Equal("40", total);
+            Assert.Equal(2, pages.Count);
+            Assert.All(pages, page => Assert.True(Inked(page)));
+        }
+
+        // Without a label printer set for this machine the page says so and keeps its print and
+        // preview buttons off.
+        [Fact]
+        public void LabelPrintingWithoutAPrinterIsRefused()
+        {
+            SetLabelPrinter("");
+            bool printEnabled = true, previewEnabled = true;
+
+            var boxes = OnScreen(NewFormItem, form =>
+            {
+                OpenLabelPage(form);
+                printEnabled = Set<Button>(form, "PBL_btPrint").Enabled;
+                previewEnabled = Set<Button>(form, "PBL_btPreview").Enabled;
+            });
+
+            Assert.Contains(boxes, b => b.StartsWith("Printer setting|"));
+            Assert.False(printEnabled);
+            Assert.False(previewEnabled);
         }
     }
 }
