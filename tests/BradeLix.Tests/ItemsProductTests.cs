@@ -144,6 +144,24 @@ namespace BradeLix.Tests
             Assert.Equal(1L, Value("SELECT count(*) FROM inv_history WHERE item_code='B002' AND lot_no='LB1'"));
         }
 
+        // A new code outside the code pattern (capitals, digits, - and _) is refused and the
+        // item keeps its code.
+        [Fact]
+        public void ItemCodeIsNotChangedToAnInvalidCode()
+        {
+            Stock("B003", "LB3", 10);
+
+            var boxes = OnScreen(() => new frmMedicine_ChangeItemCode("B003"), dialog =>
+            {
+                Set<TextBox>(dialog, "tbxToItem").Text = "b 004";
+                PosTests.Click(dialog, "btOk_Click");
+            });
+
+            Assert.Contains(boxes, b => b.Contains("รูปแบบรหัสไม่ถูกต้อง"));
+            Assert.Equal(1L, Value("SELECT count(*) FROM inv_item WHERE item_code='B003'"));
+            Assert.Equal("B003", Value("SELECT item_code FROM inv_lot WHERE lot_no='LB3'"));
+        }
+
         // A product with only its units set up is deleted with them.
         [Fact]
         public void ProductDeleteRemovesTheItemAndItsUnits()
