@@ -38,9 +38,9 @@ namespace BradeLix.Tests
         {
         }
 
-        private static object Value(string sql, params object[] args)
+        private static object Value(string sql)
         {
-            return PosDatabase.Scalar(sql, args.Select((a, i) => new NpgsqlParameter("p" + i, a)).ToArray());
+            return PosDatabase.Scalar(sql);
         }
 
         /// <summary>
