@@ -327,6 +327,7 @@ namespace BradeLix
         public DataGridViewComboBoxColumn CreateDgvComboBoxColumn(string name, string dataPropertyName, string headerText)
         {
             DataGridViewComboBoxColumn value = new DataGridViewComboBoxColumn();
+            value.CellTemplate = new UTIL_DisplayMemberComboBoxCell();
             value.Name = name;
             value.DataPropertyName = dataPropertyName;
             value.HeaderText = headerText;
@@ -790,6 +791,28 @@ namespace BradeLix
         {
             // Exact match with no whitespace removal.
             return Find(ref dgv, findColumnIndex, findValue, false);
+        }
+    }
+
+    /// <summary>
+    /// A combo box cell whose formatted value is the DisplayMember of its column's DataSource row
+    /// that holds the cell's value, which the screens read as the shown text (Mono's own cell
+    /// gives the value itself).
+    /// </summary>
+    public class UTIL_DisplayMemberComboBoxCell : DataGridViewComboBoxCell
+    {
+        protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter valueTypeConverter, System.ComponentModel.TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+        {
+            DataGridViewComboBoxColumn column = OwningColumn as DataGridViewComboBoxColumn;
+            System.Data.DataTable table = column == null ? null : column.DataSource as System.Data.DataTable;
+            if (table != null && value != null && column.ValueMember != "" && column.DisplayMember != "")
+            {
+                foreach (System.Data.DataRow row in table.Rows)
+                {
+                    if (row[column.ValueMember].Equals(value)) return row[column.DisplayMember].ToString();
+                }
+            }
+            return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
         }
     }
 }

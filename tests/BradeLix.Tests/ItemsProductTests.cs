@@ -22,7 +22,6 @@ namespace BradeLix.Tests
             sysConfig.dbOpen();
             sysConfig.SystemConfigStartup();
             sysConfig.dbClose();
-            // A unit whose shown description is its id (see BarcodeEnteredInTheUnitGridIsFoundByThePos).
             Execute("INSERT INTO inv_unit (unit_id, unit_desc_local) VALUES ('PCS', 'PCS')");
         }
     }
@@ -59,12 +58,12 @@ namespace BradeLix.Tests
         }
 
         /// <summary>
-        /// An item with the one unit PCS and no stock.
+        /// An item with the one unit (PCS unless named) and no stock.
         /// </summary>
-        private static void Product(string itemCode)
+        private static void Product(string itemCode, string unitId = "PCS")
         {
-            PosDatabase.Execute("INSERT INTO inv_item (item_code, trade_name, pur_unit_id, sal_unit_id) VALUES (@i, @i, 'PCS', 'PCS');" +
-                "INSERT INTO inv_item_unit_data (item_code, unit_id) VALUES (@i, 'PCS')", new NpgsqlParameter("i", itemCode));
+            PosDatabase.Execute("INSERT INTO inv_item (item_code, trade_name, pur_unit_id, sal_unit_id) VALUES (@i, @i, @u, @u);" +
+                "INSERT INTO inv_item_unit_data (item_code, unit_id) VALUES (@i, @u)", new NpgsqlParameter("i", itemCode), new NpgsqlParameter("u", unitId));
         }
 
         /// <summary>
@@ -198,12 +197,11 @@ namespace BradeLix.Tests
         }
 
         // A barcode typed into the unit grid is what the POS look-up by barcode finds. The grid
-        // saves the row by the unit's shown description; Mono's combo cell shows the unit id
-        // there instead of the description, so the unit here reads the same either way.
+        // saves the row by the unit's shown description (TAB shows as เม็ด).
         [Fact]
         public void BarcodeEnteredInTheUnitGridIsFoundByThePos()
         {
-            Product("F001");
+            Product("F001", "TAB");
 
             var boxes = OnScreen(NewFormItem, form =>
             {
@@ -218,7 +216,7 @@ namespace BradeLix.Tests
             Assert.Empty(boxes);
             var itemUnit = new DTO_ItemUnitData { Connection = new NpgsqlConnection(UTIL_Database.GetDataConnectionString()) };
             itemUnit.dbOpen();
-            Assert.Equal("PCS", itemUnit.GetUnitIdFromBarcode("8851234567890"));
+            Assert.Equal("TAB", itemUnit.GetUnitIdFromBarcode("8851234567890"));
             itemUnit.dbClose();
             Assert.Equal("F001", Value("SELECT item_code FROM inv_item_unit_data WHERE barcode='8851234567890'"));
         }
