@@ -1268,10 +1268,9 @@ namespace BradeLix
 
         public void ComboBoxRemoveAllItems(ref ComboBox comboBox)
         {
-            while (comboBox.Items.Count > 0)
-            {
-                comboBox.Items.RemoveAt(0);
-            }
+            // All at once: under Mono each RemoveAt moves the selection and raises
+            // SelectedIndexChanged while the caller's value list is not yet rebuilt; Windows raises none.
+            comboBox.Items.Clear();
         }  
 
     }

@@ -40,36 +40,203 @@ namespace BradeLix.Tests
         }
 
         // A generic name made on its tab is what an item takes when its name is typed on the
-        // products tab; deleting the name takes it off the item.
+        // products tab; deleting the name, once confirmed as in use, takes it off the item.
         [Fact]
         public void GenericName_NewSaveAssignDelete()
         {
+            PosDatabase.Execute("INSERT INTO inv_item (item_code, trade_name) VALUES ('G1', 'Amoxil')");
             var boxes = Run(form =>
             {
+                Open(form, "tabPageGEN");
                 Call(form, "GEN_btNew_Click", form, EventArgs.Empty);
                 Set<RichTextBox>(form, "GEN_rtxGenName").Text = "Amoxicillin";
                 Call(form, "GEN_imbSave_ImageButtonMouseClick");
                 int id = Convert.ToInt32(Value("SELECT generic_name_id FROM inv_gen_name WHERE generic_name='Amoxicillin'"));
 
-                Set<TextBox>(form, "MED_tbxItemCode").Text = "A001";
-                Set<Control>(form, "MED_mccGenericName").Text = "Amoxicillin";
+                Open(form, "tabPageMED");
+                Set<TextBox>(form, "MED_tbxItemCode").Text = "G1";
+                Set<TextBox>(form, "MED_mccGenericName").Text = "Amoxicillin";
                 Call(form, "MED_save");
-                Assert.Equal(id, Convert.ToInt32(Value("SELECT generic_name_id FROM inv_item WHERE item_code='A001'")));
+                Assert.Equal(id, Value("SELECT generic_name_id FROM inv_item WHERE item_code='G1'"));
 
+                Open(form, "tabPageGEN");
                 var grid = Set<DataGridView>(form, "GEN_dgvGenNameList");
                 UTIL_DataGridViewHelper.SeekRow(ref grid, "genNameId", id.ToString(), "genName");
                 Call(form, "GEN_imbDelete_ImageButtonMouseClick");
             });
-            Assert.Equal(0L, Value("SELECT count(*) FROM inv_gen_name WHERE generic_name='Amoxicillin'"));
-            Assert.Equal(0, Convert.ToInt32(Value("SELECT generic_name_id FROM inv_item WHERE item_code='A001'")));
             Assert.Equal(2, boxes.Count);
+            Assert.Equal(0L, Value("SELECT count(*) FROM inv_gen_name WHERE generic_name='Amoxicillin'"));
+            Assert.Equal(0, Value("SELECT generic_name_id FROM inv_item WHERE item_code='G1'"));
+        }
+
+        [Fact]
+        public void GenericName_ANameAlreadyThereIsNotMadeTwice()
+        {
+            PosDatabase.Execute("INSERT INTO inv_gen_name (generic_name) VALUES ('Ibuprofen')");
+            var boxes = Run(form =>
+            {
+                Open(form, "tabPageGEN");
+                Call(form, "GEN_btNew_Click", form, EventArgs.Empty);
+                Set<RichTextBox>(form, "GEN_rtxGenName").Text = "Ibuprofen";
+                Call(form, "GEN_imbSave_ImageButtonMouseClick");
+            });
+            Assert.Contains(boxes, b => b.Contains("Ibuprofen"));
+            Assert.Equal(1L, Value("SELECT count(*) FROM inv_gen_name WHERE generic_name='Ibuprofen'"));
+        }
+
+        [Fact]
+        public void ManufacturerImporter_NewSaveDelete()
+        {
+            var boxes = Run(form =>
+            {
+                Open(form, "tabPageMAI");
+                Call(form, "MAI_btNew_Click", form, EventArgs.Empty);
+                Set<RichTextBox>(form, "MAI_rtxManufacImporterName").Text = "Siam Pharma";
+                Set<RadioButton>(form, "MAI_radImporter").Checked = true;
+                Call(form, "MAI_imbSave_ImageButtonMouseClick");
+                Assert.Equal("I", Value("SELECT mi_type FROM inv_manufac_importer WHERE mi_name='Siam Pharma'"));
+
+                Call(form, "MAI_imbDelete_ImageButtonMouseClick");
+            });
+            Assert.Single(boxes);
+            Assert.Equal(0L, Value("SELECT count(*) FROM inv_manufac_importer WHERE mi_name='Siam Pharma'"));
+        }
+
+        [Fact]
+        public void ManufacturerImporter_ANameAlreadyThereIsNotMadeTwice()
+        {
+            PosDatabase.Execute("INSERT INTO inv_manufac_importer (mi_name) VALUES ('Berlin Pharma')");
+            var boxes = Run(form =>
+            {
+                Open(form, "tabPageMAI");
+                Call(form, "MAI_btNew_Click", form, EventArgs.Empty);
+                Set<RichTextBox>(form, "MAI_rtxManufacImporterName").Text = "Berlin Pharma";
+                Call(form, "MAI_imbSave_ImageButtonMouseClick");
+            });
+            Assert.Contains(boxes, b => b.Contains("Berlin Pharma"));
+            Assert.Equal(1L, Value("SELECT count(*) FROM inv_manufac_importer WHERE mi_name='Berlin Pharma'"));
+        }
+
+        [Fact]
+        public void ItemCategory_NewSaveDelete()
+        {
+            var boxes = Run(form =>
+            {
+                Open(form, "tabPageITT");
+                Call(form, "ITT_btNew_Click", form, EventArgs.Empty);
+                Set<TextBox>(form, "ITT_tbxItemType").Text = "HERB";
+                Set<TextBox>(form, "ITT_tbxItemTypeDesc").Text = "สมุนไพร";
+                Call(form, "ITT_imbSave_ImageButtonMouseClick");
+                Assert.Equal("สมุนไพร", Value("SELECT item_type_desc FROM inv_item_type WHERE item_type='HERB'"));
+
+                Call(form, "ITT_imbDelete_ImageButtonMouseClick");
+            });
+            Assert.Single(boxes);
+            Assert.Equal(0L, Value("SELECT count(*) FROM inv_item_type WHERE item_type='HERB'"));
+        }
+
+        // A category's code changed through its dialog moves the items filed under it.
+        [Fact]
+        public void ItemCategory_ChangedCodeMovesItsItems()
+        {
+            PosDatabase.Execute("INSERT INTO inv_item_type (item_type, item_type_desc) VALUES ('TOY', 'ของเล่น');" +
+                "INSERT INTO inv_item (item_code, trade_name, item_type) VALUES ('T1', 'Teddy', 'TOY')");
+            var boxes = Run(form =>
+            {
+                Open(form, "tabPageITT");
+                Set<TextBox>(form, "ITT_tbxItemType").Text = "TOY";
+                Call(form, "ITT_imbChangeType_ImageButtonMouseClick");
+            }, dialog =>
+            {
+                Set<TextBox>(dialog, "tbxToItemType").Text = "TOYS";
+                Call(dialog, "btOk_Click", dialog, EventArgs.Empty);
+            });
+            Assert.Single(boxes);
+            Assert.Equal("TOYS", Value("SELECT item_type FROM inv_item WHERE item_code='T1'"));
+            Assert.Equal(0L, Value("SELECT count(*) FROM inv_item_type WHERE item_type='TOY'"));
+        }
+
+        [Fact]
+        public void ItemCategory_InUseIsNotDeleted()
+        {
+            PosDatabase.Execute("INSERT INTO inv_item_type (item_type, item_type_desc) VALUES ('PET', 'สัตว์เลี้ยง');" +
+                "INSERT INTO inv_item (item_code, trade_name, item_type) VALUES ('P1', 'Pet food', 'PET')");
+            var boxes = Run(form =>
+            {
+                Open(form, "tabPageITT");
+                Set<TextBox>(form, "ITT_tbxItemType").Text = "PET";
+                Call(form, "ITT_imbDelete_ImageButtonMouseClick");
+            });
+            Assert.Contains(boxes, b => b.Contains("'PET'"));
+            Assert.Equal(1L, Value("SELECT count(*) FROM inv_item_type WHERE item_type='PET'"));
+        }
+
+        // A new medicine type is given to an item by moving it across on the assign tab; its id
+        // changed through the dialog then follows on the item.
+        [Fact]
+        public void MedicineType_NewSaveAssignChangeId()
+        {
+            PosDatabase.Execute("INSERT INTO inv_item (item_code, trade_name) VALUES ('M1', 'Morphine')");
+            var boxes = Run(form =>
+            {
+                Open(form, "tabPageMTM");
+                Call(form, "MTM_btNew_Click", form, EventArgs.Empty);
+                Set<TextBox>(form, "MTM_tbxMedTypeId").Text = "04";
+                Set<TextBox>(form, "MTM_tbxMedTypeDesc").Text = "ยาเสพติดให้โทษ";
+                Call(form, "MTM_imbSave_ImageButtonMouseClick");
+                Assert.Equal("ยาเสพติดให้โทษ", Value("SELECT med_type_desc FROM inv_med_type WHERE med_type_id='04'"));
+
+                Open(form, "tabPageDMT");
+                Set<ComboBox>(form, "DMT_cboSourceMedType").SelectedIndex = Array.IndexOf(Set<string[]>(form, "DMT_cboSourceMedTypeValues"), "");
+                Set<ComboBox>(form, "DMT_cboTargetMedType").SelectedIndex = Array.IndexOf(Set<string[]>(form, "DMT_cboTargetMedTypeValues"), "04");
+                var source = Set<DataGridView>(form, "DMT_dgvSourceItem");
+                source.ClearSelection();
+                source.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["itemCode"].Value == "M1").Selected = true;
+                Call(form, "DMT_btMoveForward_Click", form, EventArgs.Empty);
+                Assert.Equal("04", Value("SELECT med_type_id FROM inv_item WHERE item_code='M1'"));
+
+                Call(form, "MTM_imbChangeId_ImageButtonMouseClick");
+            }, dialog =>
+            {
+                Set<TextBox>(dialog, "tbxToMedType").Text = "05";
+                Call(dialog, "btOk_Click", dialog, EventArgs.Empty);
+            });
+            Assert.Single(boxes);
+            Assert.Equal("05", Value("SELECT med_type_id FROM inv_item WHERE item_code='M1'"));
+            Assert.Equal(0L, Value("SELECT count(*) FROM inv_med_type WHERE med_type_id='04'"));
+        }
+
+        [Fact]
+        public void MedicineType_IdIsNotChangedToOneAlreadyThere()
+        {
+            var boxes = Run(form =>
+            {
+                Open(form, "tabPageMTM");
+                Set<TextBox>(form, "MTM_tbxMedTypeId").Text = "01";
+                Call(form, "MTM_imbChangeId_ImageButtonMouseClick");
+            }, dialog =>
+            {
+                Set<TextBox>(dialog, "tbxToMedType").Text = "02";
+                Call(dialog, "btOk_Click", dialog, EventArgs.Empty);
+                dialog.Close();
+            });
+            Assert.Contains(boxes, b => b.Contains("'02'"));
+            Assert.Equal("ยาสามัญประจำบ้าน", Value("SELECT med_type_desc FROM inv_med_type WHERE med_type_id='01'"));
+            Assert.Equal("ยาอันตราย", Value("SELECT med_type_desc FROM inv_med_type WHERE med_type_id='02'"));
+        }
+
+        private static void Open(Form form, string page)
+        {
+            Set<TabControl>(form, "tabControl1").SelectedTab = Set<TabPage>(form, page);
+            Application.DoEvents();
         }
 
         /// <summary>
         /// Opens the items screen as MainMenu does on a UI thread of its own, runs the steps and
-        /// answers every message box with its first button (OK or Yes), returning the box texts.
+        /// answers every message box with its first button (OK or Yes), returning the box texts; the
+        /// first other dialog the screen opens is handed to dialog.
         /// </summary>
-        private static List<string> Run(Action<Form> steps)
+        private static List<string> Run(Action<Form> steps, Action<Form> dialog = null)
         {
             var seen = new List<string>();
             Exception error = null;
@@ -86,6 +253,13 @@ namespace BradeLix.Tests
                             var buttons = (MessageBoxButtons)box.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
                             box.DialogResult = buttons == MessageBoxButtons.OK || buttons == MessageBoxButtons.OKCancel ? DialogResult.OK : DialogResult.Yes;
                             box.Close();
+                        }
+                        Form other = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.GetType().Name != "MessageBoxForm");
+                        if (dialog != null && other != null)
+                        {
+                            var answer = dialog;
+                            dialog = null;
+                            other.BeginInvoke(answer, other);
                         }
                     };
                     timer.Start();
