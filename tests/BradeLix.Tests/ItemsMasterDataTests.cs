@@ -10,6 +10,9 @@ using static BradeLix.Tests.ItemsCrmTests;
 
 namespace BradeLix.Tests
 {
+    /// <summary>
+    /// The sale-screen database under a name of its own, with the shop-wide settings made.
+    /// </summary>
     public class ItemsMasterDataDatabase : PosDatabase
     {
         public ItemsMasterDataDatabase() : base("bradelix_itmaster_tests")
@@ -34,9 +37,9 @@ namespace BradeLix.Tests
             APP_Config.bradeLix_dbName = db.DbName;
         }
 
-        private static object Value(string sql, params object[] values)
+        private static object Value(string sql)
         {
-            return PosDatabase.Scalar(sql, values.Select((v, i) => new NpgsqlParameter("p" + i, v)).ToArray());
+            return PosDatabase.Scalar(sql);
         }
 
         // A generic name made on its tab is what an item takes when its name is typed on the
