@@ -422,8 +422,8 @@ namespace BradeLix.Tests
 
         /// <summary>
         /// Runs the label page's print document as PrintDocument.Print does, each page drawn on
-        /// an A4 bitmap (hundredths of an inch). Mono's PrintDocument.Print itself refuses to run
-        /// without an installed printer.
+        /// an A4 bitmap (hundredths of an inch). (Under Mono the page's print preview keeps the
+        /// document's print controller for itself, so PrintDocument.Print only previews.)
         /// </summary>
         private static List<Bitmap> PrintOnBitmaps(Form form)
         {
@@ -471,15 +471,14 @@ namespace BradeLix.Tests
         }
 
         // 40 labels of an item in the item group, on the shop's 4 by 8 label sheet, print on two
-        // pages. Mono's page settings refuse the print and preview buttons without an installed
-        // printer, so the page's own print document handlers print onto bitmaps.
+        // pages, drawn by the page's own print document handlers onto bitmaps.
         [Fact]
         public void ProductLabelsPrintOnAsManySheetsAsTheyFill()
         {
             Product("Q001");
             PosDatabase.Execute("UPDATE inv_item_unit_data SET barcode='8850000000028' WHERE item_code='Q001';" +
                 "INSERT INTO sys_product_label_itemgroup_list (itemgroup_id, item_code, unit_id, qty) VALUES (1, 'Q001', 'PCS', 40)");
-            SetLabelPrinter("Label printer");
+            SetLabelPrinter(UpgradeToolsSupport.PrinterName);
             List<Bitmap> pages = null;
             string total = null;
 

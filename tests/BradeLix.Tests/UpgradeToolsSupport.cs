@@ -125,6 +125,30 @@ namespace BradeLix.Tests
         }
 
         /// <summary>
+        /// The stand-in printer (stubs/printer): a CUPS queue that keeps each job as a file.
+        /// </summary>
+        internal const string PrinterName = "BradeLix";
+
+        /// <summary>
+        /// Runs an action that prints to the stand-in printer and returns the PostScript of the
+        /// job it sent.
+        /// </summary>
+        internal static string PrintedJob(Action print)
+        {
+            const string dir = "/tmp/bradelix-printer";
+            string[] before = Directory.GetFiles(dir, "*.ps");
+            print();
+            for (int i = 0; i < 100; i++)
+            {
+                string job = Directory.GetFiles(dir, "*.ps").Except(before).FirstOrDefault();
+                if (job != null)
+                    return File.ReadAllText(job);
+                Thread.Sleep(100);
+            }
+            throw new TimeoutException("The printer was sent nothing.");
+        }
+
+        /// <summary>
         /// Opens the window on a UI thread of its own, lets fill set its fields, clicks the button
         /// and answers each message box the click shows (caption, text) from a timer. Returns the
         /// boxes seen, as "caption|text".
