@@ -1,0 +1,261 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Npgsql;
+using Xunit;
+using static BradeLix.Tests.PosTests;
+
+namespace BradeLix.Tests
+{
+    /// <summary>
+    /// The sale database of PosDatabase, with the shop registered for VAT at 7 percent on
+    /// VAT-inclusive prices, and a cashier who may neither change prices nor give discounts.
+    /// </summary>
+    public class PosBillsDatabase : PosDatabase
+    {
+        public PosBillsDatabase() : base("bradelix_posbills_tests")
+        {
+            Execute("UPDATE sys_shop SET is_vat_registrant=true, vat_rate=7, price_inc_vat=true;" +
+                "INSERT INTO sys_user (user_id, password, first_name) VALUES ('cashier', 'cashier', 'Cashier');" +
+                "INSERT INTO sys_page_auth (user_id, auth_page_id) VALUES ('cashier', 'POS-SAL');");
+        }
+    }
+
+    /// <summary>
+    /// Bills on the sale screen beyond a plain sale: drug labels, the three bill slots, supervisor
+    /// price changes, bill discounts and the short receipt.
+    /// </summary>
+    [Collection("bradelix database")]
+    public class PosBillsTests : IClassFixture<PosBillsDatabase>
+    {
+        private readonly PosBillsDatabase db;
+
+        public PosBillsTests(PosBillsDatabase db)
+        {
+            this.db = db;
+        }
+
+        /// <summary>
+        /// Runs an action; a timer closes every message box, and on a later tick with no box
+        /// open has the first shown TDialog answered, then closed. A dialog that shows a box
+        /// while it loads is thus answered only once it has loaded; the answer runs outside the
+        /// timer's tick, so boxes it shows are closed too.
+        /// </summary>
+        private static List<string> AnsweringLoaded<TDialog>(Action<TDialog> answer, Action action) where TDialog : Form
+        {
+            var texts = new List<string>();
+            bool answered = false;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var boxes = Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList();
+                foreach (Form box in boxes)
+                {
+                    texts.Add(box.Text + "|" + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    box.DialogResult = DialogResult.OK;
+                    box.Close();
+                }
+                TDialog dialog = Application.OpenForms.OfType<TDialog>().FirstOrDefault(f => f.Visible);
+                if (boxes.Count == 0 && !answered && dialog != null)
+                {
+                    answered = true;
+                    dialog.BeginInvoke((Action)(() =>
+                    {
+                        answer(dialog);
+                        if (dialog.Visible) dialog.Close();
+                    }));
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return texts;
+        }
+
+        private static string InvoiceNo(FormPOS pos)
+        {
+            return Field<TextBox>(pos, "SAL_mccInvoiceNo").Text;
+        }
+
+        private static decimal Amount(string column, string invoiceNo)
+        {
+            return Convert.ToDecimal(Invoice(column, invoiceNo));
+        }
+
+        // The label button of a sold row opens the drug label dialog; its save keeps the label
+        // text for that row and marks the row as labelled. (Printing the sticker needs a system
+        // printer, which Mono here does not have: the dialog says so on opening.)
+        [Fact]
+        public void DrugLabel_IsSavedForTheRow()
+        {
+            var pos = OpenPos();
+            Assert.Empty(AddRow(pos, "A001", "2"));
+            var grid = Field<DataGridView>(pos, "SAL_dgvSaleDetail");
+            int detailId = Convert.ToInt32(grid["invoiceDetailId", 0].Value);
+
+            var boxes = AnsweringLoaded<printPanel_DrugLabel>(p =>
+            {
+                Field<TextBox>(p, "tbxInstruction").Text = "Take 1 tablet";
+                Click(p, "btSave_Click");
+            }, () => Click(pos, "SAL_dgvSaleDetail_CellContentClick", new DataGridViewCellEventArgs(grid.Columns["printLabel"].Index, 0)));
+
+            Assert.Contains(boxes, b => b.Contains("บันทึกข้อมูลฉลากยาเสร็จสมบูรณ์"));
+            Assert.Equal("Take 1 tablet", PosDatabase.Scalar("SELECT instruction FROM sal_invoice_label WHERE invoice_detail_id=@d", new NpgsqlParameter("d", detailId)));
+            Assert.Equal(true, PosDatabase.Scalar("SELECT is_set_label FROM sal_invoice_detail WHERE invoice_detail_id=@d", new NpgsqlParameter("d", detailId)));
+            pos.Close();
+        }
+
+        // Each of the three bill slots keeps its own invoice and rows: a bill started in the
+        // second slot leaves the first one's rows as they were.
+        [Fact]
+        public void ThreeBills_KeepTheirRowsApart()
+        {
+            var pos = OpenPos();
+            var grid = Field<DataGridView>(pos, "SAL_dgvSaleDetail");
+            Assert.Empty(AddRow(pos, "A001", "2"));
+            string first = InvoiceNo(pos);
+
+            Click(pos, "SAL_pbxPage2_Click");
+            Assert.NotEqual(first, InvoiceNo(pos));
+            Assert.Equal(0, grid.Rows.Count);
+            Assert.Empty(AddRow(pos, "A001", "3"));
+            string second = InvoiceNo(pos);
+            Assert.NotEqual(first, second);
+
+            Click(pos, "SAL_pbxPage1_Click");
+            Assert.Equal(first, InvoiceNo(pos));
+            Assert.Equal(1, grid.Rows.Count);
+            Assert.Equal(2m, Convert.ToDecimal(grid["qty", 0].Value));
+            Assert.Equal(10m, Amount("net_amount_inc_vat", first));
+            Assert.Equal(15m, Amount("net_amount_inc_vat", second));
+            pos.Close();
+        }
+
+        // A cashier may not change the price; once a supervisor (admin) approves, the price typed
+        // goes on the row.
+        [Fact]
+        public void SupervisorApprovedPriceChange_SellsAtTheTypedPrice()
+        {
+            APP_Config.UserId = "cashier";
+            try
+            {
+                var pos = OpenPos();
+                Field<CheckBox>(pos, "SAL_cbxAutoAddRow").Checked = false;
+                Type(pos, "SAL_atcItemCode", "SAL_atc_listItemCode", "A001");
+                Assert.Empty(Boxes(() => Call(pos, "SAL_atc_listItemCode_AutoCompleteSelected")));
+                var price = Field<TextBox>(pos, "SAL_tbxUnitPrice");
+                Assert.True(price.ReadOnly);
+
+                Assert.Empty(Answering<form_SupervisorValidation>(f =>
+                {
+                    Field<TextBox>(f, "tbxPassword").Text = "admin";
+                    Click(f, "btOK_Click");
+                }, () => Call(pos, "SAL_imbChangePrice_ImageButtonMouseClick")));
+                Assert.False(price.ReadOnly);
+
+                var boxes = Boxes(() =>
+                {
+                    Field<TextBox>(pos, "SAL_tbxQty").Text = "2";
+                    price.Text = "4.50";
+                    Click(pos, "SAL_btRecordRow_Click");
+                });
+                Assert.Empty(boxes);
+                Assert.Equal(9m, Amount("net_amount_inc_vat", InvoiceNo(pos)));
+                pos.Close();
+            }
+            finally
+            {
+                APP_Config.UserId = "admin";
+            }
+        }
+
+        // A wrong supervisor password is refused and leaves the price locked.
+        [Fact]
+        public void SupervisorValidation_RefusesAWrongPassword()
+        {
+            APP_Config.UserId = "cashier";
+            try
+            {
+                var pos = OpenPos();
+                var boxes = AnsweringLoaded<form_SupervisorValidation>(f =>
+                {
+                    Field<TextBox>(f, "tbxPassword").Text = "cashier";
+                    Click(f, "btOK_Click");
+                }, () => Call(pos, "SAL_imbChangePrice_ImageButtonMouseClick"));
+                Assert.Contains(boxes, b => b.Contains("รหัสผ่านไม่ถูกต้อง"));
+                Assert.True(Field<TextBox>(pos, "SAL_tbxUnitPrice").ReadOnly);
+                pos.Close();
+            }
+            finally
+            {
+                APP_Config.UserId = "admin";
+            }
+        }
+
+        // A bill discount of 10 percent on 4 tablets at 5 (VAT included at 7 percent) leaves 18,
+        // of which the VAT is 18 - round(18 / 1.07) = 1.18.
+        [Fact]
+        public void BillDiscountRate_LowersTheNetAmountAndItsVat()
+        {
+            var pos = OpenPos();
+            Assert.Empty(AddRow(pos, "A001", "4"));
+            string invoiceNo = InvoiceNo(pos);
+
+            Click(pos, "SAL_tbxBillDiscountRate_Enter");
+            Field<TextBox>(pos, "SAL_tbxBillDiscountRate").Text = "10";
+            Assert.Empty(Boxes(() => Click(pos, "SAL_tbxBillDiscountRate_Leave")));
+
+            Assert.Equal(2m, Amount("discount", invoiceNo));
+            Assert.Equal(18m, Amount("net_amount_inc_vat", invoiceNo));
+            Assert.Equal(16.82m, Amount("net_amount_exc_vat", invoiceNo));
+            Assert.Equal(1.18m, Amount("vat_amount", invoiceNo));
+            pos.Close();
+        }
+
+        // The short receipt of the bill panel goes through its own report, whose printout holds
+        // the invoice and the item sold (in capitals, as the panel sets by default).
+        [Fact]
+        public void SaleBills_PrintsTheShortReceipt()
+        {
+            var pos = OpenPos();
+            Assert.Empty(AddRow(pos, "A001", "1"));
+            string invoiceNo = InvoiceNo(pos);
+            Assert.Empty(PayCash(pos, "5"));
+            var before = Directory.Exists(db.PrintDir) ? Directory.GetFiles(db.PrintDir) : new string[0];
+
+            Assert.Empty(Answering<printPanel_SaleBills>(p => Click(p, "btAbbReceiptPrint_Click"), () => Click(pos, "SAL_btPrint_Click")));
+
+            string printed = File.ReadAllText(Directory.GetFiles(db.PrintDir).Except(before).Single());
+            Assert.Contains("CR_FORM_Sale_Abb", printed);
+            Assert.Contains("TAX INVOICE (ABB)", printed);
+            Assert.Contains(invoiceNo, printed);
+            Assert.Contains("ASPIRIN", printed);
+            pos.Close();
+        }
+
+        // A quantity of zero is refused on leaving the box, and the add-row key then adds no row.
+        [Fact]
+        public void ZeroQuantity_AddsNoRow()
+        {
+            var pos = OpenPos();
+            long invoices = Convert.ToInt64(PosDatabase.Scalar("SELECT count(*) FROM sal_invoice"));
+            Field<CheckBox>(pos, "SAL_cbxAutoAddRow").Checked = false;
+            Type(pos, "SAL_atcItemCode", "SAL_atc_listItemCode", "A001");
+            Assert.Empty(Boxes(() => Call(pos, "SAL_atc_listItemCode_AutoCompleteSelected")));
+            Field<TextBox>(pos, "SAL_tbxQty").Text = "0";
+
+            var boxes = Boxes(() =>
+            {
+                Click(pos, "SAL_tbxQty_Leave");
+                Click(pos, "tabControl1_KeyUp", new KeyEventArgs(Keys.F8));
+            });
+            Assert.Contains(boxes, b => b.Contains("ไม่สามารถทำรายการขายจำนวนเป็นศูนย์ได้"));
+            Assert.Equal(invoices, Convert.ToInt64(PosDatabase.Scalar("SELECT count(*) FROM sal_invoice")));
+            Assert.Equal(0, Field<DataGridView>(pos, "SAL_dgvSaleDetail").Rows.Count);
+            pos.Close();
+        }
+    }
+}
