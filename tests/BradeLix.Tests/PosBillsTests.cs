@@ -12,7 +12,8 @@ namespace BradeLix.Tests
 {
     /// <summary>
     /// The sale database of PosDatabase, with the shop registered for VAT at 7 percent on
-    /// VAT-inclusive prices, and a cashier who may neither change prices nor give discounts.
+    /// VAT-inclusive prices, a cashier who may neither change prices nor give discounts, and a
+    /// second item (B001) with a lot of only 3 tablets.
     /// </summary>
     public class PosBillsDatabase : PosDatabase
     {
@@ -20,7 +21,14 @@ namespace BradeLix.Tests
         {
             Execute("UPDATE sys_shop SET is_vat_registrant=true, vat_rate=7, price_inc_vat=true;" +
                 "INSERT INTO sys_user (user_id, password, first_name) VALUES ('cashier', 'cashier', 'Cashier');" +
-                "INSERT INTO sys_page_auth (user_id, auth_page_id) VALUES ('cashier', 'POS-SAL');");
+                "INSERT INTO sys_page_auth (user_id, auth_page_id) VALUES ('cashier', 'POS-SAL');" +
+                "INSERT INTO inv_item (item_code, trade_name, pur_unit_id, sal_unit_id, default_loc_id) VALUES ('B001', 'Brufen', 'TAB', 'TAB', 'L1');" +
+                "INSERT INTO inv_item_unit_data (item_code, unit_id, item_onhand, item_unit_cost) VALUES ('B001', 'TAB', 3, 2.5);" +
+                "INSERT INTO inv_item_unit_price (item_code, unit_id, customer_type, item_unit_price) VALUES ('B001', 'TAB', '01', 5);" +
+                "INSERT INTO inv_lot (lot_no, item_code, owner_id, lot_receive_date) VALUES ('LB1', 'B001', @owner, '2024-03-01');" +
+                "INSERT INTO inv_lot_unit_data (lot_no, unit_id, lot_onhand, lot_unit_cost) VALUES ('LB1', 'TAB', 3, 2.5);" +
+                "INSERT INTO inv_loc_onhand (item_code, owner_id, loc_id, lot_no, unit_id, loc_onhand) VALUES ('B001', @owner, 'L1', 'LB1', 'TAB', 3);",
+                new NpgsqlParameter("owner", APP_Config.ShopOwnerCode));
         }
     }
 
@@ -42,9 +50,9 @@ namespace BradeLix.Tests
         /// Runs an action; a timer closes every message box, and on a later tick with no box
         /// open has the first shown TDialog answered, then closed. A dialog that shows a box
         /// while it loads is thus answered only once it has loaded; the answer runs outside the
-        /// timer's tick, so boxes it shows are closed too.
+        /// timer's tick, so boxes it shows are closed too. Boxes are answered with boxAnswer.
         /// </summary>
-        private static List<string> AnsweringLoaded<TDialog>(Action<TDialog> answer, Action action) where TDialog : Form
+        private static List<string> AnsweringLoaded<TDialog>(Action<TDialog> answer, Action action, DialogResult boxAnswer = DialogResult.OK) where TDialog : Form
         {
             var texts = new List<string>();
             bool answered = false;
@@ -55,7 +63,7 @@ namespace BradeLix.Tests
                 foreach (Form box in boxes)
                 {
                     texts.Add(box.Text + "|" + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                    box.DialogResult = DialogResult.OK;
+                    box.DialogResult = boxAnswer;
                     box.Close();
                 }
                 TDialog dialog = Application.OpenForms.OfType<TDialog>().FirstOrDefault(f => f.Visible);
@@ -74,6 +82,8 @@ namespace BradeLix.Tests
             finally { timer.Stop(); timer.Dispose(); }
             return texts;
         }
+
+        private sealed class NoDialog : Form { }
 
         private static string InvoiceNo(FormPOS pos)
         {
@@ -233,6 +243,33 @@ namespace BradeLix.Tests
             Assert.Contains("TAX INVOICE (ABB)", printed);
             Assert.Contains(invoiceNo, printed);
             Assert.Contains("ASPIRIN", printed);
+            pos.Close();
+        }
+
+        // Selling more than the lot holds warns first. Answered no, nothing is added; answered
+        // yes, the lot is taken down to zero and the rest is sold from a lot to be received later.
+        [Fact]
+        public void ShortStock_WarnsAndNeverTakesTheLotBelowZero()
+        {
+            var pos = OpenPos();
+            const string shortOf = "มีจำนวนคงเหลือไม่เพียงพอสำหรับการขาย";
+            Field<CheckBox>(pos, "SAL_cbxAutoAddRow").Checked = false;
+            Type(pos, "SAL_atcItemCode", "SAL_atc_listItemCode", "B001");
+            var boxes = AnsweringLoaded<NoDialog>(f => { }, () =>
+            {
+                Call(pos, "SAL_atc_listItemCode_AutoCompleteSelected");
+                Field<TextBox>(pos, "SAL_tbxQty").Text = "4";
+                Click(pos, "SAL_btRecordRow_Click");
+            }, DialogResult.No);
+            Assert.Contains(boxes, b => b.Contains(shortOf));
+            Assert.Equal(0, Field<DataGridView>(pos, "SAL_dgvSaleDetail").Rows.Count);
+
+            Assert.Contains(AddRow(pos, "B001", "4"), b => b.Contains(shortOf));
+            string invoiceNo = InvoiceNo(pos);
+            Assert.Empty(PayCash(pos, "20"));
+
+            Assert.Equal(0m, Convert.ToDecimal(PosDatabase.Scalar("SELECT loc_onhand FROM inv_loc_onhand WHERE lot_no='LB1'")));
+            Assert.Equal(1m, Convert.ToDecimal(PosDatabase.Scalar("SELECT sum(qty) FROM sal_invoice_detail WHERE invoice_no=@n AND lot_no<>'LB1'", new NpgsqlParameter("n", invoiceNo))));
             pos.Close();
         }
 
