@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -96,8 +98,9 @@ namespace BradeLix.Tests
         }
 
         // The label button of a sold row opens the drug label dialog; its save keeps the label
-        // text for that row and marks the row as labelled. (Printing the sticker needs a system
-        // printer, which Mono here does not have: the dialog says so on opening.)
+        // text for that row and marks the row as labelled, and its page handler draws the sticker
+        // from it. (Sending the page to a printer needs a system printer, which Mono here does
+        // not have: the dialog says so on opening; the page is drawn on a bitmap instead.)
         [Fact]
         public void DrugLabel_IsSavedForTheRow()
         {
@@ -105,16 +108,30 @@ namespace BradeLix.Tests
             Assert.Empty(AddRow(pos, "A001", "2"));
             var grid = Field<DataGridView>(pos, "SAL_dgvSaleDetail");
             int detailId = Convert.ToInt32(grid["invoiceDetailId", 0].Value);
+            Bitmap sticker = null;
 
             var boxes = AnsweringLoaded<printPanel_DrugLabel>(p =>
             {
                 Field<TextBox>(p, "tbxInstruction").Text = "Take 1 tablet";
                 Click(p, "btSave_Click");
+                // The page the label printer would get, drawn by the dialog's own page handler.
+                int w = Field<int>(p, "labelWidth"), h = Field<int>(p, "labelHeight");
+                sticker = new Bitmap(w, h);
+                using (var g = Graphics.FromImage(sticker))
+                {
+                    g.Clear(Color.White);
+                    p.GetType().GetMethod("printDocument1_PrintPage", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(p, new object[] { null, new PrintPageEventArgs(g, new Rectangle(0, 0, w, h), new Rectangle(0, 0, w, h), null) });
+                }
             }, () => Click(pos, "SAL_dgvSaleDetail_CellContentClick", new DataGridViewCellEventArgs(grid.Columns["printLabel"].Index, 0)));
 
             Assert.Contains(boxes, b => b.Contains("บันทึกข้อมูลฉลากยาเสร็จสมบูรณ์"));
             Assert.Equal("Take 1 tablet", PosDatabase.Scalar("SELECT instruction FROM sal_invoice_label WHERE invoice_detail_id=@d", new NpgsqlParameter("d", detailId)));
             Assert.Equal(true, PosDatabase.Scalar("SELECT is_set_label FROM sal_invoice_detail WHERE invoice_detail_id=@d", new NpgsqlParameter("d", detailId)));
+            // The date is drawn on the right; on the left, the label text and the item name make
+            // two separate lines of ink.
+            var inked = Enumerable.Range(0, sticker.Height).Where(y => Enumerable.Range(0, sticker.Width / 2).Any(x => sticker.GetPixel(x, y).GetBrightness() < 0.5f)).ToList();
+            Assert.Equal(2, inked.Count(y => !inked.Contains(y - 1)));
             pos.Close();
         }
 
