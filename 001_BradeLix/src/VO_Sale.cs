@@ -756,7 +756,7 @@ namespace BradeLix
 					{
 
 						// The three rebuild steps must run in this order. Step2 needs the totals
-						// and totalRowDiscount from Step1, and Step3 adds up the row values Step2
+						// from Step1, and Step3 adds up the row values Step2
 						// writes.
 						if (Step1_RebuildInvoiceAmount(invoiceNo))
 						{
@@ -935,7 +935,6 @@ namespace BradeLix
 				if (detailDt.Rows.Count > 0)
 				{
 					// in case of creating presale , after invoice-no  was created , grossAmount will be 0 , does not have any row
-					grossAmountFrm -= totalRowDiscount;
 					// The invoice discount is spread over the rows in proportion to each row's
 					// gross after row discount. Example: discount 10 on a 200 total gives a rate
 					// of 0.05, so a row of 80 gets 4.

@@ -92,6 +92,16 @@ namespace BradeLix.Tests
             return Field<TextBox>(pos, "SAL_mccInvoiceNo").Text;
         }
 
+        /// <summary>
+        /// Types a bill discount rate as the box's enter, text and leave events see it.
+        /// </summary>
+        private static List<string> SetBillDiscountRate(FormPOS pos, string rate)
+        {
+            Click(pos, "SAL_tbxBillDiscountRate_Enter");
+            Field<TextBox>(pos, "SAL_tbxBillDiscountRate").Text = rate;
+            return Boxes(() => Click(pos, "SAL_tbxBillDiscountRate_Leave"));
+        }
+
         private static decimal Amount(string column, string invoiceNo)
         {
             return Convert.ToDecimal(Invoice(column, invoiceNo));
@@ -231,14 +241,48 @@ namespace BradeLix.Tests
             Assert.Empty(AddRow(pos, "A001", "4"));
             string invoiceNo = InvoiceNo(pos);
 
-            Click(pos, "SAL_tbxBillDiscountRate_Enter");
-            Field<TextBox>(pos, "SAL_tbxBillDiscountRate").Text = "10";
-            Assert.Empty(Boxes(() => Click(pos, "SAL_tbxBillDiscountRate_Leave")));
+            Assert.Empty(SetBillDiscountRate(pos, "10"));
 
             Assert.Equal(2m, Amount("discount", invoiceNo));
             Assert.Equal(18m, Amount("net_amount_inc_vat", invoiceNo));
             Assert.Equal(16.82m, Amount("net_amount_exc_vat", invoiceNo));
             Assert.Equal(1.18m, Amount("vat_amount", invoiceNo));
+            pos.Close();
+        }
+
+        // The bill discount is shared by the rows in proportion to what each comes to after its
+        // own discount: 10 percent off a row of 20 less 50 percent and a row of 10 is 1 each.
+        [Fact]
+        public void BillDiscount_IsSharedByTheRowsAfterTheirRowDiscounts()
+        {
+            var pos = OpenPos();
+            Field<CheckBox>(pos, "SAL_cbxAutoAddRow").Checked = false;
+            Type(pos, "SAL_atcItemCode", "SAL_atc_listItemCode", "A001");
+            Assert.Empty(Boxes(() =>
+            {
+                Call(pos, "SAL_atc_listItemCode_AutoCompleteSelected");
+                Field<TextBox>(pos, "SAL_tbxQty").Text = "4";
+                Field<TextBox>(pos, "SAL_tbxRowDiscountRate").Text = "50";
+                Click(pos, "SAL_tbxRowDiscountRate_Leave");
+                Click(pos, "SAL_btRecordRow_Click");
+            }));
+            Assert.Empty(AddRow(pos, "A001", "2"));
+            string invoiceNo = InvoiceNo(pos);
+            Assert.Equal(20m, Amount("total_amount", invoiceNo));
+
+            Assert.Empty(SetBillDiscountRate(pos, "10"));
+
+            var shares = new List<decimal>();
+            using (var conn = new NpgsqlConnection(UTIL_Database.GetDataConnectionString()))
+            {
+                conn.Open();
+                var cmd = new NpgsqlCommand("SELECT bill_discount FROM sal_invoice_detail WHERE invoice_no=@n ORDER BY seq_no", conn);
+                cmd.Parameters.AddWithValue("n", invoiceNo);
+                using (var reader = cmd.ExecuteReader())
+                    while (reader.Read()) shares.Add(reader.GetDecimal(0));
+            }
+            Assert.Equal(new[] { 1m, 1m }, shares);
+            Assert.Equal(18m, Amount("net_amount_inc_vat", invoiceNo));
             pos.Close();
         }
 
