@@ -146,7 +146,7 @@ namespace BradeLix.Tests
         }
 
         // Each of the three bill slots keeps its own invoice and rows: a bill started in the
-        // second slot leaves the first one's rows as they were.
+        // second slot leaves the first one's rows as they were, and the third stays empty.
         [Fact]
         public void ThreeBills_KeepTheirRowsApart()
         {
@@ -162,10 +162,15 @@ namespace BradeLix.Tests
             string second = InvoiceNo(pos);
             Assert.NotEqual(first, second);
 
+            Click(pos, "SAL_pbxPage3_Click");
+            Assert.Equal(0, grid.Rows.Count);
             Click(pos, "SAL_pbxPage1_Click");
             Assert.Equal(first, InvoiceNo(pos));
             Assert.Equal(1, grid.Rows.Count);
             Assert.Equal(2m, Convert.ToDecimal(grid["qty", 0].Value));
+            Click(pos, "SAL_pbxPage2_Click");
+            Assert.Equal(second, InvoiceNo(pos));
+            Assert.Equal(3m, Convert.ToDecimal(grid["qty", 0].Value));
             Assert.Equal(10m, Amount("net_amount_inc_vat", first));
             Assert.Equal(15m, Amount("net_amount_inc_vat", second));
             pos.Close();
@@ -248,6 +253,35 @@ namespace BradeLix.Tests
             Assert.Equal(16.82m, Amount("net_amount_exc_vat", invoiceNo));
             Assert.Equal(1.18m, Amount("vat_amount", invoiceNo));
             pos.Close();
+        }
+
+        // A cashier's bill discount is not taken until a supervisor (admin) approves it.
+        [Fact]
+        public void BillDiscount_ByACashier_WaitsForASupervisor()
+        {
+            APP_Config.UserId = "cashier";
+            try
+            {
+                var pos = OpenPos();
+                Assert.Empty(AddRow(pos, "A001", "2"));
+                string invoiceNo = InvoiceNo(pos);
+                Assert.Empty(SetBillDiscountRate(pos, "5"));
+                Assert.Equal(0m, Amount("discount", invoiceNo));
+
+                Assert.Empty(Answering<form_SupervisorValidation>(f =>
+                {
+                    Field<TextBox>(f, "tbxPassword").Text = "admin";
+                    Click(f, "btOK_Click");
+                }, () => Call(pos, "SAL_imbDiscount_ImageButtonMouseClick")));
+                Assert.Empty(SetBillDiscountRate(pos, "10"));
+                Assert.Equal(1m, Amount("discount", invoiceNo));
+                Assert.Equal(9m, Amount("net_amount_inc_vat", invoiceNo));
+                pos.Close();
+            }
+            finally
+            {
+                APP_Config.UserId = "admin";
+            }
         }
 
         // The bill discount is shared by the rows in proportion to what each comes to after its
