@@ -338,6 +338,7 @@ namespace BradeLix.Tests
             Assert.Contains("TAX INVOICE (ABB)", printed);
             Assert.Contains(invoiceNo, printed);
             Assert.Contains("ASPIRIN", printed);
+            Assert.Contains("\t0.3300\t", printed); // the VAT in 5 at 7 percent
             pos.Close();
         }
 
