@@ -214,7 +214,7 @@ namespace BradeLix.Tests
             }
         }
 
-        // A wrong supervisor password is refused and leaves the price locked.
+        // The password of a user without the right is refused, and the price stays locked.
         [Fact]
         public void SupervisorValidation_RefusesAWrongPassword()
         {
