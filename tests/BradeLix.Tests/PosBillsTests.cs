@@ -31,6 +31,10 @@ namespace BradeLix.Tests
                 "INSERT INTO inv_lot_unit_data (lot_no, unit_id, lot_onhand, lot_unit_cost) VALUES ('LB1', 'TAB', 3, 2.5);" +
                 "INSERT INTO inv_loc_onhand (item_code, owner_id, loc_id, lot_no, unit_id, loc_onhand) VALUES ('B001', @owner, 'L1', 'LB1', 'TAB', 3);",
                 new NpgsqlParameter("owner", APP_Config.ShopOwnerCode));
+            var comSetting = new DTO_Sys_ComSetting { Connection = new NpgsqlConnection(UTIL_Database.GetDataConnectionString()) };
+            comSetting.dbOpen();
+            comSetting.SetComSetting(APP_Config.ClientId, ComSetting.DevDrugLabelPrinterName, UpgradeToolsSupport.PrinterName);
+            comSetting.dbClose();
         }
     }
 
@@ -108,9 +112,8 @@ namespace BradeLix.Tests
         }
 
         // The label button of a sold row opens the drug label dialog; its save keeps the label
-        // text for that row and marks the row as labelled, and its page handler draws the sticker
-        // from it. (Sending the page to a printer needs a system printer, which Mono here does
-        // not have: the dialog says so on opening; the page is drawn on a bitmap instead.)
+        // text for that row and marks the row as labelled, its page handler draws the sticker
+        // from it, and its print button sends the sticker to the drug label printer.
         [Fact]
         public void DrugLabel_IsSavedForTheRow()
         {
@@ -119,6 +122,7 @@ namespace BradeLix.Tests
             var grid = Field<DataGridView>(pos, "SAL_dgvSaleDetail");
             int detailId = Convert.ToInt32(grid["invoiceDetailId", 0].Value);
             Bitmap sticker = null;
+            string printed = null;
 
             var boxes = AnsweringLoaded<printPanel_DrugLabel>(p =>
             {
@@ -133,6 +137,7 @@ namespace BradeLix.Tests
                     p.GetType().GetMethod("printDocument1_PrintPage", BindingFlags.Instance | BindingFlags.NonPublic)
                         .Invoke(p, new object[] { null, new PrintPageEventArgs(g, new Rectangle(0, 0, w, h), new Rectangle(0, 0, w, h), null) });
                 }
+                printed = UpgradeToolsSupport.PrintedJob(() => Click(p, "btPrint_Click"));
             }, () => Click(pos, "SAL_dgvSaleDetail_CellContentClick", new DataGridViewCellEventArgs(grid.Columns["printLabel"].Index, 0)));
 
             Assert.Contains(boxes, b => b.Contains("บันทึกข้อมูลฉลากยาเสร็จสมบูรณ์"));
@@ -142,6 +147,7 @@ namespace BradeLix.Tests
             // two separate lines of ink.
             var inked = Enumerable.Range(0, sticker.Height).Where(y => Enumerable.Range(0, sticker.Width / 2).Any(x => sticker.GetPixel(x, y).GetBrightness() < 0.5f)).ToList();
             Assert.Equal(2, inked.Count(y => !inked.Contains(y - 1)));
+            Assert.Contains("%%Pages: 1", printed);
             pos.Close();
         }
 
