@@ -118,9 +118,10 @@ namespace BradeLix.Tests
 
         /// <summary>
         /// Shows the screen on a UI thread of its own, runs the steps and answers every message box
-        /// (Yes/OK), returning them as "caption|text".
+        /// with its first button (OK or Yes), returning them as "caption|text"; the first other
+        /// modal dialog the screen opens is handed to dialog.
         /// </summary>
-        internal static List<string> OnScreen(Func<Form> newForm, Action<Form> steps)
+        internal static List<string> OnScreen(Func<Form> newForm, Action<Form> steps, Action<Form> dialog = null)
         {
             var seen = new List<string>();
             Exception error = null;
@@ -135,8 +136,16 @@ namespace BradeLix.Tests
                         {
                             string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
                             seen.Add(box.Text + "|" + text);
-                            box.DialogResult = DialogResult.Yes;
+                            var buttons = (MessageBoxButtons)box.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                            box.DialogResult = buttons == MessageBoxButtons.OK || buttons == MessageBoxButtons.OKCancel ? DialogResult.OK : DialogResult.Yes;
                             box.Close();
+                        }
+                        Form other = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.GetType().Name != "MessageBoxForm");
+                        if (dialog != null && other != null)
+                        {
+                            var answer = dialog;
+                            dialog = null;
+                            other.BeginInvoke(answer, other);
                         }
                     };
                     timer.Start();

@@ -48,7 +48,7 @@ namespace BradeLix.Tests
         public void GenericName_NewSaveAssignDelete()
         {
             PosDatabase.Execute("INSERT INTO inv_item (item_code, trade_name) VALUES ('G1', 'Amoxil')");
-            var boxes = Run(form =>
+            var boxes = OnScreen(NewFormItem, form =>
             {
                 Open(form, "tabPageGEN");
                 Call(form, "GEN_btNew_Click", form, EventArgs.Empty);
@@ -76,7 +76,7 @@ namespace BradeLix.Tests
         public void GenericName_ANameAlreadyThereIsNotMadeTwice()
         {
             PosDatabase.Execute("INSERT INTO inv_gen_name (generic_name) VALUES ('Ibuprofen')");
-            var boxes = Run(form =>
+            var boxes = OnScreen(NewFormItem, form =>
             {
                 Open(form, "tabPageGEN");
                 Call(form, "GEN_btNew_Click", form, EventArgs.Empty);
@@ -90,7 +90,7 @@ namespace BradeLix.Tests
         [Fact]
         public void ManufacturerImporter_NewSaveDelete()
         {
-            var boxes = Run(form =>
+            var boxes = OnScreen(NewFormItem, form =>
             {
                 Open(form, "tabPageMAI");
                 Call(form, "MAI_btNew_Click", form, EventArgs.Empty);
@@ -109,7 +109,7 @@ namespace BradeLix.Tests
         public void ManufacturerImporter_ANameAlreadyThereIsNotMadeTwice()
         {
             PosDatabase.Execute("INSERT INTO inv_manufac_importer (mi_name) VALUES ('Berlin Pharma')");
-            var boxes = Run(form =>
+            var boxes = OnScreen(NewFormItem, form =>
             {
                 Open(form, "tabPageMAI");
                 Call(form, "MAI_btNew_Click", form, EventArgs.Empty);
@@ -123,7 +123,7 @@ namespace BradeLix.Tests
         [Fact]
         public void ItemCategory_NewSaveDelete()
         {
-            var boxes = Run(form =>
+            var boxes = OnScreen(NewFormItem, form =>
             {
                 Open(form, "tabPageITT");
                 Call(form, "ITT_btNew_Click", form, EventArgs.Empty);
@@ -144,7 +144,7 @@ namespace BradeLix.Tests
         {
             PosDatabase.Execute("INSERT INTO inv_item_type (item_type, item_type_desc) VALUES ('TOY', 'ของเล่น');" +
                 "INSERT INTO inv_item (item_code, trade_name, item_type) VALUES ('T1', 'Teddy', 'TOY')");
-            var boxes = Run(form =>
+            var boxes = OnScreen(NewFormItem, form =>
             {
                 Open(form, "tabPageITT");
                 Set<TextBox>(form, "ITT_tbxItemType").Text = "TOY";
@@ -164,7 +164,7 @@ namespace BradeLix.Tests
         {
             PosDatabase.Execute("INSERT INTO inv_item_type (item_type, item_type_desc) VALUES ('PET', 'สัตว์เลี้ยง');" +
                 "INSERT INTO inv_item (item_code, trade_name, item_type) VALUES ('P1', 'Pet food', 'PET')");
-            var boxes = Run(form =>
+            var boxes = OnScreen(NewFormItem, form =>
             {
                 Open(form, "tabPageITT");
                 Set<TextBox>(form, "ITT_tbxItemType").Text = "PET";
@@ -180,7 +180,7 @@ namespace BradeLix.Tests
         public void MedicineType_NewSaveAssignChangeId()
         {
             PosDatabase.Execute("INSERT INTO inv_item (item_code, trade_name) VALUES ('M1', 'Morphine')");
-            var boxes = Run(form =>
+            var boxes = OnScreen(NewFormItem, form =>
             {
                 Open(form, "tabPageMTM");
                 Call(form, "MTM_btNew_Click", form, EventArgs.Empty);
@@ -212,7 +212,7 @@ namespace BradeLix.Tests
         [Fact]
         public void MedicineType_IdIsNotChangedToOneAlreadyThere()
         {
-            var boxes = Run(form =>
+            var boxes = OnScreen(NewFormItem, form =>
             {
                 Open(form, "tabPageMTM");
                 Set<TextBox>(form, "MTM_tbxMedTypeId").Text = "01";
@@ -232,61 +232,6 @@ namespace BradeLix.Tests
         {
             Set<TabControl>(form, "tabControl1").SelectedTab = Set<TabPage>(form, page);
             Application.DoEvents();
-        }
-
-        /// <summary>
-        /// Opens the items screen as MainMenu does on a UI thread of its own, runs the steps and
-        /// answers every message box with its first button (OK or Yes), returning the box texts; the
-        /// first other dialog the screen opens is handed to dialog.
-        /// </summary>
-        private static List<string> Run(Action<Form> steps, Action<Form> dialog = null)
-        {
-            var seen = new List<string>();
-            Exception error = null;
-            var thread = new Thread(() =>
-            {
-                try
-                {
-                    var timer = new System.Windows.Forms.Timer { Interval = 100 };
-                    timer.Tick += (s, e) =>
-                    {
-                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
-                        {
-                            seen.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                            var buttons = (MessageBoxButtons)box.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-                            box.DialogResult = buttons == MessageBoxButtons.OK || buttons == MessageBoxButtons.OKCancel ? DialogResult.OK : DialogResult.Yes;
-                            box.Close();
-                        }
-                        Form other = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.GetType().Name != "MessageBoxForm");
-                        if (dialog != null && other != null)
-                        {
-                            var answer = dialog;
-                            dialog = null;
-                            other.BeginInvoke(answer, other);
-                        }
-                    };
-                    timer.Start();
-                    Form form = NewFormItem();
-                    form.Show();
-                    Application.DoEvents();
-                    steps(form);
-                    timer.Stop();
-                    timer.Dispose();
-                    form.Close();
-                    form.Dispose();
-                }
-                catch (Exception e)
-                {
-                    error = e;
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            if (error != null)
-                throw new Exception("UI thread failed", error);
-            NpgsqlConnection.ClearAllPools();
-            return seen;
         }
     }
 }

@@ -89,26 +89,6 @@ namespace BradeLix.Tests
         }
 
         /// <summary>
-        /// Runs a screen on a UI thread of its own; for warnings answered OK (PosTests.Boxes),
-        /// which OnScreen answers Yes.
-        /// </summary>
-        private static void OnThread(Action act)
-        {
-            Exception error = null;
-            var thread = new Thread(() =>
-            {
-                try { act(); }
-                catch (Exception e) { error = e; }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            NpgsqlConnection.ClearAllPools();
-            if (error != null)
-                throw new Exception("UI thread failed", error);
-        }
-
-        /// <summary>
         /// Picks an existing item on the products page by typing its code.
         /// </summary>
         private static void SelectItem(Form form, string itemCode)
@@ -229,18 +209,8 @@ namespace BradeLix.Tests
             Product("G002");
             PosDatabase.Execute("UPDATE inv_item_unit_data SET barcode='8850000000011' WHERE item_code='G001'");
 
-            List<string> boxes = null;
-            OnThread(() =>
-            {
-                var form = new form_ItemUnitData("G002");
-                boxes = PosTests.Boxes(() =>
-                {
-                    form.Show();
-                    Application.DoEvents();
-                    Set<DataGridView>(form, "dgvItemUnitData").Rows[0].Cells["barcode"].Value = "8850000000011";
-                });
-                form.Close();
-            });
+            var boxes = OnScreen(() => new form_ItemUnitData("G002"),
+                form => Set<DataGridView>(form, "dgvItemUnitData").Rows[0].Cells["barcode"].Value = "8850000000011");
 
             Assert.Contains(boxes, b => b.Contains("8850000000011") && b.Contains("G001"));
             Assert.Equal("", Value("SELECT barcode FROM inv_item_unit_data WHERE item_code='G002'"));
