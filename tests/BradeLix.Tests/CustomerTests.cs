@@ -1,0 +1,190 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Npgsql;
+using Xunit;
+using static BradeLix.Tests.PosTests;
+
+namespace BradeLix.Tests
+{
+    public class CustomerDatabase : PosDatabase
+    {
+        public CustomerDatabase() : base("bradelix_crm_tests")
+        {
+        }
+    }
+
+    /// <summary>
+    /// The customers screen (FormCRM) as the main menu opens it: customer types, customers and the
+    /// collecting of payments on credit invoices, driven through its own handlers.
+    /// </summary>
+    [Collection("bradelix database")]
+    public class CustomerTests : IClassFixture<CustomerDatabase>
+    {
+        public CustomerTests(CustomerDatabase db)
+        {
+        }
+
+        private static FormCRM OpenCrm()
+        {
+            var crm = new FormCRM();
+            crm.SetupForm();
+            crm.UserInterfaceStarter();
+            crm.Show();
+            Application.DoEvents();
+            return crm;
+        }
+
+        /// <summary>
+        /// Runs an action; while it runs, a timer answers every message box as a user going ahead
+        /// would (Yes to a question, OK otherwise) and hands the first visible dialog of type
+        /// TDialog to answer. Returns the boxes' texts.
+        /// </summary>
+        private static List<string> GoingAhead<TDialog>(Action<TDialog> answer, Action action) where TDialog : Form
+        {
+            var texts = new List<string>();
+            bool answered = false;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.GetType().FullName.StartsWith("System.Windows.Forms.MessageBox"))
+                    {
+                        var fields = f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic);
+                        texts.Add(string.Join(" ", fields.Where(fi => fi.FieldType == typeof(string)).Select(fi => (string)fi.GetValue(f))));
+                        var buttons = fields.First(fi => fi.FieldType == typeof(MessageBoxButtons)).GetValue(f);
+                        f.DialogResult = buttons.ToString().StartsWith("YesNo") ? DialogResult.Yes : DialogResult.OK;
+                        f.Close();
+                    }
+                    else if (!answered && f is TDialog && f.Visible)
+                    {
+                        // Answered outside the tick: a box the answer opens needs the timer.
+                        answered = true;
+                        f.BeginInvoke((Action)(() =>
+                        {
+                            answer((TDialog)f);
+                            if (f.Visible) f.Close();
+                        }));
+                    }
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return texts;
+        }
+
+        private static List<string> GoingAhead(Action action)
+        {
+            return GoingAhead<form_Progress>(f => { }, action);
+        }
+
+        private static object Value(string sql, params object[] values)
+        {
+            return PosDatabase.Scalar(sql, values.Select((v, i) => new NpgsqlParameter("p" + i, v)).ToArray());
+        }
+
+        // A new customer type typed into the blank form and saved is stored, and the customers
+        // tab then offers it.
+        [Fact]
+        public void NewCustomerType_IsSavedAndOfferedForCustomers()
+        {
+            var crm = OpenCrm();
+            Click(crm, "CTP_btNew_Click");
+            Field<TextBox>(crm, "CTP_tbxCustomerType").Text = "03";
+            Field<TextBox>(crm, "CTP_tbxCustomerTypeName").Text = "Hospital";
+
+            Assert.Empty(GoingAhead(() => Call(crm, "CTP_save")));
+
+            Assert.Equal("Hospital", Value("SELECT customer_type_name FROM sal_customer_type WHERE customer_type='03'"));
+            var types = Field<ListBox>(crm, "CUS_lbxCustomerType");
+            Assert.Contains(types.Items.Cast<System.Data.DataRowView>(), r => r["customer_type"].ToString() == "03");
+            crm.Close();
+        }
+
+        /// <summary>
+        /// Picks the row of the grid whose column holds the value, as a click on it does.
+        /// </summary>
+        private static void Pick(FormCRM crm, string grid, string column, string value)
+        {
+            var dgv = Field<DataGridView>(crm, grid);
+            var row = dgv.Rows.Cast<DataGridViewRow>().First(r => r.Cells[column].Value?.ToString() == value);
+            dgv.CurrentCell = row.Cells[column];
+            Application.DoEvents();
+        }
+
+        // A customer type's code changed through its dialog is changed in the prices and the
+        // customers that use it too.
+        [Fact]
+        public void CustomerTypeChangeId_MovesItsPricesAndCustomers()
+        {
+            PosDatabase.Execute("INSERT INTO sal_customer_type (customer_type, customer_type_name) VALUES ('T5', 'Clinic');" +
+                "INSERT INTO inv_item_unit_price (item_code, unit_id, customer_type, item_unit_price) VALUES ('A001', 'TAB', 'T5', 4.5);" +
+                "INSERT INTO sal_customer (customer_id, customer_type) VALUES ('K5', 'T5')");
+            var crm = OpenCrm();
+            Pick(crm, "CTP_dgvCustomerTypeList", "customerType", "T5");
+
+            var boxes = GoingAhead<frmSale_ChangeCustomerType>(f =>
+            {
+                Field<TextBox>(f, "tbxToCustomerType").Text = "T6";
+                Click(f, "btOk_Click");
+            }, () => Call(crm, "CTP_imbChangeId_ImageButtonMouseClick"));
+
+            Assert.Contains(boxes, b => b.Contains("'T6'"));
+            Assert.Equal("Clinic", Value("SELECT customer_type_name FROM sal_customer_type WHERE customer_type='T6'"));
+            Assert.Equal(0L, Value("SELECT count(*) FROM sal_customer_type WHERE customer_type='T5'"));
+            Assert.Equal(4.5m, Value("SELECT item_unit_price FROM inv_item_unit_price WHERE customer_type='T6'"));
+            Assert.Equal("T6", Value("SELECT customer_type FROM sal_customer WHERE customer_id='K5'"));
+            Assert.Equal("T6", Field<TextBox>(crm, "CTP_tbxCustomerType").Text);
+            crm.Close();
+        }
+
+        // A customer type nothing uses is deleted once the question is answered OK.
+        [Fact]
+        public void UnusedCustomerType_IsDeleted()
+        {
+            PosDatabase.Execute("INSERT INTO sal_customer_type (customer_type, customer_type_name) VALUES ('D9', 'Old')");
+            var crm = OpenCrm();
+            Pick(crm, "CTP_dgvCustomerTypeList", "customerType", "D9");
+
+            var boxes = GoingAhead(() => Call(crm, "CTP_imbDelete_ImageButtonMouseClick"));
+
+            Assert.Contains(boxes, b => b.Contains("'D9'"));
+            Assert.Equal(0L, Value("SELECT count(*) FROM sal_customer_type WHERE customer_type='D9'"));
+            crm.Close();
+        }
+
+        // The type of the walk-in customer and of the item's prices is refused for deleting.
+        [Fact]
+        public void CustomerTypeInUse_IsNotDeleted()
+        {
+            var crm = OpenCrm();
+            Pick(crm, "CTP_dgvCustomerTypeList", "customerType", "01");
+
+            var boxes = GoingAhead(() => Call(crm, "CTP_imbDelete_ImageButtonMouseClick"));
+
+            Assert.Contains(boxes, b => b.Contains("ไม่สามารถทำการลบได้"));
+            Assert.Equal(1L, Value("SELECT count(*) FROM sal_customer_type WHERE customer_type='01'"));
+            crm.Close();
+        }
+
+        // A customer type cannot be saved without its code.
+        [Fact]
+        public void CustomerTypeWithoutCode_IsNotSaved()
+        {
+            var crm = OpenCrm();
+            long before = (long)Value("SELECT count(*) FROM sal_customer_type");
+            Click(crm, "CTP_btNew_Click");
+            Field<TextBox>(crm, "CTP_tbxCustomerTypeName").Text = "Nameless";
+
+            var boxes = GoingAhead(() => Call(crm, "CTP_save"));
+
+            Assert.Contains(boxes, b => b.Contains("กรุณาป้อนรหัสประเภทลูกค้า"));
+            Assert.Equal(before, (long)Value("SELECT count(*) FROM sal_customer_type"));
+            crm.Close();
+        }
+    }
+}
