@@ -186,5 +186,99 @@ namespace BradeLix.Tests
             Assert.Equal(before, (long)Value("SELECT count(*) FROM sal_customer_type"));
             crm.Close();
         }
+
+        /// <summary>
+        /// A customer of the walk-in's type, with an invoice and a goods return when sold is set.
+        /// </summary>
+        private static void NewCustomer(string id, bool sold)
+        {
+            PosDatabase.Execute("INSERT INTO sal_customer (customer_id, customer_type) VALUES (@id, '01');" +
+                "INSERT INTO sys_person (person_id, person_type_id, first_name) VALUES (@id, 'C', 'Somsri');" +
+                (sold ? "INSERT INTO sal_invoice (invoice_no, customer_id, invoice_status) VALUES ('INV-' || @id, @id, 'S');" +
+                        "INSERT INTO sal_goodsreturn (gr_no, ref_invoice_no, customer_id) VALUES ('GR-' || @id, 'INV-' || @id, @id);" : ""),
+                new NpgsqlParameter("id", id));
+        }
+
+        private static FormCRM OpenCustomer(string id)
+        {
+            var crm = OpenCrm();
+            Field<ListBox>(crm, "CUS_lbxCustomerType").SelectedValue = "01";
+            Pick(crm, "CUS_dgvCustomerList", "customerId", id);
+            Assert.Equal(id, Field<TextBox>(crm, "CUS_tbxCustomerId").Text);
+            return crm;
+        }
+
+        private static List<string> ChangeCustomerId(FormCRM crm, string toId)
+        {
+            return GoingAhead<frmSale_ChangeCustomerId>(f =>
+            {
+                Field<TextBox>(f, "tbxToCustomerId").Text = toId;
+                Click(f, "btOk_Click");
+            }, () => Call(crm, "CUS_imbChangeId_ImageButtonMouseClick"));
+        }
+
+        // A customer's id changed through its dialog takes the customer's invoices, goods returns
+        // and person record with it, once the question about the history is answered Yes.
+        [Fact]
+        public void CustomerChangeId_MovesItsHistory()
+        {
+            NewCustomer("K7", true);
+            var crm = OpenCustomer("K7");
+
+            var boxes = ChangeCustomerId(crm, "K8");
+
+            Assert.Contains(boxes, b => b.Contains("'K8'"));
+            Assert.Equal(0L, Value("SELECT count(*) FROM sal_customer WHERE customer_id='K7'"));
+            Assert.Equal("K8", Value("SELECT customer_id FROM sal_invoice WHERE invoice_no='INV-K7'"));
+            Assert.Equal("K8", Value("SELECT customer_id FROM sal_goodsreturn WHERE gr_no='GR-K7'"));
+            Assert.Equal("Somsri", Value("SELECT first_name FROM sys_person WHERE person_id='K8'"));
+            Assert.Equal("K8", Field<TextBox>(crm, "CUS_tbxCustomerId").Text);
+            crm.Close();
+        }
+
+        // An id already held by another customer is refused and nothing changes.
+        [Fact]
+        public void CustomerChangeId_RefusesAnIdInUse()
+        {
+            NewCustomer("K3", false);
+            var crm = OpenCustomer("K3");
+
+            var boxes = ChangeCustomerId(crm, "C1");
+
+            Assert.Contains(boxes, b => b.Contains("'C1'"));
+            Assert.Equal(1L, Value("SELECT count(*) FROM sal_customer WHERE customer_id='K3'"));
+            Assert.Equal("Walk-in", Value("SELECT company_name FROM sal_customer WHERE customer_id='C1'"));
+            crm.Close();
+        }
+
+        // A customer with no history is deleted with its person record once the question is
+        // answered OK.
+        [Fact]
+        public void CustomerWithoutHistory_IsDeleted()
+        {
+            NewCustomer("K9", false);
+            var crm = OpenCustomer("K9");
+
+            var boxes = GoingAhead(() => Call(crm, "CUS_imbDelete_ImageButtonMouseClick"));
+
+            Assert.Contains(boxes, b => b.Contains("'K9'"));
+            Assert.Equal(0L, Value("SELECT count(*) FROM sal_customer WHERE customer_id='K9'"));
+            Assert.Equal(0L, Value("SELECT count(*) FROM sys_person WHERE person_id='K9'"));
+            crm.Close();
+        }
+
+        // A customer who has bought is refused for deleting.
+        [Fact]
+        public void CustomerWithSales_IsNotDeleted()
+        {
+            NewCustomer("K4", true);
+            var crm = OpenCustomer("K4");
+
+            var boxes = GoingAhead(() => Call(crm, "CUS_imbDelete_ImageButtonMouseClick"));
+
+            Assert.Contains(boxes, b => b.Contains("ไม่สามารถทำการลบได้"));
+            Assert.Equal(1L, Value("SELECT count(*) FROM sal_customer WHERE customer_id='K4'"));
+            crm.Close();
+        }
     }
 }
