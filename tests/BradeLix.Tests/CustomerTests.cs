@@ -280,5 +280,80 @@ namespace BradeLix.Tests
             Assert.Equal(1L, Value("SELECT count(*) FROM sal_customer WHERE customer_id='K4'"));
             crm.Close();
         }
+
+        /// <summary>
+        /// A bill of one tablet (5) to the walk-in customer C1 recorded on credit at the POS.
+        /// </summary>
+        private static string CreditSale()
+        {
+            var pos = OpenPos();
+            Field<RadioButton>(pos, "SAL_radCredit").Checked = true;
+            Assert.Empty(AddRow(pos, "A001", "1"));
+            string invoiceNo = Field<TextBox>(pos, "SAL_mccInvoiceNo").Text;
+            Assert.Empty(Answering<frmSale_RecordCredit>(f => Click(f, "btRecord_Click"), () => Click(pos, "SAL_btSaleRecord_Click")));
+            pos.Close();
+            return invoiceNo;
+        }
+
+        private static FormCRM OpenReceipts(string invoiceNo)
+        {
+            var crm = OpenCrm();
+            Pick(crm, "RCP_dgvCustomerList", "customerId", "C1");
+            Pick(crm, "RCP_dgvInvoiceList", "invoiceNo", invoiceNo);
+            return crm;
+        }
+
+        /// <summary>
+        /// Types an amount into the paid column of the receipt grid's blank row and leaves the
+        /// cell, as the cashier does.
+        /// </summary>
+        private static List<string> Pay(FormCRM crm, string amount)
+        {
+            var grid = Field<DataGridView>(crm, "RCP_dgvReceiptList");
+            int row = grid.NewRowIndex;
+            return GoingAhead(() =>
+            {
+                grid.CurrentCell = grid["netReceipt", row];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = amount;
+                grid.CurrentCell = grid["cardChequeNo", row];
+                Application.DoEvents();
+            });
+        }
+
+        // Payments taken on a credit invoice lower what is pending on it; once it is all paid the
+        // invoice is marked paid.
+        [Fact]
+        public void PaymentsOnACreditInvoice_LowerItsBalanceUntilPaid()
+        {
+            string invoiceNo = CreditSale();
+            var crm = OpenReceipts(invoiceNo);
+            var invoices = Field<DataGridView>(crm, "RCP_dgvInvoiceList");
+
+            Assert.Empty(Pay(crm, "3"));
+            Assert.Equal(3m, Value("SELECT sum(net_receipt) FROM sal_receipt WHERE invoice_no=@p0", invoiceNo));
+            Assert.Equal("S", Invoice("receipt_status", invoiceNo));
+            Assert.Equal(2m, decimal.Parse(invoices.SelectedRows[0].Cells["pendingAmount"].Value.ToString()));
+
+            Assert.Empty(Pay(crm, "2"));
+            Assert.Equal("Y", Invoice("receipt_status", invoiceNo));
+            Assert.Equal(0m, decimal.Parse(invoices.SelectedRows[0].Cells["pendingAmount"].Value.ToString()));
+            crm.Close();
+        }
+
+        // An amount that is not a number is refused and takes no payment.
+        [Fact]
+        public void PaymentThatIsNotANumber_IsRefused()
+        {
+            string invoiceNo = CreditSale();
+            var crm = OpenReceipts(invoiceNo);
+
+            var boxes = Pay(crm, "abc");
+
+            Assert.Contains(boxes, b => b.Contains("จำนวนที่ป้อนจะต้องเป็นจำนวนเต็ม"));
+            Assert.Equal(0L, Value("SELECT count(*) FROM sal_receipt WHERE invoice_no=@p0", invoiceNo));
+            Assert.Equal("N", Invoice("receipt_status", invoiceNo));
+            crm.Close();
+        }
     }
 }
