@@ -281,6 +281,29 @@ namespace BradeLix.Tests
             crm.Close();
         }
 
+        // A customer's picture is shown on the screen; removing it deletes the file and the
+        // customer's file name.
+        [Fact]
+        public void CustomerPicture_IsShownAndRemoved()
+        {
+            string file = APP_Config.Directory_ImageCustomer + "K6.png";
+            System.IO.Directory.CreateDirectory(APP_Config.Directory_ImageCustomer);
+            using (var picture = new System.Drawing.Bitmap(4, 4))
+            using (var stream = System.IO.File.Create(file))
+                picture.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+            NewCustomer("K6", false);
+            PosDatabase.Execute("UPDATE sal_customer SET photo_filename='K6.png' WHERE customer_id='K6'");
+            var crm = OpenCustomer("K6");
+            Assert.Equal(System.Windows.Forms.Cursors.Hand, Field<PictureBox>(crm, "CUS_pbxCustomer").Cursor);
+
+            var boxes = GoingAhead(() => Click(crm, "CUS_btRemovePic_Click"));
+
+            Assert.Single(boxes);
+            Assert.False(System.IO.File.Exists(file));
+            Assert.Equal("", Value("SELECT photo_filename FROM sal_customer WHERE customer_id='K6'"));
+            crm.Close();
+        }
+
         /// <summary>
         /// A bill of one tablet (5) to the walk-in customer C1 recorded on credit at the POS.
         /// </summary>
