@@ -364,6 +364,25 @@ namespace BradeLix.Tests
             crm.Close();
         }
 
+        // A payment deleted from its row's delete button is no longer counted: the invoice is
+        // pending in full again.
+        [Fact]
+        public void DeletedPayment_PutsTheBalanceBack()
+        {
+            string invoiceNo = CreditSale();
+            var crm = OpenReceipts(invoiceNo);
+            Assert.Empty(Pay(crm, "3"));
+            var grid = Field<DataGridView>(crm, "RCP_dgvReceiptList");
+
+            var boxes = GoingAhead(() => Click(crm, "RCP_dgvReceiptList_CellClick", new DataGridViewCellEventArgs(grid.Columns["btDel"].Index, 0)));
+
+            Assert.Single(boxes);
+            Assert.Equal(0L, Value("SELECT count(*) FROM sal_receipt WHERE invoice_no=@p0", invoiceNo));
+            Assert.Equal("P", Invoice("receipt_status", invoiceNo));
+            Assert.Equal(5m, decimal.Parse(Field<DataGridView>(crm, "RCP_dgvInvoiceList").SelectedRows[0].Cells["pendingAmount"].Value.ToString()));
+            crm.Close();
+        }
+
         // An amount that is not a number is refused and takes no payment.
         [Fact]
         public void PaymentThatIsNotANumber_IsRefused()
