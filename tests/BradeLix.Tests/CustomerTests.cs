@@ -105,6 +105,23 @@ namespace BradeLix.Tests
             crm.Close();
         }
 
+        // Saving an existing type suppressed keeps it, but the customers tab no longer offers it.
+        [Fact]
+        public void SuppressedCustomerType_IsNoLongerOfferedForCustomers()
+        {
+            PosDatabase.Execute("INSERT INTO sal_customer_type (customer_type, customer_type_name) VALUES ('S1', 'Staff')");
+            var crm = OpenCrm();
+            Pick(crm, "CTP_dgvCustomerTypeList", "customerType", "S1");
+            Field<CheckBox>(crm, "CTP_cbxSuppress").Checked = true;
+
+            Assert.Empty(GoingAhead(() => Call(crm, "CTP_save")));
+
+            Assert.Equal(true, Value("SELECT is_suppress FROM sal_customer_type WHERE customer_type='S1'"));
+            var types = Field<ListBox>(crm, "CUS_lbxCustomerType");
+            Assert.DoesNotContain(types.Items.Cast<System.Data.DataRowView>(), r => r["customer_type"].ToString() == "S1");
+            crm.Close();
+        }
+
         /// <summary>
         /// Picks the row of the grid whose column holds the value, as a click on it does.
         /// </summary>
