@@ -77,9 +77,11 @@ namespace BradeLix.Tests
             return texts;
         }
 
+        private sealed class NoDialog : Form { }
+
         private static List<string> GoingAhead(Action action)
         {
-            return GoingAhead<form_Progress>(f => { }, action);
+            return GoingAhead<NoDialog>(f => { }, action);
         }
 
         private static object Value(string sql, params object[] values)
