@@ -37,53 +37,6 @@ namespace BradeLix.Tests
             return crm;
         }
 
-        /// <summary>
-        /// Runs an action; while it runs, a timer answers every message box as a user going ahead
-        /// would (Yes to a question, OK otherwise) and hands the first visible dialog of type
-        /// TDialog to answer. Returns the boxes' texts.
-        /// </summary>
-        private static List<string> GoingAhead<TDialog>(Action<TDialog> answer, Action action) where TDialog : Form
-        {
-            var texts = new List<string>();
-            bool answered = false;
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (f.GetType().FullName.StartsWith("System.Windows.Forms.MessageBox"))
-                    {
-                        var fields = f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic);
-                        texts.Add(string.Join(" ", fields.Where(fi => fi.FieldType == typeof(string)).Select(fi => (string)fi.GetValue(f))));
-                        var buttons = fields.First(fi => fi.FieldType == typeof(MessageBoxButtons)).GetValue(f);
-                        f.DialogResult = buttons.ToString().StartsWith("YesNo") ? DialogResult.Yes : DialogResult.OK;
-                        f.Close();
-                    }
-                    else if (!answered && f is TDialog && f.Visible)
-                    {
-                        // Answered outside the tick: a box the answer opens needs the timer.
-                        answered = true;
-                        f.BeginInvoke((Action)(() =>
-                        {
-                            answer((TDialog)f);
-                            if (f.Visible) f.Close();
-                        }));
-                    }
-                }
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
-            return texts;
-        }
-
-        private sealed class NoDialog : Form { }
-
-        private static List<string> GoingAhead(Action action)
-        {
-            return GoingAhead<NoDialog>(f => { }, action);
-        }
-
         private static object Value(string sql, params object[] values)
         {
             return PosDatabase.Scalar(sql, values.Select((v, i) => new NpgsqlParameter("p" + i, v)).ToArray());
@@ -99,7 +52,7 @@ namespace BradeLix.Tests
             Field<TextBox>(crm, "CTP_tbxCustomerType").Text = "03";
             Field<TextBox>(crm, "CTP_tbxCustomerTypeName").Text = "Hospital";
 
-            Assert.Empty(GoingAhead(() => Call(crm, "CTP_save")));
+            Assert.Empty(Boxes(() => Call(crm, "CTP_save")));
 
             Assert.Equal("Hospital", Value("SELECT customer_type_name FROM sal_customer_type WHERE customer_type='03'"));
             var types = Field<ListBox>(crm, "CUS_lbxCustomerType");
@@ -116,7 +69,7 @@ namespace BradeLix.Tests
             Pick(crm, "CTP_dgvCustomerTypeList", "customerType", "S1");
             Field<CheckBox>(crm, "CTP_cbxSuppress").Checked = true;
 
-            Assert.Empty(GoingAhead(() => Call(crm, "CTP_save")));
+            Assert.Empty(Boxes(() => Call(crm, "CTP_save")));
 
             Assert.Equal(true, Value("SELECT is_suppress FROM sal_customer_type WHERE customer_type='S1'"));
             var types = Field<ListBox>(crm, "CUS_lbxCustomerType");
@@ -146,7 +99,7 @@ namespace BradeLix.Tests
             var crm = OpenCrm();
             Pick(crm, "CTP_dgvCustomerTypeList", "customerType", "T5");
 
-            var boxes = GoingAhead<frmSale_ChangeCustomerType>(f =>
+            var boxes = Answering<frmSale_ChangeCustomerType>(f =>
             {
                 Field<TextBox>(f, "tbxToCustomerType").Text = "T6";
                 Click(f, "btOk_Click");
@@ -169,7 +122,7 @@ namespace BradeLix.Tests
             var crm = OpenCrm();
             Pick(crm, "CTP_dgvCustomerTypeList", "customerType", "D9");
 
-            var boxes = GoingAhead(() => Call(crm, "CTP_imbDelete_ImageButtonMouseClick"));
+            var boxes = Boxes(() => Call(crm, "CTP_imbDelete_ImageButtonMouseClick"));
 
             Assert.Contains(boxes, b => b.Contains("'D9'"));
             Assert.Equal(0L, Value("SELECT count(*) FROM sal_customer_type WHERE customer_type='D9'"));
@@ -183,7 +136,7 @@ namespace BradeLix.Tests
             var crm = OpenCrm();
             Pick(crm, "CTP_dgvCustomerTypeList", "customerType", "01");
 
-            var boxes = GoingAhead(() => Call(crm, "CTP_imbDelete_ImageButtonMouseClick"));
+            var boxes = Boxes(() => Call(crm, "CTP_imbDelete_ImageButtonMouseClick"));
 
             Assert.Contains(boxes, b => b.Contains("ไม่สามารถทำการลบได้"));
             Assert.Equal(1L, Value("SELECT count(*) FROM sal_customer_type WHERE customer_type='01'"));
@@ -199,7 +152,7 @@ namespace BradeLix.Tests
             Click(crm, "CTP_btNew_Click");
             Field<TextBox>(crm, "CTP_tbxCustomerTypeName").Text = "Nameless";
 
-            var boxes = GoingAhead(() => Call(crm, "CTP_save"));
+            var boxes = Boxes(() => Call(crm, "CTP_save"));
 
             Assert.Contains(boxes, b => b.Contains("กรุณาป้อนรหัสประเภทลูกค้า"));
             Assert.Equal(before, (long)Value("SELECT count(*) FROM sal_customer_type"));
@@ -229,7 +182,7 @@ namespace BradeLix.Tests
 
         private static List<string> ChangeCustomerId(FormCRM crm, string toId)
         {
-            return GoingAhead<frmSale_ChangeCustomerId>(f =>
+            return Answering<frmSale_ChangeCustomerId>(f =>
             {
                 Field<TextBox>(f, "tbxToCustomerId").Text = toId;
                 Click(f, "btOk_Click");
@@ -278,7 +231,7 @@ namespace BradeLix.Tests
             NewCustomer("K9", false);
             var crm = OpenCustomer("K9");
 
-            var boxes = GoingAhead(() => Call(crm, "CUS_imbDelete_ImageButtonMouseClick"));
+            var boxes = Boxes(() => Call(crm, "CUS_imbDelete_ImageButtonMouseClick"));
 
             Assert.Contains(boxes, b => b.Contains("'K9'"));
             Assert.Equal(0L, Value("SELECT count(*) FROM sal_customer WHERE customer_id='K9'"));
@@ -293,7 +246,7 @@ namespace BradeLix.Tests
             NewCustomer("K4", true);
             var crm = OpenCustomer("K4");
 
-            var boxes = GoingAhead(() => Call(crm, "CUS_imbDelete_ImageButtonMouseClick"));
+            var boxes = Boxes(() => Call(crm, "CUS_imbDelete_ImageButtonMouseClick"));
 
             Assert.Contains(boxes, b => b.Contains("ไม่สามารถทำการลบได้"));
             Assert.Equal(1L, Value("SELECT count(*) FROM sal_customer WHERE customer_id='K4'"));
@@ -315,7 +268,7 @@ namespace BradeLix.Tests
             var crm = OpenCustomer("K6");
             Assert.Equal(System.Windows.Forms.Cursors.Hand, Field<PictureBox>(crm, "CUS_pbxCustomer").Cursor);
 
-            var boxes = GoingAhead(() => Click(crm, "CUS_btRemovePic_Click"));
+            var boxes = Boxes(() => Click(crm, "CUS_btRemovePic_Click"));
 
             Assert.Single(boxes);
             Assert.False(System.IO.File.Exists(file));
@@ -353,7 +306,7 @@ namespace BradeLix.Tests
         {
             var grid = Field<DataGridView>(crm, "RCP_dgvReceiptList");
             int row = grid.NewRowIndex;
-            return GoingAhead(() =>
+            return Boxes(() =>
             {
                 grid.CurrentCell = grid["netReceipt", row];
                 grid.BeginEdit(true);
@@ -393,7 +346,7 @@ namespace BradeLix.Tests
             Assert.Empty(Pay(crm, "3"));
             var grid = Field<DataGridView>(crm, "RCP_dgvReceiptList");
 
-            var boxes = GoingAhead(() => Click(crm, "RCP_dgvReceiptList_CellClick", new DataGridViewCellEventArgs(grid.Columns["btDel"].Index, 0)));
+            var boxes = Boxes(() => Click(crm, "RCP_dgvReceiptList_CellClick", new DataGridViewCellEventArgs(grid.Columns["btDel"].Index, 0)));
 
             Assert.Single(boxes);
             Assert.Equal(0L, Value("SELECT count(*) FROM sal_receipt WHERE invoice_no=@p0", invoiceNo));

@@ -52,45 +52,6 @@ namespace BradeLix.Tests
             this.db = db;
         }
 
-        /// <summary>
-        /// Runs an action; a timer closes every message box, and on a later tick with no box
-        /// open has the first shown TDialog answered, then closed. A dialog that shows a box
-        /// while it loads is thus answered only once it has loaded; the answer runs outside the
-        /// timer's tick, so boxes it shows are closed too. Boxes are answered with boxAnswer.
-        /// </summary>
-        private static List<string> AnsweringLoaded<TDialog>(Action<TDialog> answer, Action action, DialogResult boxAnswer = DialogResult.OK) where TDialog : Form
-        {
-            var texts = new List<string>();
-            bool answered = false;
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                var boxes = Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList();
-                foreach (Form box in boxes)
-                {
-                    texts.Add(box.Text + "|" + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                    box.DialogResult = boxAnswer;
-                    box.Close();
-                }
-                TDialog dialog = Application.OpenForms.OfType<TDialog>().FirstOrDefault(f => f.Visible);
-                if (boxes.Count == 0 && !answered && dialog != null)
-                {
-                    answered = true;
-                    dialog.BeginInvoke((Action)(() =>
-                    {
-                        answer(dialog);
-                        if (dialog.Visible) dialog.Close();
-                    }));
-                }
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
-            return texts;
-        }
-
-        private sealed class NoDialog : Form { }
-
         private static string InvoiceNo(FormPOS pos)
         {
             return Field<TextBox>(pos, "SAL_mccInvoiceNo").Text;
@@ -124,7 +85,7 @@ namespace BradeLix.Tests
             Bitmap sticker = null;
             string printed = null;
 
-            var boxes = AnsweringLoaded<printPanel_DrugLabel>(p =>
+            var boxes = Answering<printPanel_DrugLabel>(p =>
             {
                 Field<TextBox>(p, "tbxInstruction").Text = "Take 1 tablet";
                 Click(p, "btSave_Click");
@@ -228,7 +189,7 @@ namespace BradeLix.Tests
             try
             {
                 var pos = OpenPos();
-                var boxes = AnsweringLoaded<form_SupervisorValidation>(f =>
+                var boxes = Answering<form_SupervisorValidation>(f =>
                 {
                     Field<TextBox>(f, "tbxPassword").Text = "cashier";
                     Click(f, "btOK_Click");
@@ -357,7 +318,7 @@ namespace BradeLix.Tests
             const string shortOf = "มีจำนวนคงเหลือไม่เพียงพอสำหรับการขาย";
             Field<CheckBox>(pos, "SAL_cbxAutoAddRow").Checked = false;
             Type(pos, "SAL_atcItemCode", "SAL_atc_listItemCode", "B001");
-            var boxes = AnsweringLoaded<NoDialog>(f => { }, () =>
+            var boxes = Boxes(() =>
             {
                 Call(pos, "SAL_atc_listItemCode_AutoCompleteSelected");
                 Field<TextBox>(pos, "SAL_tbxQty").Text = "4";

@@ -139,33 +139,36 @@ namespace BradeLix.Tests
         }
 
         /// <summary>
-        /// Runs an action; while it runs, a timer answers the first dialog of type TDialog with
-        /// answer and closes every message box, whose texts are returned.
+        /// Runs an action; while it runs, a timer closes every message box, answered with
+        /// boxAnswer or, without one, as a user going ahead would (Yes to a question, OK
+        /// otherwise), and on a tick with no box open has the first shown TDialog answered, then
+        /// closed. The answer runs outside the tick, so boxes it shows are answered too. Returns
+        /// the boxes as "caption|text".
         /// </summary>
-        internal static List<string> Answering<TDialog>(Action<TDialog> answer, Action action) where TDialog : Form
+        internal static List<string> Answering<TDialog>(Action<TDialog> answer, Action action, DialogResult? boxAnswer = null) where TDialog : Form
         {
             var texts = new List<string>();
             bool answered = false;
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                var boxes = Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList();
+                foreach (Form box in boxes)
                 {
-                    if (f.GetType().FullName.StartsWith("System.Windows.Forms.MessageBox"))
+                    texts.Add(box.Text + "|" + Field<string>(box, "msgbox_text"));
+                    var buttons = Field<MessageBoxButtons>(box, "msgbox_buttons");
+                    box.DialogResult = boxAnswer ?? (buttons == MessageBoxButtons.YesNo || buttons == MessageBoxButtons.YesNoCancel ? DialogResult.Yes : DialogResult.OK);
+                    box.Close();
+                }
+                TDialog dialog = Application.OpenForms.OfType<TDialog>().FirstOrDefault(f => f.Visible);
+                if (boxes.Count == 0 && !answered && dialog != null)
+                {
+                    answered = true;
+                    dialog.BeginInvoke((Action)(() =>
                     {
-                        var text = new List<string> { f.Text };
-                        foreach (var fi in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
-                            if (fi.FieldType == typeof(string)) text.Add((string)fi.GetValue(f));
-                        texts.Add(string.Join(" ", text));
-                        f.DialogResult = DialogResult.OK;
-                        f.Close();
-                    }
-                    else if (!answered && f is TDialog && f.Visible)
-                    {
-                        answered = true;
-                        answer((TDialog)f);
-                        if (f.Visible) f.Close();
-                    }
+                        answer(dialog);
+                        if (dialog.Visible) dialog.Close();
+                    }));
                 }
             };
             timer.Start();
@@ -187,11 +190,11 @@ namespace BradeLix.Tests
         private sealed class NoDialog : Form { }
 
         /// <summary>
-        /// Runs an action, closing every message box it shows; returns the boxes' texts.
+        /// Runs an action, closing every message box it shows as Answering does; returns the boxes.
         /// </summary>
-        internal static List<string> Boxes(Action action)
+        internal static List<string> Boxes(Action action, DialogResult? boxAnswer = null)
         {
-            return Answering<NoDialog>(f => { }, action);
+            return Answering<NoDialog>(f => { }, action, boxAnswer);
         }
 
         /// <summary>
