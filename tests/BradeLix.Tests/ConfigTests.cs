@@ -133,55 +133,18 @@ INSERT INTO sys_page_auth (user_id, auth_page_id) VALUES ('clerk', 'POS-SAL'), (
         }
 
         /// <summary>
-        /// Runs FormConfig as MainMenu starts it on an STA thread of its own; each message box or
-        /// dialog is answered once (and its text kept) from a timer: OK unless the answer says
-        /// otherwise.
+        /// Runs FormConfig as MainMenu starts it, as UpgradeToolsSupport.RunScreen does.
         /// </summary>
         static List<string> Run(Action<FormConfig> steps, Func<Form, DialogResult?> answer)
         {
-            var seen = new List<string>();
-            Exception error = null;
-            var thread = new Thread(() =>
+            return UpgradeToolsSupport.RunScreen(() =>
             {
-                FormConfig form = null;
-                var answered = new HashSet<Form>();
-                var timer = new System.Windows.Forms.Timer { Interval = 100 };
-                timer.Tick += (s, e) =>
-                {
-                    var open = new List<Form>();
-                    foreach (Form o in Application.OpenForms) open.Add(o);
-                    foreach (Form o in open)
-                    {
-                        if (o == form || !o.Visible) continue;
-                        FieldInfo boxText = o.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                        seen.Add(o.Text + "|" + (boxText != null ? (string)boxText.GetValue(o) : string.Empty));
-                        if (!answered.Add(o)) continue;
-                        DialogResult r = answer(o) ?? DialogResult.OK;
-                        if (r != DialogResult.None) { o.DialogResult = r; o.Close(); }
-                    }
-                };
-                try
-                {
-                    timer.Start();
-                    form = new FormConfig();
-                    form.SetupForm();
-                    form.UserInterfaceStarter();
-                    form.Show();
-                    Application.DoEvents();
-                    steps(form);
-                }
-                catch (Exception ex) { error = ex; }
-                finally
-                {
-                    timer.Stop();
-                    if (form != null) { form.Close(); form.Dispose(); }
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromMinutes(3)), "the screen did not finish");
-            if (error != null) throw new Exception("on the screen: " + error, error);
-            return seen;
+                var form = new FormConfig();
+                form.SetupForm();
+                form.UserInterfaceStarter();
+                form.Show();
+                return form;
+            }, steps, answer);
         }
 
         static T Field<T>(object o, string name)

@@ -314,56 +314,20 @@ INSERT INTO inv_item_level_price (item_code, unit_id, min_qty, item_level_amount
         }
 
         /// <summary>
-        /// Runs FormIM as MainMenu starts it, on the stock adjustment tab, on an STA thread of its
-        /// own; each message box or dialog is answered once (and its text kept) from a timer: OK
-        /// unless the answer says otherwise, left open on None.
+        /// Runs FormIM as MainMenu starts it, on the stock adjustment tab, as
+        /// UpgradeToolsSupport.RunScreen does.
         /// </summary>
         static List<string> RunAdjustTab(Action<FormIM, CTL_UI_Transaction> steps, Func<Form, DialogResult?> answer)
         {
-            var seen = new List<string>();
-            Exception error = null;
-            var thread = new Thread(() =>
+            return UpgradeToolsSupport.RunScreen(() =>
             {
-                FormIM form = null;
-                var answered = new HashSet<Form>();
-                var timer = new System.Windows.Forms.Timer { Interval = 100 };
-                timer.Tick += (s, e) =>
-                {
-                    var open = new List<Form>();
-                    foreach (Form o in Application.OpenForms) open.Add(o);
-                    foreach (Form o in open)
-                    {
-                        if (o == form || !o.Visible) continue;
-                        FieldInfo boxText = o.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                        seen.Add(o.Text + "|" + (boxText != null ? (string)boxText.GetValue(o) : string.Empty));
-                        if (!answered.Add(o)) continue;
-                        DialogResult r = answer(o) ?? DialogResult.OK;
-                        if (r != DialogResult.None) { o.DialogResult = r; o.Close(); }
-                    }
-                };
-                try
-                {
-                    timer.Start();
-                    form = new FormIM();
-                    form.SetupForm();
-                    form.UserInterfaceStarter();
-                    form.Show();
-                    form.SelectTabAdjust();
-                    Application.DoEvents();
-                    steps(form, Field<CTL_UI_Transaction>(form, "ctl_transactionADJ"));
-                }
-                catch (Exception ex) { error = ex; }
-                finally
-                {
-                    timer.Stop();
-                    if (form != null) { form.Close(); form.Dispose(); }
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromMinutes(3)), "the screen did not finish");
-            if (error != null) throw new Exception("on the screen: " + error, error);
-            return seen;
+                var form = new FormIM();
+                form.SetupForm();
+                form.UserInterfaceStarter();
+                form.Show();
+                form.SelectTabAdjust();
+                return form;
+            }, form => steps(form, Field<CTL_UI_Transaction>(form, "ctl_transactionADJ")), answer);
         }
 
         static T Field<T>(object o, string name)

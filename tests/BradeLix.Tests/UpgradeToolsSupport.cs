@@ -125,6 +125,55 @@ namespace BradeLix.Tests
         }
 
         /// <summary>
+        /// Runs a screen, as newForm starts and shows it, on an STA thread of its own; each message
+        /// box or dialog is answered once (and its text kept) from a timer: OK unless the answer
+        /// says otherwise, left open on None.
+        /// </summary>
+        internal static List<string> RunScreen<TForm>(Func<TForm> newForm, Action<TForm> steps, Func<Form, DialogResult?> answer) where TForm : Form
+        {
+            var seen = new List<string>();
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                TForm form = null;
+                var answered = new HashSet<Form>();
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    var open = new List<Form>();
+                    foreach (Form o in Application.OpenForms) open.Add(o);
+                    foreach (Form o in open)
+                    {
+                        if (o == form || !o.Visible) continue;
+                        FieldInfo boxText = o.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        seen.Add(o.Text + "|" + (boxText != null ? (string)boxText.GetValue(o) : string.Empty));
+                        if (!answered.Add(o)) continue;
+                        DialogResult r = answer(o) ?? DialogResult.OK;
+                        if (r != DialogResult.None) { o.DialogResult = r; o.Close(); }
+                    }
+                };
+                try
+                {
+                    timer.Start();
+                    form = newForm();
+                    Application.DoEvents();
+                    steps(form);
+                }
+                catch (Exception ex) { error = ex; }
+                finally
+                {
+                    timer.Stop();
+                    if (form != null) { form.Close(); form.Dispose(); }
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromMinutes(3)), "the screen did not finish");
+            if (error != null) throw new Exception("on the screen: " + error, error);
+            return seen;
+        }
+
+        /// <summary>
         /// The stand-in printer (stubs/printer): a CUPS queue that keeps each job as a file.
         /// </summary>
         internal const string PrinterName = "BradeLix";
