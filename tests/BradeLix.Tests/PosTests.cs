@@ -379,6 +379,28 @@ namespace BradeLix.Tests
             pos.Close();
         }
 
+        // A scanned barcode picks the item and the unit it stands for.
+        [Fact]
+        public void ScannedBarcode_AddsItsItemToTheBill()
+        {
+            PosDatabase.Execute("UPDATE inv_item_unit_data SET barcode='8850000000035' WHERE item_code='A001' AND unit_id='TAB'");
+            var pos = OpenPos();
+            Field<CheckBox>(pos, "SAL_cbxAutoAddRow").Checked = false;
+            var scanner = Field<TextBox>(pos, "SAL_atcBarcode");
+            scanner.Text = "8850000000035";
+            var boxes = Boxes(() =>
+            {
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scanner, new object[] { new KeyEventArgs(Keys.Return) });
+                Field<TextBox>(pos, "SAL_tbxQty").Text = "1";
+                Click(pos, "SAL_btRecordRow_Click");
+            });
+
+            Assert.Empty(boxes);
+            Assert.Equal("A001", Field<DataGridView>(pos, "SAL_dgvSaleDetail")["itemCode", 0].Value);
+            Assert.Equal(5m, Convert.ToDecimal(Invoice("net_amount_inc_vat", Field<TextBox>(pos, "SAL_mccInvoiceNo").Text)));
+            pos.Close();
+        }
+
         // An item code that does not exist leaves the add-row button off, and its shortcut key
         // (F8) then creates no bill.
         [Fact]
