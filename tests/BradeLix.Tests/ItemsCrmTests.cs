@@ -145,7 +145,11 @@ namespace BradeLix.Tests
                         {
                             var answer = dialog;
                             dialog = null;
-                            other.BeginInvoke(answer, other);
+                            other.BeginInvoke((Action)(() =>
+                            {
+                                try { answer(other); }
+                                catch (Exception ex) { error = ex; other.Close(); }
+                            }));
                         }
                     };
                     timer.Start();

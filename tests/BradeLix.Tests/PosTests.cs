@@ -149,6 +149,7 @@ namespace BradeLix.Tests
         {
             var texts = new List<string>();
             bool answered = false;
+            Exception failed = null;
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
@@ -166,7 +167,8 @@ namespace BradeLix.Tests
                     answered = true;
                     dialog.BeginInvoke((Action)(() =>
                     {
-                        answer(dialog);
+                        try { answer(dialog); }
+                        catch (Exception ex) { failed = ex; }
                         if (dialog.Visible) dialog.Close();
                     }));
                 }
@@ -174,6 +176,7 @@ namespace BradeLix.Tests
             timer.Start();
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
+            if (failed != null) throw new Exception("answering " + typeof(TDialog).Name, failed);
             return texts;
         }
 

@@ -185,11 +185,11 @@ namespace BradeLix.Tests
         internal static string PrintedJob(Action print)
         {
             const string dir = "/tmp/bradelix-printer";
-            string[] before = Directory.GetFiles(dir, "*.ps");
+            DateTime start = DateTime.UtcNow.AddSeconds(-1);
             print();
             for (int i = 0; i < 100; i++)
             {
-                string job = Directory.GetFiles(dir, "*.ps").Except(before).FirstOrDefault();
+                string job = Directory.GetFiles(dir, "*.ps").FirstOrDefault(f => File.GetLastWriteTimeUtc(f) >= start);
                 if (job != null)
                     return File.ReadAllText(job);
                 Thread.Sleep(100);
