@@ -981,6 +981,8 @@ sqlseq[s] = "SELECT setval('sys_product_label_itemgroup_list_itemgroup_list_id_s
             frmDataMgr = new FormDataMgr();
             frmHelp = new FormHelp();
 
+            // Ends the login dialog's ShowDialog, which gives back input to the windows it disabled.
+            ui_login.DialogResult = DialogResult.OK;
             ui_login.Hide();
             this.Refresh();
 
