@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -70,6 +71,41 @@ namespace BradeLix.Tests
             Assert.Null(error);
             Assert.Equal(string.Empty, errorBoxes);
             Assert.Equal("frmPOS frmCRM frmItem frmSPM frmIM frmReport frmConfig frmDataMgr frmHelp ", opened);
+        }
+
+        private static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        // The sign-in window, shown modal at the end of the start (start_program), is left by a
+        // valid password: the menu it disabled takes clicks again, on pictures of their laid-out size.
+        [Fact]
+        public void MenuTakesClicksAfterSignInThroughTheSignInWindow()
+        {
+            UpgradeToolsSupport.RunScreen(() =>
+            {
+                var main = new MainMenu();
+                // behind the licence and database checks that Load runs before the sign-in
+                main.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, "MainMenu_Load");
+                Call(main, "AutoRepair_TestAndBuild_ComSetting");
+                APP_Config.UserId = string.Empty; // nobody signed in yet, as at start
+                main.Show();
+                return main;
+            }, main =>
+            {
+                ((Form)Field(main, "ui_login")).ShowDialog();
+                Assert.True(main.Enabled);
+                Assert.Equal(new Size(146, 123), ((Control)Field(main, "pbxPOS")).Size);
+                Assert.Equal(new Size(74, 74), ((Control)Field(Field(main, "frmItem"), "MED_imbSave")).Size);
+            }, f =>
+            {
+                if (!(f is UI_LogIn)) return f.Modal ? DialogResult.Cancel : DialogResult.None;
+                int row = Array.IndexOf((string[])Field(f, "userIds"), "admin");
+                f.Controls.Find("tbxPassword" + row, true)[0].Text = "admin";
+                f.BeginInvoke((Action)(() => Call(f, "Verify", row))); // as Enter in the password box, after this tick
+                return DialogResult.None;
+            });
         }
     }
 }
