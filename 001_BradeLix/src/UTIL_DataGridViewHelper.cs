@@ -797,7 +797,8 @@ namespace BradeLix
     /// <summary>
     /// A combo box cell whose formatted value is the DisplayMember of its column's DataSource row
     /// that holds the cell's value, which the screens read as the shown text (Mono's own cell
-    /// gives the value itself).
+    /// gives the value itself). A description picked in the cell's drop-down is stored as its
+    /// ValueMember, as .NET parses it (Mono's cell would keep the picked text as the value).
     /// </summary>
     public class UTIL_DisplayMemberComboBoxCell : DataGridViewComboBoxCell
     {
@@ -813,6 +814,24 @@ namespace BradeLix
                 }
             }
             return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+        }
+
+        protected override bool SetValue(int rowIndex, object value)
+        {
+            DataGridViewComboBoxColumn column = OwningColumn as DataGridViewComboBoxColumn;
+            System.Data.DataTable table = column == null ? null : column.DataSource as System.Data.DataTable;
+            if (table != null && value != null && column.ValueMember != "" && column.DisplayMember != "")
+            {
+                foreach (System.Data.DataRow row in table.Rows)
+                {
+                    if (row[column.ValueMember].Equals(value)) return base.SetValue(rowIndex, value);
+                }
+                foreach (System.Data.DataRow row in table.Rows)
+                {
+                    if (row[column.DisplayMember].Equals(value)) return base.SetValue(rowIndex, row[column.ValueMember]);
+                }
+            }
+            return base.SetValue(rowIndex, value);
         }
     }
 }

@@ -595,7 +595,11 @@ namespace BradeLix
 
         private void create_delete_button(Int32 rowIndex, Boolean isNewRow, Boolean isAllowDelete)
         {
-            DataGridViewImageCell btDel = new DataGridViewImageCell();
+            // The row's own delete cell takes the image (a cell put in its place shifts the
+            // hidden cells after it under Mono); the value-changed handler is off as for a load.
+            Boolean switchOn = SwitchOn_dgvItemUnitData_CellValueChanged;
+            SwitchOn_dgvItemUnitData_CellValueChanged = false;
+            DataGridViewCell btDel = dgvItemUnitData.Rows[rowIndex].Cells["btDel"];
             if (isNewRow == true)
             {
                 btDel.Value = BradeLix.Properties.Resources.grid_bt_delete01_;
@@ -612,7 +616,7 @@ namespace BradeLix
                 }
                 btDel.ToolTipText = "ลบรายการ";
             }
-            dgvItemUnitData.Rows[rowIndex].Cells["btDel"] = btDel;
+            SwitchOn_dgvItemUnitData_CellValueChanged = switchOn;
         }
 
         private void FormatNormalRowCells(Int32 rowIndex)

@@ -201,6 +201,45 @@ namespace BradeLix.Tests
             Assert.Equal("F001", Value("SELECT item_code FROM inv_item_unit_data WHERE barcode='8851234567890'"));
         }
 
+        // A unit picked from the unit grid's drop-down on its blank row is saved by its id (TAB),
+        // not by the description the drop-down shows (เม็ด).
+        [Fact]
+        public void UnitPickedInTheUnitGridIsSavedByItsId()
+        {
+            Product("U001");
+
+            var boxes = OnScreen(() => new form_ItemUnitData("U001"), form =>
+            {
+                var grid = Set<DataGridView>(form, "dgvItemUnitData");
+                grid.CurrentCell = grid.Rows[1].Cells["unitId"];
+                grid.BeginEdit(false);
+                var combo = (ComboBox)grid.EditingControl;
+                combo.SelectedIndex = combo.FindStringExact("เม็ด");
+                grid.EndEdit();
+            });
+
+            Assert.Empty(boxes);
+            Assert.Equal(1L, Value("SELECT count(*) FROM inv_item_unit_data WHERE item_code='U001' AND unit_id='TAB'"));
+        }
+
+        // The delete button of a unit the item has stock in says where the unit is used, and the
+        // unit stays.
+        [Fact]
+        public void UnitInUseIsNotDeletedFromTheUnitGrid()
+        {
+            Stock("U002", "LU2", 5);
+
+            var boxes = OnScreen(() => new form_ItemUnitData("U002"), form =>
+            {
+                var grid = Set<DataGridView>(form, "dgvItemUnitData");
+                PosTests.Click(form, "dgvItemUnitData_CellContentClick", new DataGridViewCellEventArgs(grid.Columns["btDel"].Index, 0));
+            });
+
+            Assert.Single(boxes);
+            Assert.DoesNotContain(boxes, b => b.Contains("แน่ใจว่าต้องการลบหน่วยนับ"));
+            Assert.Equal(1L, Value("SELECT count(*) FROM inv_item_unit_data WHERE item_code='U002' AND unit_id='TAB'"));
+        }
+
         // A barcode another item already holds is refused and not stored.
         [Fact]
         public void BarcodeOfAnotherItemIsRefused()
