@@ -798,8 +798,13 @@ namespace BradeLix
         {
             if (this.PBL_page_setting_test())
             {
+                // A preview keeps on the document the controller it gave it (under Mono), and
+                // another preview then draws into that one: the document gets a standard
+                // controller before and after the dialog, so the dialog and the page draw their own.
+                PBL_printDocument.PrintController = new System.Drawing.Printing.StandardPrintController();
                 this.PBL_printPreviewDialog.WindowState = FormWindowState.Maximized;
                 this.PBL_printPreviewDialog.ShowDialog();
+                PBL_printDocument.PrintController = new System.Drawing.Printing.StandardPrintController();
             }
         }
 
@@ -807,6 +812,8 @@ namespace BradeLix
         {
             if (this.PBL_page_setting_test())
             {
+                // Not the page preview's controller, which the document keeps (under Mono).
+                PBL_printDocument.PrintController = new System.Drawing.Printing.StandardPrintController();
                 PBL_printDocument.Print();
             }
         }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -430,39 +429,6 @@ namespace BradeLix.Tests
         }
 
         /// <summary>
-        /// Runs the label page's print document as PrintDocument.Print does, each page drawn on
-        /// an A4 bitmap (hundredths of an inch). (Under Mono the page's print preview keeps the
-        /// document's print controller for itself, so PrintDocument.Print only previews.)
-        /// </summary>
-        private static List<Bitmap> PrintOnBitmaps(Form form)
-        {
-            var pages = new List<Bitmap>();
-            var bounds = new Rectangle(0, 0, 827, 1169);
-            PosTests.Click(form, "PBL_printDocument_BeginPrint", new PrintEventArgs());
-            PrintPageEventArgs e;
-            do
-            {
-                var page = new Bitmap(bounds.Width, bounds.Height);
-                pages.Add(page);
-                using (var graphics = Graphics.FromImage(page))
-                {
-                    graphics.Clear(Color.White);
-                    e = new PrintPageEventArgs(graphics, bounds, bounds, null);
-                    PosTests.Click(form, "PBL_printDocument_PrintPage", e);
-                }
-            } while (e.HasMorePages && pages.Count < 10);
-            return pages;
-        }
-
-        private static bool Inked(Bitmap page)
-        {
-            for (int x = 0; x < page.Width; x++)
-                for (int y = 0; y < page.Height; y++)
-                    if (page.GetPixel(x, y).ToArgb() != Color.White.ToArgb()) return true;
-            return false;
-        }
-
-        /// <summary>
         /// Opens the product label page of the items screen, as a click on its tab does.
         /// </summary>
         private static void OpenLabelPage(Form form)
@@ -480,7 +446,8 @@ namespace BradeLix.Tests
         }
 
         // 40 labels of an item in the item group, on the shop's 4 by 8 label sheet, print on two
-        // pages, drawn by the page's own print document handlers onto bitmaps.
+        // pages: the page's print button sends them to the label printer, after the page has
+        // shown them in its preview.
         [Fact]
         public void ProductLabelsPrintOnAsManySheetsAsTheyFill()
         {
@@ -488,19 +455,18 @@ namespace BradeLix.Tests
             PosDatabase.Execute("UPDATE inv_item_unit_data SET barcode='8850000000028' WHERE item_code='Q001';" +
                 "INSERT INTO sys_product_label_itemgroup_list (itemgroup_id, item_code, unit_id, qty) VALUES (1, 'Q001', 'PCS', 40)");
             SetLabelPrinter(UpgradeToolsSupport.PrinterName);
-            List<Bitmap> pages = null;
+            string printed = null;
             string total = null;
 
             OnScreen(NewFormItem, form =>
             {
                 OpenLabelPage(form);
                 total = Set<TextBox>(form, "PBL_tbxTotal").Text;
-                pages = PrintOnBitmaps(form);
+                printed = UpgradeToolsSupport.PrintedJob(() => PosTests.Click(form, "PBL_btPrint_Click"));
             });
 
             Assert.Equal("40", total);
-            Assert.Equal(2, pages.Count);
-            Assert.All(pages, page => Assert.True(Inked(page)));
+            Assert.Contains("%%Pages: 2", printed);
         }
 
         // Without a label printer set for this machine the page says so and keeps its print and
