@@ -258,8 +258,8 @@ namespace BradeLix
             {
                 if (!isOpenedPageMED)
                 {
-                    MED_first_view();
                     isOpenedPageMED = true;
+                    MED_first_view();
                     // Focus moves to the item list only on the first opening. On later visits
                     // focus stays where the user left it.
                     MED_dgvItemList.Focus();

@@ -475,6 +475,10 @@ namespace BradeLix
         /// </summary>
         public void MED_reload_dgvItemList()
         {
+            // The page's lists, which a selected row's item is loaded into, are built on its first
+            // view, and that view loads this grid.
+            if (!isOpenedPageMED) return;
+
             //*******************************************************************
             //  หาว่า Filter Item Type นี้ เป็นประเภทยาหรือไม่
             //*******************************************************************

@@ -239,6 +239,23 @@ namespace BradeLix.Tests
             Assert.Equal(1L, Value("SELECT count(*) FROM inv_item_unit_data WHERE item_code='U002' AND unit_id='TAB'"));
         }
 
+        // An item list reloaded as the data manager's Excel import tells it, before the products
+        // page was ever viewed, gives no error; the page lists the items on its first view.
+        [Fact]
+        public void ItemListReloadedBeforeTheProductsPageIsViewedGivesNoError()
+        {
+            Product("R001");
+            var form = (FormItem)NewFormItem();
+            var boxes = PosTests.Boxes(() => form.MED_reload_dgvItemList());
+            form.Show();
+            Application.DoEvents();
+            var listed = Set<DataGridView>(form, "MED_dgvItemList").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["itemCode"].Value).ToList();
+            form.Close();
+
+            Assert.Empty(boxes);
+            Assert.Contains("R001", listed);
+        }
+
         // A barcode another item already holds is refused and not stored.
         [Fact]
         public void BarcodeOfAnotherItemIsRefused()
