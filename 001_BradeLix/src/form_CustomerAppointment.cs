@@ -51,6 +51,7 @@ namespace BradeLix
         private void build_dgvNotes()
         {
             UTIL_DataGridViewHelper.SetDatagridViewStyleForInquiry(ref this.dgvNotes);
+            dgvNotes.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             UTIL_DataGridViewHelper uc = new UTIL_DataGridViewHelper();
 
             DataGridViewTextBoxColumn colId = uc.CreateDgvTextBoxColumn("id", "customer_appoint_id", "");

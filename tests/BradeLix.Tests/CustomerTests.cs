@@ -369,5 +369,24 @@ namespace BradeLix.Tests
             Assert.Equal("N", Invoice("receipt_status", invoiceNo));
             crm.Close();
         }
+
+        // On the customer's notes, opened from the sale screen, the done button closes the note
+        // picked in the list, and only that one.
+        [Fact]
+        public void AppointmentPickedAndDone_IsClosed()
+        {
+            PosDatabase.Execute("INSERT INTO crm_customer_appoint (customer_id, note, note_datetime, is_appoint, is_active) VALUES ('C1', 'Refill', now(), false, true), ('C1', 'Call back', now(), true, true)");
+            var notes = new form_CustomerAppointment("C1");
+            notes.Show();
+            Application.DoEvents();
+            var grid = Field<DataGridView>(notes, "dgvNotes");
+            grid.CurrentCell = grid["note", 1];
+
+            Click(notes, "btDone_Click");
+
+            Assert.Equal(false, Value("SELECT is_active FROM crm_customer_appoint WHERE note='Call back'"));
+            Assert.Equal(true, Value("SELECT is_active FROM crm_customer_appoint WHERE note='Refill'"));
+            notes.Close();
+        }
     }
 }
