@@ -467,7 +467,11 @@ namespace BradeLix
                 int row = -1;
                 if (addNewRow)
                 {
+                    // The first row of an empty list is selected as it is added, before its
+                    // cells are filled.
+                    UNT_SwitchOn_dgvUnitList_SelectionChanged = false;
                     row = UNT_dgvUnitList.Rows.Add();
+                    UNT_SwitchOn_dgvUnitList_SelectionChanged = true;
                 }
                 else
                 {

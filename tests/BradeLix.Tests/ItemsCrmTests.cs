@@ -97,6 +97,26 @@ namespace BradeLix.Tests
             Assert.Equal(1L, Scalar(APP_Config.bradeLix_dbName, "SELECT count(*) FROM sal_customer WHERE customer_id=@p0", customerId));
         }
 
+        // The first unit saved on the inventory screen's units page, into the empty list of the
+        // database the program ships, is stored and fills its row of the list.
+        [Fact]
+        public void FirstUnitSavedFillsItsRowOfTheUnitList()
+        {
+            string shown = null;
+            var boxes = OnScreen(() => { var form = new FormIM(); form.SetupForm(); form.UserInterfaceStarter(); return form; }, form =>
+            {
+                Set<TabControl>(form, "tabControl1").SelectedTab = Set<TabPage>(form, "tabPageUNT");
+                Application.DoEvents();
+                Set<TextBox>(form, "UNT_tbxUnitId").Text = "TAB";
+                Set<TextBox>(form, "UNT_tbxUnitDescLocal").Text = "เม็ด";
+                Call(form, "UNT_save");
+                shown = (string)Set<DataGridView>(form, "UNT_dgvUnitList")["unitDescLocal", 0].Value;
+            });
+            Assert.Empty(boxes);
+            Assert.Equal("เม็ด", shown);
+            Assert.Equal("เม็ด", Scalar(APP_Config.bradeLix_dbName, "SELECT unit_desc_local FROM inv_unit WHERE unit_id='TAB'"));
+        }
+
         // As MainMenu sets the screens up at sign-in, before they are shown.
         internal static Form NewFormItem()
         {
