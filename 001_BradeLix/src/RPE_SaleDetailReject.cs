@@ -21,12 +21,12 @@ namespace BradeLix
             dtoInvDetail.Connection = NewDbConnection();
             dtoInvDetail.dbOpen();
             report.Database.Tables["PharmaSys_VT_Invoice"].SetDataSource(dtoInv.GetReportDataFromTable(fromDateTime, toDateTime,
-                "a.invoice_no IN (SELECT invoice_no FROM sal_invoice_detail WHERE qty<0)", false));
-            report.Database.Tables["PharmaSys_VT_InvoiceDetail"].SetDataSource(dtoInvDetail.GetReportDataFromTable(fromDateTime, toDateTime, NumberFilter.NegativeOnly, false));
+                "a.invoice_no IN (SELECT invoice_no FROM sal_invoice_detail WHERE qty<0)", true));
+            report.Database.Tables["PharmaSys_VT_InvoiceDetail"].SetDataSource(dtoInvDetail.GetReportDataFromTable(fromDateTime, toDateTime, NumberFilter.NegativeOnly, true));
             dtoInvDetail.dbClose();
             dtoInv.dbClose();
 
-            SetTitleAndDateRange(report, true);
+            SetTitleAndDateRange(report, false);
             return report;
         }
     }

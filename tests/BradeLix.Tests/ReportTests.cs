@@ -196,6 +196,26 @@ namespace BradeLix.Tests
             finally { APP_Config.UserId = "admin"; }
         }
 
+        // Sales returns, from the date-only range screen: a one-day range takes in the whole day,
+        // so a return made at 11:00 is listed with its amount.
+        [Fact]
+        public void SaleReturns_OneDayRangeListsTheReturnOfThatDay()
+        {
+            ReportDatabase.Execute(
+                "INSERT INTO sal_invoice (invoice_no, selling_date, customer_id, user_id, invoice_status, receipt_status, receipt_term, total_amount, net_amount_inc_vat, net_amount_exc_vat) VALUES" +
+                " ('INV4', '2024-03-07 11:00', 'C1', 'admin', 'S', 'Y', '1', -10, -10, -10);" +
+                "INSERT INTO sal_invoice_detail (invoice_no, seq_no, item_code, lot_no, owner_id, loc_id, unit_id, qty, lot_unit_cost, cost, gross_unit_price, gross_amount, net_amount_inc_vat, net_unit_price_inc_vat, net_amount_exc_vat, net_unit_price_exc_vat) VALUES" +
+                " ('INV4', 1, 'A001', 'LA1', @owner, 'L1', 'TAB', -2, 2.5, -5, 5, -10, -10, 5, -10, 5);",
+                new NpgsqlParameter("owner", APP_Config.ShopOwnerCode));
+            DateTime day = new DateTime(2024, 3, 7);
+
+            var view = Open<RUI_DateRange>("REPORT-SAL-DET-REJECT", s => SetDates(s, day, day));
+
+            Assert.Equal("INV4", Rows(view, "PharmaSys_VT_Invoice").Rows.Cast<DataRow>().Single()["invoice_no"]);
+            Assert.Equal(-10m, Convert.ToDecimal(Rows(view, "PharmaSys_VT_InvoiceDetail").Rows.Cast<DataRow>().Single()["net_amount_inc_vat"]));
+            view.Close();
+        }
+
         // Purchases: the purchase orders of the range with their rows.
         [Fact]
         public void PurchaseDetailByOrder_ListsTheOrdersOfTheRange()
