@@ -74,11 +74,11 @@ namespace BradeLix
       // in the app's fixed culture. A candidate of 15/04 becomes 01/04 00:00:00.
       DateTime CandidateFirstDateOfMonth =
         DateTime.Parse("01/" + CandidateDate.ToString("MM/yyyy", APP_Config.ChristianCultureInfo) + " 00:00:00", APP_Config.ChristianCultureInfo, System.Globalization.DateTimeStyles.AssumeLocal);
-      // One second before the 1st, so the default cutoff is the last moment of the previous month.
-      // Parsing 01/04 gives 31/03 23:59:59.
+      // One second before the 1st, so the default cutoff is the last moment of the previous month,
+      // but not before the oldest record (the picker's MinDate). Parsing 01/04 gives 31/03 23:59:59.
       DateTime CandidateLastDateOfPreMonth = CandidateFirstDateOfMonth.AddSeconds(-1);
 
-      dtpMaxRemovedDate.Value = CandidateLastDateOfPreMonth;
+      dtpMaxRemovedDate.Value = CandidateLastDateOfPreMonth < MinDate ? MinDate : CandidateLastDateOfPreMonth;
 
       btStartRemove.Focus();
     }

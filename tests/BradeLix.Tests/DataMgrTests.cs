@@ -174,6 +174,23 @@ namespace BradeLix.Tests
             Assert.Contains(boxes, b => b.EndsWith("|โปรแกรมจะปิดตัวลง กรุณาเปิดโปรแกรมใหม่อีกครั้ง !"));
         }
 
+        // Every sale, order and stock move younger than three months: the reduce window opens with
+        // the oldest of them as its cut-off.
+        [Fact]
+        public void ReduceOnYoungDataOpensOnTheOldestRecord()
+        {
+            DateTime oldest = DateTime.Today.AddDays(-9).AddHours(11);
+            string At(int days) => oldest.AddDays(days).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+            Sql("INSERT INTO sal_invoice (invoice_no, selling_date, invoice_status) VALUES ('IV1', '" + At(4) + "', 'S');" +
+                "INSERT INTO pur_order (po_no, order_date, order_status) VALUES ('PO1', '" + At(0) + "', 'C');" +
+                "INSERT INTO inv_history (t_datetime) VALUES ('" + At(2) + "')");
+            DateTime cutOff = default(DateTime);
+            Drive(screen => Click(screen, "BCK_btReduceDB"), (caption, text) => DialogResult.No,
+                ("form_ReduceDB", "btClose", f => { cutOff = ((DateTimePicker)f.Controls.Find("dtpMaxRemovedDate", true)[0]).Value; return true; }));
+
+            Assert.Equal(oldest, cutOff);
+        }
+
         private const string ItemsSnapshot =
             "SELECT item_code, trade_name, item_type, generic_name_id, reg_group_no, reg_no, pur_unit_id, sal_unit_id FROM inv_item ORDER BY 1;" +
             "SELECT item_code, unit_id, barcode, lot_size, reorder_point FROM inv_item_unit_data ORDER BY 1, 2;" +
