@@ -761,6 +761,8 @@ namespace BradeLix
         {
             if (GRT_SwitchOn_dgvItemList_RowEnter == true)
             {
+                // RowEnter comes before the selection moves, and the fields are filled from the selected row.
+                GRT_dgvItemList.Rows[e.RowIndex].Selected = true;
                 GRT_dgvItemList_row_selected();
             }
         }

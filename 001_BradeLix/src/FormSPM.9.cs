@@ -589,6 +589,8 @@ namespace BradeLix
         }
         private void RJC_dgvStockList_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
+            // RowEnter comes before the selection moves, and the panel is filled from the selected row.
+            RJC_dgvStockList.Rows[e.RowIndex].Selected = true;
             RJC_do_dgvStockList_Selected();
         }
 

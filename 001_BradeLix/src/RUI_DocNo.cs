@@ -441,12 +441,13 @@ namespace BradeLix
 
 
         /// <summary>
-        /// RowEnter fires while the grid is being filled and before the selection moves, so this
-        /// value may lag behind. The loaders set docNumber again after filling the grid.
+        /// RowEnter fires before the selection moves, so the number is read from the entered row.
+        /// While the grid is being filled that row is still empty; the loaders set docNumber again
+        /// after filling the grid.
         /// </summary>
         private void dgvDocNoList_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
-            docNumber = get_selected_doc_no();
+            docNumber = Convert.ToString(dgvDocNoList["docNo", e.RowIndex].Value);
             test_show_report_button();
         }
 
