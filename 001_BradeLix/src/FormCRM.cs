@@ -380,10 +380,13 @@ namespace BradeLix
         /// ----------------------------------------------------
         void frmChangeCustomerType_CustomerTypeChangeCompleted(CustomerTypeChangeCompletedArgs e)
         {
-            // The grid cell is updated in place instead of reloading the grid. This keeps the
-            // current row selected with its new key.
-            this.CTP_dgvCustomerTypeList.CurrentRow.Cells["customerType"].Value = e.NewCustomerType;
+            // The grid cell of the selected row, the one the dialog was opened for, is updated in
+            // place instead of reloading the grid. This keeps the row selected with its new key.
+            this.CTP_dgvCustomerTypeList.SelectedRows[0].Cells["customerType"].Value = e.NewCustomerType;
             this.CTP_tbxCustomerType.Text = e.NewCustomerType;
+            // The other tabs list customer types too, so they are refreshed as after a save.
+            CUS_set_lbxCustomerType();
+            RCP_reload_dgvCustomertypelist();
         }
 
 
@@ -710,9 +713,9 @@ namespace BradeLix
         /// ----------------------------------------------------
         void frmChangeCustomerId_CustomerIdChangeComplete(CustomerIdChangeCompletedArgs e)
         {
-            // The current grid cell is patched to the new id and the id box is set to match.
-            // TextChanged then reloads the record under its new id.
-            this.CUS_dgvCustomerList.CurrentRow.Cells["customerId"].Value = e.NewCustomerId;
+            // The selected row's cell (the dialog's customer) is patched to the new id and the id box
+            // is set to match. TextChanged then reloads the record under its new id.
+            this.CUS_dgvCustomerList.SelectedRows[0].Cells["customerId"].Value = e.NewCustomerId;
             this.CUS_tbxCustomerId.Text = e.NewCustomerId;
         }
 

@@ -410,7 +410,7 @@ namespace BradeLix
 
         /// <summary>
         /// Runs when the change-id dialog reports success. It relies on the location grid still
-        /// having the row selected that was current when the dialog opened; with no selected row,
+        /// having the row selected that the dialog was opened for; with no selected row,
         /// SelectedRows[0] throws.
         /// </summary>
         private void frmChangeLocId_LocationIdChangeComplete(LocationIdChangeCompletedArgs e)
@@ -428,7 +428,7 @@ namespace BradeLix
             this.LOC_SwitchOn_tbxLocId_TextChanged = true;
             // Only a location flagged as a sale location also has a row in LOC_dgvSaleLoc. A row
             // index of -1 means no row holds the old id, and that grid is then left unchanged.
-            bool isSaleLoc = UTIL_Data.ToBoolean(this.LOC_dgvLocationList.CurrentRow.Cells["isSaleLoc"].Value);
+            bool isSaleLoc = UTIL_Data.ToBoolean(this.LOC_dgvLocationList.SelectedRows[0].Cells["isSaleLoc"].Value);
             if (isSaleLoc)
             {
                 int rowIndex = UTIL_DataGridViewHelper.GetRowIndex(ref this.LOC_dgvSaleLoc, "locId", oldLocId);

@@ -681,9 +681,9 @@ namespace BradeLix
         }
         private void frmChangeVendorId_VendorIdChangeComplete(VendorIdChangeCompletedArgs e)
         {
-            // The grid cell is updated before the id box. Setting the box runs the TextChanged
-            // lookup, which then finds the record under its new id.
-            this.VND_dgvVendorList.CurrentRow.Cells["vendorId"].Value = e.NewVendorId;
+            // The selected row's cell (the dialog's vendor) is updated before the id box. Setting the
+            // box runs the TextChanged lookup, which then finds the record under its new id.
+            this.VND_dgvVendorList.SelectedRows[0].Cells["vendorId"].Value = e.NewVendorId;
             this.VND_tbxVendorId.Text = e.NewVendorId;
         }
         /// <summary>
