@@ -89,7 +89,8 @@ namespace BradeLix.Tests
         }
 
         // A customer type's code changed through its dialog is changed in the prices and the
-        // customers that use it too.
+        // customers that use it too; the type list and the customers tab show the new code on the
+        // type typed into the code box, though the list's current row is another type.
         [Fact]
         public void CustomerTypeChangeId_MovesItsPricesAndCustomers()
         {
@@ -97,7 +98,7 @@ namespace BradeLix.Tests
                 "INSERT INTO inv_item_unit_price (item_code, unit_id, customer_type, item_unit_price) VALUES ('A001', 'TAB', 'T5', 4.5);" +
                 "INSERT INTO sal_customer (customer_id, customer_type) VALUES ('K5', 'T5')");
             var crm = OpenCrm();
-            Pick(crm, "CTP_dgvCustomerTypeList", "customerType", "T5");
+            Field<TextBox>(crm, "CTP_tbxCustomerType").Text = "T5";
 
             var boxes = Answering<frmSale_ChangeCustomerType>(f =>
             {
@@ -111,6 +112,10 @@ namespace BradeLix.Tests
             Assert.Equal(4.5m, Value("SELECT item_unit_price FROM inv_item_unit_price WHERE customer_type='T6'"));
             Assert.Equal("T6", Value("SELECT customer_type FROM sal_customer WHERE customer_id='K5'"));
             Assert.Equal("T6", Field<TextBox>(crm, "CTP_tbxCustomerType").Text);
+            var codes = Field<DataGridView>(crm, "CTP_dgvCustomerTypeList").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["customerType"].Value.ToString()).ToList();
+            Assert.Contains("01", codes);
+            Assert.Contains("T6", codes);
+            Assert.Contains(Field<ListBox>(crm, "CUS_lbxCustomerType").Items.Cast<System.Data.DataRowView>(), r => r["customer_type"].ToString() == "T6");
             crm.Close();
         }
 
@@ -190,12 +195,14 @@ namespace BradeLix.Tests
         }
 
         // A customer's id changed through its dialog takes the customer's invoices, goods returns
-        // and person record with it, once the question about the history is answered Yes.
+        // and person record with it, once the question about the history is answered Yes; the
+        // list renames the customer typed into the id box, not the list's current row.
         [Fact]
         public void CustomerChangeId_MovesItsHistory()
         {
             NewCustomer("K7", true);
-            var crm = OpenCustomer("K7");
+            var crm = OpenCustomer("C1");
+            Field<TextBox>(crm, "CUS_tbxCustomerId").Text = "K7";
 
             var boxes = ChangeCustomerId(crm, "K8");
 
@@ -205,6 +212,9 @@ namespace BradeLix.Tests
             Assert.Equal("K8", Value("SELECT customer_id FROM sal_goodsreturn WHERE gr_no='GR-K7'"));
             Assert.Equal("Somsri", Value("SELECT first_name FROM sys_person WHERE person_id='K8'"));
             Assert.Equal("K8", Field<TextBox>(crm, "CUS_tbxCustomerId").Text);
+            var ids = Field<DataGridView>(crm, "CUS_dgvCustomerList").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["customerId"].Value.ToString()).ToList();
+            Assert.Contains("C1", ids);
+            Assert.Contains("K8", ids);
             crm.Close();
         }
 

@@ -145,17 +145,20 @@ INSERT INTO inv_item_unit_conv (item_code, from_unit_id, to_unit_id, factor) VAL
 
         /// <summary>
         /// Storage locations tab: L1 renamed L9 through the change-id dialog moves its stock and
-        /// history to L9, and listeners hear both ids.
+        /// history to L9, and listeners hear both ids; L1 being a sale location, the sale
+        /// locations list shows L9 too.
         /// </summary>
         [Fact]
         public void LocationIdChangeRenamesItEverywhere()
         {
+            UpgradeToolsSupport.Execute(InventoryDatabase.DbName, "UPDATE inv_location SET is_sale_loc=true, sale_loc_seq=1 WHERE loc_id='L1'");
             LocationIdChangedArgs heard = null;
             RunAdjustTab((f, adj) =>
             {
                 Adjust(adj, 0, "10", "100");
                 f.LocationIdChanged += e => heard = e;
                 ChangeLocationId(f, "L1");
+                Assert.Equal("L9", Field<DataGridView>(f, "LOC_dgvSaleLoc")["locId", 0].Value);
             }, d => AnswerChangeLocId(d, "L9"));
 
             Assert.Equal(new[] { "L1", "L9" }, new[] { heard.ChangeFromLocationId, heard.ChangeToLocationId });
@@ -257,6 +260,9 @@ INSERT INTO inv_item_level_price (item_code, unit_id, min_qty, item_level_amount
         {
             Field<TabControl>(f, "tabControl1").SelectedTab = Field<TabPage>(f, "tabPageLOC");
             Application.DoEvents();
+            // The list's current row is left on the last location (L2); the id typed is only selected.
+            DataGridView list = Field<DataGridView>(f, "LOC_dgvLocationList");
+            list.CurrentCell = list["locId", list.Rows.Count - 1];
             Field<TextBox>(f, "LOC_tbxLocId").Text = locId;
             Application.DoEvents();
             Call(f, "LOC_imbChangeId_ImageButtonMouseClick");

@@ -360,6 +360,26 @@ namespace BradeLix.Tests
             pos.Close();
         }
 
+        // A second sold row picked (under Mono its RowEnter comes before the selection moves) fills
+        // the return from that row: of rows of 3 and 1 tablets, the second offers 1.
+        [Fact]
+        public void GoodsReturn_FillsTheReturnFromTheRowPicked()
+        {
+            var pos = OpenPos();
+            Assert.Empty(AddRow(pos, "A001", "3"));
+            Assert.Empty(AddRow(pos, "A001", "1"));
+            string invoiceNo = Field<TextBox>(pos, "SAL_mccInvoiceNo").Text;
+            Assert.Empty(PayCash(pos, "20"));
+
+            StartReturn(pos, invoiceNo);
+            var items = Field<DataGridView>(pos, "GRT_dgvItemList");
+            items.CurrentCell = items["itemCode", 1];
+            items.Rows[1].Selected = true;
+
+            Assert.Equal("1", Field<TextBox>(pos, "GRT_tbx_row_returnQty").Text);
+            pos.Close();
+        }
+
         // A row discount of 10 percent on 2 tablets at 5 leaves a bill of 9.
         [Fact]
         public void RowDiscountRate_TakesThePercentOffTheRow()

@@ -156,6 +156,51 @@ INSERT INTO pur_order_detail (po_no, item_code, row_status, order_qty, order_uni
             Assert.Equal(100m, Sql.Scalar("SELECT sum(pay_amount) FROM pur_payment WHERE receipt_no=(SELECT receipt_no FROM pur_receipt)"));
         }
 
+        /// <summary>
+        /// A second stock row picked for the return note (under Mono its RowEnter comes before
+        /// the selection moves) is priced from its own lot: 20.00 without VAT, not 12.50 + 7%.
+        /// </summary>
+        [Fact]
+        public void ReturnNotePricesTheStockRowPicked()
+        {
+            Sql.Exec("INSERT INTO pur_order_detail (po_no, item_code, row_status, order_qty, order_unit_id, actual_qty, actual_unit_id," +
+                " actual_unit_price, actual_amount, actual_net_amount_exc_vat, actual_vat_rate, actual_net_amount_inc_vat)" +
+                " VALUES ('PO1', 'I1', 'O', 5, 'U1', 5, 'U1', 20, 100, 100, 0, 100)");
+            Ui.Run(f =>
+            {
+                ReceiveOrderLine(f);
+                Ui.CellClick(f, "RCP_dgvPODetail", "RCP_dgvPODetail_CellContentClick", "receipt", 1);
+                StartReturnNote(f);
+                Ui.SelectRow(f, "RJC_dgvStockList", 1);
+                Assert.Equal(new[] { "20", "-" }, new[] { Ui.Field<TextBox>(f, "RJC_tbxUnitPriceExcVat").Text, Ui.Field<TextBox>(f, "RJC_tbxVatRate").Text });
+            }, AcceptReceiveAlert);
+        }
+
+        /// <summary>
+        /// The vendor typed into the id box is the one renamed in the list, though the list's
+        /// current row is another vendor.
+        /// </summary>
+        [Fact]
+        public void VendorChangeIdRenamesTheVendorPickedInTheList()
+        {
+            Sql.Exec("INSERT INTO sys_person (person_id, person_type_id, first_name) VALUES ('V2', 'V', 'Zeta');" +
+                "INSERT INTO pur_vendor (vendor_id, company_name) VALUES ('V2', 'Zeta Co')");
+            Ui.Run(f =>
+            {
+                Ui.Select(f, "tabPageVND");
+                Ui.Type(f, "VND_tbxVendorId", "V2");
+                Ui.Call(f, "VND_imbChangeId_ImageButtonMouseClick");
+                DataGridView list = Ui.Field<DataGridView>(f, "VND_dgvVendorList");
+                Assert.Equal(new[] { "V1", "V9" }, new[] { list["vendorId", 0].Value, list["vendorId", 1].Value });
+            }, d =>
+            {
+                if (!(d is frmPurchase_ChangeVendorId)) return null;
+                d.Controls["tbxToVendorId"].Text = "V9";
+                ((Button)d.Controls["btOk"]).PerformClick();
+                return null;
+            });
+        }
+
         static void ReceiveOrderLine(FormSPM f)
         {
             Ui.Select(f, "tabPageRCP");

@@ -247,6 +247,27 @@ namespace BradeLix.Tests
             view.Close();
         }
 
+        // A printable form prints the document picked: the second of this month's purchase orders
+        // picked on the list (under Mono its RowEnter comes before the selection moves).
+        [Fact]
+        public void DocNo_PrintsTheDocumentPicked()
+        {
+            ReportDatabase.Execute("INSERT INTO pur_vendor (vendor_id, company_name) VALUES ('V2', 'Med Supply');" +
+                "INSERT INTO sys_person (person_id, person_type_id, first_name) VALUES ('V2', 'V', 'Somchai');" +
+                "INSERT INTO pur_order (po_no, vendor_id, order_date, order_status) VALUES ('PO8', 'V2', now(), 'O'), ('PO9', 'V2', now(), 'O')");
+            string picked = null;
+            var view = Open<RUI_DocNo>("FORM-PUR-ORDER", s =>
+            {
+                var list = Control<DataGridView>(s, "dgvDocNoList");
+                picked = (string)list["docNo", 1].Value;
+                list.CurrentCell = list["docNo", 1];
+                list.Rows[1].Selected = true;
+            });
+
+            Assert.Equal(picked, ((TextObject)Report(view).ReportDefinition.Sections["Section2"].ReportObjects["tojPoNo"]).Text);
+            view.Close();
+        }
+
         // A check list left with nothing ticked gives no report to show.
         [Fact]
         public void CheckList_WithNothingTickedCannotShowTheReport()
