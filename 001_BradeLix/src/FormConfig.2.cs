@@ -310,9 +310,9 @@ namespace BradeLix
             {
                 if (openFile_Logo.ShowDialog() == DialogResult.OK)
                 {
-                    // Keeps only the file name after the last backslash; the stored image uses
-                    // this name, so two files with the same name share one stored logo.
-                    string iFileName = openFile_Logo.FileName.Substring(openFile_Logo.FileName.LastIndexOf("\\") + 1);
+                    // Keeps only the file name; the stored image uses this name, so two files
+                    // with the same name share one stored logo.
+                    string iFileName = System.IO.Path.GetFileName(openFile_Logo.FileName);
                     try
                     {
                         DTO_Shop _dtoShop = new DTO_Shop();

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -130,6 +132,51 @@ INSERT INTO sys_page_auth (user_id, auth_page_id) VALUES ('clerk', 'POS-SAL'), (
             Assert.False(auth.IsPageAuthorized("clerk", "CRM-CUS"));
             Assert.True(auth.IsPageAuthorized("clerk", "POS-SAL"));
             auth.dbClose();
+        }
+
+        /// <summary>
+        /// Shop information tab: a logo loaded from a file is copied to the logo pictures under its
+        /// file name, which sys_shop keeps, and shown.
+        /// </summary>
+        [Fact]
+        public void LoadedLogoIsCopiedUnderItsFileName()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "bradelix_config_logos") + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(dir);
+            string picture = Path.Combine(Path.GetTempPath(), "bradelix_config_logo0.png");
+            using (var bitmap = new System.Drawing.Bitmap(8, 8)) bitmap.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
+            string kept = APP_Config.Directory_ImageLogo;
+            APP_Config.Directory_ImageLogo = dir;
+            bool shown = false;
+            List<string> boxes;
+            try
+            {
+                boxes = Run(f =>
+                {
+                    f.SelectTabShopInfo();
+                    Field<OpenFileDialog>(f, "openFile_Logo").FileName = picture;
+                    // Mono's file dialog: its Open button takes the file name it was given.
+                    var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (Form d in Application.OpenForms.Cast<Form>().Where(d => d.GetType().FullName.Contains("CommonDialog")).ToList())
+                            d.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+                    };
+                    timer.Start();
+                    Call(f, "SIF_btLoadLogo0_Click", null, EventArgs.Empty);
+                    timer.Stop();
+                    shown = (bool)typeof(FormConfig).GetProperty("SIF_ImageValid0", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                }, d => d.GetType().FullName.Contains("CommonDialog") ? DialogResult.None : (DialogResult?)null);
+            }
+            finally
+            {
+                APP_Config.Directory_ImageLogo = kept;
+            }
+
+            Assert.All(boxes, b => Assert.Equal("Open|", b));
+            Assert.Equal("bradelix_config_logo0.png", Scalar("SELECT logo0_filename FROM sys_shop"));
+            Assert.True(File.Exists(dir + "bradelix_config_logo0.png"));
+            Assert.True(shown);
         }
 
         /// <summary>
