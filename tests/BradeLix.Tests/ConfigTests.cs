@@ -180,6 +180,24 @@ INSERT INTO sys_page_auth (user_id, auth_page_id) VALUES ('clerk', 'POS-SAL'), (
         }
 
         /// <summary>
+        /// Devices tab: the stand-in printer chosen for the short receipt is kept with the width of
+        /// its widest paper (Letter, 8.5 inches, in its PPD).
+        /// </summary>
+        [Fact]
+        public void ShortReceiptPrinterKeepsItsWidestPaper()
+        {
+            Run(f =>
+            {
+                Field<TabControl>(f, "tabControl1").SelectedTab = Field<TabPage>(f, "tabPageDEV");
+                Application.DoEvents();
+                Field<ComboBox>(f, "DEV_cboPrinterList2").SelectedItem = UpgradeToolsSupport.PrinterName;
+            }, d => null);
+
+            Assert.Equal(UpgradeToolsSupport.PrinterName, Scalar("SELECT value FROM sys_com_setting WHERE setting_name_id=4"));
+            Assert.Equal("850", Scalar("SELECT value FROM sys_com_setting WHERE setting_name_id=78"));
+        }
+
+        /// <summary>
         /// Runs FormConfig as MainMenu starts it, as UpgradeToolsSupport.RunScreen does.
         /// </summary>
         static List<string> Run(Action<FormConfig> steps, Func<Form, DialogResult?> answer)
