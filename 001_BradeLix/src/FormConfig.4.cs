@@ -752,9 +752,9 @@ namespace BradeLix
                                 idValue = UTIL_Data.ToInt32(PRS1_dgvAddText["footerTextId", e.RowIndex].Value);
                             }
                         }
-                        // Value.ToString() is called without a null check here, unlike the id cell
-                        // above.
-                        string newv = PRS1_dgvAddText[c, e.RowIndex].Value.ToString();
+                        // The text as edited: under Mono the grid's new row reads back no Value
+                        // until its edit has ended.
+                        string newv = PRS1_dgvAddText[c, e.RowIndex].EditedFormattedValue.ToString();
                         x.SetValue(r, newv);
                         if (isNew)
                         {

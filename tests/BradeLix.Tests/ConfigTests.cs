@@ -198,6 +198,27 @@ INSERT INTO sys_page_auth (user_id, auth_page_id) VALUES ('clerk', 'POS-SAL'), (
         }
 
         /// <summary>
+        /// Receipt texts tab: a line typed into the grid's empty last row is saved as a new footer
+        /// text.
+        /// </summary>
+        [Fact]
+        public void ReceiptTextTypedInTheNewRowIsSaved()
+        {
+            Run(f =>
+            {
+                Field<TabControl>(f, "tabControl1").SelectedTab = Field<TabPage>(f, "tabPagePRS");
+                Application.DoEvents();
+                DataGridView grid = Field<DataGridView>(f, "PRS1_dgvAddText");
+                grid.CurrentCell = grid["footerTextLocal", grid.NewRowIndex];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "หายไวๆ";
+                grid.EndEdit();
+            }, d => null);
+
+            Assert.Equal("หายไวๆ", Scalar("SELECT footer_text_local FROM sal_invoice_footer ORDER BY seq_no DESC LIMIT 1"));
+        }
+
+        /// <summary>
         /// Runs FormConfig as MainMenu starts it, as UpgradeToolsSupport.RunScreen does.
         /// </summary>
         static List<string> Run(Action<FormConfig> steps, Func<Form, DialogResult?> answer)
