@@ -112,7 +112,7 @@ namespace BradeLix
         {
             if (DLS_SwitchOn_mtbMarginLeft_TextChanged)
             {
-                DLS_saveComSetting(ComSetting.DlsMarginLeft, DLS_mtbMarginLeft.Text);
+                DLS_saveComSetting(ComSetting.DlsMarginLeft, DLS_mtbMarginLeft.MaskedTextProvider.ToString(false, true));
             }
         }
 
@@ -120,7 +120,7 @@ namespace BradeLix
         {
             if (DLS_SwitchOn_mtbMarginRight_TextChanged)
             {
-                DLS_saveComSetting(ComSetting.DlsMarginRight, DLS_mtbMarginRight.Text);
+                DLS_saveComSetting(ComSetting.DlsMarginRight, DLS_mtbMarginRight.MaskedTextProvider.ToString(false, true));
             }
         }
 
@@ -128,7 +128,7 @@ namespace BradeLix
         {
             if (DLS_SwitchOn_mtbMarginTop_TextChanged)
             {
-                DLS_saveComSetting(ComSetting.DlsMarginTop, DLS_mtbMarginTop.Text);
+                DLS_saveComSetting(ComSetting.DlsMarginTop, DLS_mtbMarginTop.MaskedTextProvider.ToString(false, true));
             }
         }
 
@@ -136,7 +136,7 @@ namespace BradeLix
         {
             if (DLS_SwitchOn_mtbMarginBottom_TextChanged)
             {
-                DLS_saveComSetting(ComSetting.DlsMarginBottom, DLS_mtbMarginBottom.Text);
+                DLS_saveComSetting(ComSetting.DlsMarginBottom, DLS_mtbMarginBottom.MaskedTextProvider.ToString(false, true));
             }
         }
 

@@ -219,6 +219,29 @@ INSERT INTO sys_page_auth (user_id, auth_page_id) VALUES ('clerk', 'POS-SAL'), (
         }
 
         /// <summary>
+        /// Drug label tab: a margin typed into its masked box is kept as typed, a number the label
+        /// printing reads.
+        /// </summary>
+        [Fact]
+        public void TypedLabelMarginIsKeptAsANumber()
+        {
+            Run(f =>
+            {
+                Field<TabControl>(f, "tabControl1").SelectedTab = Field<TabPage>(f, "tabPageDLS");
+                Application.DoEvents();
+                MaskedTextBox margin = Field<MaskedTextBox>(f, "DLS_mtbMarginLeft");
+                margin.Focus();
+                margin.Text = "";
+                Call(margin, "OnKeyPress", new KeyPressEventArgs('6'));
+            }, d => null);
+
+            var setting = new DTO_Sys_ComSetting { Connection = new NpgsqlConnection(UTIL_Database.GetDataConnectionString()) };
+            setting.dbOpen();
+            Assert.Equal(6, setting.GetComSettingInteger(APP_Config.ClientId, ComSetting.DlsMarginLeft));
+            setting.dbClose();
+        }
+
+        /// <summary>
         /// Runs FormConfig as MainMenu starts it, as UpgradeToolsSupport.RunScreen does.
         /// </summary>
         static List<string> Run(Action<FormConfig> steps, Func<Form, DialogResult?> answer)
