@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -130,6 +132,113 @@ INSERT INTO sys_page_auth (user_id, auth_page_id) VALUES ('clerk', 'POS-SAL'), (
             Assert.False(auth.IsPageAuthorized("clerk", "CRM-CUS"));
             Assert.True(auth.IsPageAuthorized("clerk", "POS-SAL"));
             auth.dbClose();
+        }
+
+        /// <summary>
+        /// Shop information tab: a logo loaded from a file is copied to the logo pictures under its
+        /// file name, which sys_shop keeps, and shown.
+        /// </summary>
+        [Fact]
+        public void LoadedLogoIsCopiedUnderItsFileName()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "bradelix_config_logos") + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(dir);
+            string picture = Path.Combine(Path.GetTempPath(), "bradelix_config_logo0.png");
+            using (var bitmap = new System.Drawing.Bitmap(8, 8)) bitmap.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
+            string kept = APP_Config.Directory_ImageLogo;
+            APP_Config.Directory_ImageLogo = dir;
+            bool shown = false;
+            List<string> boxes;
+            try
+            {
+                boxes = Run(f =>
+                {
+                    f.SelectTabShopInfo();
+                    Field<OpenFileDialog>(f, "openFile_Logo").FileName = picture;
+                    // Mono's file dialog: its Open button takes the file name it was given.
+                    var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (Form d in Application.OpenForms.Cast<Form>().Where(d => d.GetType().FullName.Contains("CommonDialog")).ToList())
+                            d.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+                    };
+                    timer.Start();
+                    Call(f, "SIF_btLoadLogo0_Click", null, EventArgs.Empty);
+                    timer.Stop();
+                    shown = (bool)typeof(FormConfig).GetProperty("SIF_ImageValid0", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                }, d => d.GetType().FullName.Contains("CommonDialog") ? DialogResult.None : (DialogResult?)null);
+            }
+            finally
+            {
+                APP_Config.Directory_ImageLogo = kept;
+            }
+
+            Assert.All(boxes, b => Assert.Equal("Open|", b));
+            Assert.Equal("bradelix_config_logo0.png", Scalar("SELECT logo0_filename FROM sys_shop"));
+            Assert.True(File.Exists(dir + "bradelix_config_logo0.png"));
+            Assert.True(shown);
+        }
+
+        /// <summary>
+        /// Devices tab: the stand-in printer chosen for the short receipt is kept with the width of
+        /// its widest paper (Letter, 8.5 inches, in its PPD).
+        /// </summary>
+        [Fact]
+        public void ShortReceiptPrinterKeepsItsWidestPaper()
+        {
+            Run(f =>
+            {
+                Field<TabControl>(f, "tabControl1").SelectedTab = Field<TabPage>(f, "tabPageDEV");
+                Application.DoEvents();
+                Field<ComboBox>(f, "DEV_cboPrinterList2").SelectedItem = UpgradeToolsSupport.PrinterName;
+            }, d => null);
+
+            Assert.Equal(UpgradeToolsSupport.PrinterName, Scalar("SELECT value FROM sys_com_setting WHERE setting_name_id=4"));
+            Assert.Equal("850", Scalar("SELECT value FROM sys_com_setting WHERE setting_name_id=78"));
+        }
+
+        /// <summary>
+        /// Receipt texts tab: a line typed into the grid's empty last row is saved as a new footer
+        /// text.
+        /// </summary>
+        [Fact]
+        public void ReceiptTextTypedInTheNewRowIsSaved()
+        {
+            Run(f =>
+            {
+                Field<TabControl>(f, "tabControl1").SelectedTab = Field<TabPage>(f, "tabPagePRS");
+                Application.DoEvents();
+                DataGridView grid = Field<DataGridView>(f, "PRS1_dgvAddText");
+                grid.CurrentCell = grid["footerTextLocal", grid.NewRowIndex];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "หายไวๆ";
+                grid.EndEdit();
+            }, d => null);
+
+            Assert.Equal("หายไวๆ", Scalar("SELECT footer_text_local FROM sal_invoice_footer ORDER BY seq_no DESC LIMIT 1"));
+        }
+
+        /// <summary>
+        /// Drug label tab: a margin typed into its masked box is kept as typed, a number the label
+        /// printing reads.
+        /// </summary>
+        [Fact]
+        public void TypedLabelMarginIsKeptAsANumber()
+        {
+            Run(f =>
+            {
+                Field<TabControl>(f, "tabControl1").SelectedTab = Field<TabPage>(f, "tabPageDLS");
+                Application.DoEvents();
+                MaskedTextBox margin = Field<MaskedTextBox>(f, "DLS_mtbMarginLeft");
+                margin.Focus();
+                margin.Text = "";
+                Call(margin, "OnKeyPress", new KeyPressEventArgs('6'));
+            }, d => null);
+
+            var setting = new DTO_Sys_ComSetting { Connection = new NpgsqlConnection(UTIL_Database.GetDataConnectionString()) };
+            setting.dbOpen();
+            Assert.Equal(6, setting.GetComSettingInteger(APP_Config.ClientId, ComSetting.DlsMarginLeft));
+            setting.dbClose();
         }
 
         /// <summary>
