@@ -2,12 +2,13 @@
 # Makes this machine's PostgreSQL what the program expects (run as root, Debian):
 # the postgres superuser password, the database bradelix made from schema.sql and seed.sql,
 # the original backup (dbsetup/bradelix_original.backup) the program restores when it
-# finds no database, and the picture folders the program copies into (images/logo, products,
-# customers, users under its working directory 001_BradeLix, APP_Config.Directory_Image*).
+# finds no database, the picture folders the program copies into (images/logo, products,
+# customers, users under its working directory 001_BradeLix, APP_Config.Directory_Image*) and
+# the default backup folder there (backup, SYSCNF).
 # The password is APP_Config.PgSuperPassword as the sources write it
 # (001's APP_Config, else 003's), or $BRADELIX_PG_PASSWORD when set.
 #   setup.sh                 all of it
-#   setup.sh --backup-only   password, backup file and picture folders, no database bradelix
+#   setup.sh --backup-only   password, backup file and folders, no database bradelix
 set -e
 
 DIR=$(cd "$(dirname "$0")" && pwd)
@@ -33,7 +34,7 @@ mkdir -p "$REG"
 printf '<values>\n<value name="Base Directory"\ntype="string">%s/</value>\n</values>\n' \
     "$(cd "$DIR/../../stubs" && pwd)" > "$REG/values.xml"
 
-mkdir -p "$DIR/../images/logo" "$DIR/../images/products" "$DIR/../images/customers" "$DIR/../images/users"
+mkdir -p "$DIR/../images/logo" "$DIR/../images/products" "$DIR/../images/customers" "$DIR/../images/users" "$DIR/../backup"
 
 if ! pg_lsclusters -h | grep -q "^$PG_VERSION  *main "; then
     pg_createcluster "$PG_VERSION" main
