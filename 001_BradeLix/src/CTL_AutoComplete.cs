@@ -1312,10 +1312,15 @@ namespace BradeLix
 
         private void textBox_Leave(object sender, EventArgs e)
         {
-            if (!gridView.Focused)
+            // Mono raises Leave before the control taking the focus has it, so the grid is
+            // looked at once the focus has moved.
+            textBox.BeginInvoke(new MethodInvoker(delegate
             {
-                if (this.Visible) this.Visible = false;
-            }
+                if (!gridView.Focused)
+                {
+                    if (this.Visible) this.Visible = false;
+                }
+            }));
         }
         #endregion CONTROL EVENT
 
@@ -1347,6 +1352,8 @@ namespace BradeLix
 
         private void gridView_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            // Mono raises CellClick before it selects the row clicked.
+            if (e.RowIndex >= 0) gridView.Rows[e.RowIndex].Selected = true;
             this.item_selected();
             if (focusTextBoxAfterSelection) textBox.Focus();
         }

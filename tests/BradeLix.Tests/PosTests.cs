@@ -424,6 +424,27 @@ namespace BradeLix.Tests
             pos.Close();
         }
 
+        // A row of the item list pressed as a real click is (WM_LBUTTONDOWN, 0x201) picks that
+        // item: Mono leaves the box before the list has the focus and reports the click before it
+        // selects the row.
+        [Fact]
+        public void ItemList_ClickedRowPicksTheItem()
+        {
+            var pos = OpenPos();
+            var box = Field<TextBox>(pos, "SAL_atcItemCode");
+            var list = Field<CTL_AutoComplete>(pos, "SAL_atc_listItemCode");
+            box.Focus();
+            box.Text = "A0";
+            list.IsShowList = true;
+            var cell = list.GridView.GetCellDisplayRectangle(1, 0, false);
+            var press = Message.Create(list.GridView.Handle, 0x201, (IntPtr)1, (IntPtr)(((cell.Y + 5) << 16) | (cell.X + 5)));
+            typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list.GridView, new object[] { press });
+            Application.DoEvents();
+
+            Assert.Equal("Aspirin", Field<TextBox>(pos, "SAL_atcTradeName").Text);
+            pos.Close();
+        }
+
         // An item code that does not exist leaves the add-row button off, and its shortcut key
         // (F8) then creates no bill.
         [Fact]
