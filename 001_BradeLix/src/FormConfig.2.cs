@@ -256,7 +256,7 @@ namespace BradeLix
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Only the shop information tab moves focus to the shop name box.
-            switch (tabControl1.SelectedTab.Name)
+            switch (tabControl1.SelectedTab?.Name)
             {
                 case "tabPageSIF":
                     SIF_tbxShopName.Focus();

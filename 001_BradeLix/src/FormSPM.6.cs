@@ -62,7 +62,7 @@ using Microsoft.Win32;
         /// The receive-time timer runs only while the receive tab is shown.
         /// </summary>
         public void RCP_ReceiveTimeEnable() {
-            if (tabControl1.SelectedTab.Name == "tabPageRCP")
+            if (tabControl1.SelectedTab?.Name == "tabPageRCP")
                 RCP_timerReceiveTime.Enabled = true;
         }
 

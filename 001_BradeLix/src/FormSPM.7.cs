@@ -228,7 +228,7 @@ namespace BradeLix
             // The receive-time timer is stopped on every tab change and restarted only when the
             // RCP tab is selected, so it never ticks while another tab is showing.
             this.RCP_timerReceiveTime.Enabled = false;
-            switch (this.tabControl1.SelectedTab.Name)
+            switch (this.tabControl1.SelectedTab?.Name)
             {
                 case "tabPageORD":
                     this.timerGuideToPurOrder.Enabled = true;
@@ -374,7 +374,7 @@ namespace BradeLix
         }
         public string GetSelectedTabName()
         {
-            return this.tabControl1.SelectedTab.Name;
+            return this.tabControl1.SelectedTab?.Name;
         }
         /// <summary>
         /// Selection happens only if the page is currently in the tab control, because hidden pages

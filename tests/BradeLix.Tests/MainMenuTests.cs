@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -70,6 +71,67 @@ namespace BradeLix.Tests
             Assert.Null(error);
             Assert.Equal(string.Empty, errorBoxes);
             Assert.Equal("frmPOS frmCRM frmItem frmSPM frmIM frmReport frmConfig frmDataMgr frmHelp ", opened);
+        }
+
+        private static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        // A user given sale, customers, items, one purchasing and one inventory page and help signs
+        // in, opens purchasing from the menu and from a screen's menu bar, switches to admin and
+        // back: no error, and each screen holds the pages of the user signed in.
+        [Fact]
+        public void UserWithFewerPagesSeesOnlyThoseAndSwitchingUsersSwapsThePages()
+        {
+            UpgradeToolsSupport.Execute(DataClassDatabase.DbName,
+                "INSERT INTO sys_user (user_id, password, first_name) VALUES ('clerk', 'clerk', 'Clerk');" +
+                "INSERT INTO sys_page_auth (user_id, auth_page_id) SELECT 'clerk', unnest(ARRAY['POS-SAL', 'CRM-CUS', 'ITEM-MED', 'SPM-RJC', 'IM-PSM', 'HELP-HLP'])");
+            string[] screens = { "frmPOS", "frmCRM", "frmItem", "frmSPM", "frmIM", "frmReport", "frmConfig", "frmDataMgr" };
+            var seen = new List<string>();
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) { f.DialogResult = DialogResult.Cancel; f.Close(); }
+                };
+                timer.Start();
+                try
+                {
+                    APP_Config.UserId = "clerk";
+                    var main = new MainMenu();
+                    Call(main, "AutoRepair_TestAndBuild_ComSetting");
+                    Call(main, "ui_signin_LoginValid");
+                    Func<string> pages = () => string.Join(" | ", screens.Select(name =>
+                        string.Join(" ", ((TabControl)((Form)Field(main, name)).Controls.Find("tabControl1", true)[0]).TabPages.Cast<TabPage>().Select(p => p.Name))));
+                    seen.Add(pages());
+                    Call(main, "pbxSPM_Click", main, EventArgs.Empty); // the menu's purchasing button
+                    Call(main, "ShowMenuItem", MenuItems.POS, MenuItems.SPM); // from the sale screen's menu bar
+                    APP_Config.UserId = "admin"; // as the switch-user window, once the password is right
+                    main.SwitchUser();
+                    seen.Add(pages());
+                    APP_Config.UserId = "clerk";
+                    main.SwitchUser();
+                    seen.Add(pages());
+                    main.Dispose();
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+                timer.Dispose();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            APP_Config.UserId = "admin";
+
+            Assert.True(error == null, "" + error);
+            string clerk = "tabPagePOS | tabPageCUS | tabPageMED | tabPageRJC | tabPagePSM |  |  | ";
+            Assert.Equal(new[] { clerk, seen[1], clerk }, seen);
+            Assert.Equal(new[] { 5, 3, 7, 6, 7, 5, 8, 3 }, seen[1].Split('|').Select(p => p.Trim().Split(' ').Length)); // admin: every page
         }
     }
 }
