@@ -330,6 +330,8 @@ namespace BradeLix
                                             form_backupProcess.RestoreCloseCompleted += new RestoreCloseCompletedHandler(form_backupProcess_RestoreCloseCompleted);
                                             form_backupProcess.ConnectionError += new ConnectionErrorHandler(form_backupProcess_ConnectionError);
                                             form_backupProcess.ShowDialog();
+                                            // Advanced with cancellation : don't forget !
+                                            form_backupProcess.Dispose();
                                         }
                                         else  // ไม่สร้างฐานข้อมูลใหม่ แปลว่าทำการติดตั้งโปรแกรมเพื่อใช้ข้อมูลเดิม
                                         {
@@ -478,8 +480,9 @@ namespace BradeLix
         /// </summary>
         private void form_backupProcess_RestoreCloseCompleted()
         {
-            // Advanced with cancellation : don't forget !
-            form_backupProcess.Dispose();
+            // The restore window is disposed once its ShowDialog has returned (MainMenu_Load), not
+            // here: this runs from its Close while that ShowDialog still runs, and disposing it
+            // here made the sign-in below return at once.
 
             // Perform next action ...
             start_program();

@@ -11,8 +11,7 @@ using Xunit;
 namespace BradeLix.Tests
 {
     // The data manager (FormDataMgr) as MainMenu opens it, on a database made from dbsetup. The
-    // PostgreSQL tools are found as on Windows: the installation's "Base Directory" in the
-    // registry, whose bin is stubs/bin.
+    // PostgreSQL tools are found as on Windows (UpgradeToolsSupport.FindPostgreSQLInStubs).
     [Collection("bradelix database")]
     public class DataMgrTests : IClassFixture<DataClassDatabase>, IDisposable
     {
@@ -20,10 +19,7 @@ namespace BradeLix.Tests
 
         public DataMgrTests()
         {
-            string repo = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(repo, "stubs", "bin"))) repo = Path.GetDirectoryName(repo);
-            using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"Software\PostgreSQL\Installations\postgresql-x64-15"))
-                key.SetValue("Base Directory", Path.Combine(repo, "stubs") + "/");
+            UpgradeToolsSupport.FindPostgreSQLInStubs();
             Directory.CreateDirectory(folder);
             var config = DataClassDatabase.Open<DTO_Sys_Config>();
             config.SetSystemConfig(DTO_Sys_Config.sysConfigId_backupDirectory, UTIL_Database.DirectoryStringEncode(folder));

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -76,6 +77,68 @@ namespace BradeLix.Tests
         private static object Field(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        // First start without a database, "create it?" answered Yes: the restore window makes it
+        // from dbsetup's original backup and its Close goes on to the sign-in.
+        [Fact]
+        public void FirstStartMakesTheDatabaseAndGoesOnToTheSignIn()
+        {
+            const string db = "bradelix_first_start_tests";
+            UpgradeToolsSupport.DropDatabase(db);
+            UpgradeToolsSupport.FindPostgreSQLInStubs();
+            string cwd = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(Path.GetDirectoryName(UpgradeToolsSupport.DbsetupDirectory)); // the program runs in 001_BradeLix
+            APP_Config.bradeLix_dbName = db;
+            APP_Config.UserId = string.Empty; // nobody signed in yet, as at start
+            string signIn = null;
+            var thread = new Thread(() =>
+            {
+                var main = new MainMenu();
+                var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToArray())
+                        if (f is UI_LogIn && signIn == null && f.Controls.Find("lbUserId0", true).Length > 0) // once Shown has listed the users
+                        {
+                            signIn = f.Controls.Find("lbUserId0", true)[0].Text;
+                            f.Close();
+                        }
+                        else if (f is form_BackupProcess && f.Controls.Find("btClose", true)[0].Enabled && f.Tag == null)
+                        {
+                            f.Tag = "closed";
+                            f.BeginInvoke((Action)(() => ((Button)f.Controls.Find("btClose", true)[0]).PerformClick()));
+                        }
+                };
+                timer.Start();
+                // as MainMenu_Load sets the restore window up
+                var process = (form_BackupProcess)Field(main, "form_backupProcess");
+                process.DbAction = DatabaseAction.Restore;
+                process.DoBackupFirst = false;
+                process.CreateNewDatabase = true;
+                process.BackupDirectory = Directory.GetCurrentDirectory() + @"\dbsetup";
+                process.BackupFileName = APP_Config.OriginalDatabaseBackupFileName;
+                process.RestoreCloseCompleted += (RestoreCloseCompletedHandler)Delegate.CreateDelegate(typeof(RestoreCloseCompletedHandler), main, "form_backupProcess_RestoreCloseCompleted");
+                process.ShowDialog();
+                timer.Dispose();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true; // it stays in the restore window's ShowDialog when that does not return
+            try
+            {
+                thread.Start();
+                Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the restore window did not return");
+                Assert.Equal("admin", signIn);
+                Assert.Equal(APP_Config.ProductVersion, UpgradeToolsSupport.Scalar(db, "SELECT cnf_value FROM sys_config WHERE cnf_id='ProductVersion'"));
+            }
+            finally
+            {
+                APP_Config.bradeLix_dbName = DataClassDatabase.DbName;
+                APP_Config.UserId = "admin";
+                Directory.SetCurrentDirectory(cwd);
+                Npgsql.NpgsqlConnection.ClearAllPools();
+                UpgradeToolsSupport.DropDatabase(db);
+            }
         }
 
         // A user given sale, customers, items, one purchasing and one inventory page and help signs

@@ -104,6 +104,16 @@ namespace BradeLix.Tests
         }
 
         /// <summary>
+        /// The PostgreSQL tools are found as on Windows: the installation's "Base Directory" in the
+        /// registry, whose bin is stubs/bin.
+        /// </summary>
+        internal static void FindPostgreSQLInStubs()
+        {
+            using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"Software\PostgreSQL\Installations\postgresql-x64-15"))
+                key.SetValue("Base Directory", Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(DbsetupDirectory)), "stubs") + "/");
+        }
+
+        /// <summary>
         /// Renames a database of that name out of the way; Restore puts it back.
         /// </summary>
         internal static string MoveAside(string name)
