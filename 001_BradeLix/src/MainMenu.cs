@@ -922,7 +922,10 @@ sqlseq[s] = "SELECT setval('sys_product_label_itemgroup_list_itemgroup_list_id_s
                 // leaving.
                 if (APP_Config.Edition == ApplicationEdition.Standard)
                     UTIL_iService.UpdateOnlineStatus(false);
-                Application.Exit();
+                // Application.Exit inside the sign-in's ShowDialog (start_program) would end only
+                // that dialog's loop under Mono: the sign-in closes and start_program ends the
+                // program. After a logout the sign-in is not modal, and the program ends here.
+                if (ui_login.Modal) ui_login.Close(); else Application.Exit();
             }
         }
 
@@ -2567,6 +2570,9 @@ sqlseq[s] = "SELECT setval('sys_product_label_itemgroup_list_itemgroup_list_id_s
             // Modal: this call returns only when the login dialog closes. Successful sign-in
             // continues in ui_signin_LoginValid.
             ui_login.ShowDialog();
+            // Closed by the third wrong password (ui_signin_LoginInvalid): the exit runs once Load
+            // is over, in the program's own message loop.
+            if (verifyCounter >= 3) BeginInvoke(new MethodInvoker(Application.Exit));
 
         }
 
@@ -4004,7 +4010,9 @@ sqlseq[s] = "SELECT setval('sys_product_label_itemgroup_list_itemgroup_list_id_s
         {
             imageServer.CloseImageServer();
             UTIL_iService.UpdateOnlineStatus(false);
-            Application.Exit();
+            // Renew raises this from the backup window's Close, inside its ShowDialog: the exit
+            // waits until that window has returned.
+            BeginInvoke(new MethodInvoker(Application.Exit));
         }
 
         private void frmDataMgr_ApplicationClose(ApplicationCloseArgs e)

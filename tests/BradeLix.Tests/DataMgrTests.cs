@@ -170,6 +170,42 @@ namespace BradeLix.Tests
             Assert.Contains(boxes, b => b.EndsWith("|โปรแกรมจะปิดตัวลง กรุณาเปิดโปรแกรมใหม่อีกครั้ง !"));
         }
 
+        // Renew (a backup first, then the original database back) ends the program once its
+        // "program will close" box is answered.
+        [Fact]
+        public void RenewEndsTheProgram()
+        {
+            string cwd = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(Path.GetDirectoryName(UpgradeToolsSupport.DbsetupDirectory)); // the program runs in 001_BradeLix
+            var answered = new HashSet<Form>();
+            try
+            {
+                Assert.True(MainMenuTests.RunProgram(main =>
+                {
+                    Invoke(main, "AutoRepair_TestAndBuild_ComSetting");
+                    Invoke(main, "ui_signin_LoginValid");
+                    var screen = typeof(MainMenu).GetField("frmDataMgr", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
+                    main.BeginInvoke((Action)(() => Invoke(screen, "BCK_btRenew_Click", screen, EventArgs.Empty)));
+                }, f =>
+                {
+                    if (f is form_BackupProcess)
+                    {
+                        if (ProcessDone(f) && f.Controls.Find("btClose", true)[0].Enabled && answered.Add(f))
+                            f.BeginInvoke((Action)(() => Click(f, "btClose")));
+                    }
+                    else if (answered.Add(f))
+                    {
+                        var buttons = f.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f);
+                        f.BeginInvoke((Action)(() => { f.DialogResult = MessageBoxButtons.YesNo.Equals(buttons) ? DialogResult.Yes : DialogResult.OK; f.Close(); }));
+                    }
+                }), "the program did not end");
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+            }
+        }
+
         private const string ItemsSnapshot =
             "SELECT item_code, trade_name, item_type, generic_name_id, reg_group_no, reg_no, pur_unit_id, sal_unit_id FROM inv_item ORDER BY 1;" +
             "SELECT item_code, unit_id, barcode, lot_size, reorder_point FROM inv_item_unit_data ORDER BY 1, 2;" +

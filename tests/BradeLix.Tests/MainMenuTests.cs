@@ -79,6 +79,58 @@ namespace BradeLix.Tests
             return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
+        /// <summary>
+        /// Runs the program as Program.Main does (Application.Run), Load going on with load, as
+        /// MainMenu_Load does past its licence check; a timer hands each modal window to answer (which
+        /// acts after the tick, as the try tool's commands do, so that a window it opens leaves the
+        /// timer free).
+        /// True when Application.Run has returned, which ends the process.
+        /// </summary>
+        internal static bool RunProgram(Action<MainMenu> load, Action<Form> answer)
+        {
+            bool ended = false;
+            var thread = new Thread(() =>
+            {
+                var main = new MainMenu();
+                main.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, "MainMenu_Load");
+                main.Load += (s, e) => { main.Hide(); load(main); };
+                var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToArray()) answer(f); };
+                timer.Start();
+                Application.Run(main);
+                ended = true;
+                timer.Dispose();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true; // it stays in Application.Run when the program does not end
+            thread.Start();
+            return thread.Join(TimeSpan.FromMinutes(2)) && ended;
+        }
+
+        // The third wrong password ends the program.
+        [Fact]
+        public void ThirdWrongPasswordEndsTheProgram()
+        {
+            bool typing = false;
+            APP_Config.UserId = string.Empty; // nobody signed in yet, as at start: the sign-in lists admin first
+            bool ended = RunProgram(main => Call(main, "start_program"), f =>
+            {
+                if (f is UI_LogIn && !typing && f.Controls.Find("tbxPassword0", true).Length > 0) // once Shown has listed the users
+                {
+                    typing = true;
+                    f.BeginInvoke((Action)(() =>
+                    {
+                        f.Controls.Find("tbxPassword0", true)[0].Text = "nimda";
+                        Call(f, "Verify", 0); // as Enter in the password box
+                        typing = false;
+                    }));
+                }
+                else if (!(f is UI_LogIn)) f.BeginInvoke((Action)(() => { f.DialogResult = DialogResult.OK; f.Close(); }));
+            });
+            APP_Config.UserId = "admin";
+            Assert.True(ended, "the program did not end");
+        }
+
         // First start without a database, "create it?" answered Yes: the restore window makes it
         // from dbsetup's original backup and its Close goes on to the sign-in.
         [Fact]
