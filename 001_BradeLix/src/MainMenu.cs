@@ -330,6 +330,8 @@ namespace BradeLix
                                             form_backupProcess.RestoreCloseCompleted += new RestoreCloseCompletedHandler(form_backupProcess_RestoreCloseCompleted);
                                             form_backupProcess.ConnectionError += new ConnectionErrorHandler(form_backupProcess_ConnectionError);
                                             form_backupProcess.ShowDialog();
+                                            // Advanced with cancellation : don't forget !
+                                            form_backupProcess.Dispose();
                                         }
                                         else  // ไม่สร้างฐานข้อมูลใหม่ แปลว่าทำการติดตั้งโปรแกรมเพื่อใช้ข้อมูลเดิม
                                         {
@@ -478,8 +480,9 @@ namespace BradeLix
         /// </summary>
         private void form_backupProcess_RestoreCloseCompleted()
         {
-            // Advanced with cancellation : don't forget !
-            form_backupProcess.Dispose();
+            // The restore window is disposed once its ShowDialog has returned (MainMenu_Load), not
+            // here: this runs from its Close while that ShowDialog still runs, and disposing it
+            // here made the sign-in below return at once.
 
             // Perform next action ...
             start_program();
@@ -919,7 +922,10 @@ sqlseq[s] = "SELECT setval('sys_product_label_itemgroup_list_itemgroup_list_id_s
                 // leaving.
                 if (APP_Config.Edition == ApplicationEdition.Standard)
                     UTIL_iService.UpdateOnlineStatus(false);
-                Application.Exit();
+                // Application.Exit inside the sign-in's ShowDialog (start_program) would end only
+                // that dialog's loop under Mono: the sign-in closes and start_program ends the
+                // program. After a logout the sign-in is not modal, and the program ends here.
+                if (ui_login.Modal) ui_login.Close(); else Application.Exit();
             }
         }
 
@@ -2566,6 +2572,9 @@ sqlseq[s] = "SELECT setval('sys_product_label_itemgroup_list_itemgroup_list_id_s
             // Modal: this call returns only when the login dialog closes. Successful sign-in
             // continues in ui_signin_LoginValid.
             ui_login.ShowDialog();
+            // Closed by the third wrong password (ui_signin_LoginInvalid): the exit runs once Load
+            // is over, in the program's own message loop.
+            if (verifyCounter >= 3) BeginInvoke(new MethodInvoker(Application.Exit));
 
         }
 
@@ -4003,7 +4012,9 @@ sqlseq[s] = "SELECT setval('sys_product_label_itemgroup_list_itemgroup_list_id_s
         {
             imageServer.CloseImageServer();
             UTIL_iService.UpdateOnlineStatus(false);
-            Application.Exit();
+            // Renew raises this from the backup window's Close, inside its ShowDialog: the exit
+            // waits until that window has returned.
+            BeginInvoke(new MethodInvoker(Application.Exit));
         }
 
         private void frmDataMgr_ApplicationClose(ApplicationCloseArgs e)

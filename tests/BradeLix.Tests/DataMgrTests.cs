@@ -11,8 +11,7 @@ using Xunit;
 namespace BradeLix.Tests
 {
     // The data manager (FormDataMgr) as MainMenu opens it, on a database made from dbsetup. The
-    // PostgreSQL tools are found as on Windows: the installation's "Base Directory" in the
-    // registry, whose bin is stubs/bin.
+    // PostgreSQL tools are found as on Windows (UpgradeToolsSupport.FindPostgreSQLInStubs).
     [Collection("bradelix database")]
     public class DataMgrTests : IClassFixture<DataClassDatabase>, IDisposable
     {
@@ -20,10 +19,7 @@ namespace BradeLix.Tests
 
         public DataMgrTests()
         {
-            string repo = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(repo, "stubs", "bin"))) repo = Path.GetDirectoryName(repo);
-            using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"Software\PostgreSQL\Installations\postgresql-x64-15"))
-                key.SetValue("Base Directory", Path.Combine(repo, "stubs") + "/");
+            UpgradeToolsSupport.FindPostgreSQLInStubs();
             Directory.CreateDirectory(folder);
             var config = DataClassDatabase.Open<DTO_Sys_Config>();
             config.SetSystemConfig(DTO_Sys_Config.sysConfigId_backupDirectory, UTIL_Database.DirectoryStringEncode(folder));
@@ -189,6 +185,42 @@ namespace BradeLix.Tests
                 ("form_ReduceDB", "btClose", f => { cutOff = ((DateTimePicker)f.Controls.Find("dtpMaxRemovedDate", true)[0]).Value; return true; }));
 
             Assert.Equal(oldest, cutOff);
+        }
+
+        // Renew (a backup first, then the original database back) ends the program once its
+        // "program will close" box is answered.
+        [Fact]
+        public void RenewEndsTheProgram()
+        {
+            string cwd = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(Path.GetDirectoryName(UpgradeToolsSupport.DbsetupDirectory)); // the program runs in 001_BradeLix
+            var answered = new HashSet<Form>();
+            try
+            {
+                Assert.True(MainMenuTests.RunProgram(main =>
+                {
+                    Invoke(main, "AutoRepair_TestAndBuild_ComSetting");
+                    Invoke(main, "ui_signin_LoginValid");
+                    var screen = typeof(MainMenu).GetField("frmDataMgr", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
+                    main.BeginInvoke((Action)(() => Invoke(screen, "BCK_btRenew_Click", screen, EventArgs.Empty)));
+                }, f =>
+                {
+                    if (f is form_BackupProcess)
+                    {
+                        if (ProcessDone(f) && f.Controls.Find("btClose", true)[0].Enabled && answered.Add(f))
+                            f.BeginInvoke((Action)(() => Click(f, "btClose")));
+                    }
+                    else if (answered.Add(f))
+                    {
+                        var buttons = f.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f);
+                        f.BeginInvoke((Action)(() => { f.DialogResult = MessageBoxButtons.YesNo.Equals(buttons) ? DialogResult.Yes : DialogResult.OK; f.Close(); }));
+                    }
+                }), "the program did not end");
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+            }
         }
 
         private const string ItemsSnapshot =

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -106,6 +108,176 @@ namespace BradeLix.Tests
                 f.BeginInvoke((Action)(() => Call(f, "Verify", row))); // as Enter in the password box, after this tick
                 return DialogResult.None;
             });
+        }
+
+        /// <summary>
+        /// Runs the program as Program.Main does (Application.Run), Load going on with load, as
+        /// MainMenu_Load does past its licence check; a timer hands each modal window to answer (which
+        /// acts after the tick, as the try tool's commands do, so that a window it opens leaves the
+        /// timer free).
+        /// True when Application.Run has returned, which ends the process.
+        /// </summary>
+        internal static bool RunProgram(Action<MainMenu> load, Action<Form> answer)
+        {
+            bool ended = false;
+            var thread = new Thread(() =>
+            {
+                var main = new MainMenu();
+                main.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, "MainMenu_Load");
+                main.Load += (s, e) => { main.Hide(); load(main); };
+                var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToArray()) answer(f); };
+                timer.Start();
+                Application.Run(main);
+                ended = true;
+                timer.Dispose();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true; // it stays in Application.Run when the program does not end
+            thread.Start();
+            return thread.Join(TimeSpan.FromMinutes(2)) && ended;
+        }
+
+        // The third wrong password ends the program.
+        [Fact]
+        public void ThirdWrongPasswordEndsTheProgram()
+        {
+            bool typing = false;
+            APP_Config.UserId = string.Empty; // nobody signed in yet, as at start: the sign-in lists admin first
+            bool ended = RunProgram(main => Call(main, "start_program"), f =>
+            {
+                if (f is UI_LogIn && !typing && f.Controls.Find("tbxPassword0", true).Length > 0) // once Shown has listed the users
+                {
+                    typing = true;
+                    f.BeginInvoke((Action)(() =>
+                    {
+                        f.Controls.Find("tbxPassword0", true)[0].Text = "nimda";
+                        Call(f, "Verify", 0); // as Enter in the password box
+                        typing = false;
+                    }));
+                }
+                else if (!(f is UI_LogIn)) f.BeginInvoke((Action)(() => { f.DialogResult = DialogResult.OK; f.Close(); }));
+            });
+            APP_Config.UserId = "admin";
+            Assert.True(ended, "the program did not end");
+        }
+
+        // First start without a database, "create it?" answered Yes: the restore window makes it
+        // from dbsetup's original backup and its Close goes on to the sign-in.
+        [Fact]
+        public void FirstStartMakesTheDatabaseAndGoesOnToTheSignIn()
+        {
+            const string db = "bradelix_first_start_tests";
+            UpgradeToolsSupport.DropDatabase(db);
+            UpgradeToolsSupport.FindPostgreSQLInStubs();
+            string cwd = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(Path.GetDirectoryName(UpgradeToolsSupport.DbsetupDirectory)); // the program runs in 001_BradeLix
+            APP_Config.bradeLix_dbName = db;
+            APP_Config.UserId = string.Empty; // nobody signed in yet, as at start
+            string signIn = null;
+            var thread = new Thread(() =>
+            {
+                var main = new MainMenu();
+                var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToArray())
+                        if (f is UI_LogIn && signIn == null && f.Controls.Find("lbUserId0", true).Length > 0) // once Shown has listed the users
+                        {
+                            signIn = f.Controls.Find("lbUserId0", true)[0].Text;
+                            f.Close();
+                        }
+                        else if (f is form_BackupProcess && f.Controls.Find("btClose", true)[0].Enabled && f.Tag == null)
+                        {
+                            f.Tag = "closed";
+                            f.BeginInvoke((Action)(() => ((Button)f.Controls.Find("btClose", true)[0]).PerformClick()));
+                        }
+                };
+                timer.Start();
+                // as MainMenu_Load sets the restore window up
+                var process = (form_BackupProcess)Field(main, "form_backupProcess");
+                process.DbAction = DatabaseAction.Restore;
+                process.DoBackupFirst = false;
+                process.CreateNewDatabase = true;
+                process.BackupDirectory = Directory.GetCurrentDirectory() + @"\dbsetup";
+                process.BackupFileName = APP_Config.OriginalDatabaseBackupFileName;
+                process.RestoreCloseCompleted += (RestoreCloseCompletedHandler)Delegate.CreateDelegate(typeof(RestoreCloseCompletedHandler), main, "form_backupProcess_RestoreCloseCompleted");
+                process.ShowDialog();
+                timer.Dispose();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true; // it stays in the restore window's ShowDialog when that does not return
+            try
+            {
+                thread.Start();
+                Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the restore window did not return");
+                Assert.Equal("admin", signIn);
+                Assert.Equal(APP_Config.ProductVersion, UpgradeToolsSupport.Scalar(db, "SELECT cnf_value FROM sys_config WHERE cnf_id='ProductVersion'"));
+            }
+            finally
+            {
+                APP_Config.bradeLix_dbName = DataClassDatabase.DbName;
+                APP_Config.UserId = "admin";
+                Directory.SetCurrentDirectory(cwd);
+                Npgsql.NpgsqlConnection.ClearAllPools();
+                UpgradeToolsSupport.DropDatabase(db);
+            }
+        }
+
+        // A user given sale, customers, items, one purchasing and one inventory page and help signs
+        // in, opens purchasing from the menu and from a screen's menu bar, switches to admin and
+        // back: no error, and each screen holds the pages of the user signed in.
+        [Fact]
+        public void UserWithFewerPagesSeesOnlyThoseAndSwitchingUsersSwapsThePages()
+        {
+            UpgradeToolsSupport.Execute(DataClassDatabase.DbName,
+                "INSERT INTO sys_user (user_id, password, first_name) VALUES ('clerk', 'clerk', 'Clerk');" +
+                "INSERT INTO sys_page_auth (user_id, auth_page_id) SELECT 'clerk', unnest(ARRAY['POS-SAL', 'CRM-CUS', 'ITEM-MED', 'SPM-RJC', 'IM-PSM', 'HELP-HLP'])");
+            string[] screens = { "frmPOS", "frmCRM", "frmItem", "frmSPM", "frmIM", "frmReport", "frmConfig", "frmDataMgr" };
+            var seen = new List<string>();
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) { f.DialogResult = DialogResult.Cancel; f.Close(); }
+                };
+                timer.Start();
+                try
+                {
+                    APP_Config.UserId = "clerk";
+                    var main = new MainMenu();
+                    Call(main, "AutoRepair_TestAndBuild_ComSetting");
+                    Call(main, "ui_signin_LoginValid");
+                    Func<string> pages = () => string.Join(" | ", screens.Select(name =>
+                        string.Join(" ", ((TabControl)((Form)Field(main, name)).Controls.Find("tabControl1", true)[0]).TabPages.Cast<TabPage>().Select(p => p.Name))));
+                    seen.Add(pages());
+                    Call(main, "pbxSPM_Click", main, EventArgs.Empty); // the menu's purchasing button
+                    Call(main, "ShowMenuItem", MenuItems.POS, MenuItems.SPM); // from the sale screen's menu bar
+                    APP_Config.UserId = "admin"; // as the switch-user window, once the password is right
+                    main.SwitchUser();
+                    seen.Add(pages());
+                    APP_Config.UserId = "clerk";
+                    main.SwitchUser();
+                    seen.Add(pages());
+                    main.Dispose();
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+                timer.Dispose();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            APP_Config.UserId = "admin";
+
+            Assert.True(error == null, "" + error);
+            string clerk = "tabPagePOS | tabPageCUS | tabPageMED | tabPageRJC | tabPagePSM |  |  | ";
+            Assert.Equal(new[] { clerk, seen[1], clerk }, seen);
+            Assert.Equal(new[] { 5, 3, 7, 6, 7, 5, 8, 3 }, seen[1].Split('|').Select(p => p.Trim().Split(' ').Length)); // admin: every page
         }
     }
 }
