@@ -17,10 +17,15 @@ namespace BradeLix
         private IContainer components = null;
         private GuideClosedHandler guideClosed;
         private ToolTip toolTip1;
+        private Point pbcCloseLocation;
 
         public GuideInitBASE()
         {
             this.InitializeComponent();
+            // Each guide's InitializeComponent sets AutoScaleDimensions again; .NET then scales only
+            // what that guide laid out, but Mono scales the whole form again and puts the close
+            // button outside the window, so OnLoad puts it back where this scaling placed it.
+            this.pbcCloseLocation = this.pbcClose.Location;
             // The region is built after InitializeComponent so Width and Height already hold the
             // designed size; the extra pixel keeps the right and bottom edges from being clipped.
             base.Region = Region.FromHrgn(UI_FORM_BASE.CreateRoundRectRgn(0, 0, base.Width + 1, base.Height + 1, 30, 30));
@@ -121,6 +126,12 @@ namespace BradeLix
         private void pbcClose_MouseUp(object sender, MouseEventArgs e)
         {
             this.pbcClose.Image = Properties.Resources.bt_circle_x_01;
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            this.pbcClose.Location = this.pbcCloseLocation;
+            base.OnLoad(e);
         }
 
         protected override bool ProcessCmdKey(ref Message message, Keys keys)

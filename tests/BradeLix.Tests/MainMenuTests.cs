@@ -110,6 +110,31 @@ namespace BradeLix.Tests
             });
         }
 
+        // After sign-in on a new database the shop guide opens (main_guide, as Shown runs it): its
+        // close picture, from the guide base, lies within the guide, where a mouse can click it.
+        [Fact]
+        public void GuideAfterSignInHasItsClosePictureWithinIt()
+        {
+            Rectangle close = Rectangle.Empty, client = Rectangle.Empty;
+            UpgradeToolsSupport.RunScreen(() =>
+            {
+                var main = new MainMenu();
+                Call(main, "AutoRepair_TestAndBuild_ComSetting");
+                Call(main, "ui_signin_LoginValid");
+                return main;
+            }, main => Call(main, "main_guide"), f =>
+            {
+                if (f is GuideInitShop)
+                {
+                    close = f.Controls["pbcClose"].Bounds;
+                    client = f.ClientRectangle;
+                }
+                return DialogResult.Cancel;
+            });
+            Assert.False(client.IsEmpty, "no shop guide");
+            Assert.True(client.Contains(close), close + " outside " + client);
+        }
+
         /// <summary>
         /// Runs the program as Program.Main does (Application.Run), Load going on with load, as
         /// MainMenu_Load does past its licence check; a timer hands each modal window to answer (which
