@@ -3,8 +3,8 @@
 # the postgres superuser password, the database bradelix made from schema.sql and seed.sql,
 # the original backup (dbsetup/bradelix_original.backup) the program restores when it
 # finds no database, the picture folders the program copies into (images/logo, products,
-# customers, users under its working directory 001_BradeLix, APP_Config.Directory_Image*) and
-# the default backup folder there (backup, SYSCNF).
+# customers, users under its working directory 001_BradeLix, APP_Config.Directory_Image*),
+# the default backup folder there (backup, SYSCNF) and the fonts its screens are laid out in.
 # The password is APP_Config.PgSuperPassword as the sources write it
 # (001's APP_Config, else 003's), or $BRADELIX_PG_PASSWORD when set.
 #   setup.sh                 all of it
@@ -33,6 +33,27 @@ REG="/etc/mono/registry/LocalMachine/software/postgresql/installations/postgresq
 mkdir -p "$REG"
 printf '<values>\n<value name="Base Directory"\ntype="string">%s/</value>\n</values>\n' \
     "$(cd "$DIR/../../stubs" && pwd)" > "$REG/values.xml"
+
+# The fonts the screens name (Tahoma, MS Sans Serif) are DejaVu Sans here, which has no Thai, and
+# libgdiplus hands Pango that family: Pango takes Thai from the next font that has it, Loma by
+# default, whose line (21 px at the grids' Tahoma 9.75 pt) is taller than their rows, and Mono draws
+# no text taller than its cell. Tahoma on Windows has Thai in its own short line: here Thai comes from
+# Noto Sans Thai UI (fonts-noto-ui-core) at 0.92 of the size asked for, a 17 px line at 9.75 pt as
+# the Latin one, within the 22 px rows Mono gives a grid.
+cat > /etc/fonts/conf.d/30-bradelix-windows-fonts.conf <<'EOF'
+<?xml version="1.0"?>
+<!DOCTYPE fontconfig SYSTEM "urn:fontconfig:fonts.dtd">
+<fontconfig>
+  <alias binding="same"><family>Tahoma</family><prefer><family>DejaVu Sans</family></prefer></alias>
+  <alias binding="same"><family>MS Sans Serif</family><prefer><family>DejaVu Sans</family></prefer></alias>
+  <alias binding="same"><family>Microsoft Sans Serif</family><prefer><family>DejaVu Sans</family></prefer></alias>
+  <alias binding="same"><family>DejaVu Sans</family><accept><family>Noto Sans Thai UI</family></accept></alias>
+  <match target="font">
+    <test name="family"><string>Noto Sans Thai UI</string></test>
+    <edit name="pixelsize" mode="assign"><times><name>pixelsize</name><double>0.92</double></times></edit>
+  </match>
+</fontconfig>
+EOF
 
 mkdir -p "$DIR/../images/logo" "$DIR/../images/products" "$DIR/../images/customers" "$DIR/../images/users" "$DIR/../backup"
 

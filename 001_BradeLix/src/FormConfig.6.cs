@@ -842,8 +842,6 @@ namespace BradeLix
             PRS1_dgvAddText.RowHeadersWidth = 24;
             PRS1_dgvAddText.ColumnHeadersDefaultCellStyle.BackColor = Color.Moccasin;
             PRS1_dgvAddText.RowHeadersDefaultCellStyle.BackColor = Color.Moccasin;
-            // Tall enough for a line of Thai: under Mono a text taller than its cell is not drawn.
-            PRS1_dgvAddText.RowTemplate.Height = 26;
 
             // The id column is hidden but keeps each grid row tied to its database row.
             DataGridViewTextBoxColumn footerTextIdColumn = dgvUtil.CreateDgvTextBoxColumn("footerTextId", "footer_text_id", "");

@@ -219,6 +219,30 @@ INSERT INTO sys_page_auth (user_id, auth_page_id) VALUES ('clerk', 'POS-SAL'), (
         }
 
         /// <summary>
+        /// Receipt texts tab: a Thai line is drawn in its row (Mono draws no text taller than its
+        /// cell; the fonts dbsetup/setup.sh sets up fit).
+        /// </summary>
+        [Fact]
+        public void ReceiptTextGridDrawsThai()
+        {
+            bool drawn = false;
+            Run(f =>
+            {
+                Field<TabControl>(f, "tabControl1").SelectedTab = Field<TabPage>(f, "tabPagePRS");
+                Application.DoEvents();
+                DataGridView grid = Field<DataGridView>(f, "PRS1_dgvAddText");
+                var bitmap = new System.Drawing.Bitmap(grid.Width, grid.Height);
+                grid.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, grid.Width, grid.Height));
+                System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns["footerTextLocal"].Index, 1, false);
+                for (int x = cell.Left + 2; x < cell.Right - 2 && !drawn; x++)
+                    for (int y = cell.Top + 2; y < cell.Bottom - 2 && !drawn; y++)
+                        drawn = bitmap.GetPixel(x, y).R < 128;
+            }, d => null);
+
+            Assert.True(drawn);
+        }
+
+        /// <summary>
         /// Drug label tab: a margin typed into its masked box is kept as typed, a number the label
         /// printing reads.
         /// </summary>
