@@ -368,9 +368,9 @@ namespace BradeLix
             RJC_startup_view();
             PAY_startup_view();
             // Tab rights are applied after every view is built, and only then is the order tab
-            // selected.
+            // selected, if the user has it (else, as under .NET, the first page stays selected).
             ResetPagesAuthority();
-            this.tabControl1.SelectedTab = this.tabPageORD;
+            SelectTabOrder();
         }
         public string GetSelectedTabName()
         {

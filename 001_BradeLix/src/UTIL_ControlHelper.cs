@@ -212,6 +212,8 @@ namespace BradeLix
             if (tabControl.TabPages.Contains(tabPage))
             {
                 tabControl.TabPages.Remove(tabPage);
+                // Mono leaves the page that comes to the selected index hidden; .NET shows it.
+                if (tabControl.SelectedTab != null) tabControl.SelectedTab.Show();
             }
         }
         public static void TabControl_AddTabPage(ref TabControl tabControl, ref TabPage tabPage)

@@ -304,5 +304,62 @@ namespace BradeLix.Tests
             Assert.Equal(new[] { clerk, seen[1], clerk }, seen);
             Assert.Equal(new[] { 5, 3, 7, 6, 7, 5, 8, 3 }, seen[1].Split('|').Select(p => p.Trim().Split(' ').Length)); // admin: every page
         }
+
+        // A user given purchasing's receive and vendor-return pages (not the order page) and the
+        // product-label settings page alone signs in with purchasing and settings open, switches to
+        // admin and back: each screen has a page selected, and that page is shown.
+        [Fact]
+        public void UserWithFewerPagesHasAPageSelectedAndShownAfterSignInAndSwitching()
+        {
+            UpgradeToolsSupport.Execute(DataClassDatabase.DbName,
+                "INSERT INTO sys_user (user_id, password, first_name) VALUES ('buyer', 'buyer', 'Buyer');" +
+                "INSERT INTO sys_page_auth (user_id, auth_page_id) SELECT 'buyer', unnest(ARRAY['SPM-RCP', 'SPM-RJC', 'CONFIG-PLS'])");
+            var seen = new List<string>();
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) { f.DialogResult = DialogResult.Cancel; f.Close(); }
+                };
+                timer.Start();
+                try
+                {
+                    APP_Config.UserId = "buyer";
+                    var main = new MainMenu();
+                    Call(main, "AutoRepair_TestAndBuild_ComSetting");
+                    Call(main, "ui_signin_LoginValid");
+                    var screens = new[] { "frmSPM", "frmConfig" }.Select(name => (Form)Field(main, name)).ToArray();
+                    foreach (Form screen in screens) screen.Show();
+                    Func<string> selected = () => string.Join(" | ", screens.Select(screen =>
+                    {
+                        TabPage page = ((TabControl)screen.Controls.Find("tabControl1", true)[0]).SelectedTab;
+                        return page == null ? "none" : page.Name + (page.Visible ? " shown" : " hidden");
+                    }));
+                    seen.Add(selected());
+                    APP_Config.UserId = "admin";
+                    main.SwitchUser();
+                    seen.Add(selected());
+                    APP_Config.UserId = "buyer";
+                    main.SwitchUser();
+                    seen.Add(selected());
+                    main.Dispose();
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+                timer.Dispose();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            APP_Config.UserId = "admin";
+
+            Assert.True(error == null, "" + error);
+            string buyer = "tabPageRCP shown | tabPagePLS shown";
+            Assert.Equal(new[] { buyer, "tabPageVND shown | tabPageSIF shown", buyer }, seen);
+        }
     }
 }
