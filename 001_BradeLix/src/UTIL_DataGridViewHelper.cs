@@ -799,6 +799,10 @@ namespace BradeLix
     /// that holds the cell's value, which the screens read as the shown text (Mono's own cell
     /// gives the value itself). A description picked in the cell's drop-down is stored as its
     /// ValueMember, as .NET parses it (Mono's cell would keep the picked text as the value).
+    /// Its drop-down opens on the cell's description, as in .NET (Mono's opens on the first
+    /// item, which leaving the cell would store), and leaving it on that description, or on
+    /// nothing in the blank row, changes nothing (Mono's grid stores the shown text back on
+    /// every edit's end and raises CellValueChanged for it).
     /// </summary>
     public class UTIL_DisplayMemberComboBoxCell : DataGridViewComboBoxCell
     {
@@ -826,12 +830,20 @@ namespace BradeLix
                 {
                     if (row[column.ValueMember].Equals(value)) return base.SetValue(rowIndex, value);
                 }
+                if (value.Equals(FormattedValue)) return false;
                 foreach (System.Data.DataRow row in table.Rows)
                 {
                     if (row[column.DisplayMember].Equals(value)) return base.SetValue(rowIndex, row[column.ValueMember]);
                 }
             }
             return base.SetValue(rowIndex, value);
+        }
+
+        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+        {
+            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            ComboBox combo = (ComboBox)DataGridView.EditingControl;
+            combo.SelectedIndex = combo.FindStringExact(initialFormattedValue as string);
         }
     }
 }

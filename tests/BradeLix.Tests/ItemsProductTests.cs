@@ -221,6 +221,36 @@ namespace BradeLix.Tests
             Assert.Equal(1L, Value("SELECT count(*) FROM inv_item_unit_data WHERE item_code='U001' AND unit_id='TAB'"));
         }
 
+        // A unit drop-down of the conversion grid or the unit grid (its blank row too) opened and
+        // left without a pick changes no unit, adds none, does not turn the conversion round and
+        // does not move the purchase and sale units.
+        [Fact]
+        public void UnitDropDownLeftWithoutAPickChangesNothing()
+        {
+            PosDatabase.Execute("INSERT INTO inv_unit (unit_id, unit_desc_local) VALUES ('STRIP', 'แผง');" +
+                "INSERT INTO inv_item (item_code, trade_name, pur_unit_id, sal_unit_id) VALUES ('V001', 'V001', 'STRIP', 'TAB');" +
+                "INSERT INTO inv_item_unit_data (item_code, unit_id) VALUES ('V001', 'TAB'), ('V001', 'STRIP');" +
+                "INSERT INTO inv_item_unit_conv (item_code, from_unit_id, to_unit_id, factor, scale_order) VALUES ('V001', 'TAB', 'STRIP', 10, 1)");
+
+            var boxes = OnScreen(() => new form_ItemUnitData("V001"), form =>
+            {
+                foreach (var cell in new[] { "dgvItemUnitConv|0|fromUnitId", "dgvItemUnitConv|0|toUnitId", "dgvItemUnitData|0|unitId", "dgvItemUnitData|1|unitId", "dgvItemUnitData|2|unitId" })
+                {
+                    var at = cell.Split('|');
+                    var grid = Set<DataGridView>(form, at[0]);
+                    grid.CurrentCell = grid.Rows[int.Parse(at[1])].Cells[at[2]];
+                    grid.BeginEdit(false);
+                    grid.EndEdit();
+                }
+            });
+
+            Assert.Empty(boxes);
+            Assert.Equal(1L, Value("SELECT count(*) FROM inv_item_unit_conv WHERE item_code='V001' AND from_unit_id='TAB' AND to_unit_id='STRIP' AND factor=10"));
+            Assert.Equal(2L, Value("SELECT count(*) FROM inv_item_unit_data WHERE item_code='V001' AND unit_id IN ('TAB', 'STRIP')"));
+            Assert.Equal(2L, Value("SELECT count(*) FROM inv_item_unit_data WHERE item_code='V001'"));
+            Assert.Equal(1L, Value("SELECT count(*) FROM inv_item WHERE item_code='V001' AND pur_unit_id='STRIP' AND sal_unit_id='TAB'"));
+        }
+
         // The delete button of a unit the item has stock in says where the unit is used, and the
         // unit stays.
         [Fact]
