@@ -2573,8 +2573,10 @@ sqlseq[s] = "SELECT setval('sys_product_label_itemgroup_list_itemgroup_list_id_s
             // continues in ui_signin_LoginValid.
             ui_login.ShowDialog();
             // Closed by the third wrong password (ui_signin_LoginInvalid): the exit runs once Load
-            // is over, in the program's own message loop.
+            // is over, in the program's own message loop. Closed by Exit answered Yes
+            // (ui_login_ApplicationClose): the exit backup runs here, then the program ends.
             if (verifyCounter >= 3) BeginInvoke(new MethodInvoker(Application.Exit));
+            else if (!isLogOnSuccess) backupWhenExit(MenuItems.NONE);
 
         }
 
@@ -3815,7 +3817,6 @@ sqlseq[s] = "SELECT setval('sys_product_label_itemgroup_list_itemgroup_list_id_s
 
                 string backupDirectory = UTIL_Database.DirectoryStringDecode(
                     objConfig.GetSystemConfigString(DTO_Sys_Config.sysConfigId_autoBackupDirectory));
-                DirectoryInfo di = new DirectoryInfo(backupDirectory);
 
                 // The time is taken before the backup starts, so it records when the backup began.
                 string str_lastAutoBackupDateTime = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss", new CultureInfo("en-GB"));
@@ -3824,6 +3825,7 @@ sqlseq[s] = "SELECT setval('sys_product_label_itemgroup_list_itemgroup_list_id_s
                 {
                     if (objConfig.GetSystemConfigBoolean(DTO_Sys_Config.sysConfigId_autoBackupWhenExit))
                     {
+                        DirectoryInfo di = new DirectoryInfo(backupDirectory);
                         if (di.Exists)
                         {
                             form_BackupProcess frmEXBP = new form_BackupProcess();
@@ -3995,8 +3997,9 @@ sqlseq[s] = "SELECT setval('sys_product_label_itemgroup_list_itemgroup_list_id_s
         private void ui_login_ApplicationClose(ApplicationCloseArgs e)
         {
             // Closing from the login screen exits without a confirmation prompt but still runs the
-            // exit backup.
-            backupWhenExit(MenuItems.NONE);
+            // exit backup. Application.Exit inside the sign-in's ShowDialog (start_program) would
+            // end only that dialog's loop under Mono: the sign-in closes and start_program goes on.
+            if (ui_login.Modal) ui_login.Close(); else backupWhenExit(MenuItems.NONE);
         }
 
         private void frmHelp_ApplicationClose(ApplicationCloseArgs e)

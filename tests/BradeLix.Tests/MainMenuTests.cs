@@ -187,6 +187,65 @@ namespace BradeLix.Tests
             Assert.True(ended, "the program did not end");
         }
 
+        // Exit on the sign-in, "close the program?" answered Yes, the exit backup (if one is due)
+        // closed by its Close: true when the program has ended; error is what start_program threw.
+        private static bool ExitOnTheSignIn(out Exception error)
+        {
+            bool clicked = false;
+            Exception thrown = null;
+            APP_Config.UserId = string.Empty; // nobody signed in yet, as at start
+            bool ended = RunProgram(main => { try { Call(main, "start_program"); } catch (TargetInvocationException e) { thrown = e.InnerException; } }, f =>
+            {
+                if (f is UI_LogIn && !clicked && f.Controls.Find("lbUserId0", true).Length > 0) // once Shown has listed the users
+                {
+                    clicked = true;
+                    f.BeginInvoke((Action)(() => ((Button)f.Controls.Find("btExit", true)[0]).PerformClick()));
+                }
+                else if (f is form_BackupProcess && f.Controls.Find("btClose", true)[0].Enabled && f.Tag == null)
+                {
+                    f.Tag = "closed";
+                    f.BeginInvoke((Action)(() => ((Button)f.Controls.Find("btClose", true)[0]).PerformClick()));
+                }
+                else if (f.GetType().Name == "MessageBoxForm") f.BeginInvoke((Action)(() => { f.DialogResult = DialogResult.Yes; f.Close(); })); // "close the program?"
+            });
+            APP_Config.UserId = "admin";
+            error = thrown;
+            return ended;
+        }
+
+        // A later start: the exit backup is written, and the program ends.
+        [Fact]
+        public void ExitOnTheSignInEndsTheProgramAfterItsBackup()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "exit_backup_tests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            UpgradeToolsSupport.FindPostgreSQLInStubs();
+            var config = DataClassDatabase.Open<DTO_Sys_Config>();
+            config.SetSystemConfig(DTO_Sys_Config.sysConfigId_autoBackupWhenExit, true);
+            config.SetSystemConfig(DTO_Sys_Config.sysConfigId_autoBackupDirectory, UTIL_Database.DirectoryStringEncode(folder));
+            config.dbClose();
+            try
+            {
+                Exception error;
+                Assert.True(ExitOnTheSignIn(out error), "the program did not end");
+                Assert.Null(error);
+                Assert.NotEmpty(Directory.GetFiles(folder));
+            }
+            finally { Directory.Delete(folder, true); }
+        }
+
+        // The very first start: nobody has signed in, so no backup folder or backup on exit is
+        // set yet, and the program ends.
+        [Fact]
+        public void ExitOnTheSignInEndsTheProgramAtTheFirstStart()
+        {
+            UpgradeToolsSupport.Scalar(DataClassDatabase.DbName, "DELETE FROM sys_config WHERE cnf_id IN (@p0, @p1)",
+                DTO_Sys_Config.sysConfigId_autoBackupWhenExit, DTO_Sys_Config.sysConfigId_autoBackupDirectory);
+            Exception error;
+            Assert.True(ExitOnTheSignIn(out error), "the program did not end");
+            Assert.Null(error);
+        }
+
         // First start without a database, "create it?" answered Yes: the restore window makes it
         // from dbsetup's original backup and its Close goes on to the sign-in.
         [Fact]
