@@ -201,6 +201,30 @@ INSERT INTO pur_order_detail (po_no, item_code, row_status, order_qty, order_uni
             });
         }
 
+        /// <summary>
+        /// A mouse click in the top right corner of an order line's receive cell receives the line:
+        /// the grid's CellContentClick answers over the cell's image, which fills the cell.
+        /// </summary>
+        [Fact]
+        public void ClickAnywhereInTheReceiveCellReceivesTheLine()
+        {
+            Ui.Run(f =>
+            {
+                Ui.Select(f, "tabPageRCP");
+                Ui.Click(f, "RCP_btNewRc_Click");
+                Ui.Type(f, "RCP_mccVendorId", "V1");
+                Ui.Type(f, "RCP_mccLocation", "L1");
+                Ui.Click(f, "RCP_btSaveNew_Click");
+                DataGridView grid = Ui.Field<DataGridView>(f, "RCP_dgvPODetail");
+                var cell = grid.GetCellDisplayRectangle(grid.Columns["receipt"].Index, 0, false);
+                typeof(DataGridView).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.Right - 2, cell.Top + 1, 0) });
+                Application.DoEvents();
+            }, AcceptReceiveAlert);
+
+            Assert.Equal("R", Sql.Scalar("SELECT row_status FROM pur_order_detail WHERE po_no='PO1'").ToString());
+        }
+
         static void ReceiveOrderLine(FormSPM f)
         {
             Ui.Select(f, "tabPageRCP");
