@@ -308,17 +308,10 @@ namespace BradeLix.Tests
             }
         }
 
-        // A user given sale, customers, items, one purchasing and one inventory page and help signs
-        // in, opens purchasing from the menu and from a screen's menu bar, switches to admin and
-        // back: no error, and each screen holds the pages of the user signed in.
-        [Fact]
-        public void UserWithFewerPagesSeesOnlyThoseAndSwitchingUsersSwapsThePages()
+        // Signs in as the user on an STA thread of its own, with a timer that cancels any box, runs
+        // the steps and ends with no error.
+        private static void SignedIn(string user, Action<MainMenu> steps)
         {
-            UpgradeToolsSupport.Execute(DataClassDatabase.DbName,
-                "INSERT INTO sys_user (user_id, password, first_name) VALUES ('clerk', 'clerk', 'Clerk');" +
-                "INSERT INTO sys_page_auth (user_id, auth_page_id) SELECT 'clerk', unnest(ARRAY['POS-SAL', 'CRM-CUS', 'ITEM-MED', 'SPM-RJC', 'IM-PSM', 'HELP-HLP'])");
-            string[] screens = { "frmPOS", "frmCRM", "frmItem", "frmSPM", "frmIM", "frmReport", "frmConfig", "frmDataMgr" };
-            var seen = new List<string>();
             Exception error = null;
             var thread = new Thread(() =>
             {
@@ -330,21 +323,11 @@ namespace BradeLix.Tests
                 timer.Start();
                 try
                 {
-                    APP_Config.UserId = "clerk";
+                    APP_Config.UserId = user;
                     var main = new MainMenu();
                     Call(main, "AutoRepair_TestAndBuild_ComSetting");
                     Call(main, "ui_signin_LoginValid");
-                    Func<string> pages = () => string.Join(" | ", screens.Select(name =>
-                        string.Join(" ", ((TabControl)((Form)Field(main, name)).Controls.Find("tabControl1", true)[0]).TabPages.Cast<TabPage>().Select(p => p.Name))));
-                    seen.Add(pages());
-                    Call(main, "pbxSPM_Click", main, EventArgs.Empty); // the menu's purchasing button
-                    Call(main, "ShowMenuItem", MenuItems.POS, MenuItems.SPM); // from the sale screen's menu bar
-                    APP_Config.UserId = "admin"; // as the switch-user window, once the password is right
-                    main.SwitchUser();
-                    seen.Add(pages());
-                    APP_Config.UserId = "clerk";
-                    main.SwitchUser();
-                    seen.Add(pages());
+                    steps(main);
                     main.Dispose();
                 }
                 catch (Exception e)
@@ -357,8 +340,35 @@ namespace BradeLix.Tests
             thread.Start();
             thread.Join();
             APP_Config.UserId = "admin";
-
             Assert.True(error == null, "" + error);
+        }
+
+        // A user given sale, customers, items, one purchasing and one inventory page and help signs
+        // in, opens purchasing from the menu and from a screen's menu bar, switches to admin and
+        // back: no error, and each screen holds the pages of the user signed in.
+        [Fact]
+        public void UserWithFewerPagesSeesOnlyThoseAndSwitchingUsersSwapsThePages()
+        {
+            UpgradeToolsSupport.Execute(DataClassDatabase.DbName,
+                "INSERT INTO sys_user (user_id, password, first_name) VALUES ('clerk', 'clerk', 'Clerk');" +
+                "INSERT INTO sys_page_auth (user_id, auth_page_id) SELECT 'clerk', unnest(ARRAY['POS-SAL', 'CRM-CUS', 'ITEM-MED', 'SPM-RJC', 'IM-PSM', 'HELP-HLP'])");
+            string[] screens = { "frmPOS", "frmCRM", "frmItem", "frmSPM", "frmIM", "frmReport", "frmConfig", "frmDataMgr" };
+            var seen = new List<string>();
+            SignedIn("clerk", main =>
+            {
+                Func<string> pages = () => string.Join(" | ", screens.Select(name =>
+                    string.Join(" ", ((TabControl)((Form)Field(main, name)).Controls.Find("tabControl1", true)[0]).TabPages.Cast<TabPage>().Select(p => p.Name))));
+                seen.Add(pages());
+                Call(main, "pbxSPM_Click", main, EventArgs.Empty); // the menu's purchasing button
+                Call(main, "ShowMenuItem", MenuItems.POS, MenuItems.SPM); // from the sale screen's menu bar
+                APP_Config.UserId = "admin"; // as the switch-user window, once the password is right
+                main.SwitchUser();
+                seen.Add(pages());
+                APP_Config.UserId = "clerk";
+                main.SwitchUser();
+                seen.Add(pages());
+            });
+
             string clerk = "tabPagePOS | tabPageCUS | tabPageMED | tabPageRJC | tabPagePSM |  |  | ";
             Assert.Equal(new[] { clerk, seen[1], clerk }, seen);
             Assert.Equal(new[] { 5, 3, 7, 6, 7, 5, 8, 3 }, seen[1].Split('|').Select(p => p.Trim().Split(' ').Length)); // admin: every page
@@ -374,49 +384,24 @@ namespace BradeLix.Tests
                 "INSERT INTO sys_user (user_id, password, first_name) VALUES ('buyer', 'buyer', 'Buyer');" +
                 "INSERT INTO sys_page_auth (user_id, auth_page_id) SELECT 'buyer', unnest(ARRAY['SPM-RCP', 'SPM-RJC', 'CONFIG-PLS'])");
             var seen = new List<string>();
-            Exception error = null;
-            var thread = new Thread(() =>
+            SignedIn("buyer", main =>
             {
-                var timer = new System.Windows.Forms.Timer { Interval = 100 };
-                timer.Tick += (s, e) =>
+                var screens = new[] { "frmSPM", "frmConfig" }.Select(name => (Form)Field(main, name)).ToArray();
+                foreach (Form screen in screens) screen.Show();
+                Func<string> selected = () => string.Join(" | ", screens.Select(screen =>
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) { f.DialogResult = DialogResult.Cancel; f.Close(); }
-                };
-                timer.Start();
-                try
-                {
-                    APP_Config.UserId = "buyer";
-                    var main = new MainMenu();
-                    Call(main, "AutoRepair_TestAndBuild_ComSetting");
-                    Call(main, "ui_signin_LoginValid");
-                    var screens = new[] { "frmSPM", "frmConfig" }.Select(name => (Form)Field(main, name)).ToArray();
-                    foreach (Form screen in screens) screen.Show();
-                    Func<string> selected = () => string.Join(" | ", screens.Select(screen =>
-                    {
-                        TabPage page = ((TabControl)screen.Controls.Find("tabControl1", true)[0]).SelectedTab;
-                        return page == null ? "none" : page.Name + (page.Visible ? " shown" : " hidden");
-                    }));
-                    seen.Add(selected());
-                    APP_Config.UserId = "admin";
-                    main.SwitchUser();
-                    seen.Add(selected());
-                    APP_Config.UserId = "buyer";
-                    main.SwitchUser();
-                    seen.Add(selected());
-                    main.Dispose();
-                }
-                catch (Exception e)
-                {
-                    error = e;
-                }
-                timer.Dispose();
+                    TabPage page = ((TabControl)screen.Controls.Find("tabControl1", true)[0]).SelectedTab;
+                    return page == null ? "none" : page.Name + (page.Visible ? " shown" : " hidden");
+                }));
+                seen.Add(selected());
+                APP_Config.UserId = "admin";
+                main.SwitchUser();
+                seen.Add(selected());
+                APP_Config.UserId = "buyer";
+                main.SwitchUser();
+                seen.Add(selected());
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            APP_Config.UserId = "admin";
 
-            Assert.True(error == null, "" + error);
             string buyer = "tabPageRCP shown | tabPagePLS shown";
             Assert.Equal(new[] { buyer, "tabPageVND shown | tabPageSIF shown", buyer }, seen);
         }
