@@ -80,7 +80,7 @@ namespace BradeLix
                 String companyId = UTIL_Registry.GetIServiceStringValue("CompanyId");
                 String userId = UTIL_Registry.GetIServiceStringValue("UserId");
                 String password = UTIL_Registry.GetIServiceStringValue("Password");
-                serverResponseUrl = APP_Config.AppResponsePath + "get_license_info.php?lc=" + licenseId + "&cid=" + companyId + "&uid=" + userId + "&pw=" + password;
+                serverResponseUrl = APP_Config.AppResponsePath + "get_license_info.php?lc=" + licenseId + "&cid=" + Uri.EscapeDataString(companyId) + "&uid=" + Uri.EscapeDataString(userId) + "&pw=" + Uri.EscapeDataString(password);
                 string serverResponse = GetWebResponseText(serverResponseUrl);
                 if (serverResponse != String.Empty)
                 {
@@ -282,10 +282,10 @@ namespace BradeLix
                     switch (iService)
                     {
                         case IService.iLink:
-                            targetUrl = APP_Config.AppResponsePath + @"ilink_authenticate.php?cid=" + companyId + "&uid=" + userId + "&pw=" + password;
+                            targetUrl = APP_Config.AppResponsePath + @"ilink_authenticate.php?cid=" + Uri.EscapeDataString(companyId) + "&uid=" + Uri.EscapeDataString(userId) + "&pw=" + Uri.EscapeDataString(password);
                             break;
                         case IService.iView:
-                            targetUrl = APP_Config.AppResponsePath + @"iview_authenticate.php?cid=" + companyId + "&uid=" + userId + "&pw=" + password;
+                            targetUrl = APP_Config.AppResponsePath + @"iview_authenticate.php?cid=" + Uri.EscapeDataString(companyId) + "&uid=" + Uri.EscapeDataString(userId) + "&pw=" + Uri.EscapeDataString(password);
                             break;
                         default:
                             break;
@@ -369,9 +369,9 @@ namespace BradeLix
                 String userId = UTIL_Registry.GetIServiceStringValue("UserId");
                 String password = UTIL_Registry.GetIServiceStringValue("Password");
                 string serverResponseUrl = APP_Config.AppResponsePath + "get_ilink_licenses.php?lc=" + programRegistryNumber +
-                                                                                         "&cid=" + companyId +
-                                                                                         "&uid=" + userId +
-                                                                                         "&pw=" + password;
+                                                                                         "&cid=" + Uri.EscapeDataString(companyId) +
+                                                                                         "&uid=" + Uri.EscapeDataString(userId) +
+                                                                                         "&pw=" + Uri.EscapeDataString(password);
                 string serverResponse = GetWebResponseText(serverResponseUrl);
                 if (serverResponse != String.Empty)
                 {
