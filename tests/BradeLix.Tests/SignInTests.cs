@@ -54,5 +54,31 @@ namespace BradeLix.Tests
         {
             Assert.Equal("invalid", SignIn("admin", "nimda"));
         }
+
+        // The iLink sign-in on the sign-in window sends the company, user and password to the
+        // service as query values; a password holding # or & reaches it whole.
+        [Fact]
+        public void ILinkSignInSendsThePasswordWhole()
+        {
+            using (var service = new LicenseServer.LicenseServerStandIn(LicenseServer.LicenseServerStandIn.PortFromSetting()))
+            {
+                service.Start();
+                var thread = new Thread(() =>
+                {
+                    var dlg = new form_iLink_LogIn();
+                    dlg.Controls.Find("tbxCompanyId", true)[0].Text = "C1";
+                    dlg.Controls.Find("tbxUserId", true)[0].Text = "u1";
+                    dlg.Controls.Find("tbxPassword", true)[0].Text = "#1&x";
+                    DataClassDatabase.Boxes(() =>
+                        typeof(form_iLink_LogIn).GetMethod("btOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { dlg, System.EventArgs.Empty }));
+                    dlg.Dispose();
+                });
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.Start();
+                thread.Join();
+                string request = System.Array.Find(service.Requests, r => r.Contains("ilink_authenticate.php"));
+                Assert.Equal("#1&x", System.Uri.UnescapeDataString(request.Substring(request.IndexOf("&pw=") + 4)));
+            }
+        }
     }
 }
