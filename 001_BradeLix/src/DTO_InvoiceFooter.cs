@@ -6,7 +6,7 @@ namespace BradeLix
     /// <summary>
     /// The receipt footer texts (sal_invoice_footer: footer_text_id serial, seq_no,
     /// footer_text_local, footer_text_en) as the settings screen keeps them. The table's class
-    /// is DTO_Sal_InvoiceFooter (BradeLix.2.cs), which the bills read; this adds what the
+    /// is DTO_Sal_InvoiceFooter (SaleReportsAndDTOs.cs), which the bills read; this adds what the
     /// settings screen does with it.
     /// </summary>
     public class DTO_InvoiceFooter : DTO_Sal_InvoiceFooter
