@@ -482,7 +482,7 @@ namespace BradeLix
         {
             // The restore window is disposed once its ShowDialog has returned (MainMenu_Load), not
             // here: this runs from its Close while that ShowDialog still runs, and disposing it
-            // here made the sign-in below return at once.
+            // here would make the sign-in below return at once.
 
             // Perform next action ...
             start_program();
