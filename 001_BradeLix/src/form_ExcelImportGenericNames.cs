@@ -224,7 +224,7 @@ namespace BradeLix
             Marshal.ReleaseComObject((object) workbook);
             Marshal.ReleaseComObject((object) application);
           }
-          catch (ArgumentException) when (worksheet != null) { } // not a COM object (the stand-in)
+          catch (ArgumentException) when (worksheet != null) { } // not a COM object
           finally
           {
             GC.Collect();
@@ -611,7 +611,7 @@ namespace BradeLix
             Marshal.ReleaseComObject((object) workbook);
             Marshal.ReleaseComObject((object) application);
           }
-          catch (ArgumentException) { } // not a COM object (the stand-in)
+          catch (ArgumentException) { } // not a COM object
           finally
           {
             GC.Collect();

@@ -704,7 +704,7 @@ namespace BradeLix
                         System.Runtime.InteropServices.Marshal.ReleaseComObject(excelWorkbook);
                         System.Runtime.InteropServices.Marshal.ReleaseComObject(excelApp);
                     }
-                    catch (ArgumentException) when (excelWorksheet != null) { } // not a COM object (the stand-in)
+                    catch (ArgumentException) when (excelWorksheet != null) { } // not a COM object
                     finally
                     {
                         GC.Collect();
@@ -2731,7 +2731,7 @@ namespace BradeLix
                         System.Runtime.InteropServices.Marshal.ReleaseComObject(excelWorkbook);
                         System.Runtime.InteropServices.Marshal.ReleaseComObject(excelApp);
                     }
-                    catch (ArgumentException) { } // not a COM object (the stand-in)
+                    catch (ArgumentException) { } // not a COM object
                     finally
                     {
                         GC.Collect();
