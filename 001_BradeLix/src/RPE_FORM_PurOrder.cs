@@ -23,9 +23,9 @@ namespace BradeLix
         /// </summary>
         private DataRow get_datarow_pur_order()
         {
-            DTO_Pur_Order Restaurant = new DTO_Pur_Order();
-            Restaurant.Connection = this.NewDbConnection();
-            Restaurant.dbOpen();
+            DTO_Pur_Order dtoPurOrder = new DTO_Pur_Order();
+            dtoPurOrder.Connection = this.NewDbConnection();
+            dtoPurOrder.dbOpen();
 
             string[] strFrom = new string[] { "pur_vendor", "sys_person" };
             // Join pairs are read two at a time: order to vendor on vendor_id, then to person on
@@ -36,8 +36,8 @@ namespace BradeLix
             // Single quotes are doubled so the PO number stays inside the SQL string literal; a
             // null number becomes an empty match.
             string strWhere = "a.po_no='" + (this.docNumber ?? String.Empty).Replace("'", "''") + "'";
-            DataTable dt = Restaurant.GetJoinDataTable(strFrom, strOn, joinTypeList, strSelect, strWhere);
-            Restaurant.dbClose();
+            DataTable dt = dtoPurOrder.GetJoinDataTable(strFrom, strOn, joinTypeList, strSelect, strWhere);
+            dtoPurOrder.dbClose();
 
             return dt.Rows[0];
         }
