@@ -529,8 +529,8 @@ namespace BradeLix
                         // The medicine-type combo on another tab is rebuilt so that a new or
                         // changed description appears there. Its current selection is read first
                         // so it can be restored.
-                        string MED_selectedShopee = MED_cboMedType.SelectedItem.ToString();
-                        MED_rebuild_cboMedType(MED_selectedShopee);
+                        string MED_selectedMedType = MED_cboMedType.SelectedItem.ToString();
+                        MED_rebuild_cboMedType(MED_selectedMedType);
 
                         // The source and target selections are captured before the rebuild,
                         // because the rebuild replaces the value lists these indexes refer to.
