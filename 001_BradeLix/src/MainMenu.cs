@@ -1176,13 +1176,13 @@ sqlseq[s] = "SELECT setval('sys_product_label_itemgroup_list_itemgroup_list_id_s
             if (APP_Config.Edition == ApplicationEdition.Standard && APP_Config.iService_DatabaseServerIP == string.Empty)
             {
                 // Maintenance:  ทำงานเพียงวันละครั้งเดียว
-                DTO_Sys_ComSetting objPlatoConfig = new DTO_Sys_ComSetting();
-                objPlatoConfig.Connection = NewDbConnection();
-                objPlatoConfig.dbOpen();
+                DTO_Sys_ComSetting objComSetting = new DTO_Sys_ComSetting();
+                objComSetting.Connection = NewDbConnection();
+                objComSetting.dbOpen();
 
                 // The expiry and reorder-point rebuild runs only when the sensor alert setting is
                 // on.
-                if (objPlatoConfig.GetComSettingBoolean(APP_Config.ClientId, ComSetting.SensorAlert))
+                if (objComSetting.GetComSettingBoolean(APP_Config.ClientId, ComSetting.SensorAlert))
                 {
                     DateTime dt_sensorLastRebuildDate = default(DateTime);
                     string str_sensorLastRebuildDate = objSysConfig.GetSystemConfigString(DTO_Sys_Config.sysConfigId_sensorLastRebuildDate);
@@ -1211,7 +1211,7 @@ sqlseq[s] = "SELECT setval('sys_product_label_itemgroup_list_itemgroup_list_id_s
                         objSysConfig.SetSystemConfig(DTO_Sys_Config.sysConfigId_sensorLastRebuildDate, DateTime.Today.ToString("dd/MM/yyyy", APP_Config.ChristianCultureInfo));
                     }
                 }
-                objPlatoConfig.dbClose();
+                objComSetting.dbClose();
             }
 
             objSysConfig.dbClose();
