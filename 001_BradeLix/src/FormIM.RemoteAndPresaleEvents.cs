@@ -590,11 +590,11 @@ namespace BradeLix
 
                 string itemType = RTN_get_selected_filterItemType();
 
-                DTO_ItemType hqdbo = new DTO_ItemType();
-                hqdbo.Connection = this.NewDbConnection();
-                hqdbo.dbOpen();
+                DTO_ItemType dtoItemType = new DTO_ItemType();
+                dtoItemType.Connection = this.NewDbConnection();
+                dtoItemType.dbOpen();
 
-                bool hasMedTypeField = hqdbo.HasIsDrugTypeRow();
+                bool hasMedTypeField = dtoItemType.HasIsDrugTypeRow();
 
                 // "*" means all item types. The medicine-type filter is enabled for it only when
                 // the item-type table has a drug-type row.
@@ -606,14 +606,14 @@ namespace BradeLix
                 {
                     if (itemType != string.Empty)
                     {
-                        if (hqdbo.GetIsDrugType(itemType))
+                        if (dtoItemType.GetIsDrugType(itemType))
                         {
                             testMedType = true;
                         }
                     }
                 }
 
-                hqdbo.dbClose();
+                dtoItemType.dbClose();
 
 
                 RTN_lbFilterMedType.Enabled = testMedType;
