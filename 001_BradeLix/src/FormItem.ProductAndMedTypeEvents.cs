@@ -302,9 +302,9 @@ namespace BradeLix
 							_message += Environment.NewLine + "     " + _Item2.CannotDeleteItems[i];
 							_message += "  (" + _Item.GetTradeName(_Item2.CannotDeleteItems[i]) + ")";
 						}
-						form_MessageBox meunrarunMessage = new form_MessageBox(_message);
-						meunrarunMessage.ShowDialog();
-						meunrarunMessage.Dispose();
+						form_MessageBox cannotDeleteMessage = new form_MessageBox(_message);
+						cannotDeleteMessage.ShowDialog();
+						cannotDeleteMessage.Dispose();
 					}
 					MED_reload_dgvItemList();
 					this.Cursor = Cursors.Default;
@@ -349,9 +349,9 @@ namespace BradeLix
 							_message += Environment.NewLine + "     " + _Item2.CannotDeleteItems[i];
 							_message += "  (" + _Item.GetTradeName(_Item2.CannotDeleteItems[i]) + ")";
 						}
-						form_MessageBox meunrarunMessage = new form_MessageBox(_message);
-						meunrarunMessage.ShowDialog();
-						meunrarunMessage.Dispose();
+						form_MessageBox cannotDeleteMessage = new form_MessageBox(_message);
+						cannotDeleteMessage.ShowDialog();
+						cannotDeleteMessage.Dispose();
 					}
 					MED_reload_dgvItemList();
 					this.Cursor = Cursors.Default;
