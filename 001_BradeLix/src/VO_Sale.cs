@@ -699,16 +699,16 @@ namespace BradeLix
 					// seq_no.
 					if (saleDetailInputMode == 0)
 					{
-						DataTable dTooder = dTO_RowDetail.GetDataTable(new string[] { "invoice_detail_id" }, "invoice_no='" + SqlText(invoiceNo) + "' AND item_code='" + SqlText(itemCode) + "' AND unit_id='" + SqlText(unitId) + "'");
-						if (dTooder.Rows.Count > 0)
+						DataTable earlierRowsDt = dTO_RowDetail.GetDataTable(new string[] { "invoice_detail_id" }, "invoice_no='" + SqlText(invoiceNo) + "' AND item_code='" + SqlText(itemCode) + "' AND unit_id='" + SqlText(unitId) + "'");
+						if (earlierRowsDt.Rows.Count > 0)
 						{
 							tt_firstRow = false;
 						}
 					}
 					else
 					{
-						DataTable dTooder = dTO_RowDetail.GetDataTable(new string[] { "invoice_detail_id" }, "invoice_no='" + SqlText(invoiceNo) + "' AND item_code='" + SqlText(itemCode) + "' AND unit_id='" + SqlText(unitId) + "' AND seq_no<" + seqNo);
-						if (dTooder.Rows.Count > 0)
+						DataTable earlierRowsDt = dTO_RowDetail.GetDataTable(new string[] { "invoice_detail_id" }, "invoice_no='" + SqlText(invoiceNo) + "' AND item_code='" + SqlText(itemCode) + "' AND unit_id='" + SqlText(unitId) + "' AND seq_no<" + seqNo);
+						if (earlierRowsDt.Rows.Count > 0)
 						{
 							tt_firstRow = false;
 						}
