@@ -1656,10 +1656,10 @@ namespace BradeLix
 									if (this.useTransaction) vO_PreSale.SetTransaction(this.Transaction);
 
 									// Filter only affect row
-									DataTable ooder = dTO_Sal_InvoiceDetail.GetJoinDataTable(new string[] { "inv_lot" }, new string[] { "lot_no", "lot_no" }, new JoinType[] { JoinType.InnerJoin }, new string[] { "a.*", "b.is_presale_lot" }, "a.invoice_detail_id=" + tmpInvoiceId);
-									if (ooder.Rows.Count > 0)
+									DataTable detailRowDt = dTO_Sal_InvoiceDetail.GetJoinDataTable(new string[] { "inv_lot" }, new string[] { "lot_no", "lot_no" }, new JoinType[] { JoinType.InnerJoin }, new string[] { "a.*", "b.is_presale_lot" }, "a.invoice_detail_id=" + tmpInvoiceId);
+									if (detailRowDt.Rows.Count > 0)
 									{
-										if (vO_PreSale.PostInvoiceDetail(invoiceNo, ooder.Rows[0]))
+										if (vO_PreSale.PostInvoiceDetail(invoiceNo, detailRowDt.Rows[0]))
 										{
 											DTO_Sal_Invoice dTO_Invoice = new DTO_Sal_Invoice();
 											dTO_Invoice.Connection = this.Connection;
@@ -1684,7 +1684,7 @@ namespace BradeLix
 													if (cardChequeNo != string.Empty) dTO_Receipt.SetValue("card_cheque_no", cardChequeNo);
 												}
 
-												decimal ttAmount = UTIL_Data.ToDecimal(ooder.Rows[0]["net_amount_inc_vat"]);
+												decimal ttAmount = UTIL_Data.ToDecimal(detailRowDt.Rows[0]["net_amount_inc_vat"]);
 												DataTable receiptDt = dTO_Receipt.GetDataTable(new string[] { "receipt_id", "receipt", "net_receipt" }, "invoice_no='" + SqlText(invoiceNo) + "'");
 												if (receiptDt.Rows.Count > 0)
 												{
@@ -1720,7 +1720,7 @@ namespace BradeLix
 										}
 
 										// prefetch of prepare lot 
-										bool ut_presaleLot = UTIL_Data.ToBoolean(ooder.Rows[0]["is_presale_lot"]);
+										bool ut_presaleLot = UTIL_Data.ToBoolean(detailRowDt.Rows[0]["is_presale_lot"]);
 										if (ut_presaleLot)
 										{
 											// update prepare count
@@ -1764,25 +1764,25 @@ namespace BradeLix
 					if (this.useTransaction) vO_PreSale.SetTransaction(this.Transaction);
 
 					// Filter only affect row
-					DataTable orderr = dTO_Sal_InvoiceDetail.GetJoinDataTable(new string[] { "inv_lot" }, new string[] { "lot_no", "lot_no" }, new JoinType[] { JoinType.InnerJoin }, new string[] { "a.*", "b.is_presale_lot" }, "a.invoice_detail_id=" + invoiceDetailId);
-					if (orderr.Rows.Count > 0)
+					DataTable detailRowDt = dTO_Sal_InvoiceDetail.GetJoinDataTable(new string[] { "inv_lot" }, new string[] { "lot_no", "lot_no" }, new JoinType[] { JoinType.InnerJoin }, new string[] { "a.*", "b.is_presale_lot" }, "a.invoice_detail_id=" + invoiceDetailId);
+					if (detailRowDt.Rows.Count > 0)
 					{
 						// invert qty
-						orderr.Rows[0]["qty"] = UTIL_Data.ToDecimal(orderr.Rows[0]["qty"]) * -1;
+						detailRowDt.Rows[0]["qty"] = UTIL_Data.ToDecimal(detailRowDt.Rows[0]["qty"]) * -1;
 
 						// invert amount exc vat
-						orderr.Rows[0]["net_amount_exc_vat"] = UTIL_Data.ToDecimal(orderr.Rows[0]["net_amount_exc_vat"]) * -1;
+						detailRowDt.Rows[0]["net_amount_exc_vat"] = UTIL_Data.ToDecimal(detailRowDt.Rows[0]["net_amount_exc_vat"]) * -1;
 						// When the row is removed from a posted invoice, its quantity and net
 						// excluding VAT are negated, so posting it reverses the stock movement.
-						if (vO_PreSale.PostInvoiceDetail(invoiceNo, orderr.Rows[0]))
+						if (vO_PreSale.PostInvoiceDetail(invoiceNo, detailRowDt.Rows[0]))
 						{
-							decimal ttAmount = UTIL_Data.ToDecimal(orderr.Rows[0]["net_amount_inc_vat"]);
+							decimal ttAmount = UTIL_Data.ToDecimal(detailRowDt.Rows[0]["net_amount_inc_vat"]);
 							if (!vO_PreSale.PostRemovedRowReceipt(invoiceNo, ttAmount))
 								result = false;
 						}
 
 						// prefetch of prepare lot 
-						bool ut_presaleLot = UTIL_Data.ToBoolean(orderr.Rows[0]["is_presale_lot"]);
+						bool ut_presaleLot = UTIL_Data.ToBoolean(detailRowDt.Rows[0]["is_presale_lot"]);
 						if (ut_presaleLot)
 						{
 							// update prepare count
