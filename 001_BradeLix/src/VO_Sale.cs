@@ -1961,13 +1961,13 @@ namespace BradeLix
 					decimal reqQtyInt = Math.Floor(qty);
 					decimal reqQtyFloat = qty - reqQtyInt;
 					decimal totalLargerAdaptiveOnhand = 0;
-					for (int jtj = 0; jtj < uconv.Length; jtj++)
+					for (int i = 0; i < uconv.Length; i++)
 					{
 						// Only units ranked above the sale unit count here. Their onhand is
 						// already expressed in the sale unit through AdaptiveOnhand.
-						if (uconv[jtj].ScaleOrder < unitScaleOrder)
+						if (uconv[i].ScaleOrder < unitScaleOrder)
 						{
-							totalLargerAdaptiveOnhand = totalLargerAdaptiveOnhand + uconv[jtj].AdaptiveOnhand;
+							totalLargerAdaptiveOnhand = totalLargerAdaptiveOnhand + uconv[i].AdaptiveOnhand;
 						}
 					}
 					decimal totalLargerAdaptiveQtyInt = Math.Floor(totalLargerAdaptiveOnhand);
