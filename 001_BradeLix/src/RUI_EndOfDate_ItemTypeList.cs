@@ -380,8 +380,8 @@ namespace BradeLix
             {
                 // Ticking a row is enough to enable the button; unticking needs a full scan
                 // because other rows may still be ticked.
-                bool iced = (bool)dgvCheckList[e.ColumnIndex, e.RowIndex].FormattedValue;
-                if (iced)
+                bool isSelected = (bool)dgvCheckList[e.ColumnIndex, e.RowIndex].FormattedValue;
+                if (isSelected)
                 {
                     btShowReport.Enabled = true;
                 }
