@@ -397,8 +397,8 @@ namespace BradeLix
             PLS_Save();
             // The change event is raised after saving, with the id of the format that was saved.
             // It is called directly, so it expects a subscriber to be attached.
-            ProductLabelFormatChangedArg argw = new ProductLabelFormatChangedArg(PLS_get_formatId());
-            ProductLabelFormatChanged.Invoke(argw);
+            ProductLabelFormatChangedArg args = new ProductLabelFormatChangedArg(PLS_get_formatId());
+            ProductLabelFormatChanged.Invoke(args);
         }
 
         private void PLS_radPriceByCustomerType_CheckedChanged(object sender, EventArgs e)
