@@ -233,17 +233,17 @@ namespace BradeLix
         /// blank new invoice.
         /// </summary>
         private void SAL_set_invoiceInputMode_edit() {
-            bool isFouct = true;
+            bool isLoaded = true;
 
             SAL_invoiceInputMode[SAL_pageNumber] = 1;
             SAL_set_invoice_no_format(1);
 
-            if ( isFouct )
-                if (!SAL_load_invoice_info()) isFouct = false;
-            if ( isFouct )
-                if ( !SAL_load_invoice_all_amount()) isFouct = false;
+            if ( isLoaded )
+                if (!SAL_load_invoice_info()) isLoaded = false;
+            if ( isLoaded )
+                if ( !SAL_load_invoice_all_amount()) isLoaded = false;
 
-            if ( isFouct ) {
+            if ( isLoaded ) {
                 // The automatic sale time is turned off so that the clock timer does not overwrite
                 // the stored date and time of an existing invoice.
                 SAL_mnuItem_AutoTime.Checked = false;
