@@ -246,15 +246,15 @@ namespace Database_Upgrade_to_4_0_7
                                    // otherwise the user is asked before it runs again.
                                    if ( currentDbVersion < UTIL_System.VersionStringToInteger( APP_Config.ProductVersion ) )
                                    {
-                                        Upgrade3_1_to_4_0 uubc = new Upgrade3_1_to_4_0();
-                                        uubc.DatabaseName = APP_Config.bradeLix_dbName;
-                                        uubc.Connection = cn;
-                                        uubc.dbOpen();
-                                        if ( !uubc.Do() )
+                                        Upgrade3_1_to_4_0 upgrade = new Upgrade3_1_to_4_0();
+                                        upgrade.DatabaseName = APP_Config.bradeLix_dbName;
+                                        upgrade.Connection = cn;
+                                        upgrade.dbOpen();
+                                        if ( !upgrade.Do() )
                                         {
                                              Result = false;
                                         }
-                                        uubc.dbClose();
+                                        upgrade.dbClose();
                                    }
                                    else
                                    {
@@ -265,28 +265,28 @@ namespace Database_Upgrade_to_4_0_7
                                         {
                                              if ( Result )
                                              {
-                                                  Upgrade2_0_to_3_1 uubc = new Upgrade2_0_to_3_1();
-                                                  uubc.DatabaseName = APP_Config.bradeLix_dbName;
-                                                  uubc.Connection = cn;
-                                                  uubc.dbOpen();
-                                                  if ( !uubc.Do() )
+                                                  Upgrade2_0_to_3_1 upgrade = new Upgrade2_0_to_3_1();
+                                                  upgrade.DatabaseName = APP_Config.bradeLix_dbName;
+                                                  upgrade.Connection = cn;
+                                                  upgrade.dbOpen();
+                                                  if ( !upgrade.Do() )
                                                   {
                                                        Result = false;
                                                   }
-                                                  uubc.dbClose();
+                                                  upgrade.dbClose();
                                              }
 
                                              if ( Result )
                                              {
-                                                  Upgrade3_1_to_4_0 uubc = new Upgrade3_1_to_4_0();
-                                                  uubc.DatabaseName = APP_Config.bradeLix_dbName;
-                                                  uubc.Connection = cn;
-                                                  uubc.dbOpen();
-                                                  if ( !uubc.Do() )
+                                                  Upgrade3_1_to_4_0 upgrade = new Upgrade3_1_to_4_0();
+                                                  upgrade.DatabaseName = APP_Config.bradeLix_dbName;
+                                                  upgrade.Connection = cn;
+                                                  upgrade.dbOpen();
+                                                  if ( !upgrade.Do() )
                                                   {
                                                        Result = false;
                                                   }
-                                                  uubc.dbClose();
+                                                  upgrade.dbClose();
                                              }
                                         }
                                    }
@@ -297,28 +297,28 @@ namespace Database_Upgrade_to_4_0_7
                                    // second is skipped if the first fails.
                                    if ( Result )
                                    {
-                                        Upgrade2_0_to_3_1 uubc = new Upgrade2_0_to_3_1();
-                                        uubc.DatabaseName = APP_Config.bradeLix_dbName;
-                                        uubc.Connection = cn;
-                                        uubc.dbOpen();
-                                        if ( !uubc.Do() )
+                                        Upgrade2_0_to_3_1 upgrade = new Upgrade2_0_to_3_1();
+                                        upgrade.DatabaseName = APP_Config.bradeLix_dbName;
+                                        upgrade.Connection = cn;
+                                        upgrade.dbOpen();
+                                        if ( !upgrade.Do() )
                                         {
                                              Result = false;
                                         }
-                                        uubc.dbClose();
+                                        upgrade.dbClose();
                                    }
 
                                    if ( Result )
                                    {
-                                        Upgrade3_1_to_4_0 uubc = new Upgrade3_1_to_4_0();
-                                        uubc.DatabaseName = APP_Config.bradeLix_dbName;
-                                        uubc.Connection = cn;
-                                        uubc.dbOpen();
-                                        if ( !uubc.Do() )
+                                        Upgrade3_1_to_4_0 upgrade = new Upgrade3_1_to_4_0();
+                                        upgrade.DatabaseName = APP_Config.bradeLix_dbName;
+                                        upgrade.Connection = cn;
+                                        upgrade.dbOpen();
+                                        if ( !upgrade.Do() )
                                         {
                                              Result = false;
                                         }
-                                        uubc.dbClose();
+                                        upgrade.dbClose();
                                    }
 
                               }
