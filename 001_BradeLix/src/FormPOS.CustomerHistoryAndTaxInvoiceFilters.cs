@@ -94,15 +94,15 @@ namespace BradeLix
         /// </summary>
         private void CIF_review_customer_info()
         {
-            DTO_Customer invoice1 = new DTO_Customer();
-            invoice1.Connection = base.NewDbConnection();
-            invoice1.dbOpen();
+            DTO_Customer dtoCustomer = new DTO_Customer();
+            dtoCustomer.Connection = base.NewDbConnection();
+            dtoCustomer.dbOpen();
             DTO_Person dtoPerson = new DTO_Person();
             dtoPerson.Connection = base.NewDbConnection();
             dtoPerson.dbOpen();
             this.CIF_lbCustomerId.Text = this.SAL_get_customer_id();
-            this.CIF_lbCustomerType.Text = invoice1.GetCustomerTypeInfo(this.SAL_get_customer_id()).CustomerTypeName;
-            this.CIF_lbName.Text = invoice1.GetFullName(this.SAL_get_customer_id());
+            this.CIF_lbCustomerType.Text = dtoCustomer.GetCustomerTypeInfo(this.SAL_get_customer_id()).CustomerTypeName;
+            this.CIF_lbName.Text = dtoCustomer.GetFullName(this.SAL_get_customer_id());
             this.CIF_lbNickName.Text = dtoPerson.GetNickName(this.SAL_get_customer_id());
             DateTime? birthDate = dtoPerson.GetBirthDate(this.SAL_get_customer_id());
             string birthDateText = "--";
@@ -117,18 +117,18 @@ namespace BradeLix
             // there is no birth data, shows "--".
             Decimal ages = UTIL_Data.GetAges(yearBirthDay, monthBirthDay);
             this.CIF_lbAges.Text = ages > new Decimal(0) ? ages.ToString() : "--";
-            this.CIF_tbxAllergic.Text = invoice1.GetAllergicRecords(this.SAL_get_customer_id());
+            this.CIF_tbxAllergic.Text = dtoCustomer.GetAllergicRecords(this.SAL_get_customer_id());
             // If the photo cannot be rendered, the built-in no-image picture is used. The return
             // value is kept in CIF_ImageValid.
-            this.CIF_ImageValid = UTIL_Image.ImageRender(ref this.CIF_pbxCustomer, "customers", invoice1.GetPhotoFileName(this.SAL_get_customer_id()), (Image)Resources.pic_no_image);
+            this.CIF_ImageValid = UTIL_Image.ImageRender(ref this.CIF_pbxCustomer, "customers", dtoCustomer.GetPhotoFileName(this.SAL_get_customer_id()), (Image)Resources.pic_no_image);
             this.CIF_lbAddress.Text = dtoPerson.GetFullAddress(this.SAL_get_customer_id());
             this.CIF_lbPhone.Text = dtoPerson.GetPhoneNumber(this.SAL_get_customer_id());
             this.CIF_lbMobilePhone.Text = dtoPerson.GetMobileNumber(this.SAL_get_customer_id());
-            int paymentTermsDays = invoice1.GetPaymentTermsDays(this.SAL_get_customer_id());
+            int paymentTermsDays = dtoCustomer.GetPaymentTermsDays(this.SAL_get_customer_id());
             // Zero or negative payment terms are shown as "--" instead of a number.
             this.CIF_lbPaymentTermsDays.Text = paymentTermsDays <= 0 ? "--" : paymentTermsDays.ToString();
             dtoPerson.dbClose();
-            invoice1.dbClose();
+            dtoCustomer.dbClose();
             // Stored last, so the id is recorded only after all labels were filled without an
             // exception.
             this.CIF_lastUpdatedCustomerId = this.SAL_get_customer_id();
