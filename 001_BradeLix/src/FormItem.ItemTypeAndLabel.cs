@@ -345,8 +345,8 @@ namespace BradeLix
                 ITT_tbxItemPrefix.Text = dt.Rows[0]["item_prefix"].ToString();
                 // is_drug_type goes through UTIL_Data.ToBoolean, so a DBNull value is handled
                 // there, not by a direct cast.
-                bool medReserveRequired = UTIL_Data.ToBoolean(dt.Rows[0]["is_drug_type"]);
-                ITT_cbxIsDrugType.Checked = medReserveRequired;
+                bool isDrugType = UTIL_Data.ToBoolean(dt.Rows[0]["is_drug_type"]);
+                ITT_cbxIsDrugType.Checked = isDrugType;
             }
 
             it.dbClose();
