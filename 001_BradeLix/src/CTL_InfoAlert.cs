@@ -189,13 +189,13 @@ namespace BradeLix
         }
         private int get_global_expired_alert_days()
         {
-            int founds = 0;
+            int expiredAlertDays = 0;
             DTO_Sys_Config sys = new DTO_Sys_Config();
             sys.Connection = this.NewDbConnection();
             sys.dbOpen();
-            founds = sys.GetSystemConfigInt32(DTO_Sys_Config.sysConfigId_expiredAlertDays);
+            expiredAlertDays = sys.GetSystemConfigInt32(DTO_Sys_Config.sysConfigId_expiredAlertDays);
             sys.dbClose();
-            return founds;
+            return expiredAlertDays;
         }
 
         private bool recheck_products_expired(bool showFinishedMessage)
