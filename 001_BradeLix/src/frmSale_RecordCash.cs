@@ -144,12 +144,12 @@ namespace BradeLix
                     conn.Open();
                     using (Npgsql.NpgsqlTransaction trans = conn.BeginTransaction())
                     {
-                        VO_Sale saleVoid = new VO_Sale();
-                        saleVoid.SetConnection(conn, trans);
-                        saleVoid.ReceiptAmount = receipt;
-                        saleVoid.ChangeAmount = change;
+                        VO_Sale voSale = new VO_Sale();
+                        voSale.SetConnection(conn, trans);
+                        voSale.ReceiptAmount = receipt;
+                        voSale.ChangeAmount = change;
 
-                        if (!saleVoid.PostInvoice(invoiceNumber, saleDateTime)) iscomplete = false;
+                        if (!voSale.PostInvoice(invoiceNumber, saleDateTime)) iscomplete = false;
  
                         if (iscomplete)
                         {
