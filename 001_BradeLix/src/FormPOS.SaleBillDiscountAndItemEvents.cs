@@ -86,16 +86,16 @@ namespace BradeLix {
         private void SAL_mccCustomerId_TextChanged(object sender, EventArgs e) {
             if (SAL_SwitchOn_mccCustomerId_TextChanged[SAL_pageNumber]) {
                 if (SAL_customer_exists(SAL_get_customer_id())) {
-                    DTO_Customer DTO_ie = new DTO_Customer();
-                    DTO_ie.Connection = NewDbConnection();
-                    DTO_ie.dbOpen();
+                    DTO_Customer dtoCustomer = new DTO_Customer();
+                    dtoCustomer.Connection = NewDbConnection();
+                    dtoCustomer.dbOpen();
                     // The customer's price source type decides whether unit prices come from the
                     // customer type or from the sale quantity, so it must be stored before the
                     // prices are reset.
-                    SAL_fvmPriceSource[SAL_pageNumber] = DTO_ie.GetPriceSourceType(
+                    SAL_fvmPriceSource[SAL_pageNumber] = dtoCustomer.GetPriceSourceType(
                         SAL_get_customer_id()
                     );
-                    DTO_ie.dbClose();
+                    dtoCustomer.dbClose();
                     SAL_reset_priceSource();
 
                     SAL_TBL_sal_invoice_Update_customer_id();
