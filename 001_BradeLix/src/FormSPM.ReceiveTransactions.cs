@@ -734,14 +734,14 @@ using Microsoft.Win32;
         private bool RCP_delete_receipt_order(string receiptNo) {
             bool success = false;
 
-            DTO_Pur_Receipt dto_order = new DTO_Pur_Receipt();
-            dto_order.Connection = NewDbConnection();
-            dto_order.dbOpen();
+            DTO_Pur_Receipt dtoReceipt = new DTO_Pur_Receipt();
+            dtoReceipt.Connection = NewDbConnection();
+            dtoReceipt.dbOpen();
 
-            if (dto_order.Delete("receipt_no='" + RCP_sqlText(receiptNo) + "'") > 0)
+            if (dtoReceipt.Delete("receipt_no='" + RCP_sqlText(receiptNo) + "'") > 0)
                 success = true;
 
-            dto_order.dbClose();
+            dtoReceipt.dbClose();
 
             return success;
         }
