@@ -43,8 +43,8 @@ namespace BradeLix
             col_rcpPayType.Items.Add("บัตรเครดิต");
             col_rcpPayType.Items.Add("เช็ค");
 
-            DataGridViewTextBoxColumn col_rcpPawNo = dgv.CreateDgvTextBoxColumn("cardChequeNo", "card_cheque_no", "เลขที่บัตรเครดิต/เช็ค");
-            col_rcpPawNo.FillWeight = 160;
+            DataGridViewTextBoxColumn col_rcpCardChequeNo = dgv.CreateDgvTextBoxColumn("cardChequeNo", "card_cheque_no", "เลขที่บัตรเครดิต/เช็ค");
+            col_rcpCardChequeNo.FillWeight = 160;
 
             DataGridViewTextBoxColumn col_rcpPayAmt = dgv.CreateDgvTextBoxColumn("netReceipt", "net_receipt", "จำนวนเงิน");
             col_rcpPayAmt.FillWeight = 80;
@@ -63,7 +63,7 @@ namespace BradeLix
             RCP_dgvReceiptList.Columns.Add(col_rcpRcptId);
             RCP_dgvReceiptList.Columns.Add(col_rcpDate);
             RCP_dgvReceiptList.Columns.Add(col_rcpPayType);
-            RCP_dgvReceiptList.Columns.Add(col_rcpPawNo);
+            RCP_dgvReceiptList.Columns.Add(col_rcpCardChequeNo);
             RCP_dgvReceiptList.Columns.Add(col_rcpPayAmt);
             RCP_dgvReceiptList.Columns.Add(col_rcpPayDel);
             // Set once the column is in: Mono sizes an auto-size column over the grid's new-record
