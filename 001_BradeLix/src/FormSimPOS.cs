@@ -347,9 +347,9 @@ namespace BradeLix
 
                     if (successFlag)
                     {
-                        VO_Sale invoiceDetail = new VO_Sale();
-                        invoiceDetail.Connection = connection;
-                        invoiceDetail.SetTransaction(transaction);
+                        VO_Sale voSale = new VO_Sale();
+                        voSale.Connection = connection;
+                        voSale.SetTransaction(transaction);
                     }
                 }
                 catch
