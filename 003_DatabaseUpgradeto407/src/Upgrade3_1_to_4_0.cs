@@ -1095,7 +1095,7 @@ namespace Database_Upgrade_to_4_0_7 {
 
         //--------------------------------------------------------------------------------
         public bool Do() {
-            bool analizerOking = true;
+            bool isOK = true;
             string myMessage = string.Empty;
 
             // The step counts are appended, so these calls must run once per Do. Calling Do a
@@ -1127,38 +1127,38 @@ namespace Database_Upgrade_to_4_0_7 {
             // UTIL_Database.DatabaseExists.
             bool Exists = UTIL_Database.DatabaseExists(databaseName);
             if (Exists) {
-                if (analizerOking && !this.DBUpgrade_To_4_0_0()) {
-                    analizerOking = false;
+                if (isOK && !this.DBUpgrade_To_4_0_0()) {
+                    isOK = false;
                     if (myMessage != string.Empty) myMessage += Environment.NewLine;
                     myMessage += "     - ขั้นตอนระหว่างการอัปเกรดฐานข้อมูลเป็นเวอร์ชัน 4.0 ล้มเหลว !";
                 }
 
-                if (analizerOking && !this.DBUpgrade_To_4_0_6()) {
-                    analizerOking = false;
+                if (isOK && !this.DBUpgrade_To_4_0_6()) {
+                    isOK = false;
                     if (myMessage != string.Empty) myMessage += Environment.NewLine;
                     myMessage += "     - ขั้นตอนระหว่างการอัปเกรดฐานข้อมูลเป็นเวอร์ชัน 4.0.6 ล้มเหลว !";
                 }
 
-                if (analizerOking && !this.DBUpgrade_To_4_0_7()) {
-                    analizerOking = false;
+                if (isOK && !this.DBUpgrade_To_4_0_7()) {
+                    isOK = false;
                     if (myMessage != string.Empty) myMessage += Environment.NewLine;
                     myMessage += "     - ขั้นตอนระหว่างการอัปเกรดฐานข้อมูลเป็นเวอร์ชัน 4.0.7 ล้มเหลว !";
                 }
                 // The version stamp is written even when an earlier stage failed, because this
-                // call is not guarded by analizerOking. A failure here still adds its own line to
+                // call is not guarded by isOK. A failure here still adds its own line to
                 // the message and makes the result false.
                 if (!zDBCom.UpgradeDatabaseVersion()) {
-                    analizerOking = false;
+                    isOK = false;
                     if (myMessage != string.Empty) myMessage += Environment.NewLine;
                     myMessage += "     - ขั้นตอนการบันทึกการปรับเปลี่ยนเวอร์ชันล้มเหลว !";
                 }
             } else {
-                analizerOking = false;
+                isOK = false;
                 if (myMessage != string.Empty) myMessage += Environment.NewLine;
                 myMessage += "     - ไม่พบฐานข้อมูล !";
             }
 
-            if (analizerOking) {
+            if (isOK) {
                 System.Windows.Forms.MessageBox.Show("การปรับรุ่นฐานข้อมูลโปรแกรมบริหารร้านยา PharmaSys เป็นรุ่น " + APP_Config.ProductVersion + " เสร็จสมบูรณ์", APP_Config.ProductName
                     , System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
             } else {
@@ -1169,7 +1169,7 @@ namespace Database_Upgrade_to_4_0_7 {
                     , APP_Config.CaptionError, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
             }
             frmProgress.Hide();
-            return analizerOking;
+            return isOK;
         }
     }
 }
