@@ -2334,24 +2334,24 @@ namespace BradeLix
 					if (cardInfo.CardNo != string.Empty)
 					{
 						// update card
-						bool dmethod = false;
+						bool isCardChanged = false;
 						if (cardOwnerCode != cardInfo.CardOwnerCode)
 						{
 							dTO_CardComplete.SetValue("card_owner_code", this.cardOwnerCode);
-							dmethod = true;
+							isCardChanged = true;
 						}
 						if (cardTypeId != cardInfo.CardTypeId)
 						{
 							dTO_CardComplete.SetValue("card_type_id", this.cardTypeId);
-							dmethod = true;
+							isCardChanged = true;
 						}
 						if (cardNote != cardInfo.Note)
 						{
 							dTO_CardComplete.SetValue("note", this.cardNote);
-							dmethod = true;
+							isCardChanged = true;
 						}
 
-						if (dmethod)
+						if (isCardChanged)
 						{
 							if (!(dTO_CardComplete.Update("card_no='" + SqlText(this.CardNumber) + "'") > 0))
 							{
