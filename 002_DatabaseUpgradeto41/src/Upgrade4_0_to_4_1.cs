@@ -129,10 +129,10 @@ namespace Database_Upgrade_to_4_1
                     r = false;
                 if (r && up.IsExistsColumn("pur_receipt", "is_vat_registrant"))
                 {
-                    DTO_BASE valuesToForm = new DTO_BASE("sys_shop");
-                    valuesToForm.Connection = this.Connection;
-                    valuesToForm.SetLimit(1);
-                    DataTable dtValue = valuesToForm.GetDataTable(new string[] { "is_vat_registrant" }, "");
+                    DTO_BASE dtoShop = new DTO_BASE("sys_shop");
+                    dtoShop.Connection = this.Connection;
+                    dtoShop.SetLimit(1);
+                    DataTable dtValue = dtoShop.GetDataTable(new string[] { "is_vat_registrant" }, "");
                     // With no sys_shop row there is no value to copy, so the upgrade is treated as
                     // failed even though the column was added.
                     if (dtValue.Rows.Count > 0)
