@@ -804,9 +804,9 @@ namespace BradeLix
                     else
                         column.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 
-                    if (columnsFillWeight[i] > 0)
+                    if (columnsFillWeight.Length <= i || columnsFillWeight[i] > 0)
                     {
-                        column.FillWeight = columnsFillWeight[i];
+                        if (columnsFillWeight.Length > i) column.FillWeight = columnsFillWeight[i];
                     }
                     else
                     {
@@ -825,7 +825,7 @@ namespace BradeLix
 
                 for (int i = 0; i < dataTable.Columns.Count; i++)
                 {
-                    if (columnsFillWeight[i] <= 0)
+                    if (columnsFillWeight.Length > i && columnsFillWeight[i] <= 0)
                         gridView.Columns[i].Visible = false;
                 }
                 
@@ -937,7 +937,7 @@ namespace BradeLix
             if (select)
             {
                 string targetValue = string.Empty;
-                if (selectedRow.Index == 0 && firstRowText != string.Empty)
+                if (!suppressAutoComplete && selectedRow.Index == 0 && firstRowText != string.Empty)
                 {
                     targetValue = firstRowText;
                     this.TextBox.ForeColor = firstRowForeColor;
@@ -1268,7 +1268,7 @@ namespace BradeLix
             }
             else if (e.KeyCode == Keys.Return)
             {
-                if (textBox.Text.Length >= extendedKeyFieldMinLength && textBox.Text.Length <= extendedKeyFieldMaxLength)
+                if (useExtendedSearch && textBox.Text.Length >= extendedKeyFieldMinLength && textBox.Text.Length <= extendedKeyFieldMaxLength)
                 {
                     DTO_BASE newDTO = new DTO_BASE(extendedTable);
                     newDTO.Connection = this.NewDbConnection();
