@@ -407,12 +407,12 @@ namespace BradeLix
         }
 
         /// <summary>
-        /// The icon state follows the return value of recheck_products_expired, which is true
-        /// unless an exception was caught.
+        /// The icon shows Alert when recheck_products_expired succeeds and a lot is then flagged
+        /// as expiring; otherwise it shows Normal.
         /// </summary>
         public void RecheckProductsExpire(bool showFinishedMessage)
         {
-            if (this.recheck_products_expired(showFinishedMessage))
+            if (this.recheck_products_expired(showFinishedMessage) && this.read_products_expire())
             {
                 this.AlertStatus_E = AlertStatus.Alert;
             }
@@ -422,12 +422,12 @@ namespace BradeLix
             }
         }
         /// <summary>
-        /// The icon state follows the return value of recheck_reorder_point, which is true unless
-        /// an exception was caught.
+        /// The icon shows Alert when recheck_reorder_point succeeds and an item is then flagged
+        /// as at its reorder point; otherwise it shows Normal.
         /// </summary>
         public void RecheckReOrderPoint(bool showFinishedMessage)
         {
-            if (this.recheck_reorder_point(showFinishedMessage))
+            if (this.recheck_reorder_point(showFinishedMessage) && this.read_reorder_point())
             {
                 this.AlertStatus_R = AlertStatus.Alert;
             }
