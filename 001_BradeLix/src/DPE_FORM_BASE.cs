@@ -298,9 +298,9 @@ namespace BradeLix
             string ShopAddress = DTO_Shop.GetAddressLabel(reportLanguage);
             // Crystal formula text must be an expression, so the address is wrapped as a quoted
             // literal. Each CRLF becomes a chr(10) join. For example, "12 Road\r\nTown" becomes
-            // '12 Road' + chr(10) + 'Town'. The address text has to keep the result a valid
+            // '12 Road' + chr(10) + 'Town'. Apostrophes are doubled so the result stays a valid
             // formula.
-            reportAddress.Text = "'" + ShopAddress.Replace("\r\n", "' + chr(10) + '") + "'";
+            reportAddress.Text = "'" + ShopAddress.Replace("'", "''").Replace("\r\n", "' + chr(10) + '") + "'";
             if (companyIdToShow == "CRN")
                 reportLabel_CompanyNo.Text = (reportLanguage == Language.English) ? LanguageCollector.FullInvLabelCRN.TextEn : LanguageCollector.FullInvLabelCRN.TextTh;
             else
@@ -312,7 +312,7 @@ namespace BradeLix
             string address = DTO_Customer.GetAddressLabel(reportLanguage, invoiceTable.Rows[0]["customer_id"].ToString(), false);
             // This uses the same literal and chr(10) join as the shop address. The "false"
             // argument is passed through to the customer address lookup unchanged.
-            reportCustomerAddress.Text = "'" + address.Replace("\r\n", "' + chr(10) + '") + "'";
+            reportCustomerAddress.Text = "'" + address.Replace("'", "''").Replace("\r\n", "' + chr(10) + '") + "'";
             reportLabel_InvoiceNo.Text = (reportLanguage == Language.English) ? LanguageCollector.FullInvLabelNumber.TextEn : LanguageCollector.FullInvLabelNumber.TextTh;
             reportLabel_SellingDate.Text = (reportLanguage == Language.English) ? LanguageCollector.FullInvLabelDate.TextEn : LanguageCollector.FullInvLabelDate.TextTh;
             reportLabel_ReceiptDueDate.Text = (reportLanguage == Language.English) ? LanguageCollector.FullInvLabelDueDate.TextEn : LanguageCollector.FullInvLabelDueDate.TextTh;
