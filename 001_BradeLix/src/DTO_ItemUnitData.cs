@@ -494,6 +494,7 @@ namespace BradeLix
         {
             itemCode = string.Empty;
             unitId = string.Empty;
+            barcode = string.Empty;
             itemOnhand = 0;
             lotSize = 0;
             reorderPoint = 0;
@@ -502,6 +503,7 @@ namespace BradeLix
 
             isset_itemCode =
             isset_unitId =
+            isset_barcode =
             isset_itemOnhand =
             isset_lotSize =
             isset_reorderPoint =
