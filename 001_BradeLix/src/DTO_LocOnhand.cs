@@ -491,7 +491,7 @@ namespace BradeLix
 			
 			string sqlQuery = "SELECT a.item_code, "+
 													    "a.unit_id, "+
-													    "CASE WHEN SUM(f.sum_of_qty)<>0 THEN (SUM(a.loc_onhand)-SUM(f.sum_of_qty)) ELSE SUM(a.loc_onhand) END AS project_onhand "+
+													    "CASE WHEN MAX(f.sum_of_qty)<>0 THEN (SUM(a.loc_onhand)-MAX(f.sum_of_qty)) ELSE SUM(a.loc_onhand) END AS project_onhand "+
 													"FROM "+
 													    "inv_loc_onhand AS a "+
 													    "LEFT JOIN (select "+
@@ -500,6 +500,7 @@ namespace BradeLix
 													        "SUM(x.t_qty) AS sum_of_qty "+
 													        "from inv_history as x "+
 													        "where x.lot_no='" + escape_sql_value(lotNo) + "' and x.t_datetime>'" + specificDateTime.ToString("yyyy-MM-dd HH:mm:ss", APP_Config.ChristianCultureInfo) + "' "+
+													        (!includeConsignment ? "and x.owner_id='" + APP_Config.ShopOwnerCode + "' " : string.Empty) +
 													        "group by x.item_code, x.t_unit_id"+
 													") AS f ON (a.item_code=f.item_code AND a.unit_id=f.t_unit_id) "+
 											 "WHERE a.lot_no='" + escape_sql_value(lotNo) + "'" +
