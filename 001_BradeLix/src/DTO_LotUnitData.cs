@@ -383,6 +383,7 @@ namespace BradeLix
             fields = new string[] { "unit_id" };
             this.SetLimit(1);
             dt = this.GetDataTable(fields, "lot_no='" + lotNo + "'");
+            this.ClearLimit();
             if (dt.Rows.Count > 0)
             {
                 return true;
@@ -413,6 +414,7 @@ namespace BradeLix
             fields = new string[] { "lot_no" };
             this.SetLimit(1);
             dt = this.GetDataTable(fields, "lot_no='" + lotNo + "' AND unit_id='" + unitId + "'");
+            this.ClearLimit();
             if (dt.Rows.Count > 0)
             {
                 return true;
