@@ -19,7 +19,7 @@ namespace BradeLix
         { 
             "po_no"
         };
-            DataTable _dt = this.GetDataTable(fields, "po_no='" + poNo + "'");
+            DataTable _dt = this.GetDataTable(fields, "po_no='" + poNo.Replace("'", "''") + "'");
             if (_dt.Rows.Count > 0)
             {
 
@@ -44,7 +44,7 @@ namespace BradeLix
                 tableDetail.SetTransaction(this.Transaction);
             }
 
-            string _sql = "SELECT SUM(quote_amount) AS sum_quote_amount, SUM(quote_discount_amount) AS sum_quote_discount_amount, SUM(quote_net_amount_exc_vat) AS sum_quote_net_amount_exc_vat, SUM(quote_vat_amount) AS sum_quote_vat_amount, SUM(quote_net_amount_inc_vat) AS sum_quote_net_amount_inc_vat FROM pur_order_detail WHERE po_no='" + poNo + "' GROUP BY po_no";
+            string _sql = "SELECT SUM(quote_amount) AS sum_quote_amount, SUM(quote_discount_amount) AS sum_quote_discount_amount, SUM(quote_net_amount_exc_vat) AS sum_quote_net_amount_exc_vat, SUM(quote_vat_amount) AS sum_quote_vat_amount, SUM(quote_net_amount_inc_vat) AS sum_quote_net_amount_inc_vat FROM pur_order_detail WHERE po_no='" + poNo.Replace("'", "''") + "' GROUP BY po_no";
             DataTable _dt = this.GetDataTable(_sql);
             if (_dt.Rows.Count > 0)
             {
@@ -61,7 +61,7 @@ namespace BradeLix
             SetValue("total_net_amount_exc_vat", quoteNetAmountExcVat);
             SetValue("total_vat_amount", quoteVatAmount);
             SetValue("total_net_amount_inc_vat", quoteNetAmountIncVat);
-            if (Update("po_no='" + poNo + "'") > 0)
+            if (Update("po_no='" + poNo.Replace("'", "''") + "'") > 0)
             {
                 _result = true;
             }
@@ -72,7 +72,7 @@ namespace BradeLix
 		
         public int DeletePurchaseOrder(string poNo)
         {
-            int _result = Delete("po_no='" + poNo + "'");
+            int _result = Delete("po_no='" + poNo.Replace("'", "''") + "'");
             return _result;
         }
 		
