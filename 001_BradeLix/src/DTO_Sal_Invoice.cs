@@ -269,7 +269,7 @@ namespace BradeLix
             if (customerId != String.Empty)
             {
                 wheres = wheres + " AND customer_id='" + EscapeSqlText(customerId) + "'";
-                String[] groupByFields = { "customer_id" };
+                String[] groupByFields = { "customer_id", "selling_date" };
                 this.GroupByFields = groupByFields;
             }
 
@@ -701,6 +701,7 @@ namespace BradeLix
                 dataTable.Rows[index]["customer_name"] = instanceOfCustomer.GetProperName(dataTable.Rows[index]["customer_id"].ToString());
             }
 
+            this.ClearQueryParameters();
             return dataTable;
         }
 
@@ -768,6 +769,7 @@ namespace BradeLix
             String[] groupByFields = { "user_id", "sell_date_range", "sort_date_range" };
             this.GroupByFields = groupByFields;
             dataTable = this.GetDataTable(returnFields, wheres, orderByFields);
+            this.ClearQueryParameters();
 
             return dataTable;
         }
