@@ -846,9 +846,9 @@ namespace BradeLix
                 joinTableTypes,
                 selectFields,
                 sqlWhere);
-            if (tempTable.Rows.Count > 0)
+            for (int rowProgress = 0; rowProgress < tempTable.Rows.Count; rowProgress++)
             {
-                retValue = UTIL_Data.ToDecimal(tempTable.Rows[0]["profit"]);
+                retValue += UTIL_Data.ToDecimal(tempTable.Rows[rowProgress]["profit"]);
             }
 
             ClearQueryParameters();
@@ -1345,14 +1345,14 @@ namespace BradeLix
                 // inside the value acts as an escape character. Item-code bounds use plain
                 // literals.
                 whereToFilterByItems += (fieldName == "ITEMCODE" ? "a.item_code>='" : "c.trade_name>=E'")
-                    + fromItem.Replace("'", "''") + "'";
+                    + (fieldName == "ITEMCODE" ? fromItem : fromItem.Replace("\\", "\\\\")).Replace("'", "''") + "'";
             }
 
             if (toItem != string.Empty)
             {
                 if (whereToFilterByItems != string.Empty) whereToFilterByItems += " AND ";
                 whereToFilterByItems += (fieldName == "ITEMCODE" ? "a.item_code<='" : "c.trade_name<=E'")
-                    + toItem.Replace("'", "''") + "'";
+                    + (fieldName == "ITEMCODE" ? toItem : toItem.Replace("\\", "\\\\")).Replace("'", "''") + "'";
             }
 
             return GetReportDataFromTable(fromOrderDateTime, toOrderDateTime, 
@@ -1564,14 +1564,14 @@ namespace BradeLix
             System.Data.DataTable reportTable = new System.Data.DataTable();
             ClearQueryParameters();
 
-            // Plain UNION removes identical rows from the combined set before sum(a.qty) runs.
+            // UNION ALL keeps identical rows in the combined set before sum(a.qty) runs.
             string sqlCommand = "SELECT a.item_code, b.trade_name, b.med_type_id, c.mfg_lot_no, a.trunc_sell_date, "
                 + "sum(a.qty) AS sum_of_qty, a.unit_id, e.unit_desc_local AS unit_desc "
                 + "FROM (SELECT j.item_code, j.lot_no, j.qty, j.unit_id, "
                 + "date_trunc('day', k.selling_date) AS trunc_sell_date "
                 + "FROM sal_invoice_detail AS j "
                 + "INNER JOIN sal_invoice AS k ON j.invoice_no=k.invoice_no "
-                + "UNION "
+                + "UNION ALL "
                 + "SELECT m.item_code, m.lot_no, m.return_qty*(-1) AS qty, m.unit_id, "
                 + "date_trunc('day', p.selling_date) AS trunc_sell_date "
                 + "FROM sal_goodsreturn_row AS m "
@@ -2142,7 +2142,7 @@ namespace BradeLix
                 + "k.prescriber_name, k.prescriber_address "
                 + "FROM sal_invoice_detail AS j "
                 + "INNER JOIN sal_invoice AS k ON j.invoice_no=k.invoice_no "
-                + "UNION "
+                + "UNION ALL "
                 + "SELECT m.item_code, m.return_qty*(-1) AS qty, m.unit_id, "
                 + "date_trunc('day', p.selling_date) AS trunc_sell_date, n.customer_id, "
                 + "p.prescriber_name, p.prescriber_address "
@@ -2210,7 +2210,7 @@ namespace BradeLix
                 + "k.prescriber_name, k.prescriber_address "
                 + "FROM sal_invoice_detail AS j "
                 + "INNER JOIN sal_invoice AS k ON j.invoice_no=k.invoice_no "
-                + "UNION "
+                + "UNION ALL "
                 + "SELECT m.item_code, m.return_qty*(-1) AS qty, m.unit_id, "
                 + "date_trunc('day', p.selling_date) AS trunc_sell_date, n.customer_id, "
                 + "p.prescriber_name, p.prescriber_address "
