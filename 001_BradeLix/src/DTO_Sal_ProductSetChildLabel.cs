@@ -124,6 +124,7 @@ namespace BradeLix {
                 dtoProductSetChild.dbOpen();
                 var dtoUnit = new VO_Unit {Connection = NewDbConnection()};
                 dtoUnit.dbOpen();
+                try {
                 bool success = true;
                 string parentInvoiceNo = string.Empty;
                 string parentItemCode = string.Empty;
@@ -176,12 +177,14 @@ namespace BradeLix {
                 }
 
 
-                // Reached only when no exception is thrown; an exception leaves these connections
-                // open.
+                } finally {
+                // Reached whether or not an exception is thrown, so these connections are always
+                // closed.
                 dtoInvoiceDetail.dbClose();
                 dtoProductSet.dbClose();
                 dtoProductSetChild.dbClose();
                 dtoUnit.dbClose();
+                }
             }
             return returnValue;
         }
