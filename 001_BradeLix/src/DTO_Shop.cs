@@ -60,14 +60,13 @@ namespace BradeLix
         }
 
         /// <summary>
-        /// Unlike the other getters this has no where clause, so it takes the first row returned
-        /// whatever its shop_id. With no rows it returns false.
+        /// Reads the row whose shop_id equals APP_Config.ShopId. With no rows it returns false.
         /// </summary>
         public bool IsVatRegistrant()
         {
             bool retValue = false;
             string[] selectColumnList = { "is_vat_registrant" };
-            string whereClauseStr = "";
+            string whereClauseStr = "shop_id='" + EscapeSqlLiteral(APP_Config.ShopId) + "'";
             DataTable recordsetSys = GetDataTable(selectColumnList, whereClauseStr);
             if (recordsetSys.Rows.Count > 0)
             {
@@ -162,8 +161,8 @@ namespace BradeLix
         }
 
         /// <summary>
-        /// Builds a one-line address. The shopId parameter is not used; the row is always the one
-        /// for APP_Config.ShopId. The inner join to sys_province means a shop with no matching
+        /// Builds a one-line address for the row whose shop_id equals shopId. The inner join to
+        /// sys_province means a shop with no matching
         /// province yields an empty string.
         /// </summary>
         public string GetAddress(string shopId, Language language, bool shorten)
@@ -176,7 +175,7 @@ namespace BradeLix
             string[] fromTableJoinColumns = { "province_id", "province_id" };
             JoinType[] joinType = { JoinType.InnerJoin };
             string[] selectColumnList = { "a.address" + langPostfix, "a.road" + langPostfix, "a.tambol" + langPostfix, "a.amphur" + langPostfix, "a.province_id", "b.province_name" + langPostfix, "a.postal_code" };
-            string whereClauseStr = "shop_id='" + EscapeSqlLiteral(APP_Config.ShopId) + "'";
+            string whereClauseStr = "shop_id='" + EscapeSqlLiteral(shopId) + "'";
 
             DataTable recordsetShop = GetJoinDataTable(fromTables, fromTableJoinColumns, joinType, selectColumnList, whereClauseStr);
             if (recordsetShop.Rows.Count > 0)
@@ -350,8 +349,7 @@ namespace BradeLix
             
             if (retDataTable.Rows.Count > 0)
             {
-                // GetAddress ignores its shopId argument, so the address comes from
-                // APP_Config.ShopId even if another shop was queried.
+                // The address comes from the same shop row that was queried.
                 retDataTable.Rows[0]["shop_address"] = GetAddress(retDataTable.Rows[0]["shop_id"].ToString());
             }
             return retDataTable;
