@@ -865,6 +865,7 @@ namespace BradeLix
             switch (saleBillTypeString.ToUpper())
             {
                 case "RECEIPTANDINVOICE":
+                case "RECEIPTINVOICE":
                     saleBillType = SaleBillType.ReceiptAndInvoice;
                     break;
                 case "RECEIPT":
