@@ -207,8 +207,9 @@ namespace BradeLix
             this.Close();
           }
         }
-        catch
+        catch (Exception ex)
         {
+          MessageBox.Show(ex.Message, APP_Config.CaptionWarning, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
       }
       else if (MessageBox.Show("กรุณาป้อนชื่อกลุ่มสินค้าสำหรับพิมพ์ฉลากสินค้าและบาร์โค้ด", APP_Config.CaptionWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning) == DialogResult.OK)
