@@ -676,7 +676,13 @@ namespace BradeLix
                                         DateTime receiptDate = DateTime.Now.Date;
                                         if (cellValue != string.Empty)
                                         {
-                                            receiptDate = Convert.ToDateTime(cellValue);
+                                            if (!DateTime.TryParse(cellValue, out receiptDate))
+                                            {
+                                                tr.Rollback();
+                                                conn.Close();
+                                                e.Cancel = true;
+                                                return;
+                                            }
                                         }
                                         else
                                         {
