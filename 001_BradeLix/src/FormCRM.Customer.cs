@@ -437,6 +437,7 @@ namespace BradeLix {
             string customerId = CUS_tbxCustomerId.Text;
             bool isSuppress = CUS_cbxSuppress.Checked ? true : false;
             bool saleId_and_customerId_is_match = false;
+            bool committed = false;
             NpgsqlConnection conn = NewDbConnection();
             conn.Open();
             NpgsqlTransaction transaction = conn.BeginTransaction();
@@ -543,6 +544,7 @@ namespace BradeLix {
                         // Commit happens before any UI reload, because the reloads open their own
                         // connections and only see committed data.
                         transaction.Commit();                        
+                        committed = true;
                         CUS_ctlStatusBox.StatusText = "...ข้อมูลได้รับการบันทึกแล้ว";
                         if (CUS_ctlRecordMode.IsModeEdit()) {
                             // If the customer type was changed, the record now belongs to another
@@ -579,7 +581,7 @@ namespace BradeLix {
             } catch (Exception ex) {
                 // Rollback releases locks held by the open transaction. The connection is still
                 // closed below whether the save succeeded or failed.
-                transaction.Rollback(); // unlock table
+                if (!committed) transaction.Rollback(); // unlock table
                 MessageBox.Show(ex.ToString(), APP_Config.CaptionError, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 CUS_ctlStatusBox.StatusText = "...เกิดข้อผิดพลาด ข้อมูลไม่ถูกบันทึก!";
             }
