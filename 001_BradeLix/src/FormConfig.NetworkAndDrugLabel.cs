@@ -212,8 +212,8 @@ namespace BradeLix
             refTextBox.TextAlign = HorizontalAlignment.Center;
             refTextBox.CharacterCasing = CharacterCasing.Upper;
             refTextBox.MaxLength = 30;
-            // Typing the fourth character in a description box also moves focus forward, through
-            // the same shared handler used by the code boxes.
+            // Description boxes share the handler used by the code boxes, which moves focus
+            // forward only for boxes limited to 4 characters.
             refTextBox.TextChanged += refTextBox_TextChanged;
         }
 
@@ -244,7 +244,7 @@ namespace BradeLix
             TextBox txb = (TextBox)sender;
             // Length is checked for exactly 4, so pasting past the limit or deleting back to 4
             // characters also jumps focus to the next control.
-            if (txb.Text.Length == 4)
+            if (txb.Text.Length == 4 && txb.MaxLength == 4)
                 this.SelectNextControl(txb, true, true, true, true);
         }
 
