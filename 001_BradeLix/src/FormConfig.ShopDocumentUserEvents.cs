@@ -531,6 +531,14 @@ namespace BradeLix
         /// </summary>
         private void DOC_btSave_Click(object sender, EventArgs e)
         {
+            int numberLength;
+            if (!int.TryParse(tbxRunningNoLength.Text, out numberLength))
+            {
+                DOC_ctlStatusBox.StatusText = "...พบข้อผิดพลาด ไม่สามารถบันทึกข้อมูลได้!";
+                DOC_ctlStatusBox.ShowText();
+                return;
+            }
+
             DTO_Doc data = new DTO_Doc();
             data.Connection = NewDbConnection();
             data.dbOpen();
@@ -552,9 +560,7 @@ namespace BradeLix
             data.SetValue("part_text6", tbxPartText6.Text);
             data.SetValue("part_text7", tbxPartText7.Text);
             data.SetValue("part_text8", tbxPartText8.Text);
-            // Convert.ToInt32 throws on an empty or non-numeric length, and the save stops before
-            // anything is written.
-            data.SetValue("number_length", Convert.ToInt32(tbxRunningNoLength.Text));
+            data.SetValue("number_length", numberLength);
 
             // Single quotes are doubled so the code can sit inside the SQL string literal.
             data.Update("doc_code='" + tbxDocCode.Text.Replace("'", "''") + "'");
