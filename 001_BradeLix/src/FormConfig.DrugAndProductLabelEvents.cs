@@ -561,6 +561,7 @@ namespace BradeLix
             dtoComSetting.SetToDefault(APP_Config.ClientId, ComSetting.DlsShowWhenToUse);
             dtoComSetting.SetToDefault(APP_Config.ClientId, ComSetting.DlsShowUseFor);
             dtoComSetting.SetToDefault(APP_Config.ClientId, ComSetting.DlsShowWarning);
+            dtoComSetting.SetToDefault(APP_Config.ClientId, ComSetting.DlsShowTradeName);
             dtoComSetting.SetToDefault(APP_Config.ClientId, ComSetting.DlsShowGenericName);
             dtoComSetting.SetToDefault(APP_Config.ClientId, ComSetting.DlsShowQty);
             dtoComSetting.SetToDefault(APP_Config.ClientId, ComSetting.DlsShowExpiredDate);
@@ -696,8 +697,8 @@ namespace BradeLix
 
         private void PLS_pbxRemoveFormat_Click(object sender, EventArgs e)
         {
-            // The id is taken before the dialog so the confirmation, the delete and the change
-            // notice all refer to the same format, even though the list is rebuilt in between.
+            // The id is taken before the dialog so the confirmation and the delete refer to the
+            // same format, even though the list is rebuilt in between.
             int formatId = PLS_get_formatId();
             DTO_Sys_ProductLabelFormat dto = new DTO_Sys_ProductLabelFormat();
             dto.Connection = this.NewDbConnection();
@@ -714,9 +715,9 @@ namespace BradeLix
                 // remaining format is selected instead of restoring the old one.
                 PLS_selectFirstRow_cboProductLabelFormat();
 
-                // The notice carries the id of the format that was removed, so listeners can react
-                // to that id.
-                ProductLabelFormatChangedArg changedArg = new ProductLabelFormatChangedArg(formatId);
+                // The notice carries the id of the format now selected, so listeners reload from
+                // the same selection the combo now shows.
+                ProductLabelFormatChangedArg changedArg = new ProductLabelFormatChangedArg(PLS_get_formatId());
                 ProductLabelFormatChanged(changedArg);
             }
             // The connection is closed on both the Yes and the No path.
