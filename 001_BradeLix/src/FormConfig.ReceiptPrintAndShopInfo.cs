@@ -90,6 +90,8 @@ namespace BradeLix
                 int lowerRow = rowIndex + ((shiftDirection == ShiftDirection.Up) ? -1 : 1);
                 try
                 {
+                    if (PRS1_dgvAddText.Rows[lowerRow].IsNewRow || PRS1_dgvAddText.Rows[rowIndex].IsNewRow) throw new InvalidOperationException();
+
                     DTO_InvoiceFooter invFooter = new DTO_InvoiceFooter();
                     invFooter.Connection = NewDbConnection();
                     invFooter.dbOpen();
@@ -685,6 +687,7 @@ namespace BradeLix
             }
             catch
             {
+                result = false;
             }
 
             // Both DTOs share the caller's connection and transaction, and closing is passed the
