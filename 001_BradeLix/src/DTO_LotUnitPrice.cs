@@ -101,5 +101,24 @@ namespace BradeLix
             return UTIL_DbCommand.GetScalar(Connection, Transaction,
                 "SELECT lot_no FROM inv_lot_unit_price WHERE (lot_unit_price % 0.25) > 0 LIMIT 1") != null;
         }
+
+        private bool change_vat_all_price(decimal vatRate, bool addVat)
+        {
+            decimal factor = 1.0m + (vatRate * .01m);
+            if (!addVat) factor = 1.0m / factor;
+            return UTIL_DbCommand.Execute(Connection, Transaction,
+                "UPDATE inv_lot_unit_price SET lot_unit_price=round(lot_unit_price * @factor, @decimals)",
+                UTIL_DbCommand.Param("factor", factor), UTIL_DbCommand.Param("decimals", APP_Config.CurrencyDecimal)) >= 0;
+        }
+
+        public bool AddVatToAllPrice(decimal vatRate)
+        {
+            return change_vat_all_price(vatRate, true);
+        }
+
+        public bool ExtractVatFromAllPrice(decimal vatRate)
+        {
+            return change_vat_all_price(vatRate, false);
+        }
     }
 }

@@ -96,12 +96,16 @@ namespace BradeLix
                                 // if all of them succeeded.
                                 if (!dtoItemUnitPrice.AddVatToAllPrice(d_vat_rate))
                                     b_all_ok = false;
+                                if (!dtoLotUnitPrice.AddVatToAllPrice(d_vat_rate))
+                                    b_all_ok = false;
                                 if (!dtoItemLevelPrice.AddVatToAllPrice(d_vat_rate))
                                     b_all_ok = false;
                             }
                             else
                             {
                                 if (!dtoItemUnitPrice.ExtractVatFromAllPrice(d_vat_rate))
+                                    b_all_ok = false;
+                                if (!dtoLotUnitPrice.ExtractVatFromAllPrice(d_vat_rate))
                                     b_all_ok = false;
                                 if (!dtoItemLevelPrice.ExtractVatFromAllPrice(d_vat_rate))
                                     b_all_ok = false;
