@@ -831,12 +831,18 @@ namespace BradeLix
 			// The stored start value is expected as "dd/MM/yyyy HH:mm:ss", which is exactly 19
 			// characters. Only when it has that full length is characters 11 to 18 taken as the
 			// time part and appended to the new date. For a stored "dd/MM/yyyy 14:30:00", the new
-			// value becomes the new date plus " 14:30:00". A shorter stored value means no time is
-			// known, so only the date is written.
+			// value becomes the new date plus " 14:30:00". A stored time-only "HH:mm:ss" value of 8
+			// characters is appended as it is. Any other value means no time is known, so only the
+			// date is written.
 			if (oldStartDateTime.Length == 19)
 			{
 				// keep the stored time part
 				newStartDateTime = newStartDateTime + " " + oldStartDateTime.Substring(11, 8);
+			}
+			else if (oldStartDateTime.Length == 8)
+			{
+				// keep the stored time
+				newStartDateTime = newStartDateTime + " " + oldStartDateTime;
 			}
 			bool isSaved = sys_config.SetSystemConfig(DTO_Sys_Config.sysConfigId_autoBackupStartDateTime, newStartDateTime);
 			sys_config.dbClose();
@@ -961,7 +967,7 @@ namespace BradeLix
 			// The dialog starts in the folder of the stored import file and suggests its name. An
 			// empty stored path gives an empty folder and name.
 			openFileDialog_Excel.Multiselect		= false;
-			openFileDialog_Excel.InitialDirectory	= Path.GetDirectoryName(EXI_tbxImportFile.Text);
+			openFileDialog_Excel.InitialDirectory	= string.IsNullOrEmpty(EXI_tbxImportFile.Text) ? string.Empty : Path.GetDirectoryName(EXI_tbxImportFile.Text);
 			openFileDialog_Excel.FileName			= Path.GetFileName(EXI_tbxImportFile.Text);
 			openFileDialog_Excel.Filter				= "Microsoft Office Excel Files (*.xls)|*.*";
 			openFileDialog_Excel.DefaultExt			= "xls";
