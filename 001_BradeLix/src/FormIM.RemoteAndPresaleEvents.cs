@@ -561,9 +561,10 @@ namespace BradeLix
                     // จบการทำงาน
                     dtoTransOrderDetail.dbClose();
                 }
-                catch
+                catch (Exception ex)
                 {
                     transOK = false;
+                    MessageBox.Show("เกิดข้อผิดพลาดขณะบันทึก ! (" + ex.Message + ")", APP_Config.CaptionError, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 
             }
@@ -816,11 +817,12 @@ namespace BradeLix
                 dbo.SetValue("order_user_id", RRC_get_selected_orderUserId());
                 dbo.SetValue("recieve_user_id", APP_Config.UserId);
                 dbo.SetValue("receive_status", 82);
-                // The Insert results are not checked here, so only an exception changes transOK. A
-                // failure that returns without throwing still commits.
-                dbo.Insert();
+                // The Insert results are checked, so a failure that returns without throwing also
+                // clears transOK and rolls back the receipt.
+                if (dbo.Insert() < 1)
+                    transOK = false;
 
-                for (int index = 0; index < RRC_dgvReceiveDetail.Rows.Count; index++)
+                for (int index = 0; transOK && index < RRC_dgvReceiveDetail.Rows.Count; index++)
                 {
 
                     //expire_date
@@ -852,7 +854,8 @@ namespace BradeLix
                     detail.SetValue("amount", UTIL_Data.ToDecimal(RRC_dgvReceiveDetail["amount", index].Value));
 
                     // insert detail
-                    detail.Insert();
+                    if (detail.Insert() < 1)
+                        transOK = false;
                 }
 
                 // --------
@@ -875,6 +878,11 @@ namespace BradeLix
             }
 
             cnn.Close();
+
+            if (!transOK)
+            {
+                MessageBox.Show("เกิดข้อผิดพลาดขณะบันทึก !", APP_Config.CaptionWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
 
         // ------------
