@@ -170,6 +170,8 @@ namespace BradeLix
                 receiveDetailTable.Rows[i]["unit_desc"] = unitDto.GetUnitDescriptionLocal(receiveDetailTable.Rows[i]["unit_id"].ToString());
             }
             
+            itemDto.dbClose();
+            unitDto.dbClose();
             RRC_dgvReceiveDetail.DataSource = receiveDetailTable;
         }
         /// <summary>
