@@ -641,7 +641,7 @@ namespace BradeLix
                                 detObj.SetValue("seq_no", detObj.GetNewSequenceNo(invoiceNo));
                                 detObj.SetValue("item_code", itemCode);
                                 detObj.SetValue("lot_no", presaleLotNo);
-                                detObj.SetValue("owner_id", lotOwnerId);
+                                detObj.SetValue("owner_id", presaleOwnerId);
                                 detObj.SetValue("loc_id", presaleLocId);
                                 detObj.SetValue("unit_id", presaleUnitId);
                                 detObj.SetValue("qty", presaleNewPendingQty);
