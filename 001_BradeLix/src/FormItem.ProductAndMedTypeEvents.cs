@@ -241,6 +241,11 @@ namespace BradeLix
 		
 		private void MED_lbItemsDelete1_Click(object sender, EventArgs e)
 		{
+			if (MED_dgvItemList.SelectedRows.Count == 0)
+			{
+				MED_panelItemsDelete.Visible = false;
+				return;
+			}
 			string _itemCodeDelete = MED_dgvItemList.SelectedRows[0].Cells["itemCode"].Value.ToString();
 			if (_itemCodeDelete != string.Empty)
 			{
