@@ -260,7 +260,10 @@ namespace BradeLix
         /// </summary>
         void DMT_dgvSourceItem_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            this.DMT_change_med_type(ref this.DMT_dgvSourceItem, this.DMT_cboSourceMedTypeValues[this.DMT_cboSourceMedType.SelectedIndex], ref this.DMT_dgvTargetItem, this.DMT_cboTargetMedTypeValues[this.DMT_cboTargetMedType.SelectedIndex]);
+            if ((this.DMT_cboSourceMedType.SelectedIndex > -1) && (this.DMT_cboTargetMedType.SelectedIndex > -1))
+            {
+                this.DMT_change_med_type(ref this.DMT_dgvSourceItem, this.DMT_cboSourceMedTypeValues[this.DMT_cboSourceMedType.SelectedIndex], ref this.DMT_dgvTargetItem, this.DMT_cboTargetMedTypeValues[this.DMT_cboTargetMedType.SelectedIndex]);
+            }
         }
 
         /// <summary>
@@ -268,7 +271,10 @@ namespace BradeLix
         /// </summary>
         void DMT_dgvTargetItem_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            this.DMT_change_med_type(ref this.DMT_dgvTargetItem, this.DMT_cboTargetMedTypeValues[this.DMT_cboTargetMedType.SelectedIndex], ref this.DMT_dgvSourceItem, this.DMT_cboSourceMedTypeValues[this.DMT_cboSourceMedType.SelectedIndex]);
+            if ((this.DMT_cboSourceMedType.SelectedIndex > -1) && (this.DMT_cboTargetMedType.SelectedIndex > -1))
+            {
+                this.DMT_change_med_type(ref this.DMT_dgvTargetItem, this.DMT_cboTargetMedTypeValues[this.DMT_cboTargetMedType.SelectedIndex], ref this.DMT_dgvSourceItem, this.DMT_cboSourceMedTypeValues[this.DMT_cboSourceMedType.SelectedIndex]);
+            }
         }
 
         /// <summary>
