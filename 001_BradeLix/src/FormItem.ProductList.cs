@@ -562,6 +562,7 @@ namespace BradeLix
                     // starts-with match into a contains match. For example, 885 gives '885%' or
                     // '%885%'.
                     sql = "SELECT a.item_code, 0 AS seq, b.trade_name, b.is_suppress, b.is_delete, b.med_type_id FROM inv_item_unit_data AS a INNER JOIN inv_item AS b ON a.item_code=b.item_code WHERE" +
+                        (whereMED != string.Empty ? " " + whereMED + " AND" : "") +
                         (MED_cbxHideSuppressItem.Checked ? " NOT b.is_suppress AND" : "") +
                         " a.barcode LIKE E'" + (MED_cbxSearchCond.Checked ? "%" : "") + s + "%' ORDER BY b.trade_name";
                 }
