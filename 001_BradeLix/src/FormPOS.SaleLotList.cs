@@ -433,8 +433,8 @@ namespace BradeLix {
                         ungetshowConditionText += " OR (a.lot_no='" + SAL_sqlText(showLotNo) + "' AND a.unit_id='" + SAL_sqlText(showUnitId) + "')";
                     }
                     // When no non-sales location exists, conditionLocIds is empty and the clause
-                    // becomes "IN ()".
-                    ungetshowConditionText += ") AND (a.loc_id IN (" + conditionLocIds + "))";
+                    // becomes "IN (NULL)", which matches no row.
+                    ungetshowConditionText += ") AND (a.loc_id IN (" + (conditionLocIds != string.Empty ? conditionLocIds : "NULL") + "))";
 
 
                     #endregion
