@@ -507,7 +507,7 @@ namespace BradeLix
                     // move row form replaceRowIndex to SAL_dgvSaleDetail.Rows.Count-1
                     for (int fromRowIndex = SAL_dgvSaleDetail.Rows.Count - 1; 
                         !(fromRowIndex < replaceRowIndex+1); fromRowIndex--) {
-                        SAL_move_row_dgvSaleDetail(fromRowIndex, fromRowIndex + 1);
+                        SAL_move_row_dgvSaleDetail(fromRowIndex, fromRowIndex + numberOfNewRowIndex);
                     }
                 }
 
