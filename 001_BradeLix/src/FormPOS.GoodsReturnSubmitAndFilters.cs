@@ -688,9 +688,8 @@ namespace BradeLix
             if (GRT_tsmiGrByCustomer.Checked)
             {
                 if (ret != string.Empty) ret += " AND ";
-                // Filters by the customer from SAL_get_customer_id(), not from this screen's
-                // customer field.
-                ret += "customer_id='" + GRT_escape_sql_text(SAL_get_customer_id()) + "'";
+                // Filters by this screen's customer field.
+                ret += "customer_id='" + GRT_escape_sql_text(GRT_get_customerId()) + "'";
             }
 
             return ret;
