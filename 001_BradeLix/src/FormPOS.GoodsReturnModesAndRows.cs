@@ -340,25 +340,27 @@ namespace BradeLix
 
             decimal rowDiscount = 0.0M;
             decimal billDiscount = 0.0M;
-            string[] selCols = { "row_discount", "bill_discount" };
+            decimal soldQty = 0.0M;
+            string[] selCols = { "qty", "row_discount", "bill_discount" };
             string whereText = "invoice_detail_id=" + selInvoiceDetailId.ToString();
             System.Data.DataTable discountDt = invoiceDetailDTO.GetDataTable(selCols, whereText);
             if (discountDt.Rows.Count > 0)
             {
                 rowDiscount = UTIL_Data.ToDecimal(discountDt.Rows[0]["row_discount"]);
                 billDiscount = UTIL_Data.ToDecimal(discountDt.Rows[0]["bill_discount"]);
+                soldQty = UTIL_Data.ToDecimal(discountDt.Rows[0]["qty"]);
             }
             invoiceDetailDTO.dbClose();
             //
             GRT_rowValue_rowDiscount = 0.0M;
             GRT_rowValue_billDiscount = 0.0M;
-            if (GRT_pendingQty > 0.0M)
+            if (GRT_pendingQty > 0.0M && soldQty > 0.0M)
             {
                 // Each discount is the invoice row's full discount scaled by return quantity over
-                // pending quantity. For example, a discount of 30 with 3 pending and 1 returned
+                // sold quantity. For example, a discount of 30 with 3 sold and 1 returned
                 // gives 10. When nothing is pending, both discounts stay at zero.
-                GRT_rowValue_rowDiscount = rowDiscount * (returnQty / GRT_pendingQty);
-                GRT_rowValue_billDiscount = billDiscount * (returnQty / GRT_pendingQty);
+                GRT_rowValue_rowDiscount = rowDiscount * (returnQty / soldQty);
+                GRT_rowValue_billDiscount = billDiscount * (returnQty / soldQty);
             }
             //
             decimal returnVatRate = GRT_get_vatRate();
