@@ -99,7 +99,7 @@ namespace BradeLix
         TIV_timerTaxInvoiceDateTime.Enabled = false;
         switch (tabControl1.SelectedTab.Name) {
           case "tabPagePOS":
-            SAL_timerSaleDateTime.Enabled = true;
+            SAL_timerSaleDateTime.Enabled = SAL_mnuItem_AutoTime.Checked;
             SAL_goto_enter_by_field();
             break;
           case "tabPageCIF":
@@ -108,7 +108,7 @@ namespace BradeLix
             this.CIF_review_summary_by_dateRange();
             break;
           case "tabPageTIV":
-            TIV_timerTaxInvoiceDateTime.Enabled = true;
+            TIV_timerTaxInvoiceDateTime.Enabled = IsNewTaxInvoiceNo;
             break;
         }
       }
