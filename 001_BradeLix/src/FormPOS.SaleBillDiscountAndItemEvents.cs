@@ -678,7 +678,7 @@ namespace BradeLix {
                 SAL_mcc_listLoc.Off();
                 // When no unit is selected, the first unit with stock above zero for the chosen
                 // lot and location is used; if there is no such row, the unit stays empty.
-                if (SAL_cboUnit.SelectedValue.ToString() == string.Empty) {
+                if (SAL_cboUnit.SelectedValue == null || SAL_cboUnit.SelectedValue.ToString() == string.Empty) {
                     DTO_LocOnhand dtoLocOnhand = new DTO_LocOnhand();
                     dtoLocOnhand.Connection = NewDbConnection();
                     dtoLocOnhand.dbOpen();
