@@ -150,8 +150,7 @@ namespace BradeLix
                     break;
                 case 301: // ม.ค.
                     // Modes 301 to 313 use the current year, since specDate is today. Mode 313
-                    // (whole year) sets both dates but is not among the modes tested below, so it
-                    // produces no date condition.
+                    // (whole year) sets both dates to span the full year.
                     fromDate = new DateTime(specDate.Year, 1, 1);
                     toDate = new DateTime(specDate.Year, 1, 31);
                     break;
@@ -249,7 +248,7 @@ namespace BradeLix
             if (mode == 0) wordsMccDate = "selling_date BETWEEN '" + fromDate.ToString("yyyy-MM-dd 00:00:00", APP_Config.ChristianCultureInfo) + "' AND '" + toDate.ToString("yyyy-MM-dd 23:59:59", APP_Config.ChristianCultureInfo) + "'";
             // Modes 1 and 2 have no upper bound, so they list everything from the start date on.
             if (mode == 1 || mode == 2) wordsMccDate = "selling_date>='" + fromDate.ToString("yyyy-MM-dd 00:00:00", APP_Config.ChristianCultureInfo) + "'";
-            if ((mode >= 301 && mode <= 312) || mode == 4) wordsMccDate = "selling_date BETWEEN '" + fromDate.ToString("yyyy-MM-dd 00:00:00", APP_Config.ChristianCultureInfo) + "' AND '" + toDate.ToString("yyyy-MM-dd 23:59:59", APP_Config.ChristianCultureInfo) + "'";
+            if ((mode >= 301 && mode <= 313) || mode == 4) wordsMccDate = "selling_date BETWEEN '" + fromDate.ToString("yyyy-MM-dd 00:00:00", APP_Config.ChristianCultureInfo) + "' AND '" + toDate.ToString("yyyy-MM-dd 23:59:59", APP_Config.ChristianCultureInfo) + "'";
 
             /* BUILD INVOICE BY CUSTOMER FILTER SQL WHERE  */
             string wordsMccCustomer = string.Empty;
