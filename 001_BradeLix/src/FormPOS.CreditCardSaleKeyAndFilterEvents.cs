@@ -70,8 +70,9 @@ namespace BradeLix
                 // refreshes.
                 CRC_reload_dgvCardOwner(CRC_tbxCardOwnerCode.Text);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, APP_Config.CaptionWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
             dtoCardOwner.dbClose();
@@ -167,8 +168,9 @@ namespace BradeLix
 
                 CRC_reload_dgvCardType(CRC_tbxCardTypeId.Text);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, APP_Config.CaptionWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
             dtoCardType.dbClose();
