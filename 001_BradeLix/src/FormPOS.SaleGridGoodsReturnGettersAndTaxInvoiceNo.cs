@@ -629,7 +629,7 @@ namespace BradeLix
             DTO_Vat_TaxInvoice taxInv = new DTO_Vat_TaxInvoice();
 
             taxInv.Connection = NewDbConnection();
-            taxInv.dbClose();
+            taxInv.dbOpen();
 
             // ปิดเมนูในเดือนที่ไม่มีข้อมูลเลย
             int toDayYear = DateTime.Today.Year;
