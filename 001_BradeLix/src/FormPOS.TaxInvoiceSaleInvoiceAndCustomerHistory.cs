@@ -144,9 +144,9 @@ namespace BradeLix
 		{
 			DTO_Sal_Invoice inv = new DTO_Sal_Invoice();
 			inv.Connection = NewDbConnection();
-			// The connection is closed rather than opened here; every lookup below runs on this
+			// The connection is opened here; every lookup below runs on this
 			// same object.
-			inv.dbClose();
+			inv.dbOpen();
 			int thisYear = DateTime.Today.Year;
 			// The current year's month items are enabled only for months that have bills.
 			this.TIV_tsmiInvoiceJan.Enabled = inv.thereAreInvoiceInTheMonthOf(thisYear, 1, "", true);
@@ -343,11 +343,11 @@ namespace BradeLix
 				{
                     decimal qty = UTIL_Data.ToDecimal(dtDetail.Rows[i]["sum_of_qty"]);
 					decimal sum_of_net_amount_exc_vat = UTIL_Data.ToDecimal(dtDetail.Rows[i]["sum_of_net_amount_exc_vat"]);
-					// Division by qty has no zero guard: a group whose summed qty is 0 throws
-					// DivideByZeroException, which is not caught here. The unit price is derived,
+					// A group whose summed qty is 0 is shown with a unit price of 0 rather than
+					// dividing by zero. The unit price is derived,
 					// not stored, e.g. amount 250.00 over qty 3 rounds to 83.33 at two currency
 					// decimals, so unit price times qty need not equal the amount column.
-					decimal unitPrice = Math.Round(sum_of_net_amount_exc_vat / qty, APP_Config.CurrencyDecimal);
+					decimal unitPrice = qty != 0 ? Math.Round(sum_of_net_amount_exc_vat / qty, APP_Config.CurrencyDecimal) : 0;
 
                     row = TIV_dgvInvoiceDetail.Rows.Add();
 					this.TIV_dgvInvoiceDetail["seqNo", row].Value = (i + 1);
