@@ -134,9 +134,9 @@ namespace BradeLix
             }
             
 
-            // Reads row 0 even when the query returned no rows, so an unknown tax invoice number
-            // throws here; the Rows.Count check above guards only the field copies.
-            if (dt.Rows[0]["tax_inv_datetime"].ToString() != string.Empty)
+            // Row 0 is read only when the query returned rows; an unknown tax invoice number takes
+            // the else branch, whose update matches no row.
+            if (dt.Rows.Count > 0 && dt.Rows[0]["tax_inv_datetime"].ToString() != string.Empty)
             {
                 TIV_dtpTaxInvoiceDate.Value = (dt.Rows[0]["tax_inv_datetime"] != DBNull.Value) ? Convert.ToDateTime(dt.Rows[0]["tax_inv_datetime"]) : DateTime.Now.Date;
                 TIV_dtpTaxInvoiceTime.Value = (dt.Rows[0]["tax_inv_datetime"] != DBNull.Value) ? Convert.ToDateTime(dt.Rows[0]["tax_inv_datetime"]) : DateTime.Now;
