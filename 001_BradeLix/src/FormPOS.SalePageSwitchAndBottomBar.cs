@@ -611,7 +611,7 @@ namespace BradeLix
         {
             DTO_Sal_Invoice x_sal = new DTO_Sal_Invoice();
             x_sal.Connection = NewDbConnection();
-            x_sal.dbClose();
+            x_sal.dbOpen();
             int thisYear = DateTime.Today.Year;
 
             #region seting cmsMonth
