@@ -499,6 +499,9 @@ namespace BradeLix
                 int[] id = null;
                 string unitId = string.Empty;
                 int rowCount = 0;
+                string prevInvoiceNoText = SAL_mccInvoiceNo.Text;
+                var prevFvmInvoiceNo = SAL_fvmInvoiceNo[SAL_pageNumber];
+                bool newInvoiceCreated = false;
 
                 try
                 {
@@ -527,6 +530,7 @@ namespace BradeLix
                             // row is added to it instead of creating another invoice. The
                             // invoice's VAT flags are taken from the shop settings at this moment.
                             SAL_invoiceInputMode[SAL_pageNumber] = 1; // มีค่า (ON_EDIT)
+                            newInvoiceCreated = true;
                             SAL_isVatInvoice[SAL_pageNumber] = SAL_isVatRegistrantShop();
 
                             SAL_isPriceIncVat[SAL_pageNumber] = SAL_get_isPriceIncVat_of_shop();
@@ -590,6 +594,16 @@ namespace BradeLix
                 else
                 {
                     trans.Rollback();
+                    if (newInvoiceCreated)
+                    {
+                        SAL_SwitchOn_mccInvoiceNo_TextChanged[SAL_pageNumber] = false;
+                        SAL_mccInvoiceNo.Text = prevInvoiceNoText;
+                        SAL_mcc_listInvoiceNo.Off();
+                        SAL_fvmInvoiceNo[SAL_pageNumber] = prevFvmInvoiceNo;
+                        SAL_SwitchOn_mccInvoiceNo_TextChanged[SAL_pageNumber] = true;
+                        SAL_invoiceInputMode[SAL_pageNumber] = 0;
+                        SAL_set_invoice_no_format(0);
+                    }
                 }
 
                 conn.Close();
