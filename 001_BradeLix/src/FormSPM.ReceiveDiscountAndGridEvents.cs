@@ -667,8 +667,7 @@ namespace BradeLix {
                                     expireDateString = RCP_dgvPurReceive["expireDate", e.RowIndex].Value.ToString();
 
                                 // An empty expiry date is stored as null on both the order detail
-                                // and the lot. The default DateTime is then copied into the linked
-                                // PO detail cell as text.
+                                // and the lot, and the linked PO detail cell is left empty.
                                 DateTime expireDate = new DateTime();
                                 if (expireDateString.ToString() != String.Empty) {
                                     expireDate = Convert.ToDateTime(expireDateString, RCP_cultureInfo);
@@ -691,7 +690,7 @@ namespace BradeLix {
                                     RCP_SwitchOn_dgvPODetail_CellValidating = false;
                                     RCP_SwitchOn_dgvPODetail_CellValidated = false;
 
-                                    RCP_dgvPODetail["expireDate", rowIndex].Value = expireDate.ToString("dd/MM/yyyy", RCP_cultureInfo);
+                                    RCP_dgvPODetail["expireDate", rowIndex].Value = isNullExpireDate ? String.Empty : expireDate.ToString("dd/MM/yyyy", RCP_cultureInfo);
 
                                     RCP_SwitchOn_dgvPODetail_CellValidating = true;
                                     RCP_SwitchOn_dgvPODetail_CellValidated = true;

@@ -804,10 +804,9 @@ namespace BradeLix
                                         if (RCP_get_rc_no(i) == RCP_get_rc_no())
                                         {
                                             int rowIndex = RCP_get_dgvPurReceive_rowIndex(i);
-                                            // When the date was cleared, dt is still the default
-                                            // DateTime, and this writes its formatted value into
-                                            // the receipt grid.
-                                            RCP_dgvPurReceive["expireDate", rowIndex].Value = dt.ToString("dd/MM/yyyy", RCP_cultureInfo);
+                                            // When the date was cleared, the receipt grid cell is
+                                            // left empty.
+                                            RCP_dgvPurReceive["expireDate", rowIndex].Value = reset ? string.Empty : dt.ToString("dd/MM/yyyy", RCP_cultureInfo);
                                         }
                                         dtoLot.dbClose();
                                     }
