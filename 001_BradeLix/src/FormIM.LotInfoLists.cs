@@ -429,7 +429,8 @@ namespace BradeLix
                     // NEW QUERY <- (1) SEARCH BY "NORMAL UNIT" ==========================================
                     qryStr = @"SELECT 0 AS seq, a.item_code, b.trade_name, b.is_suppress " +
                              @"FROM inv_item_unit_data AS a INNER JOIN inv_item AS b ON a.item_code=b.item_code " +
-                             @"WHERE" + (LIF_cbxHideSuppressItem.Checked ? @" NOT b.is_suppress AND" : "") +
+                             @"WHERE" + (whereStr != string.Empty ? " " + whereStr + " AND" : "") +
+                             (LIF_cbxHideSuppressItem.Checked ? @" NOT b.is_suppress AND" : "") +
                              @" a.barcode LIKE E'" +
                              ((LIF_cbxSearchCond.Checked) ? "%" : "") +
                              FormatedtbxTextSearch + @"%'" + @" ORDER BY b.trade_name";

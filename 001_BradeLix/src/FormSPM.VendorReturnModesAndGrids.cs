@@ -487,6 +487,7 @@ namespace BradeLix
                         "WHERE b.loc_onhand>0 AND f.vendor_id='" + RJC_mccVendorId.Text.Replace("'", "''") + "'" +
                         ((RJC_cbxHideSuppressItem.Checked) ? " AND NOT c.is_suppress" : "") +
                         " AND a.barcode LIKE E'" + ((RJC_cbxSearchCond.Checked) ? "%" : "") + str_search_find + "%'" +
+                        ((sqlCmd_where != string.Empty) ? " AND " + sqlCmd_where : "") +
                         " ORDER BY c.trade_name";
                 }
                 else
