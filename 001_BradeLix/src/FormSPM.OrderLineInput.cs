@@ -316,6 +316,7 @@ namespace BradeLix
                 // come after it so that the unit stored on the order row replaces that default.
                 ORD_rebuild_cboRowUnit(ORD_tbxItemCode.Text);
                 ORD_cboRowUnit.SelectedValue = xDataTable.Rows[0]["order_unit_id"].ToString();
+                ORD_load_lastUnitPrice();
                 ORD_SwitchOn_cboRowUnit_SelectedIndexChanged = true;
                 ORD_SwitchOn_tbxRowUnitPrice_TextChanged = false;
                 ORD_tbxRowUnitPrice.Text = UTIL_Data.ToProperText(xDataTable.Rows[0]["quote_unit_price"], APP_Config.CurrencyDecimal, false, true, string.Empty);
@@ -474,7 +475,7 @@ namespace BradeLix
 
             xInfo = xData.GetLastReceiptInfo(ORD_tbxItemCode.Text, ORD_get_selected_rowUnitId());
             // The last-vendor price is shown only when a positive price is found. Otherwise the
-            // vendor label is cleared, but the price box keeps its earlier text.
+            // vendor label is cleared and the price box shows no price.
             if (xInfo.UnitPrice > 0)
             {
                 ORD_lbLastVendor.Text = xInfo.VendorId;
@@ -503,6 +504,7 @@ namespace BradeLix
             {
                 ORD_lbLastVendor.Text = string.Empty;
                 this.toolTip1.SetToolTip(this.ORD_lbLastVendor, string.Empty);
+                ORD_tbxLastUnitPriceLastVendor.Text = UTIL_Data.ToProperText(0m, APP_Config.CurrencyDecimal, false, true, "-");
             }
 
             xData.dbClose();
