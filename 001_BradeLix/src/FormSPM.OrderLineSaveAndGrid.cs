@@ -101,7 +101,7 @@ namespace BradeLix
                         // The user typed the net amount, so the gross amount is worked backwards
                         // from it. For example, a net of 90 at a 10% discount gives an amount of
                         // 100 and a discount of 10.
-                        rowAmount = rowNetAmountExcVat / (1 - rowDiscountRate / 100);
+                        rowAmount = rowDiscountRate != 100 ? rowNetAmountExcVat / (1 - rowDiscountRate / 100) : rowNetAmountExcVat;
                         rowDiscountAmount = rowAmount - rowNetAmountExcVat;
                         ORD_tbxRowAmount.Text = UTIL_Data.ToProperText(rowAmount, APP_Config.CurrencyDecimal, false, true, String.Empty);
                         ORD_tbxRowDiscountAmount.Text = UTIL_Data.ToProperText(rowDiscountAmount, APP_Config.CurrencyDecimal, false, true, String.Empty);

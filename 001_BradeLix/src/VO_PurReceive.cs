@@ -989,7 +989,7 @@ namespace BradeLix
                         // The rate is kept and the gross amount grossed up. Example: a net of 90
                         // at 10% gives 90 / 0.9 = 100, with a discount of 10. The amount itself is
                         // not rounded.
-                        actualAmount = (actualNetAmountExcVat / (1 - Math.Round((actualDiscountRate / 100), APP_Config.DiscountRateDecimal)));
+                        actualAmount = actualDiscountRate != 100 ? (actualNetAmountExcVat / (1 - Math.Round((actualDiscountRate / 100), APP_Config.DiscountRateDecimal))) : actualNetAmountExcVat;
                         actualDiscountAmount = actualAmount - actualNetAmountExcVat;
                         break;
 
