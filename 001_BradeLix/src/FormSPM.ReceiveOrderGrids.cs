@@ -54,8 +54,8 @@ namespace BradeLix
               // This row's dates go through Convert.ToDateTime and the current culture's short
               // date, unlike the filtered rows below, which use a fixed dd/MM/yyyy pattern with
               // RCP_cultureInfo.
-              this.RCP_dgvPO.Rows[rowIndex].Cells["orderDate"].Value = (object) Convert.ToDateTime(cDataTable2.Rows[0]["order_date"]).ToShortDateString();
-              this.RCP_dgvPO.Rows[rowIndex].Cells["dueDate"].Value = (object) Convert.ToDateTime(cDataTable2.Rows[0]["due_date"]).ToShortDateString();
+              this.RCP_dgvPO.Rows[rowIndex].Cells["orderDate"].Value = (object) (cDataTable2.Rows[0]["order_date"].ToString() != string.Empty ? Convert.ToDateTime(cDataTable2.Rows[0]["order_date"]).ToShortDateString() : string.Empty);
+              this.RCP_dgvPO.Rows[rowIndex].Cells["dueDate"].Value = (object) (cDataTable2.Rows[0]["due_date"].ToString() != string.Empty ? Convert.ToDateTime(cDataTable2.Rows[0]["due_date"]).ToShortDateString() : string.Empty);
               this.RCP_dgvPO.Rows[rowIndex].Cells["orderType"].Value = (object) str;
               this.RCP_dgvPO.Rows[rowIndex].Cells["orderStatus"].Value = (object) cDataTable2.Rows[0]["order_status"].ToString();
               this.RCP_dgvPO_formatRow(ref this.RCP_dgvPO, rowIndex, cDataTable2.Rows[0]["order_status"].ToString());
