@@ -516,10 +516,10 @@ namespace BradeLix
                 }
                 else
                 {
-                    // In this branch the code failed validation, yet delete and rename are still
-                    // enabled.
-                    CTP_imbDelete.Enabled = true;
-                    CTP_imbChangeId.Enabled = true;
+                    // In this branch the code failed validation, so delete and rename stay
+                    // disabled.
+                    CTP_imbDelete.Enabled = false;
+                    CTP_imbChangeId.Enabled = false;
 
                     if (MessageBox.Show(_cval.InvalidMessage, APP_Config.CaptionWarning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation) == DialogResult.OK)
                     {

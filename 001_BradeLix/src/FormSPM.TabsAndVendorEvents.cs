@@ -535,10 +535,10 @@ namespace BradeLix
                     }
                     else
                     {
-                        // Here delete and change-id are enabled even though the id failed
+                        // Here delete and change-id stay disabled because the id failed
                         // validation.
-                        this.VND_imbDelete.Enabled = true;
-                        this.VND_imbChangeId.Enabled = true;
+                        this.VND_imbDelete.Enabled = false;
+                        this.VND_imbChangeId.Enabled = false;
                         if (MessageBox.Show(validResult.InvalidMessage, APP_Config.CaptionWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning) == DialogResult.OK)
                         {
                             IdValidView(ref this.VND_tbxVendorId, false);
