@@ -449,8 +449,10 @@ namespace BradeLix
                     // In new mode the document number depends on the order date, so a date change
                     // regenerates it; in edit mode the date is saved to the existing order
                     // instead.
+                    this.ORD_SwitchOn_mccPONo_TextChanged = false;
                     this.ORD_mccPONo.Text = dbdata.NewDocNumber(this.ORD_dtpOrderDate.Value);
                     this.ORD_mcc_listPONo.Off();
+                    this.ORD_SwitchOn_mccPONo_TextChanged = true;
                     dbdata.dbClose();
                 }
                 else
