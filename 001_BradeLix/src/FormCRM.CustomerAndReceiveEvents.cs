@@ -763,7 +763,8 @@ namespace BradeLix
                                             if (!RCP_receipt_status_reset(conn, tr, selIndex))
                                                 passAllCondition = false;
                                         }
-                                        tr.Commit();
+                                        if (passAllCondition) tr.Commit();
+                                        else { tr.Rollback(); e.Cancel = true; }
                                     }
                                     else
                                     {
@@ -776,12 +777,18 @@ namespace BradeLix
                                     tr.Rollback();
                                     e.Cancel = true;
                                 }
+                                // A rolled-back insert leaves no receipt, so the row is new again.
+                                if (e.Cancel && isNewRow)
+                                {
+                                    RCP_dgvReceiptList["receiptId", e.RowIndex].Value = null;
+                                    RCP_dgvReceiptList["btDel", e.RowIndex].Value = null;
+                                }
 
                                 conn.Close();
                             }
                         }
 
-                        RCP_dgvReceiptListCell_BeforeChangedValue = cellValue;
+                        if (!e.Cancel) RCP_dgvReceiptListCell_BeforeChangedValue = cellValue;
                     }
                 }
             }

@@ -411,7 +411,9 @@ namespace BradeLix
                                         DTO_Pur_Payment Pym = new DTO_Pur_Payment();
                                         Pym.Connection = cnn;
                                         Pym.SetTransaction(trans);
-
+                                        bool vl = true;
+                                        try
+                                        {
                                         switch (colName)
                                         {
                                             case "payDate":
@@ -468,9 +470,6 @@ namespace BradeLix
                                                 }
                                                 break;
                                         }
-                                        bool vl = true;
-                                        try
-                                        {
                                             if (isNewRecord)
                                             {
                                                 // The receipt link is set only on insert. An update
@@ -504,11 +503,12 @@ namespace BradeLix
                                                 {
                                                     PAY_dgvReceiptList.SelectedRows[0].Cells["payAmount"].Value = UTIL_Data.ToProperText(Pym.GetTotalPayAmount(receiptNo));
                                                     PAY_dgvReceiptList.SelectedRows[0].Cells["pendingAmount"].Value = UTIL_Data.ToProperText(this.PAY_get_pending_amount(cnn, trans, receiptNo));
-                                                    // If the status reset fails, vl turns false, but the
-                                                    // commit on the next line still runs.
+                                                    // If the status reset fails, vl turns false and the
+                                                    // transaction is rolled back instead of committed.
                                                     if (!PAY_payment_status_reset(cnn, trans, selRow)) vl = false;
                                                 }
-                                                trans.Commit();
+                                                if (vl) trans.Commit();
+                                                else { trans.Rollback(); e.Cancel = true; }
                                             }
                                             else
                                             {
@@ -527,12 +527,18 @@ namespace BradeLix
                                             trans.Rollback();
                                             e.Cancel = true;
                                         }
+                                        // A rolled-back insert leaves no payment, so the row is new again.
+                                        if (e.Cancel && isNewRecord)
+                                        {
+                                            PAY_dgvPaymentList["paymentId", e.RowIndex].Value = null;
+                                            PAY_dgvPaymentList["btDel", e.RowIndex].Value = null;
+                                        }
                                         cnn.Close();
                                     }
                                 }
-                                // Recorded even when nothing was saved, so leaving the cell again
+                                // Recorded only when the edit was accepted, so leaving the cell again
                                 // without a change does not fire a second save.
-                                PAY_dgvPaymentListCell_BeforeChangedValue = newContent;
+                                if (!e.Cancel) PAY_dgvPaymentListCell_BeforeChangedValue = newContent;
                             }
                         }
                     }
