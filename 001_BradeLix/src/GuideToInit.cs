@@ -89,7 +89,7 @@ namespace BradeLix
             // Mono on Linux has no system directory (empty): there the root is the system drive.
             string systemDrive = System.IO.Path.GetPathRoot(Environment.SystemDirectory != string.Empty ? Environment.SystemDirectory : "/");
             string backupDirectory = BradeLix.UTIL_Database.DirectoryStringDecode(dtoSysConfig.GetSystemConfigString(DTO_Sys_Config.sysConfigId_autoBackupDirectory));
-            string backupDrive = System.IO.Path.GetPathRoot(backupDirectory);
+            string backupDrive = string.IsNullOrEmpty(backupDirectory) ? string.Empty : System.IO.Path.GetPathRoot(backupDirectory);
             // Set on every call so the caller can name the system drive in its message after a
             // true result.
             this.SafeAutoBackup_systemDrive = systemDrive;
