@@ -49,25 +49,31 @@ namespace BradeLix {
             byte[] localdata = new byte[1024];
             string localdata2 = string.Empty;
 
-            client = myListener.AcceptTcpClient();  //Pending for connection
-            ns = client.GetStream();
+            try {
+                client = myListener.AcceptTcpClient();  //Pending for connection
+                ns = client.GetStream();
 
-            while (true) {
-                localdata = new byte[1024];
-                // A read may split or merge messages, so the match needs the whole text in one
-                // read with nothing extra.
-                iRx = ns.Read(localdata, 0, localdata.Length);      //Read from ns
-                localdata2 = System.Text.Encoding.ASCII.GetString(localdata, 0, iRx); //convert byte to string
+                while (true) {
+                    localdata = new byte[1024];
+                    // A read may split or merge messages, so the match needs the whole text in one
+                    // read with nothing extra.
+                    iRx = ns.Read(localdata, 0, localdata.Length);      //Read from ns
+                    localdata2 = System.Text.Encoding.ASCII.GetString(localdata, 0, iRx); //convert byte to string
 
-                // Read returns 0 when the client closes, but the loop keeps calling Read.
-                if (iRx > 0) {
-                    switch (localdata2) {
-                        case "GETREGNUM":
-                            // The reply is the received bytes themselves.
-                            ns.Write(localdata, 0, iRx);    //Send Data back to Client
-                            break;
+                    // Read returns 0 when the client closes, which ends the loop.
+                    if (iRx > 0) {
+                        switch (localdata2) {
+                            case "GETREGNUM":
+                                // The reply is the received bytes themselves.
+                                ns.Write(localdata, 0, iRx);    //Send Data back to Client
+                                break;
+                        }
+                    } else {
+                        break;
                     }
                 }
+            } catch (Exception) {
+                // The listener or stream was closed when the form closed.
             }
         }
 
