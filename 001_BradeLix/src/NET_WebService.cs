@@ -342,6 +342,8 @@ namespace BradeLix
                 Socket mySocket = myListener.AcceptSocket();
                 if (mySocket.Connected)
                 {
+                    try
+                    {
                     string remoteClientIP = mySocket.RemoteEndPoint.ToString();
                     remoteClientIP = remoteClientIP.Substring(0, remoteClientIP.IndexOf(":"));
 
@@ -443,13 +445,13 @@ namespace BradeLix
                                         System.IO.Stream imgStream = g.GetResponseStream();
 
                                         System.Drawing.Image srcImg = new System.Drawing.Bitmap(imgStream);
-                                        imgStream.Close();
 
                                         try
                                         {
                                             srcImg.Save(sLocalDir + phyDest);
                                         }
                                         catch (Exception) { }
+                                        imgStream.Close();
                                         break;
                                     #endregion
                                 }
@@ -478,6 +480,9 @@ namespace BradeLix
                             SendFile(ref mySocket, sHttpVersion, sMimeType, sPhysicalFilePath);
                         }
                     }
+
+                    }
+                    catch (Exception) { }
 
                     // Close Socket
                     mySocket.Close();
