@@ -152,7 +152,7 @@ namespace BradeLix
             string strAddress = Shop.GetAddressLabel(Language.Thai);
             // The address is written as a Crystal formula string; each CRLF becomes chr(10) inside
             // the quoted text. Example: "A\r\nB" gives 'A' + chr(10) + 'B'.
-            fAddress.Text = "'" + strAddress.Replace("\r\n", "' + chr(10) + '") + "'";
+            fAddress.Text = "'" + strAddress.Replace("'", "''").Replace("\r\n", "' + chr(10) + '") + "'";
 
             DataRow dr = get_datarow_pur_order();
             string strPersonName = arranged_person_name(dr["first_name"].ToString(), dr["last_name"].ToString(), dr["nick_name"].ToString());

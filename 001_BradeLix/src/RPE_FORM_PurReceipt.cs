@@ -41,7 +41,7 @@ namespace BradeLix
             GetTextObject(report, "Section2", "tojTitle").Text = "ใบรับสินค้า";
             shopNameObject.Text = dtoShop.GetShopName(Language.Thai);
             // Each line break of the address becomes a break of the address formula.
-            report.DataDefinition.FormulaFields["fAddress"].Text = "'" + dtoShop.GetAddressLabel(Language.Thai).Replace("\r\n", "' + chr(10) + '") + "'";
+            report.DataDefinition.FormulaFields["fAddress"].Text = "'" + dtoShop.GetAddressLabel(Language.Thai).Replace("'", "''").Replace("\r\n", "' + chr(10) + '") + "'";
             if (receipt.Rows.Count > 0)
             {
                 string vendorId = receipt.Rows[0]["vendor_id"].ToString();

@@ -57,9 +57,9 @@ namespace BradeLix
 			shopNameObject.Text = shopDto.GetShopName(Language.Thai);
 			string addressLabel = shopDto.GetAddressLabel(Language.Thai);
 			// Turns the multi-line address into a Crystal formula string: each CRLF becomes a
-			// break, e.g. "A\r\nB" becomes 'A' + chr(10) + 'B'. An apostrophe in the address would
-			// end the literal early.
-			addressFormula.Text = "'" + addressLabel.Replace("\r\n", "' + chr(10) + '") + "'";
+			// break, e.g. "A\r\nB" becomes 'A' + chr(10) + 'B'. An apostrophe in the address is
+			// doubled so it stays inside the literal.
+			addressFormula.Text = "'" + addressLabel.Replace("'", "''").Replace("\r\n", "' + chr(10) + '") + "'";
 			string vendorId = rejectDto.GetVendorId(this.DocNumber);
 			string fullName = personDto.GetFullName(vendorId, true, true);
 			string companyName = vendorDto.GetCompanyName(vendorId);
