@@ -145,9 +145,9 @@ namespace BradeLix
             string shopAddress = dtoShop.GetAddressLabel(reportLanguage);
             // Crystal formula text must be a quoted string expression. Each Windows line break is
             // turned into "' + chr(10) + '", so "12 Main St\r\nTown" becomes '12 Main St' +
-            // chr(10) + 'Town' and prints on two lines. An apostrophe inside the address would end
-            // the quoted string early.
-            objShopAddress.Text = "'" + shopAddress.Replace("\r\n", "' + chr(10) + '") + "'";
+            // chr(10) + 'Town' and prints on two lines. An apostrophe inside the address is doubled
+            // so it stays inside the quoted string.
+            objShopAddress.Text = "'" + shopAddress.Replace("'", "''").Replace("\r\n", "' + chr(10) + '") + "'";
 
             // Report Label
             if (showCompanyId == "CRN") objLbCompanyNo.Text = reportLanguage == Language.English ? LanguageCollector.FullInvLabelCRN.TextEn : LanguageCollector.FullInvLabelCRN.TextTh;
@@ -159,9 +159,9 @@ namespace BradeLix
             // Customer Data
             objText59.Text = dtoCustomer.GetNameForTaxInvoice(dtInvoice.Rows[0]["customer_id"].ToString());
             string customerAddress = dtoCustomer.GetAddressLabel(reportLanguage, dtInvoice.Rows[0]["customer_id"].ToString(), false);
-            // Same quoting as the shop address. The customer address becomes a formula string with
-            // chr(10) between its lines.
-            objCustomerAddress.Text = "'" + customerAddress.Replace("\r\n", "' + chr(10) + '") + "'";
+            // Same quoting as the shop address, with each apostrophe doubled so it stays inside the
+            // string. The customer address becomes a formula string with chr(10) between its lines.
+            objCustomerAddress.Text = "'" + customerAddress.Replace("'", "''").Replace("\r\n", "' + chr(10) + '") + "'";
 
             objLbInvoiceNo.Text = reportLanguage == Language.English ? LanguageCollector.FullInvLabelNumber.TextEn : LanguageCollector.FullInvLabelNumber.TextTh;
             objLbSellingDate.Text = reportLanguage == Language.English ? LanguageCollector.FullInvLabelDate.TextEn : LanguageCollector.FullInvLabelDate.TextTh;
