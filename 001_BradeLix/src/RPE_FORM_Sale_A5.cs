@@ -135,9 +135,9 @@ namespace BradeLix
             string shopAddressLabel = shopData.GetAddressLabel(this.reportLanguage);
             // A formula field takes Crystal formula syntax, so the address becomes a quoted string
             // literal with each CRLF joined by chr(10). For example "12 Road\r\nBangkok" becomes
-            // '12 Road' + chr(10) + 'Bangkok'. A single quote inside the address would end the
-            // literal early.
-            formlaAddress.Text = "'" + shopAddressLabel.Replace("\r\n", "' + chr(10) + '") + "'";
+            // '12 Road' + chr(10) + 'Bangkok'. A single quote inside the address is doubled so it
+            // stays inside the literal.
+            formlaAddress.Text = "'" + shopAddressLabel.Replace("'", "''").Replace("\r\n", "' + chr(10) + '") + "'";
             // This first pick of the label can still be blanked further down when the chosen
             // number is empty.
             if (shopIdToShow == "CRN") lbCompanyNo.Text = reportLanguage == Language.English ? LanguageCollector.FullInvLabelCRN.TextEn : LanguageCollector.FullInvLabelCRN.TextTh;
@@ -148,7 +148,7 @@ namespace BradeLix
             customerName1.Text = customerData.GetNameForTaxInvoice(dataSlipTable.Rows[0]["customer_id"].ToString());
             string customerAddlr = customerData.GetAddressLabel(this.reportLanguage, dataSlipTable.Rows[0]["customer_id"].ToString(), false);
             // Same formula quoting as the shop address, applied to the customer address.
-            fCustomerAddress.Text = "'" + customerAddlr.Replace("\r\n", "' + chr(10) + '") + "'";
+            fCustomerAddress.Text = "'" + customerAddlr.Replace("'", "''").Replace("\r\n", "' + chr(10) + '") + "'";
 
             lbInvoiceNo.Text = reportLanguage == Language.English ? LanguageCollector.FullInvLabelNumber.TextEn : LanguageCollector.FullInvLabelNumber.TextTh;
             lbSellingDate.Text = reportLanguage == Language.English ? LanguageCollector.FullInvLabelDate.TextEn : LanguageCollector.FullInvLabelDate.TextTh;
