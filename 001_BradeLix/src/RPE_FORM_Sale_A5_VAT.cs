@@ -130,9 +130,9 @@ namespace BradeLix
 				
 				string shopAdress = dtoShop.GetAddressLabel(reportLanguage);													
 				// The formula needs a string literal, so each CRLF becomes a chr(10) join:
-				// "A\r\nB" turns into 'A' + chr(10) + 'B'. A single quote inside the address would
-				// end the literal early.
-				fAddress.Text = "'" + shopAdress.Replace("\r\n", "' + chr(10) + '") + "'";
+				// "A\r\nB" turns into 'A' + chr(10) + 'B'. A single quote inside the address is
+				// doubled so it stays inside the literal.
+				fAddress.Text = "'" + shopAdress.Replace("'", "''").Replace("\r\n", "' + chr(10) + '") + "'";
 				
 				// Provisional label; it is cleared further down when the matching number is empty.
 				if(shopId == "CRN") lbCompanyNo.Text = (reportLanguage == Language.English) ? LanguageCollector.FullInvLabelCRN.TextEn : LanguageCollector.FullInvLabelCRN.TextTh;
@@ -143,7 +143,7 @@ namespace BradeLix
 				tojCustomerName.Text = dtoCustomer.GetNameForTaxInvoice(dtSalBill.Rows[0]["customer_id"].ToString()) ;
 							
 				string customerAdress = dtoCustomer.GetAddressLabel(reportLanguage, dtSalBill.Rows[0]["customer_id"].ToString(), false);													
-				fCustomerAddress.Text = "'" + customerAdress.Replace("\r\n", "' + chr(10) + '") + "'";
+				fCustomerAddress.Text = "'" + customerAdress.Replace("'", "''").Replace("\r\n", "' + chr(10) + '") + "'";
 				
 				lbInvoiceNo.Text = (reportLanguage == Language.English) ? LanguageCollector.FullInvLabelNumber.TextEn : LanguageCollector.FullInvLabelNumber.TextTh;
 				lbSellingDate.Text = (reportLanguage == Language.English) ? LanguageCollector.FullInvLabelDate.TextEn : LanguageCollector.FullInvLabelDate.TextTh;
