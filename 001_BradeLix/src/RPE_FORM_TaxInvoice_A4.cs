@@ -163,9 +163,8 @@ namespace BradeLix
             // Crystal formula text must be a quoted string expression, so each CRLF in the address
             // becomes a closing quote, a chr(10) line feed and a reopening quote. For example, "12
             // Main Rd\r\nBangkok" becomes '12 Main Rd' + chr(10) + 'Bangkok'. A single quote
-            // inside the address would end the literal early, because only CRLF pairs are
-            // rewritten.
-            RoShopAddress.Text = "'" + shopAddress.Replace("\r\n", "' + chr(10) + '") + "'";
+            // inside the address is doubled first, so it stays inside the literal.
+            RoShopAddress.Text = "'" + shopAddress.Replace("'", "''").Replace("\r\n", "' + chr(10) + '") + "'";
 
             // Any value other than 1 prints the copy marking.
             if (printType == 1)
@@ -211,7 +210,7 @@ namespace BradeLix
             string cusAddress = DtoCus.GetAddressLabel(reportLanguage, dtInvoice.Rows[0]["customer_id"].ToString(), false);
             // Same quoting as the shop address: each CRLF becomes ' + chr(10) + ' so the formula
             // yields one line per address line. A lone LF or CR is left as it is.
-            RoCustomerAddress.Text = "'" + cusAddress.Replace("\r\n", "' + chr(10) + '") + "'";
+            RoCustomerAddress.Text = "'" + cusAddress.Replace("'", "''").Replace("\r\n", "' + chr(10) + '") + "'";
 
             RoLbInvoiceNo.Text = (reportLanguage == Language.English ? LanguageCollector.FullInvLabelNumber.TextEn : LanguageCollector.FullInvLabelNumber.TextTh);
             RoLbSellingDate.Text = (reportLanguage == Language.English ? LanguageCollector.FullTaxInvLabelDate.TextEn : LanguageCollector.FullTaxInvLabelDate.TextTh);
