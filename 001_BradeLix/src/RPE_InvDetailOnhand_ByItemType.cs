@@ -62,7 +62,8 @@ namespace BradeLix
             tojItemTypeList.Text = typeCode;
             tojDate.Text = this.GetFormattedDate(atEndOfDate);
 
-            // itemTypeData is never closed here. Only the on-hand connection is released.
+            // Both the item-type and the on-hand connections are released here.
+            itemTypeData.dbClose();
             onhandData.dbClose();
 
             return report;
