@@ -149,6 +149,7 @@ namespace BradeLix
                 // amount totals are then re-bound to their detail fields, and both profit sum
                 // objects are hidden.
                 HideField(ref fojProfit, ref fields);
+                HideLabel(ref lbProfit, ref labels);
                 HideLabel(ref lbSumProfit, ref labels);
                 BindField(ref fojSumQty, ref fojQty);
                 BindField(ref fojSumQty2, ref fojQty);
