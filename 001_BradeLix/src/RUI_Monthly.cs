@@ -23,7 +23,11 @@ namespace BradeLix
             // Defaults to the previous month; in January this also moves the year back.
             this.cbxMonth.SelectedIndex = time.Month - 1;
             // 0x21f is 543, the Buddhist-era offset. 0x9f7 is 2551, the first year listed. So 2024
-            // becomes 2567, index 16. Years outside 2008–2027 make the setter throw.
+            // becomes 2567, index 16. Later years are appended to the list; years before 2008 make the setter throw.
+            while (this.cbxYear.Items.Count <= (time.Year + 0x21f) - 0x9f7)
+            {
+                this.cbxYear.Items.Add((0x9f7 + this.cbxYear.Items.Count).ToString());
+            }
             this.cbxYear.SelectedIndex = (time.Year + 0x21f) - 0x9f7;
         }
 
