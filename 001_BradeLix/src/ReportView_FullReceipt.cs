@@ -406,6 +406,16 @@ namespace BradeLix
             {
                 components.Dispose();
             }
+            if (disposing && (crViewer1 != null))
+            {
+                ReportDocument reportDocument = crViewer1.ReportSource as ReportDocument;
+                if (reportDocument != null)
+                {
+                    crViewer1.ReportSource = null;
+                    reportDocument.Close();
+                    reportDocument.Dispose();
+                }
+            }
             base.Dispose(disposing);
         }
 

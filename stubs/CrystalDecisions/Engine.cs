@@ -92,6 +92,11 @@ namespace CrystalDecisions.CrystalReports.Engine
             get { return printOptions; }
         }
 
+        /// <summary>Releases the loaded report; the stand-in holds nothing to release.</summary>
+        public void Close()
+        {
+        }
+
         /// <summary>
         /// Writes the report as plain text to a new file in the print folder. Never throws: a
         /// failed write loses the printout, as a printer fault would.
