@@ -128,8 +128,9 @@ namespace BradeLix
                 _ir.PrintOptions.PrinterName = _com.GetComSettingString(APP_Config.ClientId, ComSetting.PosFullReceiptPrinterName);
                 crViewer1.ReportSource = _ir;                
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
            
             // Reached whether or not the report was built, because failures above are caught. The
