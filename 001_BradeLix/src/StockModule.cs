@@ -15,8 +15,7 @@ namespace BradeLix
             get
             {
                 // Once Find has succeeded, the getter always reads the first loaded row and
-                // overrides any value set through the setter. If the table is empty, Rows[0]
-                // throws.
+                // overrides any value set through the setter.
                 if (IsDataFound)
                     unitId = tb.Rows[0]["unit_id"].ToString();
                 return unitId;
@@ -63,9 +62,8 @@ namespace BradeLix
             try
             {
                 tb = GetDataTable(fields, "unit_id='" + (UnitId ?? string.Empty).Replace("'", "''") + "'");
-                // This is set to true whenever the query runs, even if no row matches, so callers
-                // cannot rely on the return value alone to show that the unit exists.
-                IsDataFound = true;
+                // This is set to true only when a matching row was loaded.
+                IsDataFound = tb.Rows.Count > 0;
             }
             catch
             {
@@ -329,12 +327,13 @@ namespace BradeLix
             // the select list; each combination of item, owner, location and unit produces its own
             // summed row.
             string[] groupByFields = { "a.item_code", "b.trade_name", "a.owner_id", "a.t_loc_id", "a.t_unit_id", "t_unit_desc" };
-            // GroupByFields stays set on this instance after the query returns, so later queries
-            // on the same object inherit it unless it is cleared.
+            // GroupByFields is cleared after the query returns, so later queries on the same
+            // object do not inherit it.
             GroupByFields = groupByFields;
             #endregion
 
             tb = GetJoinDataTable(dataTables, joinFields, joinTypes, fields, foundFilter, orderByFields);
+            ClearQueryParameters();
 
             return tb;
         }
