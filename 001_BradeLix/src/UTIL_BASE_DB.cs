@@ -136,8 +136,8 @@ namespace BradeLix
         /// </summary>
         public int CommandExecute(string commandText) {
             int result = 0;
+            NpgsqlCommand cmd = new NpgsqlCommand();
             try {
-                NpgsqlCommand cmd = new NpgsqlCommand();
                 cmd.Connection = NewDbConnection();
                 cmd.Connection.Open();
                 cmd.CommandText = commandText;
@@ -145,6 +145,11 @@ namespace BradeLix
                 cmd.Connection.Close();
             }
             catch {
+            }
+            finally {
+                if (cmd.Connection != null)
+                    cmd.Connection.Close();
+                cmd.Dispose();
             }
             return result;
         }   // end function
