@@ -72,7 +72,7 @@ namespace BradeLix
         public static bool TextBoxDecimalValidate(ref TextBox textBox, ref string prevValueText, int decimalNumber)
         {            
             return TextboxValidate(ref textBox, ref prevValueText,
-                                "(^[+-]?[0-9,]*[.]?$)|(^[0-9]*[.]?[0-9]{1," + decimalNumber.ToString() +  "}$)",
+                                "(^[0-9,]*[.]?$)|(^[0-9,]*[.]?[0-9]{1," + decimalNumber.ToString() +  "}$)",
                                 "จำนวนที่ป้อนจะต้องมากกว่าศูนย์ และเป็นจำนวนเต็มหรือเลขทศนิยมไม่เกิน " + decimalNumber.ToString() + " ตำแหน่งเท่านั้น!");                                
             
         }
@@ -87,7 +87,7 @@ namespace BradeLix
         public static bool TextBoxSignDecimalValidate(ref TextBox textBox, ref string prevValueText, int decimalNumber)
         {
             return TextboxValidate(ref textBox, ref prevValueText,
-                                "(^[+-]?[0-9,]*[.]?[0-9]*$)|(^[+-]?[0-9]*[.]?[0-9]{1," + decimalNumber.ToString() + "}$)",
+                                "(^[+-]?[0-9,]*[.]?$)|(^[+-]?[0-9,]*[.]?[0-9]{1," + decimalNumber.ToString() + "}$)",
                                 "จำนวนที่ป้อนจะต้องเป็นจำนวนเต็มหรือเลขทศนิยมไม่เกิน " + decimalNumber.ToString() + " ตำแหน่งเท่านั้น!");
         }
 
