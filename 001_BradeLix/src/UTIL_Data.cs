@@ -747,10 +747,9 @@ namespace BradeLix
                                 // The tens step rereads the last two digits together and
                                 // overwrites the units text, because read2digitTh already covers
                                 // the units. That is why "11" reads "สิบเอ็ด". The millions suffix
-                                // is added here.
+                                // is added after the loop.
                                 digit = number.Substring(number.Length - 2, 2);
                                 text = read2digitTh(digit);
-                                if (isOverMillion) text += "ล้าน";
                                 break;
                             case 3:
                                 text = read1digitTh(digit) + "ร้อย" + text;
@@ -766,6 +765,7 @@ namespace BradeLix
                                 break;
                         }
                 }
+                if (isOverMillion && text != string.Empty) text += "ล้าน";
             }
 
             return text;
@@ -924,8 +924,8 @@ namespace BradeLix
                     leftNumber = number.Substring(0, 3);
                     rightNumber = number.Substring(3, 3);
                     text = ReadNumberEn(rightNumber, false);
-                    if (text != string.Empty) text = " " + text;
-                    text = ReadNumberEn(leftNumber, false) + " Thousand" + text;
+                    string leftText = ReadNumberEn(leftNumber, false);
+                    if (leftText != string.Empty) text = leftText + " Thousand" + (text != string.Empty ? " " : "") + text;
                 }
                 else if (number.Length == 5)
                 {
@@ -961,7 +961,6 @@ namespace BradeLix
                                     // Fifteen". This step overwrites the units text because
                                     // read2digitEn covers both digits.
                                     text = (number.Length > 2 ? "and " : "") + read2digitEn(digit);
-                                    if (isOverMillion) text += " Million";
                                     break;
                                 case 3:
                                     text = read1digitEn(digit) + " Hundred" + (text != string.Empty ? " " : "") + text;
@@ -971,6 +970,7 @@ namespace BradeLix
                                     break;
                             }
                     }
+                if (isOverMillion && text != string.Empty) text += " Million";
             }
 
             return text;
