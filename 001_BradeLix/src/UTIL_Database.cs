@@ -405,8 +405,8 @@ namespace BradeLix
             bool out_DatabaseExists = false;
             try
             {
-                // This uses the configured superuser password, not the one stored in the registry.
-                Npgsql.NpgsqlConnection dbConnection = new Npgsql.NpgsqlConnection(GetDataConnectionString(APP_Config.PgSuperUser, APP_Config.PgSuperPassword, "postgres"));
+                // This uses the access password stored in the registry.
+                Npgsql.NpgsqlConnection dbConnection = new Npgsql.NpgsqlConnection(GetDataConnectionString(APP_Config.PgSuperUser, GetDbAccessPassword(), "postgres"));
                 dbConnection.Open();
                 DTO_BASE dtoBase = new DTO_BASE("pg_database");
                 dtoBase.Connection = dbConnection;
@@ -522,6 +522,7 @@ namespace BradeLix
                 // it could throw on a running process, and an unread stderr pipe can fill and
                 // stall the child.
                 string ErrorMessage = CMDProcess.StandardError.ReadToEnd();
+                CMDProcess.WaitForExit();
                 if (CMDProcess.ExitCode > 0)
                 {
                     out_result = false;
@@ -546,6 +547,7 @@ namespace BradeLix
             }
             catch
             {
+                out_result = false;
                 DatabaseProcessErrorMessage = "เกิดความผิดพลาดระหว่างดำเนินการ !";                
             }
             return out_result;
