@@ -301,7 +301,7 @@ namespace BradeLix
                 int partType1 = UTIL_Data.ToInt32(dt.Rows[0]["part_type1"]);
                 int partType2 = UTIL_Data.ToInt32(dt.Rows[0]["part_type2"]);
                 int partType3 = UTIL_Data.ToInt32(dt.Rows[0]["part_type3"]);
-                if (partType1 == (int)ItemDataFormat.RunningNumber && partType2 == (int)ItemDataFormat.Day && partType3 == (int)ItemDataFormat.Day) {
+                if (partType1 == (int)ItemDataFormat.RunningNumber && partType2 == DEFAULT_PART_TYPE && partType3 == DEFAULT_PART_TYPE) {
                     method = ItemDefiningMethod.Number;
                 }
                 else if (partType1 == (int)ItemDataFormat.DescribeText && partType2 == (int)ItemDataFormat.Separator && partType3 == (int)ItemDataFormat.RunningNumber) {
