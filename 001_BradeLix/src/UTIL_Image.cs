@@ -43,9 +43,11 @@ namespace BradeLix
             try
             {
                 Stream stream = File.Open(imageFileName, FileMode.Open);
-                Image img = Image.FromStream(stream);
-                // The stream is closed right after decoding; the returned Image is still used
-                // after that.
+                Image decoded = Image.FromStream(stream);
+                Image img = new Bitmap(decoded);
+                decoded.Dispose();
+                // The stream is closed right after decoding; the returned Image is a copy that
+                // does not need it.
                 stream.Close();
 
                 return img;
@@ -125,8 +127,8 @@ namespace BradeLix
         }
 
         /// <summary>
-        /// Unlike GetLocalImage, failures propagate; the service address is passed to File.Open, so
-        /// in the networked case the path is not a local file.
+        /// Unlike GetLocalImage, failures propagate; in the networked case the image is requested
+        /// from the service address.
         /// </summary>
         public static Image GetImage(string imageSource, string imageFileName)
         {
@@ -139,8 +141,10 @@ namespace BradeLix
 
             String fullPath = GetImageFullPath(imageSource, imService, imageFileName);
 
-            Stream stream = File.Open(fullPath, FileMode.Open);
-            Image img = Image.FromStream(stream);
+            Stream stream = imService != "" ? ((HttpWebRequest)HttpWebRequest.Create(fullPath)).GetResponse().GetResponseStream() : File.Open(fullPath, FileMode.Open);
+            Image decoded = Image.FromStream(stream);
+            Image img = new Bitmap(decoded);
+            decoded.Dispose();
             stream.Close();
 
             return img;
@@ -161,7 +165,9 @@ namespace BradeLix
                         try
                         {
                             Stream stream = File.Open(fullFileName, FileMode.Open);
-                            Image img = Image.FromStream(stream);
+                            Image decoded = Image.FromStream(stream);
+                            Image img = new Bitmap(decoded);
+                            decoded.Dispose();
                             stream.Close();
 
                             pictureBox.Image = img;
@@ -213,7 +219,9 @@ namespace BradeLix
                         HttpWebRequest httpRequest = (HttpWebRequest)HttpWebRequest.Create(fullFileName);
                         HttpWebResponse httpResponse = (HttpWebResponse)httpRequest.GetResponse();
                         Stream responseStream = httpResponse.GetResponseStream();
-                        Bitmap img = new Bitmap(responseStream);
+                        Bitmap decoded = new Bitmap(responseStream);
+                        Bitmap img = new Bitmap(decoded);
+                        decoded.Dispose();
                         responseStream.Close();
 
                         pictureBox.Image = img;
@@ -467,7 +475,9 @@ namespace BradeLix
                 double newQuality = ratio / 2;
 
                 Stream stream = File.Open(sourceImageFileName, FileMode.Open);
-                Image image = Image.FromStream(stream);
+                Image decoded = Image.FromStream(stream);
+                Image image = new Bitmap(decoded);
+                decoded.Dispose();
                 stream.Close();
 
                 // using the ratio resize value calculated above
@@ -478,9 +488,9 @@ namespace BradeLix
                 // target is gone and the method returns false.
                 UTIL_File.FileDelete(targetImageFileName);
                 System.Drawing.Image imgNew = ResizeImage(image, new Size((int)newWidth, (int)newHeight));
-                // Saving with no format argument does not keep the extension's format;
+                // The format follows the target file's extension;
                 // fileExtension is not used.
-                imgNew.Save(targetImageFileName);
+                imgNew.Save(targetImageFileName, Path.GetExtension(targetImageFileName).ToLower() == ".png" ? System.Drawing.Imaging.ImageFormat.Png : System.Drawing.Imaging.ImageFormat.Jpeg);
             }
             catch
             {
@@ -504,12 +514,14 @@ namespace BradeLix
 
             if (fullPath != String.Empty)
             {
-                // The local copy never sets ret, so success in this branch still returns false.
+                // A failed local copy leaves ret false.
                 if (APP_Config.iService_DatabaseServerIP == String.Empty && APP_Config.Edition == ApplicationEdition.Standard)
                 {
                     try
                     {
                         File.Copy(sourceImageFullFileName, fullPath, true);
+
+                        ret = true;
                     }
                     catch
                     {
