@@ -131,90 +131,90 @@ namespace BradeLix
 
             DTO_History dtoHistory = new DTO_History();
             dtoHistory.Connection = Connection;
-            if (dtoHistory.GetRowsCount() > 0) u = true;
+            if (dtoHistory.ItemExists(itemCode)) u = true;
 
             if (!u)
             {
                 DTO_ItemUnitPrice dtoItemUnitPrice = new DTO_ItemUnitPrice();
                 dtoItemUnitPrice.Connection = Connection;
-                if (dtoItemUnitPrice.GetRowsCount() > 0) u = true;
+                if (dtoItemUnitPrice.ItemExists(itemCode)) u = true;
             }
 
             if (!u)
             {
                 DTO_LocOnhand dtoLocOnhand = new DTO_LocOnhand();
                 dtoLocOnhand.Connection = Connection;
-                if (dtoLocOnhand.GetRowsCount() > 0) u = true;
+                if (dtoLocOnhand.ItemExists(itemCode)) u = true;
             }
 
             if (!u)
             {
                 DTO_Lot dtoLot = new DTO_Lot();
                 dtoLot.Connection = Connection;
-                if (dtoLot.GetRowsCount() > 0) u = true;
+                if (dtoLot.ItemExists(itemCode)) u = true;
             }
 
             if (!u)
             {
                 DTO_Pur_OrderDetail dtoPur_OrderDetail = new DTO_Pur_OrderDetail();
                 dtoPur_OrderDetail.Connection = Connection;
-                if (dtoPur_OrderDetail.GetRowsCount() > 0) u = true;
+                if (dtoPur_OrderDetail.ItemExists(itemCode)) u = true;
             }
 
             if (!u)
             {
                 DTO_Pur_RejectDetail dtoPur_RejectDetail = new DTO_Pur_RejectDetail();
                 dtoPur_RejectDetail.Connection = Connection;
-                if (dtoPur_RejectDetail.GetRowsCount() > 0) u = true;
+                if (dtoPur_RejectDetail.ItemExists(itemCode)) u = true;
             }
 
             if (!u)
             {
                 DTO_Sal_InvoiceDetail dtoSal_InvoiceDetail = new DTO_Sal_InvoiceDetail();
                 dtoSal_InvoiceDetail.Connection = Connection;
-                if (dtoSal_InvoiceDetail.GetRowsCount() > 0) u = true;
+                if (dtoSal_InvoiceDetail.ItemExists(itemCode)) u = true;
             }
 
             if (!u)
             {
                 DTO_Sal_ProductSetChildLabel dtoSal_ProductSetChildLabel = new DTO_Sal_ProductSetChildLabel();
                 dtoSal_ProductSetChildLabel.Connection = Connection;
-                if (dtoSal_ProductSetChildLabel.GetRowsCount() > 0) u = true;
+                if (dtoSal_ProductSetChildLabel.ItemExists(itemCode)) u = true;
             }
 
             if (!u)
             {
                 DTO_GoodsReturnRow dtoSal_GoodsReturnRow = new DTO_GoodsReturnRow();
                 dtoSal_GoodsReturnRow.Connection = Connection;
-                if (dtoSal_GoodsReturnRow.GetRowsCount() > 0) u = true;
+                if (dtoSal_GoodsReturnRow.ItemExists(itemCode)) u = true;
             }
 
             if (!u)
             {
                 DTO_Mfg_Bom_Parent dtoMfg_Bom_Parent = new DTO_Mfg_Bom_Parent();
                 dtoMfg_Bom_Parent.Connection = Connection;
-                if (dtoMfg_Bom_Parent.GetRowsCount() > 0) u = true;
+                if (dtoMfg_Bom_Parent.IsParentItem(itemCode)) u = true;
             }
 
             if (!u)
             {
                 DTO_Mfg_Bom_Child dtoMfg_Bom_Child = new DTO_Mfg_Bom_Child();
                 dtoMfg_Bom_Child.Connection = Connection;
-                if (dtoMfg_Bom_Child.GetRowsCount() > 0) u = true;
+                if (dtoMfg_Bom_Child.IsChildItem(itemCode)) u = true;
             }
 
             if (!u)
             {
                 DTO_Mfg_productSet dtoMfg_productSet = new DTO_Mfg_productSet();
                 dtoMfg_productSet.Connection = Connection;
-                if (dtoMfg_productSet.GetRowsCount() > 0) u = true;
+                if (dtoMfg_productSet.IsParentItem(itemCode)) u = true;
             }
 
             if (!u)
             {
                 DTO_Mfg_productSetChild dtoMfg_productSetChild = new DTO_Mfg_productSetChild();
                 dtoMfg_productSetChild.Connection = Connection;
-                if (dtoMfg_productSetChild.GetRowsCount() > 0) u = true;
+                if (dtoMfg_productSetChild.IsChildItem(itemCode)) u = true;
             }
 
             return u;
@@ -535,10 +535,11 @@ namespace BradeLix
                 if (cancelFlag)
                 {
                     // change id from all related tables.
+                    form_Progress formProgress = null;
                     try
                     {
                         // activate form 'Progress'.
-                        form_Progress formProgress = new form_Progress();
+                        formProgress = new form_Progress();
                         formProgress.Text = "เปลี่ยนรหัสสินค้า";
                         formProgress.ProgressMessage = "กำลังทำการปรับแก้รหัสสินค้าในฐานข้อมูล...";
                         formProgress.Value = 0;
@@ -664,11 +665,20 @@ namespace BradeLix
                         formProgress.Close();
                         formProgress.Dispose();
                     }
-                    catch
+                    catch (Exception ex)
                     {
-                        // Any failure returns false without a message, and the progress form stays
-                        // open.
+                        // Any failure returns false; the progress form is closed and the error is
+                        // shown when messages are enabled.
                         i = false;
+                        if (formProgress != null)
+                        {
+                            formProgress.Close();
+                            formProgress.Dispose();
+                        }
+                        if (showAlertMessages)
+                        {
+                            MessageBox.Show(ex.ToString(), APP_Config.CaptionError, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        }
                     }
                 }
             }
