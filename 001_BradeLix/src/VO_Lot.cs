@@ -669,7 +669,10 @@ namespace BradeLix
                     if (conversionQty > 0)
                     {
                         decimal currentLocOnhand = 0;
-                        currentLocOnhand = qLocOnhand.GetLocationOnhand(requiredLotNo, locationId, requiredUnitId);
+                        foreach (UnitConversionData cd in convData)
+                        {
+                            if (cd.UnitId == requiredUnitId) currentLocOnhand = cd.Onhand;
+                        }
                         if (currentLocOnhand < conversionQty)
                         {
                             TempConversionData[] fromLargerUnitConversionData = new TempConversionData[0];
