@@ -267,9 +267,9 @@ namespace BradeLix
                             if (billDiscountAmount > 0)
                             {
                                 // By amount, the rate is derived instead. Example: 50 on 1000
-                                // gives a rate of 5. This divides by the line net, which is zero
-                                // when there are no lines.
-                                billDiscountRate = Math.Round(((billDiscountAmount * 100) / (totalAmount - totalDiscountAmount)), APP_Config.DiscountRateDecimal);
+                                // gives a rate of 5. This divides by the line net; a zero line
+                                // net gives a rate of 0.
+                                billDiscountRate = ((totalAmount - totalDiscountAmount) != 0) ? Math.Round(((billDiscountAmount * 100) / (totalAmount - totalDiscountAmount)), APP_Config.DiscountRateDecimal) : 0;
                             }
                             else
                             {
@@ -560,7 +560,7 @@ namespace BradeLix
 
                 decimal onhandQty = i2.GetAbsoluteLotOnhand(receive_lot_no, actual_unit_id, false);
                 // Only a lot that still holds stock is revalued.
-                if (onhandQty > 0)
+                if (onhandQty > 0 && totalActual_qty != 0)
                 {
                     #region For Vat Reg
 
@@ -887,9 +887,10 @@ namespace BradeLix
             {
                 string poNo = dt.Rows[0]["po_no"].ToString();
                 decimal actualAmount = UTIL_Data.ToDecimal(dt.Rows[0]["actual_amount"]);
-                // Example: 50 on an amount of 1000 gives a rate of 5. The division assumes the
-                // stored amount is not zero.
-                decimal actualDiscountRate = Math.Round((actualDiscountAmount * 100) / actualAmount, APP_Config.CurrencyDecimal);
+                // Example: 50 on an amount of 1000 gives a rate of 5. A stored amount of zero
+                // leaves the rate at 0.
+                decimal actualDiscountRate = 0;
+                if (actualAmount != 0) actualDiscountRate = Math.Round((actualDiscountAmount * 100) / actualAmount, APP_Config.CurrencyDecimal);
                 decimal actualNetAmountExcVat = actualAmount - actualDiscountAmount;
                 decimal actualVatRate = UTIL_Data.ToDecimal(dt.Rows[0]["actual_vat_rate"]);
                 decimal actualVatAmount = Math.Round(((actualNetAmountExcVat * actualVatRate) / 100), APP_Config.CurrencyDecimal);
