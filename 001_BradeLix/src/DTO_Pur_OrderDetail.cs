@@ -634,13 +634,13 @@ namespace BradeLix
 			string qryGetPurKy10 = "SELECT a.item_code, b.trade_name, a.mfg_lot_no, a.trunc_buy_date, sum(a.pur_qty) AS sum_of_qty, c.unit_desc_local AS unit_desc, a.vendor_id ";
 			//part of retrieve qty from received pur_order_detail
 			qryGetPurKy10 += "FROM (SELECT j.item_code, j.mfg_lot_no, date_trunc('day', j.actual_received_date) AS trunc_buy_date, j.actual_qty AS pur_qty, j.actual_unit_id AS unit_id, k.vendor_id FROM pur_order_detail AS j INNER JOIN pur_order AS k ON j.po_no=k.po_no WHERE j.row_status='R' AND k.order_type='P'";
-			qryGetPurKy10 += " UNION ";
+			qryGetPurKy10 += " UNION ALL ";
 			//part of retrieve premium qty from received pur_order_detail
 			qryGetPurKy10 += "SELECT t.item_code, t.mfg_lot_no, date_trunc('day', t.actual_received_date) AS trunc_buy_date, t.actual_premium_qty AS pur_qty, t.actual_premium_unit_id AS unit_id, u.vendor_id FROM pur_order_detail AS t INNER JOIN pur_order AS u ON t.po_no=u.po_no WHERE t.row_status='R' AND u.order_type='P' AND t.actual_premium_qty>0";
-			qryGetPurKy10 += " UNION ";
+			qryGetPurKy10 += " UNION ALL ";
 			//part of retrieve qty from direct purchases
 			qryGetPurKy10 += "SELECT r.item_code, s.mfg_lot_no, date_trunc('day', r.received_date) AS trunc_buy_date, r.qty AS pur_qty, r.unit_id, r.vendor_id FROM pur_item_receipt AS r INNER JOIN inv_lot AS s ON r.lot_no=s.lot_no WHERE r.order_type='P'";
-			qryGetPurKy10 += " UNION ";
+			qryGetPurKy10 += " UNION ALL ";
 			//get lot that rejected by finalized reject
 			qryGetPurKy10 += "SELECT m.item_code, p.mfg_lot_no, date_trunc('day', n.reject_date) AS trunc_buy_date, m.qty*(-1) AS pur_qty, m.unit_id, n.vendor_id FROM pur_reject_detail AS m INNER JOIN pur_reject AS n ON m.rj_no=n.rj_no INNER JOIN inv_lot AS p ON m.lot_no=p.lot_no WHERE n.reject_status='L' AND m.order_type='P'";
 			qryGetPurKy10 += ") AS a INNER JOIN inv_item AS b ON a.item_code=b.item_code INNER JOIN inv_unit AS c ON a.unit_id=c.unit_id WHERE " + whereStr;

@@ -132,7 +132,7 @@ namespace BradeLix
                         "is_presale_lot_replaced, user_id " +
                         "FROM pur_item_receipt" +
                     ")" +
-                    " UNION " +
+                    " UNION ALL " +
                     "(" +
                         "SELECT " +
                         "0 AS rc_id, c.ref_no, b.vendor_id, b.order_type, a.receipt_no AS rc_no, " +
@@ -285,7 +285,7 @@ namespace BradeLix
                         "vat_rate, vat_amount, net_amount, is_presale_lot_replaced " +
                         "FROM pur_item_receipt" +
                     ")" +
-                    " UNION " +
+                    " UNION ALL " +
                     "(" +
                         "SELECT " +
                         "0 AS rc_id, b.vendor_id, b.order_type, " +
@@ -378,7 +378,7 @@ namespace BradeLix
                         "vat_rate, vat_amount, net_amount, is_presale_lot_replaced " +
                         "FROM pur_item_receipt" +
                     ")" +
-                    " UNION " +
+                    " UNION ALL " +
                     "(" +
                         "SELECT " +
                         "0 AS rc_id, b.vendor_id, b.order_type, " +
@@ -519,7 +519,7 @@ namespace BradeLix
                         "vat_rate, vat_amount, net_amount, is_presale_lot_replaced " +
                         "FROM pur_item_receipt" +
                     ")" +
-                    " UNION " +
+                    " UNION ALL " +
                     "(" +
                         "SELECT " +
                         "0 AS rc_id, b.vendor_id, b.order_type, " +
