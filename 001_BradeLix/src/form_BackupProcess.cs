@@ -139,12 +139,17 @@ namespace BradeLix {
         bool sta = process.Start();
 
         // Standard error is redirected, so it is read to the end before waiting. This keeps the
-        // child from blocking on a full pipe. The exit code and the text read here are never
-        // examined, so the result is false only when an exception is thrown.
+        // child from blocking on a full pipe. The text read here is not examined; a nonzero exit
+        // code or an exception makes the result false.
         string strOutput = process.StandardError.ReadToEnd();
         while (!process.HasExited)
           Thread.Sleep(1000);
         process.WaitForExit();
+        if (process.ExitCode != 0) {
+          lbMessage.Text = "เกิดความผิดพลาดระหว่างดำเนินการสร้างฐานข้อมูลใหม่ !";
+          lbMessage.ForeColor = System.Drawing.Color.Red;
+          result = false;
+        }
         process.Close();
       }
       catch {
@@ -317,10 +322,11 @@ namespace BradeLix {
                       MessageBoxIcon.Question,
                       MessageBoxDefaultButton.Button1) == DialogResult.Yes) {
                 string backupCommand = "/c pg_dump.exe -h localhost -p 5432 -U " + APP_Config.PgSuperUser + " -Fc -b -v > \"" + newBackupFile + "\" " + APP_Config.bradeLix_dbName;
-                // The safety backup's result is not checked, and the restore below runs either
-                // way. Because it goes through ProcessStart with Backup, it also shows the backup
+                // If the safety backup fails, the restore below is not run. Because it goes
+                // through ProcessStart with Backup, it also shows the backup
                 // message and raises BackupCompleted. It does not set isBackupCompleted.
-                ProcessStart(DatabaseAction.Backup, location.DirectoryBin, backupCommand);
+                if(!ProcessStart(DatabaseAction.Backup, location.DirectoryBin, backupCommand))
+                  return;
               }
             }
 
