@@ -175,7 +175,7 @@ namespace BradeLix
                 flag = true;
               // Blank cells are skipped, so grid rows and sheet rows need not line up.
               // worksheetRowIndex keeps the link between them.
-              if (input2 != string.Empty && UTIL_DataGridViewHelper.Find(ref this.dgvSource, 0, str2) < 0)
+              if (input2 != string.Empty && UTIL_DataGridViewHelper.Find(ref this.dgvSource, 1, input2) < 0)
               {
                 index = this.dgvSource.Rows.Add();
                 // seqNo is 1-based, while row indexes elsewhere are 0-based.
@@ -404,7 +404,16 @@ namespace BradeLix
       this.Refresh();
       // Counts must start at 0, because matching_row only adds to them.
       for (int index = 0; index < this.dgvDest.Rows.Count; ++index)
+      {
         this.dgvDest["matchDeg", index].Value = (object) 0;
+        this.dgvDest["sourceIndex", index].Value = (object) -1;
+        UTIL_ImportExport.clear_dgvDest_match_row_format(ref this.dgvDest, index);
+      }
+      for (int index = 0; index < this.dgvSource.Rows.Count; ++index)
+      {
+        this.dgvSource["destIndex", index].Value = (object) -1;
+        UTIL_ImportExport.clear_dgvSource_match_row_format(ref this.dgvSource, index);
+      }
       for (int dgvSourceRowIndex = 0; dgvSourceRowIndex < this.dgvSource.Rows.Count; ++dgvSourceRowIndex)
       {
         this.matching_row(dgvSourceRowIndex);
