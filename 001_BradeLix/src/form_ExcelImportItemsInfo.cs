@@ -386,11 +386,11 @@ namespace BradeLix
                                 Boolean duplicated = false;
                                 if (itemCode_trimmed != String.Empty)
                                 {
-                                    // Looks for a duplicate code in grid column 2. As built,
-                                    // column 0 is check and column 1 is itemCode, so column 2 is
-                                    // tradeName. An empty code never counts as a duplicate, so
-                                    // rows without codes are always kept.
-                                    if (UTIL_DataGridViewHelper.Find(ref dgvSource, 2, itemCode_trimmed, true) >= 0) duplicated = true;
+                                    // Looks for a duplicate code in grid column 1. As built,
+                                    // column 0 is check and column 1 is itemCode. An empty code
+                                    // never counts as a duplicate, so rows without codes are
+                                    // always kept.
+                                    if (UTIL_DataGridViewHelper.Find(ref dgvSource, 1, itemCode_trimmed, true) >= 0) duplicated = true;
                                 }
                                 if (!duplicated)
                                 {
@@ -712,6 +712,9 @@ namespace BradeLix
                 }
                 catch (Exception ex)
                 {
+                    progressBar.Close();
+                    try { if (excelWorkbook != null) excelWorkbook.Close(false, null, null); } catch { }
+                    try { if (excelApp != null) excelApp.Quit(); } catch { }
                     MessageBox.Show(
                         "พบข้อผิดพลาด ! ไม่สามารถนำเข้ารายการสินค้าได้." + Environment.NewLine
                         + Environment.NewLine + ex.Message + Environment.NewLine,
@@ -1044,9 +1047,8 @@ namespace BradeLix
         }
 
         /// <summary>
-        /// Rebuilds every link. matchDeg is reset first so the counts do not carry over. destIndex
-        /// and sourceIndex are not reset here, so links left from a previous matching method stay
-        /// until matching_row replaces or removes them.
+        /// Rebuilds every link. matchDeg, destIndex and sourceIndex are reset first so counts and
+        /// links from a previous load or matching method do not carry over.
         /// </summary>
         private void matching_all()
         {
@@ -1063,6 +1065,13 @@ namespace BradeLix
             for (int rowId = 0; rowId < dgvDest.Rows.Count; rowId++)
             {
                 dgvDest["matchDeg", rowId].Value = 0;
+                dgvDest["sourceIndex", rowId].Value = -1;
+                UTIL_ImportExport.clear_dgvDest_match_row_format(ref dgvDest, rowId);
+            }
+            for (int rowId = 0; rowId < dgvSource.Rows.Count; rowId++)
+            {
+                dgvSource["destIndex", rowId].Value = -1;
+                UTIL_ImportExport.clear_dgvSource_match_row_format(ref dgvSource, rowId);
             }
             for (int rowId = 0; rowId < dgvSource.Rows.Count; rowId++)
             {
@@ -1425,8 +1434,8 @@ namespace BradeLix
                     String reorder_point_unit_id = String.Empty;
                     if (dgvSource["itemCode", rowId].Value != null) item_code = dgvSource["itemCode", rowId].Value.ToString();
                     // Any exception while reading or checking a row skips the rest of that row and
-                    // shows a message. The row does not set verifyOK to false, so the whole verify
-                    // can still report success.
+                    // shows a message. The row also sets verifyOK to false, so the error report
+                    // is shown.
                     try
                     {
                         if (dgvSource["itemType", rowId].Value != null) item_itemType = dgvSource["itemType", rowId].Value.ToString();
@@ -2008,6 +2017,8 @@ namespace BradeLix
                     }
                     catch
                     {
+                        verifyNotOK_message = verifyNotOK_message + Environment.NewLine + Environment.NewLine + "  # ชื่อสินค้า : " + item_tradeName + " [" + item_code + "]";
+                        verifyOK = false;
                         MessageBox.Show(
                             "พบข้อผิดพลาดในรายการสินค้า '" + item_tradeName + "'" + ((item_code != String.Empty) ? "(" + item_code + ")" : "") + " !" +
                             Environment.NewLine + "กรุณาตรวจสอบในเวิร์คชีตที่นำเข้า",
@@ -2743,6 +2754,8 @@ namespace BradeLix
                 }
                 catch (Exception ex)
                 {
+                    try { if (excelWorkbook != null) excelWorkbook.Close(false, optionalValue, optionalValue); } catch { }
+                    try { if (excelApp != null) excelApp.Quit(); } catch { }
                     Result_Message = "การปรับปรุงข้อมูลสินค้าในไฟล์นำเข้า" + System.Environment.NewLine + "(" + importFileName + ")" + System.Environment.NewLine + "ล้มเหลว !!" + System.Environment.NewLine + "[" + ex.Message + "]";
                     MessageBox.Show(Result_Message, "ส่งออกข้อมูลสินค้า", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
