@@ -1013,9 +1013,8 @@ namespace BradeLix
             
             string[] f = { "b.selling_date", "a.invoice_no", "a.qty", "c.unit_desc_local AS unit_desc", "a.net_unit_price_inc_vat" }; //first 0 first table. 
             // The invoice currently being edited is excluded, so its own lines never show as
-            // history. Only this customer's rows for this item are kept, and the unit is not
-            // filtered.
-            string w = "a.item_code='" + SqlText(this.itemCode) + "' AND b.customer_id='" + SqlText(this.customerId) + "' AND b.invoice_no<>'" + SqlText(this.invoiceNo) + "'";
+            // history. Only this customer's rows for this item and this unit are kept.
+            string w = "a.item_code='" + SqlText(this.itemCode) + "' AND a.unit_id='" + SqlText(this.unitId) + "' AND b.customer_id='" + SqlText(this.customerId) + "' AND b.invoice_no<>'" + SqlText(this.invoiceNo) + "'";
             string[] ob = { "b.selling_date" };
 
             // Caps the number of history rows at the spinner value. The spinner allows 1 to 5000
