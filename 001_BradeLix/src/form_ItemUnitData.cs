@@ -149,7 +149,7 @@ namespace BradeLix
                 //--  Delete Item-Convertion
                 DTO_ItemUnitConv itemConv = new DTO_ItemUnitConv();
                 itemConv.Connection = NewDbConnection();
-                itemUnit.dbOpen();
+                itemConv.dbOpen();
                 selectFields = new String[] { "from_unit_id", "to_unit_id" };
                 whereClause = "item_code='" + QuoteText(itemCode) + "'";
                 DataTable convs = itemConv.GetDataTable(selectFields, whereClause);
@@ -1201,12 +1201,12 @@ namespace BradeLix
                 toUnitId.DisplayMember = "unit_desc";
                 toUnitId.ValueMember = "unit_id";
 
-                itemUnit.dbClose();
-
                 DataGridViewComboBoxColumn fromUnitId = helper.CreateDgvComboBoxColumn("fromUnitId", "from_unit_id", "ต่อ 1");
                 fromUnitId.DataSource = itemUnit.GetJoinDataTable(tableList, fieldList, joinTypes, retFields, "a.item_code='" + QuoteText(itemCode) + "'", recordGrouping);
                 fromUnitId.DisplayMember = "unit_desc";
                 fromUnitId.ValueMember = "unit_id";
+
+                itemUnit.dbClose();
 
                 dgvItemUnitConv.Columns.Add(factor);
                 dgvItemUnitConv.Columns.Add(toUnitId);
