@@ -516,6 +516,7 @@ namespace BradeLix
 
         private void dgvItemLevelPrice_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             string colName = dgvItemLevelPrice.Columns[e.ColumnIndex].Name;
             switch (colName)
             {
@@ -579,13 +580,19 @@ namespace BradeLix
                             // an amount of 30.00.
                             price = UTIL_Data.ToDecimal(dgvItemLevelPrice["itemLevelPrice", e.RowIndex].Value);
                             amount = Math.Round(minQty * price, APP_Config.CurrencyDecimal);
+                            if (price == 0 && minQty != 0)
+                            {
+                                amount = UTIL_Data.ToDecimal(dgvItemLevelPrice["itemLevelAmount", e.RowIndex].Value);
+                                if (amount != 0) dgvItemLevelPrice["itemLevelPrice", e.RowIndex].Value = UTIL_Data.ToProperText(Math.Round(amount / minQty, APP_Config.CurrencyDecimal), APP_Config.CurrencyDecimal);
+                            }
                             if (lpId > 0)
                             {
-                                // An existing tier only gets its quantity updated here; the new
-                                // amount is shown in the grid but not written. A row with no id is
+                                // An existing tier gets its quantity and the new amount written
+                                // here. A row with no id is
                                 // inserted with this quantity and amount, and the new id is stored
                                 // in the hidden column.
                                 dto.SetMinimunQuantity(lpId, minQty);
+                                dto.SetItemLevelAmount(lpId, amount);
                             }
                             else
                             {
