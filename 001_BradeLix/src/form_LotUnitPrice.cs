@@ -34,9 +34,10 @@ namespace BradeLix
             switch (keys)
             {
                 // Escape is caught here rather than by the grid, so it closes the form even while
-                // a cell is not being edited; during editing it first cancels the edit.
+                // a cell is not being edited; during editing it is left to the grid, which cancels the edit.
                 case Keys.Escape:
-                    Close();
+                    if (!this.dgvLotUnitPrice.IsCurrentCellInEditMode)
+                        Close();
                     break;
             }
             return base.ProcessCmdKey(ref message, keys);
