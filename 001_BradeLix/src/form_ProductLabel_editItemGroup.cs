@@ -272,7 +272,7 @@ namespace BradeLix
             int num;
             string name = this.dgvItemList.Columns[e.ColumnIndex].Name;
             string str = name;
-            if ((str != null) && (str == "btDel"))
+            if ((str != null) && (str == "btDel") && (e.RowIndex >= 0))
             {
                 if (MessageBox.Show("แน่ใจว่าต้องการลบรายการสินค้า '" + this.dgvItemList["tradeName", e.RowIndex].Value.ToString() + "' ออกจากกลุ่มสินค้านี้หรือไม่ ?", APP_Config.CaptionPleaseConfirm, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                 {
@@ -703,6 +703,8 @@ namespace BradeLix
 
         private void reload_dgvItemList()
         {
+            this.SwitchOn_dgvItemList_CellValidating = false;
+            this.SwitchOn_dgvItemList_CellValueChanged = false;
             try
             {
                 this.dgvItemList.Rows.Clear();
@@ -739,6 +741,8 @@ namespace BradeLix
             {
                 MessageBox.Show(exception.Message, APP_Config.CaptionError, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
+            this.SwitchOn_dgvItemList_CellValidating = true;
+            this.SwitchOn_dgvItemList_CellValueChanged = true;
         }
 
         private void set_dgvItemList()
