@@ -421,6 +421,7 @@ namespace BradeLix
 		}
 		private void rad2Week_CheckedChanged(object sender, EventArgs e)
 		{
+			if (!rad2Week.Checked) return;
 			// Each preset sets the end date to today and moves the start back by the preset span.
 			// The range is then queried at once.
 			dtpToDate.Value = DateTime.Now.Date;
@@ -431,6 +432,7 @@ namespace BradeLix
 		}
 		private void rad1Month_CheckedChanged(object sender, EventArgs e)
 		{
+			if (!rad1Month.Checked) return;
 			dtpToDate.Value = DateTime.Now.Date;
 			DateRange dr = UTIL_Data.GetPreviousDateRange(DateTime.Now.Date, StandardDateRangeList.OneMonths);
 			dtpFromDate.Value = dr.FromDate;
@@ -439,6 +441,7 @@ namespace BradeLix
 		}
 		private void rad3Month_CheckedChanged(object sender, EventArgs e)
 		{
+			if (!rad3Month.Checked) return;
 			dtpToDate.Value = DateTime.Now.Date;
 			DateRange dr = UTIL_Data.GetPreviousDateRange(DateTime.Now.Date, StandardDateRangeList.ThreeMonths);
 			dtpFromDate.Value = dr.FromDate;
@@ -447,6 +450,7 @@ namespace BradeLix
 		}
 		private void rad6Month_CheckedChanged(object sender, EventArgs e)
 		{
+			if (!rad6Month.Checked) return;
 			dtpToDate.Value = DateTime.Now.Date;
 			DateRange dr = UTIL_Data.GetPreviousDateRange(DateTime.Now.Date, StandardDateRangeList.SixMonths);
 			dtpFromDate.Value = dr.FromDate;
@@ -455,6 +459,7 @@ namespace BradeLix
 		}
 		private void rad1Year_CheckedChanged(object sender, EventArgs e)
 		{
+			if (!rad1Year.Checked) return;
 			dtpToDate.Value = DateTime.Now.Date;
 			DateRange dr = UTIL_Data.GetPreviousDateRange(DateTime.Now.Date, StandardDateRangeList.OneYears);
 			dtpFromDate.Value = dr.FromDate;
@@ -463,6 +468,7 @@ namespace BradeLix
 		}
 		private void rad2Year_CheckedChanged(object sender, EventArgs e)
 		{
+			if (!rad2Year.Checked) return;
 			dtpToDate.Value = DateTime.Now.Date;
 			DateRange dr = UTIL_Data.GetPreviousDateRange(DateTime.Now.Date, StandardDateRangeList.TwoYears);
 			dtpFromDate.Value = dr.FromDate;
