@@ -768,7 +768,7 @@ namespace BradeLix
                 bomParent.dbOpen();
                 if (bomParent.Delete(parentItemCode, get_parent_unit_id()))
                 {
-                    
+                    bomParentId = 0;
                 }
                 bomParent.dbClose();
             }
@@ -1107,6 +1107,8 @@ namespace BradeLix
 
         private void dgvBomChild_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
+
             String colName = dgvBomChild.Columns[e.ColumnIndex].Name;
             switch (colName)
             {
