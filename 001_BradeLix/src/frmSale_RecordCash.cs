@@ -175,8 +175,15 @@ namespace BradeLix
                     if (CashInvoicePosted != null) CashInvoicePosted();
                 }
 
-                // Whether the window closes depends only on the checkbox, and not on whether
-                // posting succeeded.
+                if (!iscomplete)
+                {
+                    MessageBox.Show("บันทึกการขายไม่สำเร็จ กรุณาลองใหม่อีกครั้ง !", APP_Config.CaptionWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    btRecord.Focus();
+                    return;
+                }
+
+                // After a successful post, whether the window closes depends only on the
+                // checkbox.
                 if (cbxCloseCashWindowAfterRecord.Checked)
                 {
                     this.Close();
