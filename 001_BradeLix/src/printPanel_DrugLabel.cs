@@ -419,6 +419,7 @@ namespace BradeLix
                         // Switching to the language that has template text also stores it as the
                         // new default language.
                         this.InputLanguage = anotherLanguage;
+                        if (anotherLanguage == Language.Thai) radThai.Checked = true; else radEng.Checked = true;
 
                         tbxInstruction.Text = anotherLabelInfo.Instruction;
                         tbxWhenToUse.Text = anotherLabelInfo.WhenToUse;
