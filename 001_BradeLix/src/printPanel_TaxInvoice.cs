@@ -444,6 +444,7 @@ namespace BradeLix {
 					// of 0 print every page. Originals print uncollated, while copies at 408 are
 					// collated.
 					cr.PrintToPrinter(printQty, false, 0, 0);
+					cr.Close(); cr.Dispose();
 				}
 
 				if (cbxCopy.Checked) {
@@ -453,6 +454,7 @@ namespace BradeLix {
 					cr.PrintOptions.PaperSize = papaerSize;
 					cr.PrintOptions.PrinterName = comSetting.GetPosFullReceiptPrinterName();
 					cr.PrintToPrinter(printQty, true, 0, 0);
+					cr.Close(); cr.Dispose();
 				}
 			}
 			catch (Exception ex) {
