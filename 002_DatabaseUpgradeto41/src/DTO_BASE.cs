@@ -283,9 +283,8 @@ namespace Database_Upgrade_to_4_1
                         sqlText += " ASC";
                     }
                 }
-                // Limit is object state, not a parameter. Whatever SetLimit left behind (for
-                // example 1 after Insert) stays in effect until ClearLimit or
-                // ClearQueryParameters.
+                // Limit is object state, not a parameter. Whatever SetLimit left behind stays in
+                // effect until ClearLimit or ClearQueryParameters.
                 if (limit > 0)
                 {
                     sqlText += " LIMIT " + limit;
@@ -597,7 +596,7 @@ namespace Database_Upgrade_to_4_1
             DataTable data = GetDataTable(array, conditionFieldName + "=" + get_quote_field_value(conditionFieldName, conditionValue));
             if (data.Rows.Count > 0)
             {
-                booValue = Convert.ToBoolean(data.Rows[0][selectFieldName]);
+                booValue = data.Rows[0][selectFieldName] != DBNull.Value && Convert.ToBoolean(data.Rows[0][selectFieldName]);
             }
             return booValue;
         }
@@ -1378,7 +1377,7 @@ namespace Database_Upgrade_to_4_1
 
             if (GetDataType(FieldName).ToLower() == strDataType)
             {
-                string value = Value.ToString();
+                string value = Value.ToString(CultureInfo.InvariantCulture);
                 set_value(FieldName, value, strDataType);
                 retVal = true;
             }
@@ -1593,10 +1592,12 @@ namespace Database_Upgrade_to_4_1
                         string[] selectFields = { serialFieldName};
                         string[] orderFields = { serialFieldName};
                         // After a successful insert, the highest serial value is read back (ORDER
-                        // BY serial DESC LIMIT 1) and taken as InsertId. The limit of 1 stays set
-                        // on this object afterwards.
+                        // BY serial DESC LIMIT 1) and taken as InsertId. The previous limit is
+                        // restored afterwards.
+                        int previousLimit = limit;
                         SetLimit(1);
                         DataTable data = GetDataTable(selectFields, "", orderFields, true);
+                        SetLimit(previousLimit);
                         if (data.Rows.Count > 0)
                         {
                             insertId = UTIL_Data.ToInt32(data.Rows[0][serialFieldName]);
