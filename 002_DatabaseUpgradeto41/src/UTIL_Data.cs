@@ -479,8 +479,7 @@ namespace Database_Upgrade_to_4_1
 
                 returnValue = ReadNumberTh(readLessMillion, false);
                 // The millions part is put before the part below a million, so a digit string of
-                // any length is read in groups of six. Only a high group of one or two digits gets
-                // the "ล้าน" suffix.
+                // any length is read in groups of six. The high group gets the "ล้าน" suffix.
                 returnValue = ReadNumberTh(readMillion, true) + returnValue;
             }
             else if (number.Length == 1 && isOverMillion)
@@ -530,6 +529,10 @@ namespace Database_Upgrade_to_4_1
                                 break;
                         }
                     }
+                }
+                if (isOverMillion && returnValue != string.Empty && !returnValue.EndsWith("ล้าน", StringComparison.Ordinal))
+                {
+                    returnValue += "ล้าน";
                 }
             }
 
@@ -716,7 +719,8 @@ namespace Database_Upgrade_to_4_1
                 string readLessThousand = number.Substring(3, 3);
 
                 returnValue = ReadNumberEn(readLessThousand, false);
-                returnValue = ReadNumberEn(readThousand, false) + " Thousand" + (returnValue != string.Empty ? " " : "") + returnValue;
+                string thousandText = ReadNumberEn(readThousand, false);
+                returnValue = (thousandText != string.Empty ? thousandText + " Thousand" + (returnValue != string.Empty ? " " : "") : "") + returnValue;
             }
             else if (number.Length == 5)
             {
@@ -774,6 +778,10 @@ namespace Database_Upgrade_to_4_1
                                 break;
                         }
                     }
+                }
+                if (isOverMillion && returnValue != string.Empty && !returnValue.EndsWith(" Million", StringComparison.Ordinal))
+                {
+                    returnValue += " Million";
                 }
             }
 
