@@ -403,11 +403,9 @@ namespace Database_Upgrade_to_4_1
                 // Try to connect to the master database and test
                 NpgsqlConnection connection = new NpgsqlConnection();
 
-                // Uses the configured default password rather than the one stored in the registry,
-                // so this fails quietly and returns false once the stored password has been
-                // changed.
+                // Uses the password stored in the registry, the same one the other connections use.
                 connection.ConnectionString = GetDataConnectionString(APP_Config.PgSuperUser,
-                        APP_Config.PgSuperPassword, "postgres");
+                        GetDbAccessPassword(), "postgres");
 
                 connection.Open();
 
@@ -486,9 +484,10 @@ namespace Database_Upgrade_to_4_1
                 p.StartInfo = psi;
                 p.Start();
 
-                // Reading stderr to the end waits for the tool to finish, so ExitCode below is
-                // valid; the verbose output from -v also goes through here and must be drained.
+                // Stderr is read to the end so the tool cannot stall on a full pipe, then ExitCode is
+                // read once it has exited; the verbose output from -v also goes through here.
                 string processResult = p.StandardError.ReadToEnd();
+                p.WaitForExit();
 
                 if (p.ExitCode > 0)
                 {
@@ -519,7 +518,8 @@ namespace Database_Upgrade_to_4_1
             }
             catch
             {
-                // An exception only sets the message; Result stays true, so callers see success.
+                // An exception sets the message and makes the call report failure.
+                Result = false;
                 DatabaseProcessErrorMessage =
                     @"เกิดความผิดพลาดระหว่างดำเนินการ !";
             }

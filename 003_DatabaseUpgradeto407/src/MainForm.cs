@@ -177,7 +177,7 @@ namespace Database_Upgrade_to_4_0_7
                               // The rename runs on the "postgres" maintenance database as
                               // superuser, because a database cannot be renamed while the session
                               // is connected to it.
-                              NpgsqlConnection cn = new NpgsqlConnection( UTIL_Database.GetDataConnectionString( APP_Config.PgSuperUser, APP_Config.PgSuperPassword, "postgres" ) );
+                              NpgsqlConnection cn = new NpgsqlConnection( UTIL_Database.GetDataConnectionString( APP_Config.PgSuperUser, UTIL_Database.GetDbAccessPassword(), "postgres" ) );
 
                               DTO_BASE ds = new DTO_BASE();
                               ds.Connection = cn;
@@ -201,7 +201,7 @@ namespace Database_Upgrade_to_4_0_7
 
                               if ( pharmasysExists )
                               {
-                                   NpgsqlConnection cn = new NpgsqlConnection( UTIL_Database.GetDataConnectionString( APP_Config.PgSuperUser, APP_Config.PgSuperPassword, "postgres" ) );
+                                   NpgsqlConnection cn = new NpgsqlConnection( UTIL_Database.GetDataConnectionString( APP_Config.PgSuperUser, UTIL_Database.GetDbAccessPassword(), "postgres" ) );
 
                                    DTO_BASE ds = new DTO_BASE();
                                    ds.Connection = cn;
@@ -228,7 +228,7 @@ namespace Database_Upgrade_to_4_0_7
                          {
                               // A single superuser connection on the current database is shared by
                               // the version lookup and by every migration step below.
-                              NpgsqlConnection cn = new NpgsqlConnection( UTIL_Database.GetDataConnectionString( APP_Config.PgSuperUser, APP_Config.PgSuperPassword, APP_Config.bradeLix_dbName ) );
+                              NpgsqlConnection cn = new NpgsqlConnection( UTIL_Database.GetDataConnectionString( APP_Config.PgSuperUser, UTIL_Database.GetDbAccessPassword(), APP_Config.bradeLix_dbName ) );
 
                               UTIL_System sysUtil = new UTIL_System();
                               sysUtil.Connection = cn;
