@@ -278,12 +278,13 @@ namespace Database_Upgrade_to_4_1
                         DataType = "timestamp";
                         break;
                 }
-                // Supplying a default suppresses the NULL or NOT NULL clause entirely, so the
-                // column then allows nulls whatever allowNull says. The default value is not
+                // The NULL or NOT NULL clause follows allowNull whether or not a default is
+                // supplied. The default value is not
                 // escaped, so it must not contain a quote.
                 if (defaultValue != null)
                 {
                     DefaultValueText = " DEFAULT " + quote + defaultValue + quote;
+                    nullClause = (allowNull) ? " NULL" : " NOT NULL";
                 }
                 else
                 {
