@@ -404,9 +404,9 @@ namespace Database_Upgrade_to_4_1
                     }
                 }
 
-                // Runs even when DBUpgrade_To_4_1 failed, so the version can be recorded after a
-                // partial upgrade.
-                if (!up.UpgradeDatabaseVersion())
+                // Runs only when DBUpgrade_To_4_1 succeeded, so the version is never recorded after
+                // a partial upgrade.
+                if (result && !up.UpgradeDatabaseVersion())
                 {
                     result = false;
                     if (strErrorAll != string.Empty)

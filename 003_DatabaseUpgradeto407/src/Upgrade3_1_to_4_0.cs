@@ -1144,10 +1144,9 @@ namespace Database_Upgrade_to_4_0_7 {
                     if (myMessage != string.Empty) myMessage += Environment.NewLine;
                     myMessage += "     - ขั้นตอนระหว่างการอัปเกรดฐานข้อมูลเป็นเวอร์ชัน 4.0.7 ล้มเหลว !";
                 }
-                // The version stamp is written even when an earlier stage failed, because this
-                // call is not guarded by isOK. A failure here still adds its own line to
-                // the message and makes the result false.
-                if (!zDBCom.UpgradeDatabaseVersion()) {
+                // The version stamp is written only when every earlier stage succeeded. A failure
+                // here still adds its own line to the message and makes the result false.
+                if (isOK && !zDBCom.UpgradeDatabaseVersion()) {
                     isOK = false;
                     if (myMessage != string.Empty) myMessage += Environment.NewLine;
                     myMessage += "     - ขั้นตอนการบันทึกการปรับเปลี่ยนเวอร์ชันล้มเหลว !";
