@@ -362,10 +362,11 @@ namespace Database_Upgrade_to_4_0_7 {
                 sql += ");";
                 if (utilDB.Execute(sql)) {
                     // The seeded format has format_id 2, set explicitly, so the serial sequence is
-                    // not advanced by this insert.
+                    // moved past it afterwards.
                     if (oking && !utilDB.Execute("INSERT INTO sys_product_label_format (format_id, format_name, size_id, column_no, row_no, page_margin_left, page_margin_right, page_margin_top, page_margin_bottom, label_margin_left, label_margin_right, label_margin_top, label_margin_bottom, line_spacing, show_shop_name, show_product_name, show_barcode, show_barcode_text, show_price, show_unit, shop_name_font_name, shop_name_font_style, shop_name_font_size, product_name_font_name, product_name_font_style, product_name_font_size, barcode_size, price_by_customer_type, price_customer_type, price_font_name, price_font_style, price_font_size) VALUES (2, 'รูปแบบฉลากสินค้า - 2', 1, 4, 8, 2, 2, 2, 2, 2, 2, 2, 2, 0, false, true, true, true, true, true, 'Tahoma', 'Regular', 9.00, 'Tahoma', 'Regular', 9.00, 16, true, '02', 'Tahoma', 'Regular', 9.75);")) {
                         oking = false;
                     }
+                    if (oking && !utilDB.Execute("SELECT setval(pg_get_serial_sequence('sys_product_label_format', 'format_id'), (SELECT MAX(format_id) FROM sys_product_label_format));")) oking = false;
                 } else {
                     oking = false;
                 }
@@ -386,6 +387,7 @@ namespace Database_Upgrade_to_4_0_7 {
                 if (utilDB.Execute(sql)) {
                     //-----เพิ่มข้อมูลเริ่มต้น
                     if (oking && !utilDB.Execute("INSERT INTO sys_product_label_itemgroup (itemgroup_id, itemgroup_name) VALUES (1, 'กลุ่มสินค้า - 1');")) oking = false;
+                    if (oking && !utilDB.Execute("SELECT setval(pg_get_serial_sequence('sys_product_label_itemgroup', 'itemgroup_id'), (SELECT MAX(itemgroup_id) FROM sys_product_label_itemgroup));")) oking = false;
                 } else {
                     oking = false;
                 }
@@ -445,9 +447,9 @@ namespace Database_Upgrade_to_4_0_7 {
                     }
                 }
                 if (oking) {
-                    // This has no WHERE clause, so it overwrites unit_desc_en on every row,
-                    // including any English text already stored, each time it runs.
-                    sql = "UPDATE inv_unit SET unit_desc_en=unit_id";
+                    // Only rows with no English text yet are filled, so text already stored is
+                    // kept each time it runs.
+                    sql = "UPDATE inv_unit SET unit_desc_en=unit_id WHERE unit_desc_en IS NULL OR unit_desc_en=''";
                     if (!utilDB.Execute(sql)) oking = false;
                 }
             }
@@ -681,13 +683,14 @@ namespace Database_Upgrade_to_4_0_7 {
 
             //-----ระบุรายการแรกของสินค้าแต่ละ Package
             if (oking) {
-                // A new column starts at its default, true. If the column already exists, every
-                // row is reset to false first, so the UPDATE below can mark only the first rows.
+                // A new column starts at its default, true. Every row is then reset to false
+                // first, so the UPDATE below can mark only the first rows.
                 if (!utilDB.IsExistsColumn("sal_invoice_detail", "is_first_row_of_item_unit")) {
                     if (!utilDB.AddNewColumn("sal_invoice_detail", "is_first_row_of_item_unit", ColumnDataType.Boolean, String.Empty, "true", true)) {
                         oking = false;
                     }
-                } else {
+                }
+                if (oking) {
                     mySalDet.ClearValues();
                     mySalDet.SetValue("is_first_row_of_item_unit", false);
                     mySalDet.Update(String.Empty);
