@@ -70,6 +70,17 @@ namespace BradeLix.Tests
         }
 
         [Fact]
+        public void AFailedStepLeavesTheVersionAt407()
+        {
+            Execute("bradelix", "DROP TABLE pur_item_receipt");
+
+            var boxes = Upgrade("bradelix");
+
+            Assert.Contains(boxes, b => b.StartsWith(Config.CaptionError + "|"));
+            Assert.Equal("4.0.7", Scalar("bradelix", "SELECT cnf_value FROM sys_config WHERE cnf_id='ProductVersion'"));
+        }
+
+        [Fact]
         public void UnknownDatabaseNameIsReportedAndNothingChanges()
         {
             var boxes = Upgrade("no_such_database");
