@@ -62,6 +62,17 @@ namespace BradeLix.Tests
         }
 
         [Fact]
+        public void OnlyTheFirstLineOfAnItemAndUnitIsMarkedFirst()
+        {
+            CreateDatabase("pharmasys2", "pharmasys_3_1.sql");
+
+            ClickUpgrade();
+
+            Assert.Equal(true, Scalar("bradelix", "SELECT is_first_row_of_item_unit FROM sal_invoice_detail WHERE seq_no=1"));
+            Assert.Equal(false, Scalar("bradelix", "SELECT is_first_row_of_item_unit FROM sal_invoice_detail WHERE seq_no=2"));
+        }
+
+        [Fact]
         public void WithoutAnyOfTheThreeDatabasesItOnlyWarns()
         {
             var boxes = ClickUpgrade();
