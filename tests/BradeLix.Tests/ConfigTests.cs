@@ -105,6 +105,28 @@ INSERT INTO sys_page_auth (user_id, auth_page_id) VALUES ('clerk', 'POS-SAL'), (
         }
 
         /// <summary>
+        /// Shop information tab, VAT registrant: moving prices to exclude VAT and answering Yes
+        /// takes the VAT out of the lot prices too.
+        /// </summary>
+        [Fact]
+        public void PricingChangeRecalculatesLotPrices()
+        {
+            UpgradeToolsSupport.Execute(ConfigDatabase.DbName, "UPDATE sys_shop SET is_vat_registrant=true, vat_rate=7; DELETE FROM inv_lot_unit_price;"
+                + " INSERT INTO inv_lot_unit_price (lot_no, unit_id, customer_type, lot_unit_price) VALUES ('L1', 'U1', 'A', 107);");
+            Run(f =>
+            {
+                f.VatConditionChanged += e => { };
+                f.SelectTabShopInfo();
+                Application.DoEvents();
+                Field<RadioButton>(f, "SIF_radPriceExcludeVAT").Checked = true;
+                Call(f, "SIF_btSave_Click", null, EventArgs.Empty);
+            }, d => d.Text == APP_Config.CaptionWarning ? DialogResult.Yes : (DialogResult?)null);
+
+            Assert.Equal(false, Scalar("SELECT price_inc_vat FROM sys_shop"));
+            Assert.Equal(100m, Convert.ToDecimal(Scalar("SELECT lot_unit_price FROM inv_lot_unit_price WHERE lot_no='L1'")));
+        }
+
+        /// <summary>
         /// Users tab: a page unticked in the rights tree for a user is a page IsPageAuthorized then
         /// refuses that user, while the rights left stand.
         /// </summary>
