@@ -241,6 +241,27 @@ INSERT INTO sys_page_auth (user_id, auth_page_id) VALUES ('clerk', 'POS-SAL'), (
         }
 
         /// <summary>
+        /// Receipt texts tab: moving the last text down, onto the grid's empty new row, leaves its
+        /// place in the order as it was.
+        /// </summary>
+        [Fact]
+        public void LastReceiptTextShiftedDownKeepsItsPlace()
+        {
+            UpgradeToolsSupport.Execute(ConfigDatabase.DbName, "INSERT INTO sal_invoice_footer (seq_no, footer_text_local) SELECT COALESCE(MAX(seq_no), 0) + 1, 'last' FROM sal_invoice_footer;");
+            object seqNo = Scalar("SELECT seq_no FROM sal_invoice_footer WHERE footer_text_local='last'");
+            Run(f =>
+            {
+                Field<TabControl>(f, "tabControl1").SelectedTab = Field<TabPage>(f, "tabPagePRS");
+                Application.DoEvents();
+                DataGridView grid = Field<DataGridView>(f, "PRS1_dgvAddText");
+                grid.CurrentCell = grid["footerTextLocal", grid.NewRowIndex - 1];
+                Call(f, "PRS1_btDown_Click", null, EventArgs.Empty);
+            }, d => null);
+
+            Assert.Equal(seqNo, Scalar("SELECT seq_no FROM sal_invoice_footer WHERE footer_text_local='last'"));
+        }
+
+        /// <summary>
         /// Receipt texts tab: a Thai line is drawn in its row (Mono draws no text taller than its
         /// cell; the fonts dbsetup/setup.sh sets up fit).
         /// </summary>
