@@ -15,6 +15,14 @@ namespace BradeLix.Tests
         }
 
         [Fact]
+        public void MillionsAreReadWithTheirMillionWord()
+        {
+            Assert.Equal("One Million Bahts Only", UTIL_Data.NumberToCurrencyString(1000000m, Language.English));
+            Assert.Equal("One Hundred Million Bahts Only", UTIL_Data.NumberToCurrencyString(100000000m, Language.English));
+            Assert.Equal("หนึ่งร้อยล้านบาทถ้วน", UTIL_Data.NumberToCurrencyString(100000000m, Language.Thai));
+        }
+
+        [Fact]
         public void VersionsCompareByNumberAsMainMenuLoadComparesThem()
         {
             int program = UTIL_System.VersionStringToInteger(APP_Config.ProductVersion);
