@@ -225,6 +225,24 @@ INSERT INTO pur_order_detail (po_no, item_code, row_status, order_qty, order_uni
             Assert.Equal("R", Sql.Scalar("SELECT row_status FROM pur_order_detail WHERE po_no='PO1'").ToString());
         }
 
+        /// <summary>
+        /// The purchase summary by item adds up every received order line, also two that are alike
+        /// in item, lot, quantity, price and date.
+        /// </summary>
+        [Fact]
+        public void PurchaseSummaryByItemCountsTwoAlikeReceivedLines()
+        {
+            const string received = "po_no, item_code, row_status, actual_qty, actual_unit_id, actual_unit_price, actual_amount, " +
+                "actual_vat_rate, actual_vat_amount, actual_net_amount_inc_vat, receive_lot_no, receive_loc_id, actual_received_date";
+            Sql.Exec("UPDATE pur_order_detail SET row_status='R', receive_lot_no='LOT1', receive_loc_id='L1', actual_received_date=CURRENT_DATE;" +
+                "INSERT INTO pur_order_detail (" + received + ") SELECT " + received + " FROM pur_order_detail WHERE po_no='PO1'");
+
+            var vo = new VO_Purchasing { Connection = new NpgsqlConnection(UTIL_Database.GetDataConnectionString()) };
+            var sum = vo.GetPurchaseDataTable_SumByItem("", "", DateTime.Today, DateTime.Today, new string[0], new bool[0], "");
+
+            Assert.Equal(20m, Convert.ToDecimal(sum.Rows[0]["sum_qty"]));
+        }
+
         static void ReceiveOrderLine(FormSPM f)
         {
             Ui.Select(f, "tabPageRCP");
