@@ -243,6 +243,22 @@ INSERT INTO pur_order_detail (po_no, item_code, row_status, order_qty, order_uni
             Assert.Equal(20m, Convert.ToDecimal(sum.Rows[0]["sum_qty"]));
         }
 
+        /// <summary>
+        /// An order line's net amount typed while the discount is 100 percent by rate is worked
+        /// back without dividing by zero: the amount is the net amount itself.
+        /// </summary>
+        [Fact]
+        public void OrderNetAmountAtAFullDiscountRateIsWorkedBack()
+        {
+            Ui.Run(f =>
+            {
+                Ui.Select(f, "tabPageORD");
+                Ui.Field<TextBox>(f, "ORD_tbxRowDiscountRate").Text = "100";
+                Ui.Field<TextBox>(f, "ORD_tbxRowNetAmountExcVat").Text = "90";
+                Assert.Equal("90", Ui.Field<TextBox>(f, "ORD_tbxRowAmount").Text);
+            }, null);
+        }
+
         static void ReceiveOrderLine(FormSPM f)
         {
             Ui.Select(f, "tabPageRCP");
