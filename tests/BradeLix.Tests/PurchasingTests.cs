@@ -259,6 +259,30 @@ INSERT INTO pur_order_detail (po_no, item_code, row_status, order_qty, order_uni
             }, null);
         }
 
+        /// <summary>
+        /// A payment amount refused as not a number is checked again when the user leaves the
+        /// cell a second time without changing it, so the grid never keeps the unsaved text.
+        /// </summary>
+        [Fact]
+        public void RefusedPaymentAmountIsRefusedAgainOnLeavingTheCellAgain()
+        {
+            Ui.Run(f =>
+            {
+                ReceiveOrderLine(f);
+                Ui.Select(f, "tabPagePAY");
+                Ui.Pick(f, "PAY_mccVendorId", "V1", "PAY_mcc_listVendorId_AutoCompleteSelected");
+                Ui.SelectRow(f, "PAY_dgvReceiptList", 0);
+                DataGridView grid = Ui.Field<DataGridView>(f, "PAY_dgvPaymentList");
+                grid.Focus();
+                grid.CurrentCell = grid["payAmount", 0];
+                Assert.True(grid.BeginEdit(true));
+                grid.EditingControl.Text = "1O0";
+                grid.NotifyCurrentCellDirty(true);
+                Assert.False(grid.EndEdit());
+                Assert.False(grid.EndEdit());
+            }, AcceptReceiveAlert);
+        }
+
         static void ReceiveOrderLine(FormSPM f)
         {
             Ui.Select(f, "tabPageRCP");
