@@ -380,6 +380,39 @@ namespace BradeLix.Tests
             pos.Close();
         }
 
+        // Of 3 tablets at 5 with 10 percent off (1.50), one is returned first; the 2 left then take
+        // two thirds of the discount (1.00), so their return is worth 9.
+        [Fact]
+        public void GoodsReturn_RestOfAPartlyReturnedRowTakesItsShareOfTheDiscount()
+        {
+            var pos = OpenPos();
+            Field<CheckBox>(pos, "SAL_cbxAutoAddRow").Checked = false;
+            Type(pos, "SAL_atcItemCode", "SAL_atc_listItemCode", "A001");
+            Assert.Empty(Boxes(() =>
+            {
+                Call(pos, "SAL_atc_listItemCode_AutoCompleteSelected");
+                Field<TextBox>(pos, "SAL_tbxQty").Text = "3";
+                Field<TextBox>(pos, "SAL_tbxRowDiscountRate").Text = "10";
+                Click(pos, "SAL_tbxRowDiscountRate_Leave");
+                Click(pos, "SAL_btRecordRow_Click");
+            }));
+            string invoiceNo = Field<TextBox>(pos, "SAL_mccInvoiceNo").Text;
+            Assert.Empty(PayCash(pos, "20"));
+
+            StartReturn(pos, invoiceNo);
+            Assert.Empty(EnterReturnQty(pos, "1"));
+            Boxes(() =>
+            {
+                Click(pos, "GRT_btRecordRow_Click");
+                Click(pos, "GRT_btReturn_Click");
+            });
+
+            StartReturn(pos, invoiceNo);
+            Assert.Empty(EnterReturnQty(pos, "2"));
+            Assert.Equal(9m, UTIL_Data.ToDecimal(Field<TextBox>(pos, "GRT_tbx_row_netAmountIncVat").Text));
+            pos.Close();
+        }
+
         // A row discount of 10 percent on 2 tablets at 5 leaves a bill of 9.
         [Fact]
         public void RowDiscountRate_TakesThePercentOffTheRow()
