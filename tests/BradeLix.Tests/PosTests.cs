@@ -413,6 +413,30 @@ namespace BradeLix.Tests
             pos.Close();
         }
 
+        // With sales taken from the default sale location and no non-sales location, picking the
+        // item lists its lot without an error.
+        [Fact]
+        public void DefaultSaleLocation_ListsTheLotWithoutNonSalesLocations()
+        {
+            var conf = new DTO_Sys_Config();
+            conf.Connection = new NpgsqlConnection(UTIL_Database.GetDataConnectionString());
+            conf.dbOpen();
+            conf.SetSystemConfig(DTO_Sys_Config.sysConfigId_selectSaleLocationMethod, "UseDefaultSaleLoc");
+            try
+            {
+                var pos = OpenPos();
+                Type(pos, "SAL_atcItemCode", "SAL_atc_listItemCode", "A001");
+                Assert.Empty(Boxes(() => Call(pos, "SAL_atc_listItemCode_AutoCompleteSelected")));
+                Assert.Equal("LA1", Field<DataGridView>(pos, "SAL_dgvLotList")["lotNo", 0].Value);
+                pos.Close();
+            }
+            finally
+            {
+                conf.SetSystemConfig(DTO_Sys_Config.sysConfigId_selectSaleLocationMethod, "AutoSelect");
+                conf.dbClose();
+            }
+        }
+
         // A row discount of 10 percent on 2 tablets at 5 leaves a bill of 9.
         [Fact]
         public void RowDiscountRate_TakesThePercentOffTheRow()
