@@ -211,8 +211,8 @@ namespace BradeLix
             this.lbSourceCount.Text = "-";
             int num3 = (int) MessageBox.Show("ไม่พบไฟล์เวอร์คชีท " + worksheetName + " ในไฟล์" + fileName + " !" + Environment.NewLine + "ไม่สามารถนำเข้ารายชื่อสามัญทางยาได้.", APP_Config.CaptionWarning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
           }
-          // Runs only on the success path. An exception skips the close, the quit and the COM
-          // release.
+          // Runs only on the success path. On an exception the catch block closes the workbook
+          // and quits Excel; the COM release is skipped.
           this.test_btImport_enable();
           workbook.Close((object) false, (object) null, (object) null);
           application.Quit();
@@ -232,6 +232,9 @@ namespace BradeLix
         }
         catch
         {
+          formProgress.Close();
+          try { if (workbook != null) workbook.Close((object) false, (object) null, (object) null); } catch { }
+          try { if (application != null) application.Quit(); } catch { }
           int num3 = (int) MessageBox.Show("พบข้อผิดพลาด ! ไม่สามารถนำเข้ารายชื่อสามัญทางยาได้.", APP_Config.CaptionWarning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
         finally
@@ -632,6 +635,8 @@ namespace BradeLix
         }
         catch (Exception ex)
         {
+          try { if (workbook != null) workbook.Close((object) false, missing, missing); } catch { }
+          try { if (application != null) application.Quit(); } catch { }
           input1 = "การปรับปรุงข้อมูลรายชื่อสามัญทางยาในไฟล์นำเข้า" + Environment.NewLine + "(" + this.importFileName + ")" + Environment.NewLine + "ล้มเหลว !!" + Environment.NewLine + "[" + ex.Message + "]";
           int num = (int) MessageBox.Show(input1, "ส่งออกชื่อสามัญทางยา", MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
