@@ -106,6 +106,8 @@ namespace BradeLix
             }
             catch (Exception ex)
             {
+                try { if (excelWorkbook != null) excelWorkbook.Close(false, null, null); } catch { }
+                try { if (excelApp != null) excelApp.Quit(); } catch { }
                 MessageBox.Show("พบข้อผิดพลาด ! ไม่สามารถนำเข้ายอดคงเหลือสินค้าได้." + Environment.NewLine + Environment.NewLine + ex.Message, APP_Config.CaptionWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             lbSourceCount.Text = dgvSource.Rows.Count.ToString();
