@@ -748,6 +748,7 @@ namespace BradeLix
 
         private void dgvItemUnitData_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             String columnName = dgvItemUnitData.Columns[e.ColumnIndex].Name;
             String unitId = String.Empty;
             String unitDesc = String.Empty;
