@@ -230,10 +230,12 @@ namespace BradeLix
             switch (keys)
             {
                 case Keys.Escape:
-                    this.Close();
+                    if (!this.dgvItemUnitPrice.IsCurrentCellInEditMode && !this.dgvItemLevelPrice.IsCurrentCellInEditMode)
+                        this.Close();
                     break;
             }
-            // Esc closes the form, but the key still goes to the base handler afterwards.
+            // Esc closes the form unless a cell is being edited, where the grid cancels the edit.
+            // The key still goes to the base handler afterwards.
             return base.ProcessCmdKey(ref message, keys);
         }
 
