@@ -271,7 +271,7 @@ namespace BradeLix
 
         /// <summary>
         /// The order is: open the drawer, post the sale in one transaction, then print or warn,
-        /// notify, and close. The dialog closes whether or not posting succeeded.
+        /// notify, and close. If posting fails, a message is shown and the dialog stays open.
         /// </summary>
         private void btRecord_Click(object sender, EventArgs e)
         {
@@ -350,6 +350,12 @@ namespace BradeLix
                 }
                 // Listeners hear only about committed sales.
                 if (this.cb != null) this.cb(); 
+            }
+            else
+            {
+                MessageBox.Show("บันทึกการขายไม่สำเร็จ กรุณาลองใหม่อีกครั้ง !", APP_Config.CaptionWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                this.btRecord.Focus();
+                return;
             }
             this.Close();
         }
