@@ -110,6 +110,7 @@ namespace BradeLix
                                         // One copy, non-collated, all pages; the page range 0 to 0
                                         // means every page.
                                         cr.PrintToPrinter(1, false, 0, 0);
+                                        cr.Close(); cr.Dispose();
                                     }
                                     else
                                     {
@@ -123,6 +124,7 @@ namespace BradeLix
                                         cr.PrintOptions.PaperSize = paperSize;
                                         cr.PrintOptions.PrinterName = printerName;
                                         cr.PrintToPrinter(1, false, 0, 0);
+                                        cr.Close(); cr.Dispose();
                                     }
                                 }
                                 else
@@ -140,6 +142,7 @@ namespace BradeLix
                                         cr.PrintOptions.PaperSize = paperSize;
                                         cr.PrintOptions.PrinterName = printerName;
                                         cr.PrintToPrinter(1, false, 0, 0);
+                                        cr.Close(); cr.Dispose();
                                     }
                                     else
                                     {
@@ -154,6 +157,7 @@ namespace BradeLix
                                         cr.PrintOptions.PaperSize = paperSize;
                                         cr.PrintOptions.PrinterName = printerName;
                                         cr.PrintToPrinter(1, false, 0, 0);
+                                        cr.Close(); cr.Dispose();
                                     }
                                 }
                             }
@@ -174,6 +178,7 @@ namespace BradeLix
                                         cr.PrintOptions.PaperSize = paperSize;
                                         cr.PrintOptions.PrinterName = printerName;
                                         cr.PrintToPrinter(1, false, 0, 0);
+                                        cr.Close(); cr.Dispose();
                                     }
                                     else
                                     {
@@ -186,6 +191,7 @@ namespace BradeLix
                                         cr.PrintOptions.PaperSize = paperSize;
                                         cr.PrintOptions.PrinterName = printerName;
                                         cr.PrintToPrinter(1, false, 0, 0);
+                                        cr.Close(); cr.Dispose();
                                     }
                                 }
                                 else
@@ -201,6 +207,7 @@ namespace BradeLix
                                         cr.PrintOptions.PaperSize = paperSize;
                                         cr.PrintOptions.PrinterName = printerName;
                                         cr.PrintToPrinter(1, false, 0, 0);
+                                        cr.Close(); cr.Dispose();
                                     }
                                     else
                                     {
@@ -213,6 +220,7 @@ namespace BradeLix
                                         cr.PrintOptions.PaperSize = paperSize;
                                         cr.PrintOptions.PrinterName = printerName;
                                         cr.PrintToPrinter(1, false, 0, 0);
+                                        cr.Close(); cr.Dispose();
                                     }
                                 }
                             }
@@ -235,6 +243,7 @@ namespace BradeLix
                                     cr.PrintOptions.PaperSize = paperSize;
                                     cr.PrintOptions.PrinterName = printerName;
                                     cr.PrintToPrinter(1, false, 0, 0);
+                                    cr.Close(); cr.Dispose();
                                 }
                                 else
                                 {
@@ -248,6 +257,7 @@ namespace BradeLix
                                     cr.PrintOptions.PaperSize = paperSize;
                                     cr.PrintOptions.PrinterName = printerName;
                                     cr.PrintToPrinter(1, false, 0, 0);
+                                    cr.Close(); cr.Dispose();
                                 }
                             }
                             else
@@ -265,6 +275,7 @@ namespace BradeLix
                                     cr.PrintOptions.PaperSize = paperSize;
                                     cr.PrintOptions.PrinterName = printerName;
                                     cr.PrintToPrinter(1, false, 0, 0);
+                                    cr.Close(); cr.Dispose();
                                 }
                                 else
                                 {
@@ -279,6 +290,7 @@ namespace BradeLix
                                     cr.PrintOptions.PaperSize = paperSize;
                                     cr.PrintOptions.PrinterName = printerName;
                                     cr.PrintToPrinter(1, false, 0, 0);
+                                    cr.Close(); cr.Dispose();
                                 }
                             }
                             break;
@@ -329,6 +341,7 @@ namespace BradeLix
                     // of its own.
                     cr.PrintOptions.PrinterName = dto_sys_comsetting.GetPosAbbReceiptPrinterName();
                     cr.PrintToPrinter(1, false, 0, 0);
+                    cr.Close(); cr.Dispose();
                 }
                 catch
                 {
