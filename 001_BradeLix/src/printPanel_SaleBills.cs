@@ -1251,6 +1251,7 @@ namespace BradeLix
                                 // PrintToPrinter is called with 1 copy, no collation and page
                                 // range 0 to 0, which Crystal Reports treats as all pages.
                                 rdoc.PrintToPrinter(1, false, 0, 0);
+                                rdoc.Close(); rdoc.Dispose();
                             }
                             catch (Exception ex)
                             {
@@ -1273,6 +1274,7 @@ namespace BradeLix
                                 rdoc.PrintOptions.PaperSize = paperSize;
                                 rdoc.PrintOptions.PrinterName = printerName;
                                 rdoc.PrintToPrinter(1, false, 0, 0);
+                                rdoc.Close(); rdoc.Dispose();
                             }
                             catch (Exception ex)
                             {
@@ -1300,6 +1302,7 @@ namespace BradeLix
                                 rdoc.PrintOptions.PaperSize = paperSize;
                                 rdoc.PrintOptions.PrinterName = printerName;
                                 rdoc.PrintToPrinter(1, false, 0, 0);
+                                rdoc.Close(); rdoc.Dispose();
                             }
                             catch (Exception ex)
                             {
@@ -1322,6 +1325,7 @@ namespace BradeLix
                                 rdoc.PrintOptions.PaperSize = paperSize;
                                 rdoc.PrintOptions.PrinterName = printerName;
                                 rdoc.PrintToPrinter(1, false, 0, 0);
+                                rdoc.Close(); rdoc.Dispose();
                             }
                             catch (Exception ex)
                             {
@@ -1360,6 +1364,7 @@ namespace BradeLix
                                     rdoc.PrintOptions.PaperOrientation = PaperOrientation.Portrait;
                                     rdoc.PrintOptions.PaperSource = PaperSource.Auto;
                                     rdoc.PrintToPrinter(1, false, 0, 0);
+                                    rdoc.Close(); rdoc.Dispose();
                                 }
                                 catch (Exception ex)
                                 {
@@ -1384,6 +1389,7 @@ namespace BradeLix
                                     rdoc.PrintOptions.PaperOrientation = PaperOrientation.Portrait;
                                     rdoc.PrintOptions.PaperSource = PaperSource.Auto;
                                     rdoc.PrintToPrinter(1, false, 0, 0);
+                                    rdoc.Close(); rdoc.Dispose();
                                 }
                                 catch (Exception ex)
                                 {
@@ -1414,6 +1420,7 @@ namespace BradeLix
                                     rdoc.PrintOptions.PaperOrientation = PaperOrientation.Portrait;
                                     rdoc.PrintOptions.PaperSource = PaperSource.Auto;
                                     rdoc.PrintToPrinter(1, false, 0, 0);
+                                    rdoc.Close(); rdoc.Dispose();
                                 }
                                 catch (Exception ex)
                                 {
@@ -1439,6 +1446,7 @@ namespace BradeLix
                                     rdoc.PrintOptions.PaperOrientation = PaperOrientation.Portrait;
                                     rdoc.PrintOptions.PaperSource = PaperSource.Auto;
                                     rdoc.PrintToPrinter(1, false, 0, 0);
+                                    rdoc.Close(); rdoc.Dispose();
                                 }
                                 catch (Exception ex)
                                 {
@@ -1470,6 +1478,7 @@ namespace BradeLix
                                     rdoc.PrintOptions.PaperOrientation = PaperOrientation.Landscape;
                                     rdoc.PrintOptions.PaperSource = PaperSource.Auto;
                                     rdoc.PrintToPrinter(1, false, 0, 0);
+                                    rdoc.Close(); rdoc.Dispose();
                                 }
                                 catch (Exception ex)
                                 {
@@ -1493,6 +1502,7 @@ namespace BradeLix
                                     rdoc.PrintOptions.PaperOrientation = PaperOrientation.Landscape;
                                     rdoc.PrintOptions.PaperSource = PaperSource.Auto;
                                     rdoc.PrintToPrinter(1, false, 0, 0);
+                                    rdoc.Close(); rdoc.Dispose();
                                 }
                                 catch (Exception ex)
                                 {
@@ -1519,6 +1529,7 @@ namespace BradeLix
                                     rdoc.PrintOptions.PaperOrientation = PaperOrientation.Landscape;
                                     rdoc.PrintOptions.PaperSource = PaperSource.Auto;
                                     rdoc.PrintToPrinter(1, false, 0, 0);
+                                    rdoc.Close(); rdoc.Dispose();
                                 }
                                 catch (Exception ex)
                                 {
@@ -1542,6 +1553,7 @@ namespace BradeLix
                                     rdoc.PrintOptions.PaperOrientation = PaperOrientation.Landscape;
                                     rdoc.PrintOptions.PaperSource = PaperSource.Auto;
                                     rdoc.PrintToPrinter(1, false, 0, 0);
+                                    rdoc.Close(); rdoc.Dispose();
                                 }
                                 catch (Exception ex)
                                 {
@@ -1622,6 +1634,7 @@ namespace BradeLix
                     // and orientation come from the report itself.
                     rdoc.PrintOptions.PrinterName = printerName;
                     rdoc.PrintToPrinter(1, false, 0, 0);
+                    rdoc.Close(); rdoc.Dispose();
                 }
                 catch (Exception ex)
                 {
