@@ -567,6 +567,7 @@ namespace BradeLix
         /// </summary>
         private void LIF_dgvLotPriceList_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             if (this.LIF_dgvLotPriceList.Columns[e.ColumnIndex].Name == "btLotUnitPrice")
             {
                 string str = this.LIF_dgvLotPriceList["unitId", e.RowIndex].Value.ToString();
@@ -605,6 +606,7 @@ namespace BradeLix
 
         private void LIF_dgvItemPriceList_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             if (this.LIF_dgvItemPriceList.Columns[e.ColumnIndex].Name == "btItemUnitPrice")
             {
                 string str = this.LIF_dgvItemPriceList["unitId", e.RowIndex].Value.ToString();
