@@ -432,11 +432,12 @@ namespace BradeLix
         }
 
         /// <summary>
-        /// Suppress and delete act on the clicked row by index. This handler does not check the row
-        /// index before using it.
+        /// Suppress and delete act on the clicked row by index. A header click (row -1) is
+        /// ignored.
         /// </summary>
         private void MED_dgvItemList_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             switch (MED_dgvItemList.Columns[e.ColumnIndex].Name)
             {
                 case "isSuppress":
