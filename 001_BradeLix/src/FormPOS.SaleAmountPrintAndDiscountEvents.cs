@@ -107,6 +107,7 @@ namespace BradeLix
         /// </summary>
         private void SAL_dgvSaleDetail_CellContentClick(System.Object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             string strColumnName = SAL_dgvSaleDetail.Columns[e.ColumnIndex].Name;
             int intInvoiceDetailId = 0;
             switch (strColumnName)
