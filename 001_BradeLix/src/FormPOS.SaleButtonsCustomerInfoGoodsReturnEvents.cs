@@ -882,10 +882,10 @@ namespace BradeLix
 
         private void GRT_dgvReturnList_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             string colName = GRT_dgvReturnList.Columns[e.ColumnIndex].Name;
-            // Column-header clicks pass RowIndex -1, and this indexer would throw on them. The id
-            // and item code are read before the column is checked, so every content click needs
-            // valid cells.
+            // Column-header clicks pass RowIndex -1 and were left above. The id and item code are
+            // read before the column is checked, so every content click needs valid cells.
             int rowId = UTIL_Data.ToInt32(GRT_dgvReturnList["grRowId", e.RowIndex].Value);
             string itemCode = GRT_dgvReturnList["itemCode", e.RowIndex].Value.ToString();
 
