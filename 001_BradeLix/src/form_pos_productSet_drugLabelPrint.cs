@@ -325,6 +325,7 @@ namespace BradeLix
 
         private void dgvChildList_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             string columnName = dgvChildList.Columns[e.ColumnIndex].Name;
 
 
