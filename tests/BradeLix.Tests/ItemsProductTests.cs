@@ -375,6 +375,26 @@ namespace BradeLix.Tests
             Assert.Equal(0L, Value("SELECT count(*) FROM mfg_product_set WHERE parent_code='S002'"));
         }
 
+        // A component added after the recipe's last one was deleted is kept in a recipe of the
+        // set.
+        [Fact]
+        public void ComponentAddedAfterTheLastOneIsDeletedIsKept()
+        {
+            Stock("K005", "LK5", 4);
+            Stock("K006", "LK6", 4);
+            Stock("S005", "LS5", 0);
+
+            OnScreen(() => new form_SetBOM("S005"), bom =>
+            {
+                AddComponent((form_SetBOM)bom, "K005", "2");
+                var grid = Set<DataGridView>(bom, "dgvBomChild");
+                PosTests.Click(bom, "dgvBomChild_CellContentClick", new DataGridViewCellEventArgs(grid.Columns["btDel"].Index, 0));
+                AddComponent((form_SetBOM)bom, "K006", "1");
+            });
+
+            Assert.Equal(1L, Value("SELECT count(*) FROM mfg_bom_child c JOIN mfg_bom_parent p ON p.bom_parent_id=c.bom_parent_id WHERE p.parent_code='S005' AND c.child_code='K006'"));
+        }
+
         // The label text typed in the item label dialog is kept for the item in its language.
         [Fact]
         public void ItemLabelIsSavedForTheItem()
