@@ -89,6 +89,40 @@ namespace BradeLix.Tests
             pos.Close();
         }
 
+        // A shop address with an apostrophe, as in a building name, is printed on the tax invoice
+        // as one formula string, the apostrophe doubled inside it.
+        [Fact]
+        public void TaxInvoice_ShopAddressWithApostrophe_StaysOneFormulaString()
+        {
+            object address = PosDatabase.Scalar("SELECT address FROM sys_shop WHERE shop_id=@s", new NpgsqlParameter("s", APP_Config.ShopId));
+            object province = PosDatabase.Scalar("SELECT province_id FROM sys_shop WHERE shop_id=@s", new NpgsqlParameter("s", APP_Config.ShopId));
+            PosDatabase.Execute("UPDATE sys_shop SET address='King''s Court', province_id=(SELECT min(province_id) FROM sys_province) WHERE shop_id=@s", new NpgsqlParameter("s", APP_Config.ShopId));
+            try
+            {
+                var pos = OpenPos();
+                string invoiceNo = Sell(pos);
+                NewTaxInvoice(pos, invoiceNo);
+                Assert.Empty(Boxes(() => Click(pos, "TIV_btSave_Click")));
+
+                var before = Directory.Exists(db.PrintDir) ? Directory.GetFiles(db.PrintDir) : new string[0];
+                Assert.Empty(Answering<printPanel_TaxInvoice>(p =>
+                {
+                    Field<CheckBox>(p, "cbxOriginal").Checked = true;
+                    Field<NumericUpDown>(p, "nudOriginal").Value = 1;
+                    Field<CheckBox>(p, "cbxCopy").Checked = false;
+                    Click(p, "btPrint_Click");
+                }, () => Click(pos, "TIV_btPrint_Click")));
+
+                string printed = File.ReadAllText(Directory.GetFiles(db.PrintDir).Except(before).Single());
+                Assert.Contains("Formula fAddress: 'King''s Court", printed);
+                pos.Close();
+            }
+            finally
+            {
+                PosDatabase.Execute("UPDATE sys_shop SET address=@a, province_id=@p WHERE shop_id=@s", new NpgsqlParameter("a", address), new NpgsqlParameter("p", province), new NpgsqlParameter("s", APP_Config.ShopId));
+            }
+        }
+
         // Edit unlocks a saved tax invoice: a new date saved updates its row; delete, confirmed,
         // removes it.
         [Fact]
