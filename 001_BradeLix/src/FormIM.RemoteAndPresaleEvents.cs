@@ -639,6 +639,7 @@ namespace BradeLix
 
         private void RTN_dgvOrderItems_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             string colName = RTN_dgvOrderItems.Columns[e.ColumnIndex].Name;
             // The detail id is read before the column name is checked, so any content click on a
             // row needs a value in rtrnOrderDetailId that converts.

@@ -900,6 +900,7 @@ namespace BradeLix
         /// </summary>
         void MAI_dgvManufacImporterList_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             if (this.MAI_dgvManufacImporterList.Columns[e.ColumnIndex].Name == "is_suppress")
             {
                 this.MAI_process_suppress_item_on_grid(e.RowIndex);

@@ -600,6 +600,7 @@ namespace BradeLix
 		
 		private void GEN_dgv_genNameList_CellContentClick(object sender, DataGridViewCellEventArgs e)
 		{
+			if (e.RowIndex < 0) return;
 			if (GEN_dgvGenNameList.Columns[e.ColumnIndex].Name == "isSuppress")
 			{
 				GEN_process_suppress_item_on_grid(e.RowIndex);

@@ -321,6 +321,7 @@ namespace BradeLix
 
         private void CRC_dgvCardOwner_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             // Only clicks in the isSuppress column write to the database. Clicks on other cells
             // are ignored here.
             if (CRC_dgvCardOwner.Columns[e.ColumnIndex].Name == "isSuppress")

@@ -308,6 +308,7 @@ namespace BradeLix
 
         private void ORD_dgvOrderItems_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             String columnName = this.ORD_dgvOrderItems.Columns[e.ColumnIndex].Name;
             // Every clicked cell is read as a line id before the column is checked, so the grid
             // must always carry a "poDetailId" column.

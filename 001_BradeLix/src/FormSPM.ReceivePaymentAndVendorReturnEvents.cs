@@ -697,6 +697,7 @@ namespace BradeLix
         /// </summary>
         private void RJC_dgvRejectList_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             string fieldName = RJC_dgvRejectList.Columns[e.ColumnIndex].Name;
             if (fieldName == "delete")
             {

@@ -1263,6 +1263,7 @@ namespace BradeLix
         /// </summary>
         private void dgvCheckList_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
 			//ทำให้การเลือกเป็นแบบ 1 click.
 			//เป็น hack code ชนิดหนึ่ง.
 			dgvCheckList.CommitEdit(DataGridViewDataErrorContexts.Commit);

@@ -371,6 +371,7 @@ namespace BradeLix
         /// </summary>
         private void dgvCheckList_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             dgvCheckList.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
 
