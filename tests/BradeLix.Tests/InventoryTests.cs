@@ -256,6 +256,29 @@ INSERT INTO inv_item_level_price (item_code, unit_id, min_qty, item_level_amount
             Assert.Equal(33.50m, Scalar("SELECT item_level_amount FROM inv_item_level_price"));
         }
 
+        /// <summary>
+        /// A lot's stock as it stood at a moment: 10 boxes now at two locations, 4 of the shop's
+        /// own boxes came in later (and 3 consignment ones), so the shop's own stock then was 6.
+        /// </summary>
+        [Fact]
+        public void ProjectedOnhandTakesLaterOwnMovementsOffOnce()
+        {
+            UpgradeToolsSupport.Scalar(InventoryDatabase.DbName, @"
+INSERT INTO inv_lot (lot_no, item_code, owner_id) VALUES ('LOT1', 'I1', @p0);
+INSERT INTO inv_loc_onhand (item_code, owner_id, loc_id, lot_no, unit_id, loc_onhand) VALUES
+ ('I1', @p0, 'L1', 'LOT1', 'U1', 6), ('I1', @p0, 'L2', 'LOT1', 'U1', 4), ('I1', 'V1', 'L2', 'LOT1', 'U1', 3);
+INSERT INTO inv_history (t_type, t_datetime, item_code, lot_no, owner_id, t_loc_id, t_unit_id, t_qty) VALUES
+ ('ADJ', '2024-03-05 10:00', 'I1', 'LOT1', @p0, 'L1', 'U1', 4), ('ADJ', '2024-03-05 11:00', 'I1', 'LOT1', 'V1', 'L2', 'U1', 3);",
+                APP_Config.ShopOwnerCode);
+
+            var dto = new DTO_LocOnhand { Connection = new NpgsqlConnection(UTIL_Database.GetDataConnectionString()) };
+            dto.dbOpen();
+            decimal onhand = dto.GetProjectOnhandByLotNo(new DateTime(2024, 3, 1), "LOT1", "U1", false);
+            dto.dbClose();
+
+            Assert.Equal(6m, onhand);
+        }
+
         static void ChangeLocationId(FormIM f, string locId)
         {
             Field<TabControl>(f, "tabControl1").SelectedTab = Field<TabPage>(f, "tabPageLOC");
