@@ -288,6 +288,34 @@ namespace BradeLix.Tests
             view.Close();
         }
 
+        // The controlled-drug sales register (Ky7) adds up the day's sales of a lot: two bills
+        // each selling 2 tablets of it give 4.
+        [Fact]
+        public void SaleKy7_AddsUpTwoEqualSalesOfTheDay()
+        {
+            ReportDatabase.Execute(
+                "INSERT INTO inv_item (item_code, trade_name, item_type, med_type_id, pur_unit_id, sal_unit_id, last_sell_date) VALUES ('K001', 'Codeine', '', '02', 'BOX', 'TAB', '2024-03-10');" +
+                "INSERT INTO inv_lot (lot_no, item_code, owner_id, mfg_lot_no) VALUES ('LK1', 'K001', @owner, 'M-K1');" +
+                "INSERT INTO sal_invoice (invoice_no, selling_date, customer_id, user_id, invoice_status) VALUES ('INV7', '2024-03-10 10:00', 'C1', 'admin', 'S'), ('INV8', '2024-03-10 11:00', 'C1', 'admin', 'S');" +
+                "INSERT INTO sal_invoice_detail (invoice_no, seq_no, item_code, lot_no, owner_id, loc_id, unit_id, qty) VALUES" +
+                " ('INV7', 1, 'K001', 'LK1', @owner, 'L1', 'TAB', 2), ('INV8', 1, 'K001', 'LK1', @owner, 'L1', 'TAB', 2);",
+                new NpgsqlParameter("owner", APP_Config.ShopOwnerCode));
+            try
+            {
+                var dto = new DTO_Sal_InvoiceDetail { Connection = new NpgsqlConnection(UTIL_Database.GetDataConnectionString()) };
+                dto.dbOpen();
+                DataTable rows = dto.GetSaleKy7ReportDataTable(new DateTime(2024, 3, 10), new DateTime(2024, 3, 10));
+                dto.dbClose();
+
+                Assert.Equal(4m, Convert.ToDecimal(rows.Rows.Cast<DataRow>().Single()["sum_of_qty"]));
+            }
+            finally
+            {
+                ReportDatabase.Execute("DELETE FROM sal_invoice_detail WHERE invoice_no IN ('INV7', 'INV8'); DELETE FROM sal_invoice WHERE invoice_no IN ('INV7', 'INV8');" +
+                    "DELETE FROM inv_lot WHERE lot_no='LK1'; DELETE FROM inv_item WHERE item_code='K001';");
+            }
+        }
+
         // A check list left with nothing ticked gives no report to show.
         [Fact]
         public void CheckList_WithNothingTickedCannotShowTheReport()
