@@ -307,6 +307,10 @@ INSERT INTO pur_order_detail (po_no, item_code, row_status, order_qty, order_uni
         {
             if (dialog is frmPurchase_ReceiveAlert)
                 ((Button)dialog.Controls["btAccept"]).PerformClick();
+            // The receive page's guide starts 700 ms after the page is shown; when the order is
+            // received sooner, it finds no order waiting and opens. It is closed as a user would.
+            if (dialog is GuideInitOrderReceipt)
+                return DialogResult.Cancel;
             return null;
         }
 
