@@ -291,7 +291,7 @@ namespace BradeLix {
 				SAL_goto_enter_by_field();
 			}
 
-			// Temp BUG 0009 คืนสถานะ ()
+			// Temp คืนสถานะ ()
 			if(SAL_tempAllowChangePriceWhileSelling) {
 				SAL_fvmPriceSource[SAL_pageNumber] = SAL_fvmTempPriceSource[SAL_pageNumber];
 				SAL_tempAllowChangePriceWhileSelling = false;
