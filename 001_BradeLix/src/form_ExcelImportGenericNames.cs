@@ -116,11 +116,11 @@ namespace BradeLix
       column4.Visible = false;
       DataGridViewTextBoxColumn column5 = dataGridViewHelper.CreateDgvTextBoxColumn("worksheetRowIndex", "", "");
       column5.Visible = false;
-      this.dgvSource.Columns.Add((DataGridViewColumn)column1);
-      this.dgvSource.Columns.Add((DataGridViewColumn)column2);
-      this.dgvSource.Columns.Add((DataGridViewColumn)column3);
-      this.dgvSource.Columns.Add((DataGridViewColumn)column4);
-      this.dgvSource.Columns.Add((DataGridViewColumn)column5);
+      this.dgvSource.Columns.Add(column1);
+      this.dgvSource.Columns.Add(column2);
+      this.dgvSource.Columns.Add(column3);
+      this.dgvSource.Columns.Add(column4);
+      this.dgvSource.Columns.Add(column5);
     }
     private void reload_dgvSource(string fileName)
     {
@@ -135,23 +135,23 @@ namespace BradeLix
         // Excel interop calls here run under en-US. The thread keeps that culture after this
         // method returns.
         System.Threading.Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture("en-US");
-        Microsoft.Office.Interop.Excel.Application application = (Microsoft.Office.Interop.Excel.Application) null;
-        Microsoft.Office.Interop.Excel.Workbook workbook = (Microsoft.Office.Interop.Excel.Workbook) null;
-        Microsoft.Office.Interop.Excel.Worksheet worksheet = (Microsoft.Office.Interop.Excel.Worksheet) null;
+        Microsoft.Office.Interop.Excel.Application application = null;
+        Microsoft.Office.Interop.Excel.Workbook workbook = null;
+        Microsoft.Office.Interop.Excel.Worksheet worksheet = null;
         try
         {
-          application = (Microsoft.Office.Interop.Excel.Application) new Microsoft.Office.Interop.Excel.ApplicationClass();
+          application = new Microsoft.Office.Interop.Excel.ApplicationClass();
           // Opened read-only. Any write-back goes through export, which reopens the file for
           // writing.
-          workbook = application.Workbooks.Open(fileName, (object) 0, (object) true, (object) 5, (object) "", (object) "", (object) true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, (object) "\t", false, false, (object) 0, (object) true, (object) 1, (object) 0);
+          workbook = application.Workbooks.Open(fileName, 0, true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
           if (UTIL_ExcelFile.ExistsWorksheet(workbook, worksheetName))
           {
-            bool flag = false;
-            worksheet = (Microsoft.Office.Interop.Excel.Worksheet) workbook.Worksheets.get_Item((object) worksheetName);
+            bool namesTrimmed = false;
+            worksheet = (Microsoft.Office.Interop.Excel.Worksheet) workbook.Worksheets.get_Item(worksheetName);
             Microsoft.Office.Interop.Excel.Range usedRange = worksheet.UsedRange;
             int index = -1;
             // Data starts at sheet row 6, column 2. Rows above that are skipped.
-            int num2 = 6;
+            int worksheetRowIndex = 6;
             formProgress.Text = "กระบวนการอ่านข้อมูลรายชื่อสามัญทางยา";
             formProgress.ProgressMessage = "กำลังอ่านข้อมูลรายชื่อสามัญทางยาจากไฟล์...";
             formProgress.Value = 0;
@@ -162,41 +162,40 @@ namespace BradeLix
             formProgress.Show();
             formProgress.Refresh();
             this.Refresh();
-            string str1 = string.Empty;
-            string str2 = string.Empty;
+            string cellText = string.Empty;
             this.checkCounter = 0;
-            while (num2 <= usedRange.Rows.Count)
+            while (worksheetRowIndex <= usedRange.Rows.Count)
             {
-              str1 = (object) (usedRange.Cells[(object) num2, (object) 2] as Microsoft.Office.Interop.Excel.Range).Value2 == null ? string.Empty : ((object) (usedRange.Cells[(object) num2, (object) 2] as Microsoft.Office.Interop.Excel.Range).Value2).ToString();
-              string input2 = str1.Trim();
+              cellText = (usedRange.Cells[worksheetRowIndex, 2] as Microsoft.Office.Interop.Excel.Range).Value2 == null ? string.Empty : (usedRange.Cells[worksheetRowIndex, 2] as Microsoft.Office.Interop.Excel.Range).Value2.ToString();
+              string genName = cellText.Trim();
               // Set when any cell had leading or trailing whitespace. Only then is the user
               // offered to save the trimmed names back to the file.
-              if (!flag && input2 != str1)
-                flag = true;
+              if (!namesTrimmed && genName != cellText)
+                namesTrimmed = true;
               // Blank cells are skipped, so grid rows and sheet rows need not line up.
               // worksheetRowIndex keeps the link between them.
-              if (input2 != string.Empty && UTIL_DataGridViewHelper.Find(ref this.dgvSource, 1, input2) < 0)
+              if (genName != string.Empty && UTIL_DataGridViewHelper.Find(ref this.dgvSource, 1, genName) < 0)
               {
                 index = this.dgvSource.Rows.Add();
                 // seqNo is 1-based, while row indexes elsewhere are 0-based.
-                this.dgvSource["seqNo", index].Value = (object) (index + 1).ToString();
-                this.dgvSource["genName", index].Value = (object) input2;
+                this.dgvSource["seqNo", index].Value = (index + 1).ToString();
+                this.dgvSource["genName", index].Value = genName;
                 // Every loaded row starts checked, so checkCounter equals the row count after
                 // loading.
-                this.dgvSource["check", index].Value = (object) true;
-                this.dgvSource["destIndex", index].Value = (object) -1;
-                this.dgvSource["worksheetRowIndex", index].Value = (object) num2;
+                this.dgvSource["check", index].Value = true;
+                this.dgvSource["destIndex", index].Value = -1;
+                this.dgvSource["worksheetRowIndex", index].Value = worksheetRowIndex;
                 ++this.checkCounter;
               }
-              ++num2;
+              ++worksheetRowIndex;
               formProgress.PerformStep();
-              if (num2 % 100 == 0)
+              if (worksheetRowIndex % 100 == 0)
                 formProgress.Refresh();
             }
             this.lbSourceCount.Text = this.dgvSource.Rows.Count.ToString();
             formProgress.Close();
             formProgress.Dispose();
-            if (flag)
+            if (namesTrimmed)
             {
               // Writing back needs the file closed in Excel. If it is open, the user is only told
               // to close it and use the save button.
@@ -209,20 +208,20 @@ namespace BradeLix
           else
           {
             this.lbSourceCount.Text = "-";
-            int num3 = (int) MessageBox.Show("ไม่พบไฟล์เวอร์คชีท " + worksheetName + " ในไฟล์" + fileName + " !" + Environment.NewLine + "ไม่สามารถนำเข้ารายชื่อสามัญทางยาได้.", APP_Config.CaptionWarning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            MessageBox.Show("ไม่พบไฟล์เวอร์คชีท " + worksheetName + " ในไฟล์" + fileName + " !" + Environment.NewLine + "ไม่สามารถนำเข้ารายชื่อสามัญทางยาได้.", APP_Config.CaptionWarning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
           }
           // Runs only on the success path. On an exception the catch block closes the workbook
           // and quits Excel; the COM release is skipped.
           this.test_btImport_enable();
-          workbook.Close((object) false, (object) null, (object) null);
+          workbook.Close(false, null, null);
           application.Quit();
           try
           {
             // Releasing every COM reference and then collecting lets the Excel process started
             // above exit.
-            Marshal.ReleaseComObject((object) worksheet);
-            Marshal.ReleaseComObject((object) workbook);
-            Marshal.ReleaseComObject((object) application);
+            Marshal.ReleaseComObject(worksheet);
+            Marshal.ReleaseComObject(workbook);
+            Marshal.ReleaseComObject(application);
           }
           catch (ArgumentException) when (worksheet != null) { } // not a COM object
           finally
@@ -233,21 +232,21 @@ namespace BradeLix
         catch
         {
           formProgress.Close();
-          try { if (workbook != null) workbook.Close((object) false, (object) null, (object) null); } catch { }
+          try { if (workbook != null) workbook.Close(false, null, null); } catch { }
           try { if (application != null) application.Quit(); } catch { }
-          int num3 = (int) MessageBox.Show("พบข้อผิดพลาด ! ไม่สามารถนำเข้ารายชื่อสามัญทางยาได้.", APP_Config.CaptionWarning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+          MessageBox.Show("พบข้อผิดพลาด ! ไม่สามารถนำเข้ารายชื่อสามัญทางยาได้.", APP_Config.CaptionWarning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
         finally
         {
           // The finally block only drops the local references. It does not quit Excel.
-          worksheet = (Microsoft.Office.Interop.Excel.Worksheet) null;
-          workbook = (Microsoft.Office.Interop.Excel.Workbook) null;
-          application = (Microsoft.Office.Interop.Excel.Application) null;
+          worksheet = null;
+          workbook = null;
+          application = null;
         }
       }
       else
       {
-        int num = (int) MessageBox.Show("ไม่พบไฟล์ " + fileName + " !" + Environment.NewLine + "ไม่สามารถนำเข้ารายชื่อสามัญทางยาได้.", APP_Config.CaptionWarning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        MessageBox.Show("ไม่พบไฟล์ " + fileName + " !" + Environment.NewLine + "ไม่สามารถนำเข้ารายชื่อสามัญทางยาได้.", APP_Config.CaptionWarning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
       }
       this.SwitchOn_dgvSource_CellValueChanged = true;
     }
@@ -266,10 +265,10 @@ namespace BradeLix
       column3.Visible = false;
       DataGridViewTextBoxColumn column4 = dataGridViewHelper.CreateDgvTextBoxColumn("matchDeg", "", "");
       column4.Visible = false;
-      this.dgvDest.Columns.Add((DataGridViewColumn)column1);
-      this.dgvDest.Columns.Add((DataGridViewColumn)column2);
-      this.dgvDest.Columns.Add((DataGridViewColumn)column3);
-      this.dgvDest.Columns.Add((DataGridViewColumn)column4);
+      this.dgvDest.Columns.Add(column1);
+      this.dgvDest.Columns.Add(column2);
+      this.dgvDest.Columns.Add(column3);
+      this.dgvDest.Columns.Add(column4);
     }
     private void reload_dgvDest()
     {
@@ -278,17 +277,17 @@ namespace BradeLix
       dtoGenName.Connection = NewDbConnection();
       dtoGenName.dbOpen();
       // Names are read sorted case-insensitively. seqNo follows that order.
-      DataTable dataTable = dtoGenName.GetDataTable((string[]) new string[1] { "generic_name" }, "", (string[]) new string[1] { "UPPER(generic_name)" });
+      DataTable dataTable = dtoGenName.GetDataTable(new string[1] { "generic_name" }, "", new string[1] { "UPPER(generic_name)" });
       if (dataTable.Rows.Count > 0)
       {
         int index = -1;
         for (int row = 0; row < dataTable.Rows.Count; ++row)
         {
           index = this.dgvDest.Rows.Add();
-          this.dgvDest["seqNo", index].Value = (object) (index + 1).ToString();
-          this.dgvDest["genName", index].Value = (object) dataTable.Rows[row]["generic_name"].ToString();
+          this.dgvDest["seqNo", index].Value = (index + 1).ToString();
+          this.dgvDest["genName", index].Value = dataTable.Rows[row]["generic_name"].ToString();
           // -1 means no source row points at this dest row.
-          this.dgvDest["sourceIndex", index].Value = (object) -1;
+          this.dgvDest["sourceIndex", index].Value = -1;
         }
       }
       dtoGenName.dbClose();
@@ -300,24 +299,24 @@ namespace BradeLix
     /// </summary>
     private int find_source_row_matching(int destRowIndex)
     {
-      int num = -1;
-      string str1 = string.Empty;
+      int sourceRowIndex = -1;
+      string destName = string.Empty;
       if (this.dgvDest["genName", destRowIndex].Value != null)
-        str1 = this.dgvDest["genName", destRowIndex].Value.ToString().ToUpper();
+        destName = this.dgvDest["genName", destRowIndex].Value.ToString().ToUpper();
       // Removing all whitespace makes a name like "PARA CETAMOL" match "Paracetamol".
-      string str2 = Regex.Replace(str1, "\\s", "");
+      string destNameNoSpace = Regex.Replace(destName, "\\s", "");
       for (int rowIndex = 0; rowIndex < this.dgvSource.Rows.Count; ++rowIndex)
       {
-        string str3 = string.Empty;
+        string sourceName = string.Empty;
         if (this.dgvSource["genName", rowIndex].Value != null)
-          str3 = this.dgvSource["genName", rowIndex].Value.ToString().ToUpper();
-        string input2 = Regex.Replace(str3, "\\s", "");
-        if (str2 != string.Empty && input2 == str2)
-          num = rowIndex;
-        if (num > -1)
+          sourceName = this.dgvSource["genName", rowIndex].Value.ToString().ToUpper();
+        string sourceNameNoSpace = Regex.Replace(sourceName, "\\s", "");
+        if (destNameNoSpace != string.Empty && sourceNameNoSpace == destNameNoSpace)
+          sourceRowIndex = rowIndex;
+        if (sourceRowIndex > -1)
           break;
       }
-      return num;
+      return sourceRowIndex;
     }
     /// <summary>
     /// Links one source row to the first dest row with the same name ignoring case. If no dest row
@@ -328,71 +327,71 @@ namespace BradeLix
       // Writing destIndex and styles below would otherwise re-enter this method through
       // CellValueChanged.
       this.SwitchOn_dgvSource_CellValueChanged = false;
-      bool flag = false;
-      string input1 = string.Empty;
+      bool matched = false;
+      string sourceName = string.Empty;
       if (this.dgvSource["genName", dgvSourceRowIndex].Value != null)
-        input1 = this.dgvSource["genName", dgvSourceRowIndex].Value.ToString();
+        sourceName = this.dgvSource["genName", dgvSourceRowIndex].Value.ToString();
       for (int index = 0; index < this.dgvDest.Rows.Count; ++index)
       {
-        string str1 = string.Empty;
+        string destName = string.Empty;
         if (this.dgvDest["genName", index].Value != null)
-          str1 = this.dgvDest["genName", index].Value.ToString();
-        if (str1.ToUpper() == input1.ToUpper())
+          destName = this.dgvDest["genName", index].Value.ToString();
+        if (destName.ToUpper() == sourceName.ToUpper())
         {
           // matchDeg counts how many source rows currently point at this dest row.
-          int int32 = UTIL_Data.ToInt32(this.dgvDest["matchDeg", index].Value);
+          int matchDeg = UTIL_Data.ToInt32(this.dgvDest["matchDeg", index].Value);
           // Stored as a string here but as an int -1 elsewhere. Readers go through
           // UTIL_Data.ToInt32 for both.
-          this.dgvSource["destIndex", dgvSourceRowIndex].Value = (object) index.ToString();
+          this.dgvSource["destIndex", dgvSourceRowIndex].Value = index.ToString();
           UTIL_ImportExport.set_dgvSource_match_row_format(ref this.dgvSource, dgvSourceRowIndex);
-          this.dgvDest["matchDeg", index].Value = (object) (int32 + 1);
+          this.dgvDest["matchDeg", index].Value = matchDeg + 1;
           // The dest row points back only at the latest source row that matched it.
-          this.dgvDest["sourceIndex", index].Value = (object) dgvSourceRowIndex.ToString();
+          this.dgvDest["sourceIndex", index].Value = dgvSourceRowIndex.ToString();
           UTIL_ImportExport.set_dgvDest_match_row_format(ref this.dgvDest, index);
           // Names equal apart from letter case are shown in red on both sides.
-          if (str1 != input1)
+          if (destName != sourceName)
           {
             this.dgvSource["genName", dgvSourceRowIndex].Style.ForeColor = Color.Red;
             this.dgvDest["genName", index].Style.ForeColor = Color.Red;
           }
-          flag = true;
+          matched = true;
           break;
         }
       }
       // Reached when an edited name no longer matches the dest row it was linked to. The dest
       // row's count drops by one.
-      if (!flag && UTIL_Data.ToInt32(this.dgvSource["destIndex", dgvSourceRowIndex].Value) > -1)
+      if (!matched && UTIL_Data.ToInt32(this.dgvSource["destIndex", dgvSourceRowIndex].Value) > -1)
       {
-        int int32_1 = UTIL_Data.ToInt32(this.dgvSource["destIndex", dgvSourceRowIndex].Value);
-        int int32_2 = UTIL_Data.ToInt32(this.dgvDest["matchDeg", int32_1].Value) - 1;
-        this.dgvSource["destIndex", dgvSourceRowIndex].Value = (object) -1;
-        this.dgvDest["matchDeg", int32_1].Value = (object) int32_2;
+        int destIndex = UTIL_Data.ToInt32(this.dgvSource["destIndex", dgvSourceRowIndex].Value);
+        int remainingMatchDeg = UTIL_Data.ToInt32(this.dgvDest["matchDeg", destIndex].Value) - 1;
+        this.dgvSource["destIndex", dgvSourceRowIndex].Value = -1;
+        this.dgvDest["matchDeg", destIndex].Value = remainingMatchDeg;
         // Other source rows still count toward this dest row, so its back-link is moved to one of
         // them. If none can be found under the looser whitespace-free comparison, the count is
         // forced to 0.
-        if (int32_2 > 0)
+        if (remainingMatchDeg > 0)
         {
-          int num = this.find_source_row_matching(int32_1);
-          if (num > -1)
+          int sourceRowIndex = this.find_source_row_matching(destIndex);
+          if (sourceRowIndex > -1)
           {
-            this.dgvDest["sourceIndex", int32_1].Value = (object) num;
+            this.dgvDest["sourceIndex", destIndex].Value = sourceRowIndex;
           }
           else
           {
-            this.dgvDest["sourceIndex", int32_1].Value = (object) -1;
-            this.dgvDest["matchDeg", int32_1].Value = (object) 0;
+            this.dgvDest["sourceIndex", destIndex].Value = -1;
+            this.dgvDest["matchDeg", destIndex].Value = 0;
           }
         }
         else
         {
-          this.dgvDest["sourceIndex", int32_1].Value = (object) -1;
+          this.dgvDest["sourceIndex", destIndex].Value = -1;
           // Highlighting is cleared only when no source row still points at the dest row.
           UTIL_ImportExport.clear_dgvSource_match_row_format(ref this.dgvSource, dgvSourceRowIndex);
-          UTIL_ImportExport.clear_dgvDest_match_row_format(ref this.dgvDest, int32_1);
+          UTIL_ImportExport.clear_dgvDest_match_row_format(ref this.dgvDest, destIndex);
         }
       }
       this.SwitchOn_dgvSource_CellValueChanged = true;
-      return flag;
+      return matched;
     }
     private void matching_all()
     {
@@ -408,13 +407,13 @@ namespace BradeLix
       // Counts must start at 0, because matching_row only adds to them.
       for (int index = 0; index < this.dgvDest.Rows.Count; ++index)
       {
-        this.dgvDest["matchDeg", index].Value = (object) 0;
-        this.dgvDest["sourceIndex", index].Value = (object) -1;
+        this.dgvDest["matchDeg", index].Value = 0;
+        this.dgvDest["sourceIndex", index].Value = -1;
         UTIL_ImportExport.clear_dgvDest_match_row_format(ref this.dgvDest, index);
       }
       for (int index = 0; index < this.dgvSource.Rows.Count; ++index)
       {
-        this.dgvSource["destIndex", index].Value = (object) -1;
+        this.dgvSource["destIndex", index].Value = -1;
         UTIL_ImportExport.clear_dgvSource_match_row_format(ref this.dgvSource, index);
       }
       for (int dgvSourceRowIndex = 0; dgvSourceRowIndex < this.dgvSource.Rows.Count; ++dgvSourceRowIndex)
@@ -433,34 +432,34 @@ namespace BradeLix
     /// </summary>
     private bool findDestRow(int dgvSourceRowIndex)
     {
-      bool flag = false;
+      bool found = false;
       if (this.dgvSource["destIndex", dgvSourceRowIndex].Value != null && UTIL_Data.ToInt32(this.dgvSource["destIndex", dgvSourceRowIndex].Value) > -1)
       {
         this.SwitchOn_dgvDest_RowEnter = false;
-        flag = true;
-        int int32 = UTIL_Data.ToInt32(this.dgvSource["destIndex", dgvSourceRowIndex].Value);
-        this.dgvDest.Rows[int32].Selected = true;
-        this.dgvDest[0, int32].Selected = true;
+        found = true;
+        int destIndex = UTIL_Data.ToInt32(this.dgvSource["destIndex", dgvSourceRowIndex].Value);
+        this.dgvDest.Rows[destIndex].Selected = true;
+        this.dgvDest[0, destIndex].Selected = true;
         // Scrolling is done by setting FirstDisplayedCell.
-        this.dgvDest.FirstDisplayedCell = this.dgvDest[0, int32];
+        this.dgvDest.FirstDisplayedCell = this.dgvDest[0, destIndex];
         this.SwitchOn_dgvDest_RowEnter = true;
       }
-      return flag;
+      return found;
     }
     private bool findSourceRow(int dgvDestRowIndex)
     {
-      bool flag = false;
+      bool found = false;
       if (this.dgvDest["sourceIndex", dgvDestRowIndex].Value != null && UTIL_Data.ToInt32(this.dgvDest["sourceIndex", dgvDestRowIndex].Value) > -1)
       {
         this.SwitchOn_dgvSource_RowEnter = false;
-        flag = true;
-        int int32 = UTIL_Data.ToInt32(this.dgvDest["sourceIndex", dgvDestRowIndex].Value);
-        this.dgvSource.Rows[int32].Selected = true;
-        this.dgvSource[0, int32].Selected = true;
-        this.dgvSource.FirstDisplayedCell = this.dgvSource[0, int32];
+        found = true;
+        int sourceIndex = UTIL_Data.ToInt32(this.dgvDest["sourceIndex", dgvDestRowIndex].Value);
+        this.dgvSource.Rows[sourceIndex].Selected = true;
+        this.dgvSource[0, sourceIndex].Selected = true;
+        this.dgvSource.FirstDisplayedCell = this.dgvSource[0, sourceIndex];
         this.SwitchOn_dgvSource_RowEnter = true;
       }
-      return flag;
+      return found;
     }
 
     /// <summary>
@@ -480,7 +479,7 @@ namespace BradeLix
       formBackupProcess.DbAction = DatabaseAction.Backup;
       formBackupProcess.BackupDirectory = directoryString;
       formBackupProcess.BackupFileName = databaseBackupFileName;
-      int num1 = (int) formBackupProcess.ShowDialog();
+      formBackupProcess.ShowDialog();
       formBackupProcess.Dispose();
       return this.importSuccess;
     }
@@ -491,8 +490,8 @@ namespace BradeLix
     private void frmDbBackup_BackupCloseCompleted()
     {
       this.importSuccess = false;
-      int num1 = 0;
-      int num2 = 0;
+      int createdCount = 0;
+      int updatedCount = 0;
       form_Progress formProgress = new form_Progress();
       formProgress.Text = "กระบวนการนำเข้ารายชื่อสามัญทางยา";
       formProgress.ProgressMessage = "กำลังนำเข้าข้อมูลชื่อสามัญทางยา...";
@@ -511,36 +510,36 @@ namespace BradeLix
         {
           try
           {
-            int int32 = UTIL_Data.ToInt32(this.dgvSource["destIndex", rowIndex].Value);
-            string str1 = string.Empty;
+            int destIndex = UTIL_Data.ToInt32(this.dgvSource["destIndex", rowIndex].Value);
+            string sourceName = string.Empty;
             if (this.dgvSource["genName", rowIndex] != null)
-              str1 = this.dgvSource["genName", rowIndex].Value.ToString();
+              sourceName = this.dgvSource["genName", rowIndex].Value.ToString();
             dtoGenName.ClearValues();
-            if (int32 > -1)
+            if (destIndex > -1)
             {
-              string str2 = string.Empty;
-              if (this.dgvDest["genName", int32] != null)
-                str2 = this.dgvDest["genName", int32].Value.ToString();
+              string destName = string.Empty;
+              if (this.dgvDest["genName", destIndex] != null)
+                destName = this.dgvDest["genName", destIndex].Value.ToString();
               // The update runs only if the names differ ignoring case. A matched row is counted
               // as updated whether or not it was written.
-              if (str2.ToUpper() != str1.ToUpper())
+              if (destName.ToUpper() != sourceName.ToUpper())
               {
-                dtoGenName.SetValue("generic_name", str1);
+                dtoGenName.SetValue("generic_name", sourceName);
                 dtoGenName.SetValue("last_date", DateTime.Now);
                 // Quotes are doubled so the old name is a valid SQL string literal in the WHERE
                 // clause.
-                dtoGenName.Update("generic_name='" + str2.Replace("'", "''") + "'");
+                dtoGenName.Update("generic_name='" + destName.Replace("'", "''") + "'");
               }
-              ++num2;
+              ++updatedCount;
             }
             else
             {
-              dtoGenName.SetValue("generic_name", str1);
+              dtoGenName.SetValue("generic_name", sourceName);
               dtoGenName.SetValue("create_by", APP_Config.UserId);
               dtoGenName.SetValue("create_date", DateTime.Now);
               dtoGenName.SetValue("last_date", DateTime.Now);
               if (dtoGenName.Insert() > 0)
-                ++num1;
+                ++createdCount;
             }
           }
           catch
@@ -554,24 +553,24 @@ namespace BradeLix
       dtoGenName.dbClose();
       formProgress.Close();
       formProgress.Dispose();
-      string input;
+      string message;
       // Full success means every checked row was created or counted as updated. A partial import
       // also sets importSuccess, so the caller still reloads and rematches.
-      if (num1 + num2 == this.checkCounter)
+      if (createdCount + updatedCount == this.checkCounter)
       {
-        input = "การนำเข้ารายชื่อสามัญทางยาเสร็จสมบูรณ์" + Environment.NewLine + "   - จำนวนรายการสร้างใหม่ = " + num1.ToString() + Environment.NewLine + "   - จำนวนรายการปรับปรุง  = " + num2.ToString() + Environment.NewLine + "จากจำนวนที่เลือกไว้ทั้งสิ้น " + this.checkCounter.ToString() + " รายการ";
+        message = "การนำเข้ารายชื่อสามัญทางยาเสร็จสมบูรณ์" + Environment.NewLine + "   - จำนวนรายการสร้างใหม่ = " + createdCount.ToString() + Environment.NewLine + "   - จำนวนรายการปรับปรุง  = " + updatedCount.ToString() + Environment.NewLine + "จากจำนวนที่เลือกไว้ทั้งสิ้น " + this.checkCounter.ToString() + " รายการ";
         this.importSuccess = true;
       }
-      else if (num1 + num2 == 0)
+      else if (createdCount + updatedCount == 0)
       {
-        input = "การนำเข้ารายชื่อสามัญทางยาล้มเหลว !";
+        message = "การนำเข้ารายชื่อสามัญทางยาล้มเหลว !";
       }
       else
       {
-        input = "การนำเข้ารายชื่อสามัญทางยาสำเร็จบางส่วน" + Environment.NewLine + "   - จำนวนรายการสร้างใหม่ = " + num1.ToString() + Environment.NewLine + "   - จำนวนรายการปรับปรุง  = " + num2.ToString() + Environment.NewLine + "จากจำนวนที่เลือกไว้ทั้งสิ้น " + this.checkCounter.ToString() + " รายการ";
+        message = "การนำเข้ารายชื่อสามัญทางยาสำเร็จบางส่วน" + Environment.NewLine + "   - จำนวนรายการสร้างใหม่ = " + createdCount.ToString() + Environment.NewLine + "   - จำนวนรายการปรับปรุง  = " + updatedCount.ToString() + Environment.NewLine + "จากจำนวนที่เลือกไว้ทั้งสิ้น " + this.checkCounter.ToString() + " รายการ";
         this.importSuccess = true;
       }
-      int num3 = (int) MessageBox.Show(input, "นำเข้ารายชื่อสามัญทางยา", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+      MessageBox.Show(message, "นำเข้ารายชื่อสามัญทางยา", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
     }
     /// <summary>
     /// Writes each grid name into column 2 of the sheet row it was read from, so trimmed or edited
@@ -579,24 +578,24 @@ namespace BradeLix
     /// </summary>
     private bool export()
     {
-      bool flag = false;
-      string input1 = string.Empty;
-      bool flag1 = System.IO.File.Exists(this.importFileName);
-      string str = "ชื่อสามัญทางยา";
-      if (flag1)
+      bool result = false;
+      string message = string.Empty;
+      bool fileExists = System.IO.File.Exists(this.importFileName);
+      string worksheetName = "ชื่อสามัญทางยา";
+      if (fileExists)
       {
         System.Threading.Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture("en-US");
-        Microsoft.Office.Interop.Excel.Application application = (Microsoft.Office.Interop.Excel.Application) null;
-        Microsoft.Office.Interop.Excel.Workbook workbook = (Microsoft.Office.Interop.Excel.Workbook) null;
-        Microsoft.Office.Interop.Excel.Worksheet worksheet = (Microsoft.Office.Interop.Excel.Worksheet) null;
+        Microsoft.Office.Interop.Excel.Application application = null;
+        Microsoft.Office.Interop.Excel.Workbook workbook = null;
+        Microsoft.Office.Interop.Excel.Worksheet worksheet = null;
         object missing = System.Reflection.Missing.Value;
         try
         {
-          application = (Microsoft.Office.Interop.Excel.Application) new Microsoft.Office.Interop.Excel.ApplicationClass();
+          application = new Microsoft.Office.Interop.Excel.ApplicationClass();
           // Opened writable, unlike the read in reload_dgvSource.
-          workbook = application.Workbooks.Open(this.importFileName, (object) 0, (object) false, (object) 5, (object) "", (object) "", (object) true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, (object) "\t", true, false, (object) 0, (object) true, (object) 1, (object) 0);
+          workbook = application.Workbooks.Open(this.importFileName, 0, false, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", true, false, 0, true, 1, 0);
           // Throws, and reaches the catch block, if the sheet is missing.
-          worksheet = (Microsoft.Office.Interop.Excel.Worksheet) workbook.Worksheets.get_Item((object) str);
+          worksheet = (Microsoft.Office.Interop.Excel.Worksheet) workbook.Worksheets.get_Item(worksheetName);
           form_Progress formProgress = new form_Progress();
           formProgress.Text = "กระบวนการส่งออกชื่อสามัญทางยา";
           formProgress.ProgressMessage = "กำลังส่งออกข้อมูล...";
@@ -608,20 +607,20 @@ namespace BradeLix
           this.Refresh();
           for (int index = 0; index < this.dgvSource.Rows.Count; ++index)
           {
-            int int32 = UTIL_Data.ToInt32(this.dgvSource["worksheetRowIndex", index].Value);
-            worksheet.Cells[(object) int32, (object) 2] = (object) this.dgvSource["genName", index].Value.ToString();
+            int worksheetRowIndex = UTIL_Data.ToInt32(this.dgvSource["worksheetRowIndex", index].Value);
+            worksheet.Cells[worksheetRowIndex, 2] = this.dgvSource["genName", index].Value.ToString();
             formProgress.PerformStep();
             if (index % 100 == 0)
               formProgress.Refresh();
           }
           workbook.Save();
-          workbook.Close((object) true, missing, missing);
+          workbook.Close(true, missing, missing);
           application.Quit();
           try
           {
-            Marshal.ReleaseComObject((object) worksheet);
-            Marshal.ReleaseComObject((object) workbook);
-            Marshal.ReleaseComObject((object) application);
+            Marshal.ReleaseComObject(worksheet);
+            Marshal.ReleaseComObject(workbook);
+            Marshal.ReleaseComObject(application);
           }
           catch (ArgumentException) { } // not a COM object
           finally
@@ -630,28 +629,28 @@ namespace BradeLix
           }
           formProgress.Close();
           formProgress.Dispose();
-          input1 = "การปรับปรุงข้อมูลรายชื่อสามัญทางยาในไฟล์นำเข้า" + Environment.NewLine + "(" + this.importFileName + ")" + Environment.NewLine + "เสร็จสมบูรณ์";
-          int num = (int) MessageBox.Show(input1, "ส่งออกชื่อสามัญทางยา", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+          message = "การปรับปรุงข้อมูลรายชื่อสามัญทางยาในไฟล์นำเข้า" + Environment.NewLine + "(" + this.importFileName + ")" + Environment.NewLine + "เสร็จสมบูรณ์";
+          MessageBox.Show(message, "ส่งออกชื่อสามัญทางยา", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
         catch (Exception ex)
         {
-          try { if (workbook != null) workbook.Close((object) false, missing, missing); } catch { }
+          try { if (workbook != null) workbook.Close(false, missing, missing); } catch { }
           try { if (application != null) application.Quit(); } catch { }
-          input1 = "การปรับปรุงข้อมูลรายชื่อสามัญทางยาในไฟล์นำเข้า" + Environment.NewLine + "(" + this.importFileName + ")" + Environment.NewLine + "ล้มเหลว !!" + Environment.NewLine + "[" + ex.Message + "]";
-          int num = (int) MessageBox.Show(input1, "ส่งออกชื่อสามัญทางยา", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+          message = "การปรับปรุงข้อมูลรายชื่อสามัญทางยาในไฟล์นำเข้า" + Environment.NewLine + "(" + this.importFileName + ")" + Environment.NewLine + "ล้มเหลว !!" + Environment.NewLine + "[" + ex.Message + "]";
+          MessageBox.Show(message, "ส่งออกชื่อสามัญทางยา", MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
         finally
         {
-          worksheet = (Microsoft.Office.Interop.Excel.Worksheet) null;
-          workbook = (Microsoft.Office.Interop.Excel.Workbook) null;
-          application = (Microsoft.Office.Interop.Excel.Application) null;
+          worksheet = null;
+          workbook = null;
+          application = null;
         }
       }
       else
       {
-        int num1 = (int) MessageBox.Show("ไม่พบไฟล์ " + this.importFileName + " ไม่สามารถปรับปรุงข้อมูลลงไฟล์ได้ !", APP_Config.CaptionError, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show("ไม่พบไฟล์ " + this.importFileName + " ไม่สามารถปรับปรุงข้อมูลลงไฟล์ได้ !", APP_Config.CaptionError, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
-      return flag;
+      return result;
     }
 
     //Fired Actions
@@ -722,7 +721,7 @@ namespace BradeLix
       // The handler is off, so the counter is set directly instead of by per-cell events.
       this.SwitchOn_dgvSource_CellValueChanged = false;
       for (int index = 0; index < this.dgvSource.Rows.Count; ++index)
-        this.dgvSource["check", index].Value = (object) true;
+        this.dgvSource["check", index].Value = true;
       this.checkCounter = this.dgvSource.Rows.Count;
       this.test_btImport_enable();
       this.SwitchOn_dgvSource_CellValueChanged = true;
@@ -731,7 +730,7 @@ namespace BradeLix
     {
       this.SwitchOn_dgvSource_CellValueChanged = false;
       for (int index = 0; index < this.dgvSource.Rows.Count; ++index)
-        this.dgvSource["check", index].Value = (object) false;
+        this.dgvSource["check", index].Value = false;
       this.checkCounter = 0;
       this.test_btImport_enable();
       this.SwitchOn_dgvSource_CellValueChanged = true;
@@ -745,11 +744,11 @@ namespace BradeLix
       {
         if (UTIL_Data.ToInt32(this.dgvSource["destIndex", index].Value) > -1)
         {
-          this.dgvSource["check", index].Value = (object) true;
+          this.dgvSource["check", index].Value = true;
           ++this.checkCounter;
         }
         else
-          this.dgvSource["check", index].Value = (object) false;
+          this.dgvSource["check", index].Value = false;
       }
       this.test_btImport_enable();
       this.SwitchOn_dgvSource_CellValueChanged = true;
@@ -762,10 +761,10 @@ namespace BradeLix
       for (int index = 0; index < this.dgvSource.Rows.Count; ++index)
       {
         if (UTIL_Data.ToInt32(this.dgvSource["destIndex", index].Value) > -1)
-          this.dgvSource["check", index].Value = (object) false;
+          this.dgvSource["check", index].Value = false;
         else
         {
-          this.dgvSource["check", index].Value = (object) true;
+          this.dgvSource["check", index].Value = true;
           ++this.checkCounter;
         }
       }
