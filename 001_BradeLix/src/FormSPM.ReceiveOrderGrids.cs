@@ -28,7 +28,7 @@ namespace BradeLix
           DTO_Pur_Order dtoPurOrder = new DTO_Pur_Order();
           dtoPurOrder.Connection = this.NewDbConnection();
           dtoPurOrder.dbOpen();
-          string[] columnNames1 = new string[5]
+          string[] columnNames = new string[5]
           {
             "po_no",
             "order_date",
@@ -41,28 +41,28 @@ namespace BradeLix
           // added first, so it can be selected even when the checkboxes would hide it.
           if (poNo != string.Empty && !this.RCP_is_po_inlist_under_criteria(poNo))
           {
-            string filterText1 = filterText + " AND po_no='" + RCP_sql_text(poNo) + "'";
-            DataTable cDataTable2 = dtoPurOrder.GetDataTable(columnNames1, filterText1);
-            if (cDataTable2.Rows.Count > 0)
+            string poFilterText = filterText + " AND po_no='" + RCP_sql_text(poNo) + "'";
+            DataTable poTable = dtoPurOrder.GetDataTable(columnNames, poFilterText);
+            if (poTable.Rows.Count > 0)
             {
               // Only order type "C" gets a label in the type column; every other type shows an
               // empty cell.
-              string str = cDataTable2.Rows[0]["order_type"].ToString() == "C" ? "ฝากขาย" : "";
+              string orderTypeText = poTable.Rows[0]["order_type"].ToString() == "C" ? "ฝากขาย" : "";
               this.RCP_SwitchOn_dgv_poList_SelectionChanged = false;
               int rowIndex = this.RCP_dgvPO.Rows.Add();
-              this.RCP_dgvPO.Rows[rowIndex].Cells["poNo"].Value = (object) cDataTable2.Rows[0]["po_no"].ToString();
+              this.RCP_dgvPO.Rows[rowIndex].Cells["poNo"].Value = poTable.Rows[0]["po_no"].ToString();
               // This row's dates go through Convert.ToDateTime and the current culture's short
               // date, unlike the filtered rows below, which use a fixed dd/MM/yyyy pattern with
               // RCP_cultureInfo.
-              this.RCP_dgvPO.Rows[rowIndex].Cells["orderDate"].Value = (object) (cDataTable2.Rows[0]["order_date"].ToString() != string.Empty ? Convert.ToDateTime(cDataTable2.Rows[0]["order_date"]).ToShortDateString() : string.Empty);
-              this.RCP_dgvPO.Rows[rowIndex].Cells["dueDate"].Value = (object) (cDataTable2.Rows[0]["due_date"].ToString() != string.Empty ? Convert.ToDateTime(cDataTable2.Rows[0]["due_date"]).ToShortDateString() : string.Empty);
-              this.RCP_dgvPO.Rows[rowIndex].Cells["orderType"].Value = (object) str;
-              this.RCP_dgvPO.Rows[rowIndex].Cells["orderStatus"].Value = (object) cDataTable2.Rows[0]["order_status"].ToString();
-              this.RCP_dgvPO_formatRow(ref this.RCP_dgvPO, rowIndex, cDataTable2.Rows[0]["order_status"].ToString());
+              this.RCP_dgvPO.Rows[rowIndex].Cells["orderDate"].Value = poTable.Rows[0]["order_date"].ToString() != string.Empty ? Convert.ToDateTime(poTable.Rows[0]["order_date"]).ToShortDateString() : string.Empty;
+              this.RCP_dgvPO.Rows[rowIndex].Cells["dueDate"].Value = poTable.Rows[0]["due_date"].ToString() != string.Empty ? Convert.ToDateTime(poTable.Rows[0]["due_date"]).ToShortDateString() : string.Empty;
+              this.RCP_dgvPO.Rows[rowIndex].Cells["orderType"].Value = orderTypeText;
+              this.RCP_dgvPO.Rows[rowIndex].Cells["orderStatus"].Value = poTable.Rows[0]["order_status"].ToString();
+              this.RCP_dgvPO_formatRow(ref this.RCP_dgvPO, rowIndex, poTable.Rows[0]["order_status"].ToString());
               this.RCP_SwitchOn_dgv_poList_SelectionChanged = true;
             }
           }
-          string[] columnNames2 = new string[1]{ "po_no" };
+          string[] orderByColumnNames = new string[1]{ "po_no" };
           // Order type always follows the consignment radio button: "C" when it is checked,
           // otherwise "P".
           filterText = "vendor_id='" + RCP_sql_text(this.RCP_get_vendor_id()) + "' AND order_type='" + (this.RCP_radConsignOrder.Checked ? "C" : "P") + "'";
@@ -77,40 +77,40 @@ namespace BradeLix
           if (!this.RCP_cbxShow4.Checked)
             filterText = filterText + (filterText != string.Empty ? " AND " : "") + "order_status<>'C'";
           // The third argument gives the sort column, so the list comes back in po_no order.
-          DataTable cDataTable3 = dtoPurOrder.GetDataTable(columnNames1, filterText, columnNames2);
-          if (cDataTable3.Rows.Count > 0)
+          DataTable poList = dtoPurOrder.GetDataTable(columnNames, filterText, orderByColumnNames);
+          if (poList.Rows.Count > 0)
           {
             // The handler stays off for the whole fill, so adding rows one by one does not load
             // details for each row.
             this.RCP_SwitchOn_dgv_poList_SelectionChanged = false;
-            for (int index1 = 0; index1 < cDataTable3.Rows.Count; ++index1)
+            for (int index = 0; index < poList.Rows.Count; ++index)
             {
-              string str = cDataTable3.Rows[index1]["order_type"].ToString() == "C" ? "ฝากขาย" : "";
+              string orderTypeText = poList.Rows[index]["order_type"].ToString() == "C" ? "ฝากขาย" : "";
               int rowIndex = this.RCP_dgvPO.Rows.Add();
-              string str1;
+              string orderDate;
               // A null or empty date gives an empty cell instead of a parse attempt. Example:
               // order_date 2024-03-05 shows as "05/03/2024".
-              if (cDataTable3.Rows[index1]["order_date"] != null && cDataTable3.Rows[index1]["order_date"].ToString() != string.Empty)
+              if (poList.Rows[index]["order_date"] != null && poList.Rows[index]["order_date"].ToString() != string.Empty)
               {
-                DateTime dateTime = UTIL_Data.ToDateTime(cDataTable3.Rows[index1]["order_date"]);
-                str1 = dateTime.ToString("dd/MM/yyyy", this.RCP_cultureInfo);
+                DateTime dateTime = UTIL_Data.ToDateTime(poList.Rows[index]["order_date"]);
+                orderDate = dateTime.ToString("dd/MM/yyyy", this.RCP_cultureInfo);
               }
               else
-                str1 = string.Empty;
-              string str2;
-              if (cDataTable3.Rows[index1]["due_date"] != null && cDataTable3.Rows[index1]["due_date"].ToString() != string.Empty)
+                orderDate = string.Empty;
+              string dueDate;
+              if (poList.Rows[index]["due_date"] != null && poList.Rows[index]["due_date"].ToString() != string.Empty)
               {
-                DateTime dateTime = UTIL_Data.ToDateTime(cDataTable3.Rows[index1]["due_date"]);
-                str2 = dateTime.ToString("dd/MM/yyyy", this.RCP_cultureInfo);
+                DateTime dateTime = UTIL_Data.ToDateTime(poList.Rows[index]["due_date"]);
+                dueDate = dateTime.ToString("dd/MM/yyyy", this.RCP_cultureInfo);
               }
               else
-                str2 = string.Empty;
-              this.RCP_dgvPO.Rows[rowIndex].Cells["poNo"].Value = (object) cDataTable3.Rows[index1]["po_no"].ToString();
-              this.RCP_dgvPO.Rows[rowIndex].Cells["orderDate"].Value = (object) str1;
-              this.RCP_dgvPO.Rows[rowIndex].Cells["dueDate"].Value = (object) str2;
-              this.RCP_dgvPO.Rows[rowIndex].Cells["orderType"].Value = (object) str;
-              this.RCP_dgvPO.Rows[rowIndex].Cells["orderStatus"].Value = (object) cDataTable3.Rows[index1]["order_status"].ToString();
-              this.RCP_dgvPO_formatRow(ref this.RCP_dgvPO, rowIndex, cDataTable3.Rows[index1]["order_status"].ToString());
+                dueDate = string.Empty;
+              this.RCP_dgvPO.Rows[rowIndex].Cells["poNo"].Value = poList.Rows[index]["po_no"].ToString();
+              this.RCP_dgvPO.Rows[rowIndex].Cells["orderDate"].Value = orderDate;
+              this.RCP_dgvPO.Rows[rowIndex].Cells["dueDate"].Value = dueDate;
+              this.RCP_dgvPO.Rows[rowIndex].Cells["orderType"].Value = orderTypeText;
+              this.RCP_dgvPO.Rows[rowIndex].Cells["orderStatus"].Value = poList.Rows[index]["order_status"].ToString();
+              this.RCP_dgvPO_formatRow(ref this.RCP_dgvPO, rowIndex, poList.Rows[index]["order_status"].ToString());
             }
             this.RCP_SwitchOn_dgv_poList_SelectionChanged = true;
           }
@@ -250,31 +250,31 @@ namespace BradeLix
         /// </summary>
         private void RCP_rebuilt_image_buttons_on_dgvPODetail(int rowIndex)
         {
-          DataGridViewImageCell dataGridViewImageCell1 = (DataGridViewImageCell) this.RCP_dgvPODetail["splitRow", rowIndex];
+          DataGridViewImageCell splitRowCell = (DataGridViewImageCell) this.RCP_dgvPODetail["splitRow", rowIndex];
           if (this.RCP_get_detail_order_qty(rowIndex) > 0M)
           {
-            dataGridViewImageCell1.Value = (object) Properties.Resources.ico_rows_split;
-            dataGridViewImageCell1.ToolTipText = "แยกเป็นแถวใหม่";
+            splitRowCell.Value = Properties.Resources.ico_rows_split;
+            splitRowCell.ToolTipText = "แยกเป็นแถวใหม่";
           }
           else
           {
-            dataGridViewImageCell1.Value = (object) Properties.Resources.ico_rows_combine;
-            dataGridViewImageCell1.ToolTipText = "ลบแถว";
+            splitRowCell.Value = Properties.Resources.ico_rows_combine;
+            splitRowCell.ToolTipText = "ลบแถว";
           }
-          DataGridViewImageCell dataGridViewImageCell2 = (DataGridViewImageCell) this.RCP_dgvPODetail["receipt", rowIndex];
+          DataGridViewImageCell receiptCell = (DataGridViewImageCell) this.RCP_dgvPODetail["receipt", rowIndex];
           // The status is compared in upper case, so "o" and "O" both count as not yet received.
           // Any other status shows the received icon, with lot and location in the tooltip.
           if (this.RCP_dgvPODetail["rowStatus", rowIndex].Value.ToString().ToUpper() != "O")
           {
-            dataGridViewImageCell2.Value = (object) Properties.Resources.grid_bt_do_;
+            receiptCell.Value = Properties.Resources.grid_bt_do_;
             // The lot and location lookup runs once for each row, so rebuilding a long grid means
             // two lookups for every line.
-            dataGridViewImageCell2.ToolTipText = "Lot no.: '" + this.RCP_get_receive_lot_no(this.RCP_get_dgvPODetail_poDetailId(rowIndex)) + "' / Location : '" + this.RCP_get_receive_loc_id(this.RCP_get_dgvPODetail_poDetailId(rowIndex)) + "'";
+            receiptCell.ToolTipText = "Lot no.: '" + this.RCP_get_receive_lot_no(this.RCP_get_dgvPODetail_poDetailId(rowIndex)) + "' / Location : '" + this.RCP_get_receive_loc_id(this.RCP_get_dgvPODetail_poDetailId(rowIndex)) + "'";
           }
           else
           {
-            dataGridViewImageCell2.Value = (object) Properties.Resources.grid_bt_do;
-            dataGridViewImageCell2.ToolTipText = "คลิ๊ก ! เพื่อรับเข้าคลัง";
+            receiptCell.Value = Properties.Resources.grid_bt_do;
+            receiptCell.ToolTipText = "คลิ๊ก ! เพื่อรับเข้าคลัง";
           }
         }
 
@@ -292,17 +292,17 @@ namespace BradeLix
           DTO_ItemUnitData dtoItemUnitData = new DTO_ItemUnitData();
           dtoItemUnitData.Connection = this.NewDbConnection();
           dtoItemUnitData.dbOpen();
-          string[] columnNames1 = new string[1]{ "inv_unit" };
+          string[] joinTables = new string[1]{ "inv_unit" };
           // Joins on unit_id on both sides. The unit list is sorted by its local description, so
           // the combo box shows units alphabetically.
-          string[] columnNames2 = new string[2]{ "unit_id", "unit_id" };
+          string[] joinFields = new string[2]{ "unit_id", "unit_id" };
           JoinType[] joinTypes = new JoinType[1];
-          string[] columnNames3 = new string[2]{ "a.unit_id", "b.unit_desc_local AS unit_desc" };
-          string[] columnNames4 = new string[1]{ "b.unit_desc_local" };
+          string[] columnNames = new string[2]{ "a.unit_id", "b.unit_desc_local AS unit_desc" };
+          string[] orderByColumnNames = new string[1]{ "b.unit_desc_local" };
           DataGridViewComboBoxCell comboBoxCell = (DataGridViewComboBoxCell) this.RCP_dgvPODetail[columnName, rowIndex];
           // Each cell gets its own unit list for that item, so the units offered can differ from
           // row to row.
-          comboBoxCell.DataSource = (object) dtoItemUnitData.GetJoinDataTable(columnNames1, columnNames2, joinTypes, columnNames3, "a.item_code='" + RCP_sql_text(itemCode) + "'", columnNames4);
+          comboBoxCell.DataSource = dtoItemUnitData.GetJoinDataTable(joinTables, joinFields, joinTypes, columnNames, "a.item_code='" + RCP_sql_text(itemCode) + "'", orderByColumnNames);
           comboBoxCell.DisplayMember = "unit_desc";
           comboBoxCell.ValueMember = "unit_id";
           dtoItemUnitData.dbClose();
@@ -321,26 +321,26 @@ namespace BradeLix
         {
           // A positive poDetailId reloads a single line. Zero or a negative value loads every line
           // of the order.
-          string poNo1 = poDetailId <= 0 ? "a.po_no='" + RCP_sql_text(poNo) + "'" : "a.po_detail_id=" + (object) poDetailId;
+          string filterText = poDetailId <= 0 ? "a.po_no='" + RCP_sql_text(poNo) + "'" : "a.po_detail_id=" + poDetailId;
           DTO_Pur_OrderDetail purOrderDetail = new DTO_Pur_OrderDetail();
           purOrderDetail.Connection = this.NewDbConnection();
           purOrderDetail.dbOpen();
-          string[] elements1 = new string[1]{ "inv_item" };
-          string[] elements2 = new string[2]{ "item_code", "item_code" };
+          string[] joinTables = new string[1]{ "inv_item" };
+          string[] joinFields = new string[2]{ "item_code", "item_code" };
           JoinType[] joinTypes = new JoinType[1];
           string[] columnNames = new string[2]{ "a.*", "b.trade_name" };
           // Lines are sorted by item and then by detail id, so split rows of one item stay next to
           // each other in the order they were created.
           string[] orderByColumnNames = new string[2]{ "a.item_code", "a.po_detail_id" };
-          DataTable dataTable = purOrderDetail.GetJoinDataTable(elements1, elements2, joinTypes, columnNames, poNo1, orderByColumnNames);
+          DataTable dataTable = purOrderDetail.GetJoinDataTable(joinTables, joinFields, joinTypes, columnNames, filterText, orderByColumnNames);
           purOrderDetail.dbClose();
           return dataTable;
         }
 
         private void RCP_set_rowFormat_dgvPODetail(ref DataGridViewRow gridRow, string rowStatus)
         {
-          Color color1 = Color.Gainsboro;
-          Color color2 = Color.White;
+          Color readOnlyBackColor = Color.Gainsboro;
+          Color editableBackColor = Color.White;
           // Icons are rebuilt first, because formatting is also used after a row's status changes.
           this.RCP_rebuilt_image_buttons_on_dgvPODetail(gridRow.Index);
           // Discount fonts and tooltips are reset to defaults first, so a row whose mode has
@@ -351,79 +351,79 @@ namespace BradeLix
           gridRow.Cells["actualDiscountAmount"].ToolTipText = string.Empty;
           gridRow.Cells["splitRow"].Style.BackColor = this.RCP_dgvPoDetail_ColumnHeadersBackColor;
           gridRow.Cells["seq"].Style.ForeColor = Color.DimGray;
-          gridRow.Cells["seq"].Style.BackColor = color1;
-          gridRow.Cells["itemCode"].Style.BackColor = color1;
-          gridRow.Cells["tradeName"].Style.BackColor = color1;
-          gridRow.Cells["actualVatAmount"].Style.BackColor = color1;
-          gridRow.Cells["actualBillDiscountAmount"].Style.BackColor = color1;
+          gridRow.Cells["seq"].Style.BackColor = readOnlyBackColor;
+          gridRow.Cells["itemCode"].Style.BackColor = readOnlyBackColor;
+          gridRow.Cells["tradeName"].Style.BackColor = readOnlyBackColor;
+          gridRow.Cells["actualVatAmount"].Style.BackColor = readOnlyBackColor;
+          gridRow.Cells["actualBillDiscountAmount"].Style.BackColor = readOnlyBackColor;
           // Status "R" makes every amount cell grey and read-only. Any other status makes them
           // editable again, so calling this again after a status change fully restores the row.
           if (rowStatus.ToUpper() == "R")
           {
             gridRow.Cells["actualQty"].Style.ForeColor = Color.Gray;
-            gridRow.Cells["actualQty"].Style.BackColor = color1;
+            gridRow.Cells["actualQty"].Style.BackColor = readOnlyBackColor;
             gridRow.Cells["actualQty"].ReadOnly = true;
             gridRow.Cells["actualUnitId"].Style.ForeColor = Color.Gray;
-            gridRow.Cells["actualUnitId"].Style.BackColor = color1;
+            gridRow.Cells["actualUnitId"].Style.BackColor = readOnlyBackColor;
             gridRow.Cells["actualUnitId"].ReadOnly = true;
             gridRow.Cells["actualPremiumQty"].Style.ForeColor = Color.Gray;
-            gridRow.Cells["actualPremiumQty"].Style.BackColor = color1;
+            gridRow.Cells["actualPremiumQty"].Style.BackColor = readOnlyBackColor;
             gridRow.Cells["actualPremiumQty"].ReadOnly = true;
             gridRow.Cells["actualPremiumUnitId"].Style.ForeColor = Color.Gray;
-            gridRow.Cells["actualPremiumUnitId"].Style.BackColor = color1;
+            gridRow.Cells["actualPremiumUnitId"].Style.BackColor = readOnlyBackColor;
             gridRow.Cells["actualPremiumUnitId"].ReadOnly = true;
             gridRow.Cells["actualAmount"].Style.ForeColor = Color.Gray;
-            gridRow.Cells["actualAmount"].Style.BackColor = color1;
+            gridRow.Cells["actualAmount"].Style.BackColor = readOnlyBackColor;
             gridRow.Cells["actualAmount"].ReadOnly = true;
             gridRow.Cells["actualDiscountRate"].Style.ForeColor = Color.Gray;
-            gridRow.Cells["actualDiscountRate"].Style.BackColor = color1;
+            gridRow.Cells["actualDiscountRate"].Style.BackColor = readOnlyBackColor;
             gridRow.Cells["actualDiscountRate"].ReadOnly = true;
             gridRow.Cells["actualDiscountAmount"].Style.ForeColor = Color.Gray;
-            gridRow.Cells["actualDiscountAmount"].Style.BackColor = color1;
+            gridRow.Cells["actualDiscountAmount"].Style.BackColor = readOnlyBackColor;
             gridRow.Cells["actualDiscountAmount"].ReadOnly = true;
             gridRow.Cells["actualVatRate"].Style.ForeColor = Color.Gray;
-            gridRow.Cells["actualVatRate"].Style.BackColor = color1;
+            gridRow.Cells["actualVatRate"].Style.BackColor = readOnlyBackColor;
             gridRow.Cells["actualVatRate"].ReadOnly = true;
             gridRow.Cells["actualNetAmountIncVat"].Style.ForeColor = Color.Gray;
-            gridRow.Cells["actualNetAmountIncVat"].Style.BackColor = color1;
+            gridRow.Cells["actualNetAmountIncVat"].Style.BackColor = readOnlyBackColor;
             gridRow.Cells["actualNetAmountIncVat"].ReadOnly = true;
           }
           else
           {
             gridRow.Cells["actualQty"].Style.ForeColor = Color.Blue;
-            gridRow.Cells["actualQty"].Style.BackColor = color2;
+            gridRow.Cells["actualQty"].Style.BackColor = editableBackColor;
             gridRow.Cells["actualQty"].ReadOnly = false;
             gridRow.Cells["actualUnitId"].Style.ForeColor = Color.Blue;
-            gridRow.Cells["actualUnitId"].Style.BackColor = color2;
+            gridRow.Cells["actualUnitId"].Style.BackColor = editableBackColor;
             gridRow.Cells["actualUnitId"].ReadOnly = false;
             gridRow.Cells["actualPremiumQty"].Style.ForeColor = Color.Blue;
-            gridRow.Cells["actualPremiumQty"].Style.BackColor = color2;
+            gridRow.Cells["actualPremiumQty"].Style.BackColor = editableBackColor;
             gridRow.Cells["actualPremiumQty"].ReadOnly = false;
             gridRow.Cells["actualPremiumUnitId"].Style.ForeColor = Color.Blue;
-            gridRow.Cells["actualPremiumUnitId"].Style.BackColor = color2;
+            gridRow.Cells["actualPremiumUnitId"].Style.BackColor = editableBackColor;
             gridRow.Cells["actualPremiumUnitId"].ReadOnly = false;
             gridRow.Cells["actualAmount"].Style.ForeColor = Color.Blue;
-            gridRow.Cells["actualAmount"].Style.BackColor = color2;
+            gridRow.Cells["actualAmount"].Style.BackColor = editableBackColor;
             gridRow.Cells["actualAmount"].ReadOnly = false;
             gridRow.Cells["actualDiscountRate"].Style.ForeColor = Color.Blue;
-            gridRow.Cells["actualDiscountRate"].Style.BackColor = color2;
+            gridRow.Cells["actualDiscountRate"].Style.BackColor = editableBackColor;
             gridRow.Cells["actualDiscountRate"].ReadOnly = false;
             gridRow.Cells["actualDiscountAmount"].Style.ForeColor = Color.Blue;
-            gridRow.Cells["actualDiscountAmount"].Style.BackColor = color2;
+            gridRow.Cells["actualDiscountAmount"].Style.BackColor = editableBackColor;
             gridRow.Cells["actualDiscountAmount"].ReadOnly = false;
             gridRow.Cells["actualVatRate"].Style.ForeColor = Color.Blue;
-            gridRow.Cells["actualVatRate"].Style.BackColor = color2;
+            gridRow.Cells["actualVatRate"].Style.BackColor = editableBackColor;
             gridRow.Cells["actualVatRate"].ReadOnly = false;
             gridRow.Cells["actualNetAmountIncVat"].Style.ForeColor = Color.Blue;
-            gridRow.Cells["actualNetAmountIncVat"].Style.BackColor = color2;
+            gridRow.Cells["actualNetAmountIncVat"].Style.BackColor = editableBackColor;
             gridRow.Cells["actualNetAmountIncVat"].ReadOnly = false;
           }
           // Mode "R" highlights the rate cell and mode "A" highlights the amount cell. Any other
           // value leaves both cells plain.
-          string str = gridRow.Cells["actualDiscountMode"].Value.ToString();
-          if (!(str == "R"))
+          string discountMode = gridRow.Cells["actualDiscountMode"].Value.ToString();
+          if (!(discountMode == "R"))
           {
-            if (!(str == "A"))
+            if (!(discountMode == "A"))
               return;
             gridRow.Cells["actualDiscountAmount"].Style.Font = new Font(this.RCP_dgvCellFont, FontStyle.Bold);
             gridRow.Cells["actualDiscountAmount"].Style.ForeColor = Color.Orange;
