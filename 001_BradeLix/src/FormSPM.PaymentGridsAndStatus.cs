@@ -64,10 +64,10 @@ namespace BradeLix
             // only when both a company name and some person name exist, and spaces or parentheses
             // only between non-empty parts, so an empty part leaves no stray separators.
             string vendorName = string.Empty;
-            string str2 = "(b.first_name || (CASE WHEN (b.first_name<>'' AND b.last_name<>'') THEN ' ' ELSE '' END) || b.last_name || (CASE WHEN ((b.first_name<>'' OR b.last_name<>'') AND b.nick_name<>'') THEN ' ' ELSE '' END) || (CASE WHEN b.nick_name<>'' THEN '(' ELSE '' END) || b.nick_name || (CASE WHEN b.nick_name<>'' THEN ')' ELSE '' END))";
+            string personName = "(b.first_name || (CASE WHEN (b.first_name<>'' AND b.last_name<>'') THEN ' ' ELSE '' END) || b.last_name || (CASE WHEN ((b.first_name<>'' OR b.last_name<>'') AND b.nick_name<>'') THEN ' ' ELSE '' END) || (CASE WHEN b.nick_name<>'' THEN '(' ELSE '' END) || b.nick_name || (CASE WHEN b.nick_name<>'' THEN ')' ELSE '' END))";
             vendorName = "a.company_name";
             vendorName = vendorName + " || CASE WHEN (a.company_name<>'' AND (b.first_name<>'' OR b.last_name<>'' OR b.nick_name<>'')) THEN ' [' ELSE '' END ";
-            vendorName = (vendorName + " || " + str2) + " || CASE WHEN (a.company_name<>'' AND (b.first_name<>'' OR b.last_name<>'' OR b.nick_name<>'')) THEN ']' ELSE '' END";
+            vendorName = (vendorName + " || " + personName) + " || CASE WHEN (a.company_name<>'' AND (b.first_name<>'' OR b.last_name<>'' OR b.nick_name<>'')) THEN ']' ELSE '' END";
             return vendorName;
         }
 
@@ -207,14 +207,14 @@ namespace BradeLix
 
         private void PAY_row_format_dgvReceiptList(int rowIndex)
         {
-            string text = this.PAY_dgvReceiptList.Rows[rowIndex].Cells["receiptNo"].Value.ToString();
+            string receiptNo = this.PAY_dgvReceiptList.Rows[rowIndex].Cells["receiptNo"].Value.ToString();
             // Pending amount is recomputed from the database per row instead of read from the grid
             // cell, which holds formatted text. Passing null connection and transaction lets each
             // data object work outside a transaction.
-            decimal num = this.PAY_get_pending_amount(null, null, text);
-            Font font;
-            Font font2;
-            Font font3;
+            decimal pendingAmount = this.PAY_get_pending_amount(null, null, receiptNo);
+            Font otherFont;
+            Font payFont;
+            Font pendingFont;
             Color backColor = Color.White;
             Color otherForeColor;
             Color payForeColor;
@@ -222,30 +222,30 @@ namespace BradeLix
             // Three styles: still owed (positive) shows normal text with a bold pending cell;
             // settled (zero) strikes through the whole row; overpaid (negative) strikes through
             // the row but keeps the pending cell bold in blue so the surplus stands out.
-            if (num > decimal.Zero)
+            if (pendingAmount > decimal.Zero)
             {
-                font = new Font(UTIL_Default.DataGridViewCellFont, FontStyle.Regular);
-                font2 = new Font(UTIL_Default.DataGridViewCellFont, FontStyle.Bold);
-                font3 = new Font(UTIL_Default.DataGridViewCellFont, FontStyle.Bold);
+                otherFont = new Font(UTIL_Default.DataGridViewCellFont, FontStyle.Regular);
+                payFont = new Font(UTIL_Default.DataGridViewCellFont, FontStyle.Bold);
+                pendingFont = new Font(UTIL_Default.DataGridViewCellFont, FontStyle.Bold);
                 otherForeColor = Color.MediumBlue;
                 payForeColor = Color.DarkBlue;
                 pendingForeColor = Color.Chocolate;
             }
             else
             {
-                font = new Font(UTIL_Default.DataGridViewCellFont, FontStyle.Strikeout);
-                font2 = new Font(UTIL_Default.DataGridViewCellFont, FontStyle.Strikeout);
+                otherFont = new Font(UTIL_Default.DataGridViewCellFont, FontStyle.Strikeout);
+                payFont = new Font(UTIL_Default.DataGridViewCellFont, FontStyle.Strikeout);
                 backColor = Color.WhiteSmoke;
                 otherForeColor = Color.Gray;
                 payForeColor = Color.Olive;
-                if (num < decimal.Zero)
+                if (pendingAmount < decimal.Zero)
                 {
-                    font3 = new Font(UTIL_Default.DataGridViewCellFont, FontStyle.Bold);
+                    pendingFont = new Font(UTIL_Default.DataGridViewCellFont, FontStyle.Bold);
                     pendingForeColor = Color.Blue;
                 }
                 else
                 {
-                    font3 = new Font(UTIL_Default.DataGridViewCellFont, FontStyle.Strikeout);
+                    pendingFont = new Font(UTIL_Default.DataGridViewCellFont, FontStyle.Strikeout);
                     pendingForeColor = Color.Olive;
                 }
             }
@@ -256,15 +256,15 @@ namespace BradeLix
                 this.PAY_dgvReceiptList.Rows[rowIndex].Cells[i].Style.BackColor = backColor;
                 if (this.PAY_dgvReceiptList.Columns[i].Name == "payAmount")
                 {
-                    this.PAY_dgvReceiptList.Rows[rowIndex].Cells[i].Style.Font = font2;
+                    this.PAY_dgvReceiptList.Rows[rowIndex].Cells[i].Style.Font = payFont;
                 }
                 else if (this.PAY_dgvReceiptList.Columns[i].Name == "pendingAmount")
                 {
-                    this.PAY_dgvReceiptList.Rows[rowIndex].Cells[i].Style.Font = font3;
+                    this.PAY_dgvReceiptList.Rows[rowIndex].Cells[i].Style.Font = pendingFont;
                 }
                 else
                 {
-                    this.PAY_dgvReceiptList.Rows[rowIndex].Cells[i].Style.Font = font;
+                    this.PAY_dgvReceiptList.Rows[rowIndex].Cells[i].Style.Font = otherFont;
                 }
                 if (this.PAY_dgvReceiptList.Columns[i].Name == "payAmount")
                 {
@@ -326,33 +326,33 @@ namespace BradeLix
             DataTable dt = dbPurReceipt.GetDataTable(sqlStatement);
             if (dt.Rows.Count > 0)
             {
-                int num = -1;
+                int rowIndex = -1;
                 int index = 0;
                 while (index < dt.Rows.Count)
                 {
-                    num = this.PAY_dgvReceiptList.Rows.Add();
-                    string text = dt.Rows[index]["receipt_no"].ToString();
-                    string str3 = string.Empty;
-                    string str4 = string.Empty;
-                    decimal num4 = UTIL_Data.ToDecimal(dt.Rows[index]["total_net_amount_inc_vat"]);
-                    decimal num5 = UTIL_Data.ToDecimal(dt.Rows[index]["sum_of_pay_amount"]);
-                    decimal num6 = UTIL_Data.ToDecimal(dt.Rows[index]["pending_amount"]);
-                    decimal num7 = UTIL_Data.ToDecimal(dt.Rows[index]["sum_of_creditnote_amount"]);
+                    rowIndex = this.PAY_dgvReceiptList.Rows.Add();
+                    string receiptNo = dt.Rows[index]["receipt_no"].ToString();
+                    string receiptDate = string.Empty;
+                    string payDueDate = string.Empty;
+                    decimal totalNetAmountIncVat = UTIL_Data.ToDecimal(dt.Rows[index]["total_net_amount_inc_vat"]);
+                    decimal payAmount = UTIL_Data.ToDecimal(dt.Rows[index]["sum_of_pay_amount"]);
+                    decimal pendingAmount = UTIL_Data.ToDecimal(dt.Rows[index]["pending_amount"]);
+                    decimal creditNoteAmount = UTIL_Data.ToDecimal(dt.Rows[index]["sum_of_creditnote_amount"]);
                     if (dt.Rows[index]["receipt_date"].ToString() != string.Empty)
                     {
-                        str3 = UTIL_Data.ToDateTime(dt.Rows[index]["receipt_date"]).ToString("dd/MM/yyyy", DateTimeFormatInfo.CurrentInfo);
+                        receiptDate = UTIL_Data.ToDateTime(dt.Rows[index]["receipt_date"]).ToString("dd/MM/yyyy", DateTimeFormatInfo.CurrentInfo);
                     }
                     if (dt.Rows[index]["pay_due_date"].ToString() != string.Empty)
                     {
-                        str4 = UTIL_Data.ToDateTime(dt.Rows[index]["pay_due_date"]).ToString("dd/MM/yyyy", DateTimeFormatInfo.CurrentInfo);
+                        payDueDate = UTIL_Data.ToDateTime(dt.Rows[index]["pay_due_date"]).ToString("dd/MM/yyyy", DateTimeFormatInfo.CurrentInfo);
                     }
-                    this.PAY_dgvReceiptList.Rows[num].Cells["receiptNo"].Value = dt.Rows[index]["receipt_no"].ToString();
-                    this.PAY_dgvReceiptList.Rows[num].Cells["receiptDate"].Value = str3;
-                    this.PAY_dgvReceiptList.Rows[num].Cells["payDueDate"].Value = str4;
-                    this.PAY_dgvReceiptList.Rows[num].Cells["totalNetAmountIncVat"].Value = UTIL_Data.ToProperText(num4, APP_Config.CurrencyDecimalShow, false, false, "-");
-                    this.PAY_dgvReceiptList.Rows[num].Cells["creditNoteAmount"].Value = UTIL_Data.ToProperText(num7, APP_Config.CurrencyDecimalShow, false, false, "-");
-                    this.PAY_dgvReceiptList.Rows[num].Cells["payAmount"].Value = UTIL_Data.ToProperText(num5, APP_Config.CurrencyDecimalShow, false, false, "-");
-                    this.PAY_dgvReceiptList.Rows[num].Cells["pendingAmount"].Value = UTIL_Data.ToProperText(num6, APP_Config.CurrencyDecimalShow, false, false, "-");
+                    this.PAY_dgvReceiptList.Rows[rowIndex].Cells["receiptNo"].Value = dt.Rows[index]["receipt_no"].ToString();
+                    this.PAY_dgvReceiptList.Rows[rowIndex].Cells["receiptDate"].Value = receiptDate;
+                    this.PAY_dgvReceiptList.Rows[rowIndex].Cells["payDueDate"].Value = payDueDate;
+                    this.PAY_dgvReceiptList.Rows[rowIndex].Cells["totalNetAmountIncVat"].Value = UTIL_Data.ToProperText(totalNetAmountIncVat, APP_Config.CurrencyDecimalShow, false, false, "-");
+                    this.PAY_dgvReceiptList.Rows[rowIndex].Cells["creditNoteAmount"].Value = UTIL_Data.ToProperText(creditNoteAmount, APP_Config.CurrencyDecimalShow, false, false, "-");
+                    this.PAY_dgvReceiptList.Rows[rowIndex].Cells["payAmount"].Value = UTIL_Data.ToProperText(payAmount, APP_Config.CurrencyDecimalShow, false, false, "-");
+                    this.PAY_dgvReceiptList.Rows[rowIndex].Cells["pendingAmount"].Value = UTIL_Data.ToProperText(pendingAmount, APP_Config.CurrencyDecimalShow, false, false, "-");
                     index++;
                 }
             }
@@ -471,23 +471,23 @@ namespace BradeLix
         private decimal PAY_get_total_net_amount_inc_vat(NpgsqlConnection conn, NpgsqlTransaction transaction, string receiptNo)
         {
             // Starts at 0.0 with scale 1; the value is overwritten by the database call below.
-            decimal num = new decimal(0, 0, 0, false, 1);
+            decimal totalNetAmountIncVat = new decimal(0, 0, 0, false, 1);
             DTO_Pur_Receipt dbPurReceipt = new DTO_Pur_Receipt();
             dbPurReceipt.SetConnection(conn, transaction);
-            num = dbPurReceipt.GetTotalNetAmountIncVat(receiptNo);
+            totalNetAmountIncVat = dbPurReceipt.GetTotalNetAmountIncVat(receiptNo);
             dbPurReceipt.CloseConnection(transaction);
-            return num;
+            return totalNetAmountIncVat;
         }
 
         private decimal PAY_get_pending_amount(NpgsqlConnection conn, NpgsqlTransaction transaction, string receiptNo)
         {
-            decimal num = new decimal(0, 0, 0, false, 1);
+            decimal pendingAmount = new decimal(0, 0, 0, false, 1);
             DTO_Pur_Payment dbPurPayment = new DTO_Pur_Payment();
             dbPurPayment.SetConnection(conn, transaction);
             DTO_Pur_RejectDetail dbPurRejectDetail = new DTO_Pur_RejectDetail();
             dbPurRejectDetail.SetConnection(conn, transaction);
-            decimal num2 = this.PAY_get_total_net_amount_inc_vat(conn, transaction, receiptNo);
-            decimal num3 = dbPurPayment.GetTotalPayAmount(receiptNo);
+            decimal totalNetAmountIncVat = this.PAY_get_total_net_amount_inc_vat(conn, transaction, receiptNo);
+            decimal payAmount = dbPurPayment.GetTotalPayAmount(receiptNo);
             // Credit notes are subtracted here as in the list query; if the flags passed here
             // change, the status and the grid's pending column may disagree.
             decimal creditNoteAmount = dbPurRejectDetail.GetCreditNoteAmountByReceiptNumber(receiptNo, false, true);
@@ -495,35 +495,35 @@ namespace BradeLix
             dbPurPayment.CloseConnection(transaction);
             // Same formula as the pending_amount column in the receipt list SQL, so both views
             // agree: total minus paid minus credit notes.
-            num = (num2 - num3) - creditNoteAmount;
-            return num;
+            pendingAmount = (totalNetAmountIncVat - payAmount) - creditNoteAmount;
+            return pendingAmount;
         }
 
         private string PAY_get_payment_status(NpgsqlConnection conn, NpgsqlTransaction transaction, string receiptNo)
         {
-            string str = string.Empty;
+            string paymentStatus = string.Empty;
             DTO_Pur_Payment dbPurPayment = new DTO_Pur_Payment();
             dbPurPayment.SetConnection(conn, transaction);
             DTO_Pur_RejectDetail dbPurRejectDetail = new DTO_Pur_RejectDetail();
             dbPurRejectDetail.SetConnection(conn, transaction);
-            decimal num = this.PAY_get_total_net_amount_inc_vat(conn, transaction, receiptNo);
-            decimal num2 = dbPurPayment.GetTotalPayAmount(receiptNo);
+            decimal totalNetAmountIncVat = this.PAY_get_total_net_amount_inc_vat(conn, transaction, receiptNo);
+            decimal payAmount = dbPurPayment.GetTotalPayAmount(receiptNo);
             decimal creditNoteAmount = dbPurRejectDetail.GetCreditNoteAmountByReceiptNumber(receiptNo, false, true);
-            decimal num4 = (num - num2) - creditNoteAmount;
+            decimal pendingAmount = (totalNetAmountIncVat - payAmount) - creditNoteAmount;
             dbPurRejectDetail.CloseConnection(transaction);
             dbPurPayment.CloseConnection(transaction);
             // Status rule: pending above zero with some payment gives "S", with no payment gives
             // "P"; zero or negative pending (settled or overpaid) gives "Y". Example: total 1000,
             // paid 400, credit 0 gives pending 600 and status "S".
-            if (num4 > decimal.Zero)
+            if (pendingAmount > decimal.Zero)
             {
-                str = (num2 > decimal.Zero) ? "S" : "P";
+                paymentStatus = (payAmount > decimal.Zero) ? "S" : "P";
             }
             else
             {
-                str = "Y";
+                paymentStatus = "Y";
             }
-            return str;
+            return paymentStatus;
         }
 
         /// <summary>
@@ -532,26 +532,26 @@ namespace BradeLix
         /// </summary>
         private bool PAY_payment_status_reset(NpgsqlConnection conn, NpgsqlTransaction transaction, int poRowIndex)
         {
-            bool flag = false;
+            bool isUpdated = false;
             string receiptNo = this.PAY_dgvReceiptList["receiptNo", poRowIndex].Value.ToString();
-            string str3 = this.PAY_get_payment_status(conn, transaction, receiptNo);
+            string paymentStatus = this.PAY_get_payment_status(conn, transaction, receiptNo);
             // PAY_get_payment_status always returns one of "S", "P" or "Y", so this branch is
             // always taken with the shown code.
-            if (str3 != string.Empty)
+            if (paymentStatus != string.Empty)
             {
                 DTO_Pur_Receipt dbPurReceipt = new DTO_Pur_Receipt();
                 dbPurReceipt.SetConnection(conn, transaction);
-                dbPurReceipt.SetValue("payment_status", str3);
+                dbPurReceipt.SetValue("payment_status", paymentStatus);
                 if (dbPurReceipt.Update("receipt_no='" + receiptNo.Replace("'", "''") + "'") > 0)
                 {
-                    flag = true;
+                    isUpdated = true;
                 }
                 dbPurReceipt.CloseConnection(transaction);
             }
             // Restyling runs even when the update touched no rows, so the row colours follow the
             // recomputed pending amount, not the stored status.
             this.PAY_row_format_dgvReceiptList(poRowIndex);
-            return flag;
+            return isUpdated;
         }
 
         protected bool ORD_ImageValid
