@@ -25,27 +25,27 @@ namespace BradeLix
                 }
                 else if (MessageBox.Show("คุณแน่ใจหรือไม่ว่าต้องการลบที่เก็บ '" + LOC_tbxLocId.Text + "'", "คำเตือน", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.OK)
                 {
-                    string text = LOC_tbxLocId.Text;
-                    DTO_Location location2 = new DTO_Location();
-                    location2.Connection = NewDbConnection();
-                    location2.dbOpen();
+                    string locId = LOC_tbxLocId.Text;
+                    DTO_Location dtoLocation = new DTO_Location();
+                    dtoLocation.Connection = NewDbConnection();
+                    dtoLocation.dbOpen();
                     // Whether this was a sale location is read before deleting, because afterwards
                     // the record is gone and the sale-location grid row could not be identified.
-                    bool flag = location2.IsSaleLocation(text);
-                    if (location.SafeDeleteLocation(text))
+                    bool isSaleLocation = dtoLocation.IsSaleLocation(locId);
+                    if (location.SafeDeleteLocation(locId))
                     {
-                        if (flag)
+                        if (isSaleLocation)
                         {
-                            this.LOC_dgvSaleLoc_removeRow(text);
+                            this.LOC_dgvSaleLoc_removeRow(locId);
                         }
                         this.LOC_reload_dgvLocationList();
                         this.LOC_tbxLocId.Text = string.Empty;
                         this.LOC_tbxLocId.Focus();
                     }
-                    location2.dbClose();
+                    dtoLocation.dbClose();
                     // Listeners are notified even when SafeDeleteLocation returns false, so they
                     // may get an id that was not actually removed.
-                    LocationIdDeletedArgs e = new LocationIdDeletedArgs(text);
+                    LocationIdDeletedArgs e = new LocationIdDeletedArgs(locId);
                     if (this.LocationIdDeleted != null)
                     {
                         this.LocationIdDeleted(e);
@@ -186,10 +186,10 @@ namespace BradeLix
 
         private void UNT_imbChangeId_ImageButtonMouseClick()
         {
-            frmInventory_ChangeUnitId id = new frmInventory_ChangeUnitId(this.UNT_get_dgvUnitList_selected_unitId());
-            id.UnitIdChangeCompleted += new UnitIdChangeCompletedHandler(this.frmChangeUnitId_UnitIdChangeComplete);
-            id.ShowDialog();
-            id.Dispose();
+            frmInventory_ChangeUnitId frmChangeUnitId = new frmInventory_ChangeUnitId(this.UNT_get_dgvUnitList_selected_unitId());
+            frmChangeUnitId.UnitIdChangeCompleted += new UnitIdChangeCompletedHandler(this.frmChangeUnitId_UnitIdChangeComplete);
+            frmChangeUnitId.ShowDialog();
+            frmChangeUnitId.Dispose();
         }
 
         /// <summary>
@@ -469,7 +469,7 @@ namespace BradeLix
             if (this.LIF_SwitchOn_mtbExpireDate_Validating && (this.LIF_mtbExpireDate.Text != this.LIF_ExpireDateBlankText))
             {
                 DateTime date;
-                bool flag = false;
+                bool isRejected = false;
                 CultureInfo provider = new CultureInfo(this.LIF_expireDateEra == Era.BuddhistEra ? "th-TH" : "en-GB");
                 if (DateTime.TryParseExact(this.LIF_mtbExpireDate.Text, "dd/MM/yyyy", provider, DateTimeStyles.None, out date))
                 {
@@ -480,16 +480,16 @@ namespace BradeLix
                     {
                         MessageBox.Show("กรุณาป้อนวันที่เป็นปี " + (this.LIF_radBE.Checked ? "พ.ศ." : "ค.ศ.") + " ตามที่เลือกไว้ !", APP_Config.CaptionWarning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         e.Cancel = true;
-                        flag = true;
+                        isRejected = true;
                     }
                 }
                 else
                 {
                     MessageBox.Show("วันที่ (" + this.LIF_mtbExpireDate.Text + ") ไม่ถูกต้อง !", APP_Config.CaptionWarning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     e.Cancel = true;
-                    flag = true;
+                    isRejected = true;
                 }
-                if (flag)
+                if (isRejected)
                 {
                     // Both validation switches stay off while the text is restored, so the write
                     // does not run validation or saving again. They are turned back on straight
@@ -570,15 +570,15 @@ namespace BradeLix
             if (e.RowIndex < 0) return;
             if (this.LIF_dgvLotPriceList.Columns[e.ColumnIndex].Name == "btLotUnitPrice")
             {
-                string str = this.LIF_dgvLotPriceList["unitId", e.RowIndex].Value.ToString();
-                string str2 = this.LIF_dgvLotPriceList["unitDesc", e.RowIndex].Value.ToString();
-                form_LotUnitPrice price = new form_LotUnitPrice(this.LIF_get_selected_lot_no(), str, str2);
-                price.FormClosed += new FormClosedEventHandler(this.frmLotUnitPrice_FormClosed);
+                string unitId = this.LIF_dgvLotPriceList["unitId", e.RowIndex].Value.ToString();
+                string unitDesc = this.LIF_dgvLotPriceList["unitDesc", e.RowIndex].Value.ToString();
+                form_LotUnitPrice frmLotUnitPrice = new form_LotUnitPrice(this.LIF_get_selected_lot_no(), unitId, unitDesc);
+                frmLotUnitPrice.FormClosed += new FormClosedEventHandler(this.frmLotUnitPrice_FormClosed);
                 int x = (base.Location.X + this.tabControl1.Left) + this.tabPageLIF.Left + this.LIF_dgvLotPriceList.Left + 0x1a;
                 int y = (base.Location.Y + this.tabControl1.Top) + this.tabPageLIF.Top + this.LIF_dgvLotPriceList.Top + 10;
-                price.Location = new System.Drawing.Point(x, y);
-                price.ShowDialog();
-                price.Dispose();
+                frmLotUnitPrice.Location = new System.Drawing.Point(x, y);
+                frmLotUnitPrice.ShowDialog();
+                frmLotUnitPrice.Dispose();
             }
         }
 
@@ -588,19 +588,19 @@ namespace BradeLix
         /// </summary>
         private void frmLotUnitPrice_FormClosed(object sender, FormClosedEventArgs e)
         {
-            DTO_LotUnitPrice price = new DTO_LotUnitPrice();
-            price.Connection = NewDbConnection();
-            price.dbOpen();
+            DTO_LotUnitPrice dtoLotUnitPrice = new DTO_LotUnitPrice();
+            dtoLotUnitPrice.Connection = NewDbConnection();
+            dtoLotUnitPrice.dbOpen();
             // The row is found from the selected cell, not from the clicked row index, so the grid
             // selection must not change while the dialog is open.
             int rowIndex = this.LIF_dgvLotPriceList.SelectedCells[0].RowIndex;
-            string str = this.LIF_dgvLotPriceList["unitId", rowIndex].Value.ToString();
-            this.LIF_dgvLotPriceList["btLotUnitPrice", rowIndex].Value = price.GetLotUnitPriceText(this.LIF_get_selected_lot_no(), str);
-            price.dbClose();
-            IM_PriceChangedArgs e2 = new IM_PriceChangedArgs(this.LIF_get_selected_item_code());
+            string unitId = this.LIF_dgvLotPriceList["unitId", rowIndex].Value.ToString();
+            this.LIF_dgvLotPriceList["btLotUnitPrice", rowIndex].Value = dtoLotUnitPrice.GetLotUnitPriceText(this.LIF_get_selected_lot_no(), unitId);
+            dtoLotUnitPrice.dbClose();
+            IM_PriceChangedArgs priceChangedArgs = new IM_PriceChangedArgs(this.LIF_get_selected_item_code());
             if (this.priceChangedHandler != null)
             {
-                this.priceChangedHandler(e2);
+                this.priceChangedHandler(priceChangedArgs);
             }
         }
 
@@ -609,32 +609,32 @@ namespace BradeLix
             if (e.RowIndex < 0) return;
             if (this.LIF_dgvItemPriceList.Columns[e.ColumnIndex].Name == "btItemUnitPrice")
             {
-                string str = this.LIF_dgvItemPriceList["unitId", e.RowIndex].Value.ToString();
-                string str2 = this.LIF_dgvItemPriceList["unitDesc", e.RowIndex].Value.ToString();
-                form_ItemUnitPrice price = new form_ItemUnitPrice(this.LIF_get_selected_item_code(), str, str2);
-                price.FormClosed += new FormClosedEventHandler(this.frmItemUnitPrice_FormClosed);
+                string unitId = this.LIF_dgvItemPriceList["unitId", e.RowIndex].Value.ToString();
+                string unitDesc = this.LIF_dgvItemPriceList["unitDesc", e.RowIndex].Value.ToString();
+                form_ItemUnitPrice frmItemUnitPrice = new form_ItemUnitPrice(this.LIF_get_selected_item_code(), unitId, unitDesc);
+                frmItemUnitPrice.FormClosed += new FormClosedEventHandler(this.frmItemUnitPrice_FormClosed);
                 int x = (base.Location.X + this.tabControl1.Left) + this.tabPageLIF.Left + this.LIF_dgvItemPriceList.Left + 8;
                 // The dialog's bottom edge is aligned with the bottom of the item price grid.
-                int y = ((base.Location.Y + this.tabControl1.Top) + this.tabPageLIF.Top + this.LIF_dgvItemPriceList.Bottom) - price.Height;
-                price.Location = new System.Drawing.Point(x, y);
-                price.ShowDialog();
-                price.Dispose();
+                int y = ((base.Location.Y + this.tabControl1.Top) + this.tabPageLIF.Top + this.LIF_dgvItemPriceList.Bottom) - frmItemUnitPrice.Height;
+                frmItemUnitPrice.Location = new System.Drawing.Point(x, y);
+                frmItemUnitPrice.ShowDialog();
+                frmItemUnitPrice.Dispose();
             }
         }
 
         private void frmItemUnitPrice_FormClosed(object sender, FormClosedEventArgs e)
         {
-            DTO_ItemUnitPrice price = new DTO_ItemUnitPrice();
-            price.Connection = NewDbConnection();
-            price.dbOpen();
+            DTO_ItemUnitPrice dtoItemUnitPrice = new DTO_ItemUnitPrice();
+            dtoItemUnitPrice.Connection = NewDbConnection();
+            dtoItemUnitPrice.dbOpen();
             int rowIndex = this.LIF_dgvItemPriceList.SelectedCells[0].RowIndex;
-            string str = this.LIF_dgvItemPriceList["unitId", rowIndex].Value.ToString();
-            this.LIF_dgvItemPriceList["btItemUnitPrice", rowIndex].Value = price.GetItemPriceText(this.LIF_get_selected_item_code(), str);
-            price.dbClose();
-            IM_PriceChangedArgs e2 = new IM_PriceChangedArgs(this.LIF_get_selected_item_code());
+            string unitId = this.LIF_dgvItemPriceList["unitId", rowIndex].Value.ToString();
+            this.LIF_dgvItemPriceList["btItemUnitPrice", rowIndex].Value = dtoItemUnitPrice.GetItemPriceText(this.LIF_get_selected_item_code(), unitId);
+            dtoItemUnitPrice.dbClose();
+            IM_PriceChangedArgs priceChangedArgs = new IM_PriceChangedArgs(this.LIF_get_selected_item_code());
             if (this.priceChangedHandler != null)
             {
-                this.priceChangedHandler(e2);
+                this.priceChangedHandler(priceChangedArgs);
             }
         }
 
@@ -686,17 +686,17 @@ namespace BradeLix
         /// </summary>
         private void LIF_pbxRebuildItemUnitCost_Click(object sender, EventArgs e)
         {
-            DTO_LotUnitData data = new DTO_LotUnitData();
-            data.Connection = NewDbConnection();
-            data.dbOpen();
-            data.RebuildLotUnitCost_by_Item(this.LIF_get_selected_item_code());
-            data.dbClose();
+            DTO_LotUnitData lotUnitData = new DTO_LotUnitData();
+            lotUnitData.Connection = NewDbConnection();
+            lotUnitData.dbOpen();
+            lotUnitData.RebuildLotUnitCost_by_Item(this.LIF_get_selected_item_code());
+            lotUnitData.dbClose();
             this.LIF_reload_dgv_lotpricelist();
-            DTO_ItemUnitData data2 = new DTO_ItemUnitData();
-            data2.Connection = NewDbConnection();
-            data2.dbOpen();
-            data2.RebuildItemUnitCost(this.LIF_get_selected_item_code());
-            data2.dbClose();
+            DTO_ItemUnitData itemUnitData = new DTO_ItemUnitData();
+            itemUnitData.Connection = NewDbConnection();
+            itemUnitData.dbOpen();
+            itemUnitData.RebuildItemUnitCost(this.LIF_get_selected_item_code());
+            itemUnitData.dbClose();
             this.LIF_reload_dgv_itempricelist();
         }
 
@@ -794,23 +794,23 @@ namespace BradeLix
         {
             if (this.LIF_SwitchOn_cboFilterItemType_SelectedIndexChanged)
             {
-                bool flag = false;
-                string strA = this.LIF_get_selected_filterItemType();
+                bool isDrugFilterEnabled = false;
+                string selectedItemType = this.LIF_get_selected_filterItemType();
                 DTO_ItemType type = new DTO_ItemType();
                 type.Connection = NewDbConnection();
                 type.dbOpen();
                 bool hasDrugTypeRow = type.HasIsDrugTypeRow();
-                if ((strA == "*") && hasDrugTypeRow)
+                if ((selectedItemType == "*") && hasDrugTypeRow)
                 {
-                    flag = true;
+                    isDrugFilterEnabled = true;
                 }
-                else if ((strA != string.Empty) && type.GetIsDrugType(strA))
+                else if ((selectedItemType != string.Empty) && type.GetIsDrugType(selectedItemType))
                 {
-                    flag = true;
+                    isDrugFilterEnabled = true;
                 }
                 type.dbClose();
-                this.LIF_lbFilterMedType.Enabled = flag;
-                this.LIF_cboFilterMedType.Enabled = flag;
+                this.LIF_lbFilterMedType.Enabled = isDrugFilterEnabled;
+                this.LIF_cboFilterMedType.Enabled = isDrugFilterEnabled;
                 this.LIF_reload_dgv_itemlist();
             }
         }
