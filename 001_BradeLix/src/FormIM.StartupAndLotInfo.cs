@@ -506,23 +506,23 @@ namespace BradeLix
                 // exception raised in between skips those closes.
                 item.Connection = base.NewDbConnection();
                 item.dbOpen();
-                DTO_ItemUnitData data = new DTO_ItemUnitData();
-                data.Connection = base.NewDbConnection();
-                data.dbOpen();
-                DTO_ItemUnitPrice price = new DTO_ItemUnitPrice();
-                price.Connection = base.NewDbConnection();
-                price.dbOpen();
+                DTO_ItemUnitData itemUnitData = new DTO_ItemUnitData();
+                itemUnitData.Connection = base.NewDbConnection();
+                itemUnitData.dbOpen();
+                DTO_ItemUnitPrice itemUnitPrice = new DTO_ItemUnitPrice();
+                itemUnitPrice.Connection = base.NewDbConnection();
+                itemUnitPrice.dbOpen();
                 string[] tableNames = new string[] { "inv_unit" };
                 // The key pairs join a.unit_id to b.unit_id of inv_unit. The joined description is
                 // aliased unit_desc, which is the data property name given to the unitDesc column.
                 string[] keyFields = new string[] { "unit_id", "unit_id" };
                 // A new JoinType array of length one holds the enum's default value, so the join
                 // type used is whatever member has value zero.
-                JoinType[] inners = new JoinType[1];
+                JoinType[] joinTypes = new JoinType[1];
                 string[] selectFields = new string[] { "a.unit_id", "b.unit_desc_local AS unit_desc", "a.item_onhand", "a.item_unit_cost" };
                 string filterExpression = "a.item_code='" + LIF_sql_quote(this.LIF_tbxItemCode.Text) + "'";
                 string[] sorts = new string[] { "b.unit_desc_local" };
-                DataTable joinDataTable = data.GetJoinDataTable(tableNames, keyFields, inners, selectFields, filterExpression, sorts);
+                DataTable joinDataTable = itemUnitData.GetJoinDataTable(tableNames, keyFields, joinTypes, selectFields, filterExpression, sorts);
                 if (joinDataTable.Rows.Count > 0)
                 {
                     int index = -1;
@@ -547,12 +547,12 @@ namespace BradeLix
                             this.LIF_dgvItemPriceList["itemOnhand", index].Style.ForeColor = Color.Blue;
                             this.LIF_dgvItemPriceList["unitDesc", index].ToolTipText = toolTipText;
                         }
-                        string itemPriceText = price.GetItemPriceText(this.LIF_get_selected_item_code(), unitId);
+                        string itemPriceText = itemUnitPrice.GetItemPriceText(this.LIF_get_selected_item_code(), unitId);
                         this.LIF_dgvItemPriceList["btItemUnitPrice", index].Value = itemPriceText;
                     }
                 }
-                price.dbClose();
-                data.dbClose();
+                itemUnitPrice.dbClose();
+                itemUnitData.dbClose();
                 item.dbClose();
             }
         }
@@ -621,16 +621,16 @@ namespace BradeLix
             // receipt number and reference.
             string[] tableNames = new string[] { "pur_order_detail", "pur_receipt" };
             string[] keyFields = new string[] { "a.lot_no", "b.receive_lot_no", "b.receipt_no", "c.receipt_no" };
-            JoinType[] inners = new JoinType[] { JoinType.Left, JoinType.Left };
+            JoinType[] joinTypes = new JoinType[] { JoinType.Left, JoinType.Left };
             string[] selectFields = new string[] { "b.receipt_no", "c.ref_no", "a.owner_id", "a.mfg_lot_no", "a.lot_receive_date", "a.lot_expire_date" };
-            DataTable joinDataTable = lot.GetJoinDataTable(tableNames, keyFields, inners, selectFields, "a.lot_no='" + LIF_sql_quote(lotNo) + "'");
+            DataTable joinDataTable = lot.GetJoinDataTable(tableNames, keyFields, joinTypes, selectFields, "a.lot_no='" + LIF_sql_quote(lotNo) + "'");
             if (joinDataTable.Rows.Count > 0)
             {
                 // The era choice picks the calendar. th-TH formats years in the Buddhist era, and
                 // en-GB in the Christian era. For example, the year 2024 shows as 2567 under
                 // th-TH.
-                string name = (this.LIF_expireDateEra == Era.BuddhistEra) ? "th-TH" : "en-GB";
-                CultureInfo provider = new CultureInfo(name);
+                string cultureName = (this.LIF_expireDateEra == Era.BuddhistEra) ? "th-TH" : "en-GB";
+                CultureInfo provider = new CultureInfo(cultureName);
                 this.LIF_tbxMfgLotNo.Enabled = true;
                 this.LIF_mtbExpireDate.Enabled = true;
                 this.LIF_tbxLotNo.Text = lotNo;
@@ -677,7 +677,7 @@ namespace BradeLix
 
         private bool LIF_set_expire_date(string lotNo, DateTime expireDate)
         {
-            bool flag = true;
+            bool succeeded = true;
             DTO_Lot lot = new DTO_Lot();
             lot.Connection = base.NewDbConnection();
             lot.dbOpen();
@@ -689,22 +689,22 @@ namespace BradeLix
             // the result.
             if (!lot.SetExpireDate(lotNo, expireDate))
             {
-                flag = false;
+                succeeded = false;
             }
             if (!lot.ResetIsExpired(lotNo))
             {
-                flag = false;
+                succeeded = false;
             }
             detail.SetValue("expire_date", expireDate);
             detail.Update("receive_lot_no='" + LIF_sql_quote(lotNo) + "'");
             detail.dbClose();
             lot.dbClose();
-            return flag;
+            return succeeded;
         }
 
         private bool LIF_clear_expire_date(string lotNo)
         {
-            bool flag = true;
+            bool succeeded = true;
             DTO_Lot lot = new DTO_Lot();
             lot.Connection = base.NewDbConnection();
             lot.dbOpen();
@@ -717,11 +717,11 @@ namespace BradeLix
             // false.
             if (lot.Update("lot_no='" + LIF_sql_quote(lotNo) + "'") <= 0)
             {
-                flag = false;
+                succeeded = false;
             }
             if (!lot.ClearIsExpired(lotNo))
             {
-                flag = false;
+                succeeded = false;
             }
             // The expiry date is also kept on the purchase order detail row for the lot, so it is
             // cleared there too, to keep both copies the same.
@@ -729,7 +729,7 @@ namespace BradeLix
             detail.Update("receive_lot_no='" + LIF_sql_quote(lotNo) + "'");
             detail.dbClose();
             lot.dbClose();
-            return flag;
+            return succeeded;
         }
 
         /// <summary>
@@ -746,7 +746,7 @@ namespace BradeLix
 
         private bool LIF_save_mfgLotNo()
         {
-            bool flag = true;
+            bool succeeded = true;
             DTO_Lot lot = new DTO_Lot();
             lot.Connection = base.NewDbConnection();
             lot.dbOpen();
@@ -758,15 +758,15 @@ namespace BradeLix
             // when both succeed.
             if (!lot.SetMfgLotNo(this.LIF_tbxLotNo.Text, this.LIF_tbxMfgLotNo.Text))
             {
-                flag = false;
+                succeeded = false;
             }
             if (!detail.SetMfgLotNo(this.LIF_tbxLotNo.Text, this.LIF_tbxMfgLotNo.Text))
             {
-                flag = false;
+                succeeded = false;
             }
             detail.dbClose();
             lot.dbClose();
-            return flag;
+            return succeeded;
         }
 
         /// <summary>
