@@ -75,14 +75,14 @@ namespace BradeLix
                     "a.item_code"
                 };
                 // The last argument is passed as true, and its meaning is set by GetJoinDataTable.
-                this.CIF_dgvSaleHistory.DataSource = (object)invoiceDetail1.GetJoinDataTable(joinTable, joinField, joinType, returnField, whereStatement, orderField, true);
+                this.CIF_dgvSaleHistory.DataSource = invoiceDetail1.GetJoinDataTable(joinTable, joinField, joinType, returnField, whereStatement, orderField, true);
                 // The SQL orders rows ascending, but the grid is then re-sorted newest first on
                 // column 0 (selling_date).
                 this.CIF_dgvSaleHistory.Sort(this.CIF_dgvSaleHistory.Columns[0], ListSortDirection.Descending);
                 invoiceDetail1.dbClose();
             }
             else
-                this.CIF_dgvSaleHistory.DataSource = (object)new DataTable();
+                this.CIF_dgvSaleHistory.DataSource = new DataTable();
             // Records which item code the grid was built for, whether or not a query ran.
             this.CIF_lastItemCode = this.SAL_get_item_code();
             this.Cursor = Cursors.Default;
@@ -177,9 +177,9 @@ namespace BradeLix
             dtoSalInvoice.dbOpen();
             // The month and year arrays run parallel to the combo items, so both must be indexed
             // by the same SelectedIndex. An index of -1 would throw here.
-            int num1 = this.CIF_monthList_value[this.CIF_cboMonthList.SelectedIndex];
-            int num2 = this.CIF_yearList_value[this.CIF_cboMonthList.SelectedIndex];
-            Decimal sumOfNetAmountIncVat = dtoSalInvoice.GetSumOfNetAmountIncVat(this.SAL_get_customer_id(), num2, num1, InvoiceStatus.Sold);
+            int month = this.CIF_monthList_value[this.CIF_cboMonthList.SelectedIndex];
+            int year = this.CIF_yearList_value[this.CIF_cboMonthList.SelectedIndex];
+            Decimal sumOfNetAmountIncVat = dtoSalInvoice.GetSumOfNetAmountIncVat(this.SAL_get_customer_id(), year, month, InvoiceStatus.Sold);
             dtoSalInvoice.dbClose();
             return sumOfNetAmountIncVat;
         }
@@ -189,9 +189,9 @@ namespace BradeLix
             DTO_Sal_Invoice dtoSalInvoice = new DTO_Sal_Invoice();
             dtoSalInvoice.Connection = base.NewDbConnection();
             dtoSalInvoice.dbOpen();
-            Decimal num = dtoSalInvoice.GetSumOfNetAmountIncVat(this.SAL_get_customer_id(), this.CIF_dtpFromDate.Value, this.CIF_dtpToDate.Value, InvoiceStatus.Sold);
+            Decimal sumOfNetAmountIncVat = dtoSalInvoice.GetSumOfNetAmountIncVat(this.SAL_get_customer_id(), this.CIF_dtpFromDate.Value, this.CIF_dtpToDate.Value, InvoiceStatus.Sold);
             dtoSalInvoice.dbClose();
-            return num;
+            return sumOfNetAmountIncVat;
         }
 
         /// <summary>
@@ -245,130 +245,130 @@ namespace BradeLix
         /// </summary>
         private string TIV_get_taxInvoice_filter_sql_where(int mode)
         {
-            string str = string.Empty;
+            string sqlWhere = string.Empty;
             DateTime today = DateTime.Today;
-            DateTime min1 = default(DateTime);
-            DateTime max1 = default(DateTime);
-            DateTime now2;
-            int num;
+            DateTime fromDate = default(DateTime);
+            DateTime toDate = default(DateTime);
+            DateTime date;
+            int lastDay;
             int index;
             switch (mode)
             {
                 case 0:
-                    now2 = new DateTime(today.Year, today.Month, 1);
-                    min1 = now2.Date;
+                    date = new DateTime(today.Year, today.Month, 1);
+                    fromDate = date.Date;
                     break;
                 case 101:
-                    now2 = new DateTime(today.Year, 1, 1);
-                    min1 = now2.Date;
-                    now2 = new DateTime(today.Year, 1, 31);
-                    max1 = now2.Date;
+                    date = new DateTime(today.Year, 1, 1);
+                    fromDate = date.Date;
+                    date = new DateTime(today.Year, 1, 31);
+                    toDate = date.Date;
                     break;
                 case 102:
                     // February's last day follows the leap-year rule: 29 in 2024, 28 in 2023.
-                    num = DateTime.IsLeapYear(today.Year) ? 29 : 28;
-                    now2 = new DateTime(today.Year, 2, 1);
-                    min1 = now2.Date;
-                    now2 = new DateTime(today.Year, 2, num);
-                    max1 = now2.Date;
+                    lastDay = DateTime.IsLeapYear(today.Year) ? 29 : 28;
+                    date = new DateTime(today.Year, 2, 1);
+                    fromDate = date.Date;
+                    date = new DateTime(today.Year, 2, lastDay);
+                    toDate = date.Date;
                     break;
                 case 103:
-                    now2 = new DateTime(today.Year, 3, 1);
-                    min1 = now2.Date;
-                    now2 = new DateTime(today.Year, 3, 31);
-                    max1 = now2.Date;
+                    date = new DateTime(today.Year, 3, 1);
+                    fromDate = date.Date;
+                    date = new DateTime(today.Year, 3, 31);
+                    toDate = date.Date;
                     break;
                 case 104:
-                    now2 = new DateTime(today.Year, 4, 1);
-                    min1 = now2.Date;
-                    now2 = new DateTime(today.Year, 4, 30);
-                    max1 = now2.Date;
+                    date = new DateTime(today.Year, 4, 1);
+                    fromDate = date.Date;
+                    date = new DateTime(today.Year, 4, 30);
+                    toDate = date.Date;
                     break;
                 case 105:
-                    now2 = new DateTime(today.Year, 5, 1);
-                    min1 = now2.Date;
-                    now2 = new DateTime(today.Year, 5, 31);
-                    max1 = now2.Date;
+                    date = new DateTime(today.Year, 5, 1);
+                    fromDate = date.Date;
+                    date = new DateTime(today.Year, 5, 31);
+                    toDate = date.Date;
                     break;
                 case 106:
-                    now2 = new DateTime(today.Year, 6, 1);
-                    min1 = now2.Date;
-                    now2 = new DateTime(today.Year, 6, 30);
-                    max1 = now2.Date;
+                    date = new DateTime(today.Year, 6, 1);
+                    fromDate = date.Date;
+                    date = new DateTime(today.Year, 6, 30);
+                    toDate = date.Date;
                     break;
                 case 107:
-                    now2 = new DateTime(today.Year, 7, 1);
-                    min1 = now2.Date;
-                    now2 = new DateTime(today.Year, 7, 31);
-                    max1 = now2.Date;
+                    date = new DateTime(today.Year, 7, 1);
+                    fromDate = date.Date;
+                    date = new DateTime(today.Year, 7, 31);
+                    toDate = date.Date;
                     break;
                 case 108:
-                    now2 = new DateTime(today.Year, 8, 1);
-                    min1 = now2.Date;
-                    now2 = new DateTime(today.Year, 8, 31);
-                    max1 = now2.Date;
+                    date = new DateTime(today.Year, 8, 1);
+                    fromDate = date.Date;
+                    date = new DateTime(today.Year, 8, 31);
+                    toDate = date.Date;
                     break;
                 case 109:
-                    now2 = new DateTime(today.Year, 9, 1);
-                    min1 = now2.Date;
-                    now2 = new DateTime(today.Year, 9, 30);
-                    max1 = now2.Date;
+                    date = new DateTime(today.Year, 9, 1);
+                    fromDate = date.Date;
+                    date = new DateTime(today.Year, 9, 30);
+                    toDate = date.Date;
                     break;
                 case 110:
-                    now2 = new DateTime(today.Year, 10, 1);
-                    min1 = now2.Date;
-                    now2 = new DateTime(today.Year, 10, 31);
-                    max1 = now2.Date;
+                    date = new DateTime(today.Year, 10, 1);
+                    fromDate = date.Date;
+                    date = new DateTime(today.Year, 10, 31);
+                    toDate = date.Date;
                     break;
                 case 111:
-                    now2 = new DateTime(today.Year, 11, 1);
-                    min1 = now2.Date;
-                    now2 = new DateTime(today.Year, 11, 30);
-                    max1 = now2.Date;
+                    date = new DateTime(today.Year, 11, 1);
+                    fromDate = date.Date;
+                    date = new DateTime(today.Year, 11, 30);
+                    toDate = date.Date;
                     break;
                 case 112:
-                    now2 = new DateTime(today.Year, 12, 1);
-                    min1 = now2.Date;
-                    now2 = new DateTime(today.Year, 12, 31);
-                    max1 = now2.Date;
+                    date = new DateTime(today.Year, 12, 1);
+                    fromDate = date.Date;
+                    date = new DateTime(today.Year, 12, 31);
+                    toDate = date.Date;
                     break;
                 case 2:
-                    now2 = new DateTime(today.Year, 1, 1);
-                    min1 = now2.Date;
+                    date = new DateTime(today.Year, 1, 1);
+                    fromDate = date.Date;
                     break;
                 case 3:
                     // Only the first checked year is used. Its text must parse as a Gregorian year
                     // number.
                     for (index = 0; index < this.TIV_tsmiTaxInvoiceSelectYear.DropDownItems.Count; ++index)
                     {
-                        ToolStripMenuItem dropDownItem1 = (ToolStripMenuItem)this.TIV_tsmiTaxInvoiceSelectYear.DropDownItems[index];
-                        if (dropDownItem1.Checked)
+                        ToolStripMenuItem yearItem = (ToolStripMenuItem)this.TIV_tsmiTaxInvoiceSelectYear.DropDownItems[index];
+                        if (yearItem.Checked)
                         {
-                            int year = UTIL_Data.ToInt32(dropDownItem1.Text);
-                            for (int index1 = 0; index1 < dropDownItem1.DropDownItems.Count; ++index1)
+                            int year = UTIL_Data.ToInt32(yearItem.Text);
+                            for (int monthIndex = 0; monthIndex < yearItem.DropDownItems.Count; ++monthIndex)
                             {
-                                ToolStripMenuItem dropDownItem2 = (ToolStripMenuItem)dropDownItem1.DropDownItems[index1];
-                                if (dropDownItem2.Checked)
+                                ToolStripMenuItem monthItem = (ToolStripMenuItem)yearItem.DropDownItems[monthIndex];
+                                if (monthItem.Checked)
                                 {
                                     // Sub-items 0 to 11 are January to December, and any later
                                     // sub-item means the whole year. If several are checked, the
-                                    // last one wins. If none are checked, min1 and max1 stay at
+                                    // last one wins. If none are checked, fromDate and toDate stay at
                                     // default(DateTime).
-                                    if (index1 < 12)
+                                    if (monthIndex < 12)
                                     {
-                                        now2 = new DateTime(year, index1 + 1, 1);
-                                        min1 = now2.Date;
+                                        date = new DateTime(year, monthIndex + 1, 1);
+                                        fromDate = date.Date;
                                         // DaysInMonth gives the true last day, for example 30 for
                                         // April and 29 for February 2024.
-                                        now2 = new DateTime(year, index1 + 1, DateTime.DaysInMonth(year, index1 + 1));
-                                        max1 = now2.Date;
+                                        date = new DateTime(year, monthIndex + 1, DateTime.DaysInMonth(year, monthIndex + 1));
+                                        toDate = date.Date;
                                     }
                                     else
                                     {
-                                        now2 = new DateTime(year, 1, 1);
-                                        min1 = now2.Date;
-                                        now2 = new DateTime(year, 12, 31);
-                                        max1 = now2.Date;
+                                        date = new DateTime(year, 1, 1);
+                                        fromDate = date.Date;
+                                        date = new DateTime(year, 12, 31);
+                                        toDate = date.Date;
                                     }
                                 }
                             }
@@ -379,11 +379,11 @@ namespace BradeLix
             }
             // Open-ended modes set only a lower bound, using midnight of the start date.
             if (mode == 0 || mode == 2)
-                str = "a.tax_inv_datetime>='" + min1.ToString("yyyy-MM-dd 00:00:00", (IFormatProvider)APP_Config.ChristianCultureInfo) + "'";
+                sqlWhere = "a.tax_inv_datetime>='" + fromDate.ToString("yyyy-MM-dd 00:00:00", (IFormatProvider)APP_Config.ChristianCultureInfo) + "'";
             // Bounded modes include both end days in full, up to 23:59:59.
             if (mode >= 101 && mode <= 112 || mode == 3)
-                str = "a.tax_inv_datetime>='" + min1.ToString("yyyy-MM-dd 00:00:00", (IFormatProvider)APP_Config.ChristianCultureInfo) + "' AND a.tax_inv_datetime<='" + max1.ToString("yyyy-MM-dd 23:59:59", (IFormatProvider)APP_Config.ChristianCultureInfo) + "'";
-            return str;
+                sqlWhere = "a.tax_inv_datetime>='" + fromDate.ToString("yyyy-MM-dd 00:00:00", (IFormatProvider)APP_Config.ChristianCultureInfo) + "' AND a.tax_inv_datetime<='" + toDate.ToString("yyyy-MM-dd 23:59:59", (IFormatProvider)APP_Config.ChristianCultureInfo) + "'";
+            return sqlWhere;
         }
 
         /// <summary>
@@ -440,14 +440,14 @@ namespace BradeLix
                 return;
             for (int index = 0; index < this.TIV_tsmiTaxInvoiceSelectYear.DropDownItems.Count; ++index)
             {
-                ToolStripMenuItem dropDownItem1 = (ToolStripMenuItem)this.TIV_tsmiTaxInvoiceSelectYear.DropDownItems[index];
-                dropDownItem1.Checked = false;
-                if (dropDownItem1.HasDropDownItems)
+                ToolStripMenuItem yearItem = (ToolStripMenuItem)this.TIV_tsmiTaxInvoiceSelectYear.DropDownItems[index];
+                yearItem.Checked = false;
+                if (yearItem.HasDropDownItems)
                 {
-                    for (int index1 = 0; index1 < dropDownItem1.DropDownItems.Count; ++index1)
+                    for (int monthIndex = 0; monthIndex < yearItem.DropDownItems.Count; ++monthIndex)
                     {
-                        ToolStripMenuItem dropDownItem2 = (ToolStripMenuItem)dropDownItem1.DropDownItems[index1];
-                        dropDownItem2.Checked = false;
+                        ToolStripMenuItem monthItem = (ToolStripMenuItem)yearItem.DropDownItems[monthIndex];
+                        monthItem.Checked = false;
                     }
                 }
             }
@@ -552,121 +552,121 @@ namespace BradeLix
         /// </summary>
         private string TIV_get_invoice_filter_sql_where(int mode)
         {
-            string str = string.Empty;
+            string sqlWhere = string.Empty;
             DateTime today = DateTime.Today;
-            DateTime min1 = default(DateTime);
-            DateTime max1 = default(DateTime);
-            DateTime now2;
-            int num;
+            DateTime fromDate = default(DateTime);
+            DateTime toDate = default(DateTime);
+            DateTime date;
+            int lastDay;
             int index;
             switch (mode)
             {
                 case 0:
-                    now2 = new DateTime(today.Year, today.Month, 1);
-                    min1 = now2.Date;
+                    date = new DateTime(today.Year, today.Month, 1);
+                    fromDate = date.Date;
                     break;
                 case 101:
-                    now2 = new DateTime(today.Year, 1, 1);
-                    min1 = now2.Date;
-                    now2 = new DateTime(today.Year, 1, 31);
-                    max1 = now2.Date;
+                    date = new DateTime(today.Year, 1, 1);
+                    fromDate = date.Date;
+                    date = new DateTime(today.Year, 1, 31);
+                    toDate = date.Date;
                     break;
                 case 102:
-                    num = DateTime.IsLeapYear(today.Year) ? 29 : 28;
-                    now2 = new DateTime(today.Year, 2, 1);
-                    min1 = now2.Date;
-                    now2 = new DateTime(today.Year, 2, num);
-                    max1 = now2.Date;
+                    lastDay = DateTime.IsLeapYear(today.Year) ? 29 : 28;
+                    date = new DateTime(today.Year, 2, 1);
+                    fromDate = date.Date;
+                    date = new DateTime(today.Year, 2, lastDay);
+                    toDate = date.Date;
                     break;
                 case 103:
-                    now2 = new DateTime(today.Year, 3, 1);
-                    min1 = now2.Date;
-                    now2 = new DateTime(today.Year, 3, 31);
-                    max1 = now2.Date;
+                    date = new DateTime(today.Year, 3, 1);
+                    fromDate = date.Date;
+                    date = new DateTime(today.Year, 3, 31);
+                    toDate = date.Date;
                     break;
                 case 104:
-                    now2 = new DateTime(today.Year, 4, 1);
-                    min1 = now2.Date;
-                    now2 = new DateTime(today.Year, 4, 30);
-                    max1 = now2.Date;
+                    date = new DateTime(today.Year, 4, 1);
+                    fromDate = date.Date;
+                    date = new DateTime(today.Year, 4, 30);
+                    toDate = date.Date;
                     break;
                 case 105:
-                    now2 = new DateTime(today.Year, 5, 1);
-                    min1 = now2.Date;
-                    now2 = new DateTime(today.Year, 5, 31);
-                    max1 = now2.Date;
+                    date = new DateTime(today.Year, 5, 1);
+                    fromDate = date.Date;
+                    date = new DateTime(today.Year, 5, 31);
+                    toDate = date.Date;
                     break;
                 case 106:
-                    now2 = new DateTime(today.Year, 6, 1);
-                    min1 = now2.Date;
-                    now2 = new DateTime(today.Year, 6, 30);
-                    max1 = now2.Date;
+                    date = new DateTime(today.Year, 6, 1);
+                    fromDate = date.Date;
+                    date = new DateTime(today.Year, 6, 30);
+                    toDate = date.Date;
                     break;
                 case 107:
-                    now2 = new DateTime(today.Year, 7, 1);
-                    min1 = now2.Date;
-                    now2 = new DateTime(today.Year, 7, 31);
-                    max1 = now2.Date;
+                    date = new DateTime(today.Year, 7, 1);
+                    fromDate = date.Date;
+                    date = new DateTime(today.Year, 7, 31);
+                    toDate = date.Date;
                     break;
                 case 108:
-                    now2 = new DateTime(today.Year, 8, 1);
-                    min1 = now2.Date;
-                    now2 = new DateTime(today.Year, 8, 31);
-                    max1 = now2.Date;
+                    date = new DateTime(today.Year, 8, 1);
+                    fromDate = date.Date;
+                    date = new DateTime(today.Year, 8, 31);
+                    toDate = date.Date;
                     break;
                 case 109:
-                    now2 = new DateTime(today.Year, 9, 1);
-                    min1 = now2.Date;
-                    now2 = new DateTime(today.Year, 9, 30);
-                    max1 = now2.Date;
+                    date = new DateTime(today.Year, 9, 1);
+                    fromDate = date.Date;
+                    date = new DateTime(today.Year, 9, 30);
+                    toDate = date.Date;
                     break;
                 case 110:
-                    now2 = new DateTime(today.Year, 10, 1);
-                    min1 = now2.Date;
-                    now2 = new DateTime(today.Year, 10, 31);
-                    max1 = now2.Date;
+                    date = new DateTime(today.Year, 10, 1);
+                    fromDate = date.Date;
+                    date = new DateTime(today.Year, 10, 31);
+                    toDate = date.Date;
                     break;
                 case 111:
-                    now2 = new DateTime(today.Year, 11, 1);
-                    min1 = now2.Date;
-                    now2 = new DateTime(today.Year, 11, 30);
-                    max1 = now2.Date;
+                    date = new DateTime(today.Year, 11, 1);
+                    fromDate = date.Date;
+                    date = new DateTime(today.Year, 11, 30);
+                    toDate = date.Date;
                     break;
                 case 112:
-                    now2 = new DateTime(today.Year, 12, 1);
-                    min1 = now2.Date;
-                    now2 = new DateTime(today.Year, 12, 31);
-                    max1 = now2.Date;
+                    date = new DateTime(today.Year, 12, 1);
+                    fromDate = date.Date;
+                    date = new DateTime(today.Year, 12, 31);
+                    toDate = date.Date;
                     break;
                 case 2:
-                    now2 = new DateTime(today.Year, 1, 1);
-                    min1 = now2.Date;
+                    date = new DateTime(today.Year, 1, 1);
+                    fromDate = date.Date;
                     break;
                 case 3:
                     for (index = 0; index < this.TIV_tsmiInvoiceSelectYear.DropDownItems.Count; ++index)
                     {
-                        ToolStripMenuItem dropDownItem1 = (ToolStripMenuItem)this.TIV_tsmiInvoiceSelectYear.DropDownItems[index];
-                        if (dropDownItem1.Checked)
+                        ToolStripMenuItem yearItem = (ToolStripMenuItem)this.TIV_tsmiInvoiceSelectYear.DropDownItems[index];
+                        if (yearItem.Checked)
                         {
-                            int year = UTIL_Data.ToInt32(dropDownItem1.Text);
-                            for (int index1 = 0; index1 < dropDownItem1.DropDownItems.Count; ++index1)
+                            int year = UTIL_Data.ToInt32(yearItem.Text);
+                            for (int monthIndex = 0; monthIndex < yearItem.DropDownItems.Count; ++monthIndex)
                             {
-                                ToolStripMenuItem dropDownItem2 = (ToolStripMenuItem)dropDownItem1.DropDownItems[index1];
-                                if (dropDownItem2.Checked)
+                                ToolStripMenuItem monthItem = (ToolStripMenuItem)yearItem.DropDownItems[monthIndex];
+                                if (monthItem.Checked)
                                 {
-                                    if (index1 < 12)
+                                    if (monthIndex < 12)
                                     {
-                                        now2 = new DateTime(year, index1 + 1, 1);
-                                        min1 = now2.Date;
-                                        now2 = new DateTime(year, index1 + 1, DateTime.DaysInMonth(year, index1 + 1));
-                                        max1 = now2.Date;
+                                        date = new DateTime(year, monthIndex + 1, 1);
+                                        fromDate = date.Date;
+                                        date = new DateTime(year, monthIndex + 1, DateTime.DaysInMonth(year, monthIndex + 1));
+                                        toDate = date.Date;
                                     }
                                     else
                                     {
-                                        now2 = new DateTime(year, 1, 1);
-                                        min1 = now2.Date;
-                                        now2 = new DateTime(year, 12, 31);
-                                        max1 = now2.Date;
+                                        date = new DateTime(year, 1, 1);
+                                        fromDate = date.Date;
+                                        date = new DateTime(year, 12, 31);
+                                        toDate = date.Date;
                                     }
                                 }
                             }
@@ -676,15 +676,15 @@ namespace BradeLix
                     break;
             }
             if (mode == 0 || mode == 2)
-                str = "a.selling_date>='" + min1.ToString("yyyy-MM-dd 00:00:00", (IFormatProvider)APP_Config.ChristianCultureInfo) + "'";
+                sqlWhere = "a.selling_date>='" + fromDate.ToString("yyyy-MM-dd 00:00:00", (IFormatProvider)APP_Config.ChristianCultureInfo) + "'";
             // BETWEEN includes both ends, so the last day counts up to 23:59:59.
             if (mode >= 101 && mode <= 112 || mode == 3)
-                str = "a.selling_date BETWEEN '" + min1.ToString("yyyy-MM-dd 00:00:00", (IFormatProvider)APP_Config.ChristianCultureInfo) + "' AND '" + max1.ToString("yyyy-MM-dd 23:59:59", (IFormatProvider)APP_Config.ChristianCultureInfo) + "'";
+                sqlWhere = "a.selling_date BETWEEN '" + fromDate.ToString("yyyy-MM-dd 00:00:00", (IFormatProvider)APP_Config.ChristianCultureInfo) + "' AND '" + toDate.ToString("yyyy-MM-dd 23:59:59", (IFormatProvider)APP_Config.ChristianCultureInfo) + "'";
             // " AND " is added only when there is a date condition, so the fixed conditions never
             // start with a stray AND.
-            if (str != string.Empty)
-                str += " AND ";
-            return str + "a.invoice_status='S' AND a.vat_rate>0 AND b.tax_invoice_no IS NULL";
+            if (sqlWhere != string.Empty)
+                sqlWhere += " AND ";
+            return sqlWhere + "a.invoice_status='S' AND a.vat_rate>0 AND b.tax_invoice_no IS NULL";
         }
 
         private void TIV_uncheck_all_invoice_filter1()
@@ -733,14 +733,14 @@ namespace BradeLix
                 return;
             for (int index = 0; index < this.TIV_tsmiInvoiceSelectYear.DropDownItems.Count; ++index)
             {
-                ToolStripMenuItem dropDownItem1 = (ToolStripMenuItem)this.TIV_tsmiInvoiceSelectYear.DropDownItems[index];
-                dropDownItem1.Checked = false;
-                if (dropDownItem1.HasDropDownItems)
+                ToolStripMenuItem yearItem = (ToolStripMenuItem)this.TIV_tsmiInvoiceSelectYear.DropDownItems[index];
+                yearItem.Checked = false;
+                if (yearItem.HasDropDownItems)
                 {
-                    for (int index1 = 0; index1 < dropDownItem1.DropDownItems.Count; ++index1)
+                    for (int monthIndex = 0; monthIndex < yearItem.DropDownItems.Count; ++monthIndex)
                     {
-                        ToolStripMenuItem dropDownItem2 = (ToolStripMenuItem)dropDownItem1.DropDownItems[index1];
-                        dropDownItem2.Checked = false;
+                        ToolStripMenuItem monthItem = (ToolStripMenuItem)yearItem.DropDownItems[monthIndex];
+                        monthItem.Checked = false;
                     }
                 }
             }
@@ -882,12 +882,12 @@ namespace BradeLix
                 DTO_Vat_TaxInvoice dtoVatTaxInvoice = new DTO_Vat_TaxInvoice();
                 dtoVatTaxInvoice.Connection = base.NewDbConnection();
                 dtoVatTaxInvoice.dbOpen();
-                string str = dtoVatTaxInvoice.InvoiceUsed(this.TIV_mccInvoiceNo.Text);
+                string taxInvoiceNo = dtoVatTaxInvoice.InvoiceUsed(this.TIV_mccInvoiceNo.Text);
                 // InvoiceUsed returns the tax invoice number already issued for this invoice, or
                 // an empty string if none was issued.
-                if (str != string.Empty)
+                if (taxInvoiceNo != string.Empty)
                 {
-                    MessageBox.Show("ใบกำกับสินค้า/ใบเสร็จฯ เลขที่ " + this.TIV_mccInvoiceNo.Text + " ถูกนำไปออกใบกำกับภาษีแล้ว (เลขที่ " + str + ") !" + Environment.NewLine + "ไม่สามารถนำมาออกใบกำกับภาษีได้อีก", APP_Config.CaptionWarning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show("ใบกำกับสินค้า/ใบเสร็จฯ เลขที่ " + this.TIV_mccInvoiceNo.Text + " ถูกนำไปออกใบกำกับภาษีแล้ว (เลขที่ " + taxInvoiceNo + ") !" + Environment.NewLine + "ไม่สามารถนำมาออกใบกำกับภาษีได้อีก", APP_Config.CaptionWarning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     this.TIV_btSave.Enabled = false;
                 }
                 else
