@@ -994,14 +994,14 @@ namespace BradeLix
                         joins = new JoinType[] { JoinType.Join };
                         fields = new string[] { "a.item_code", "a.to_unit_id", "b.unit_desc_local AS to_unit_desc" };
                         where = "a.item_code='" + sql_text(itemCode) + "' AND a.scale_order=1";
-                        DataTable dataTable2 = dtoItemUnitConv.GetJoinDataTable(tables, joinFields, joins, fields, where);
-                        if (dataTable2.Rows.Count > 0)
+                        DataTable unitConvTable = dtoItemUnitConv.GetJoinDataTable(tables, joinFields, joins, fields, where);
+                        if (unitConvTable.Rows.Count > 0)
                         {
-                            decimal reorderPoint = vUnit.GetAbsoluteReorderPoint(dataTable2.Rows[0]["item_code"].ToString(), 
-                                dataTable2.Rows[0]["to_unit_id"].ToString());
+                            decimal reorderPoint = vUnit.GetAbsoluteReorderPoint(unitConvTable.Rows[0]["item_code"].ToString(), 
+                                unitConvTable.Rows[0]["to_unit_id"].ToString());
                             qD.Quantity = Math.Round(reorderPoint, APP_Config.QtyDecimal);
-                            qD.UnitId = dataTable2.Rows[0]["to_unit_id"].ToString();
-                            qD.UnitDesc = dataTable2.Rows[0]["to_unit_desc"].ToString();
+                            qD.UnitId = unitConvTable.Rows[0]["to_unit_id"].ToString();
+                            qD.UnitDesc = unitConvTable.Rows[0]["to_unit_desc"].ToString();
                         }
                     }
                 }
@@ -1167,10 +1167,10 @@ namespace BradeLix
                 if (useTransaction) dtoItemUnitData.SetTransaction(Transaction);
                 fields = new string[] { "unit_id" };
                 where = "item_code='" + sql_text(itemCode) + "'";
-                DataTable dataTable2 = dtoItemUnitData.GetDataTable(fields, where);
-                if (dataTable2.Rows.Count > 0)
+                DataTable unitDataTable = dtoItemUnitData.GetDataTable(fields, where);
+                if (unitDataTable.Rows.Count > 0)
                 {
-                    unitId = dataTable2.Rows[0]["unit_id"].ToString();
+                    unitId = unitDataTable.Rows[0]["unit_id"].ToString();
                 }
             }
 
@@ -1251,13 +1251,13 @@ namespace BradeLix
                 if (useTransaction) dtoItemUnitData.SetTransaction(Transaction);
                 fields = new string[] { "unit_id" };
                 where = "item_code='" + sql_text(itemCode) + "'";
-                DataTable dataTable2 = dtoItemUnitData.GetDataTable(fields, where);
-                if (dataTable2.Rows.Count > 0)
+                DataTable unitDataTable = dtoItemUnitData.GetDataTable(fields, where);
+                if (unitDataTable.Rows.Count > 0)
                 {
                     int n = itemUnitConversions.Length;
                     Array.Resize(ref itemUnitConversions, n + 1);
                     itemUnitConversions[n].Order = 1;
-                    itemUnitConversions[n].UnitId = dataTable2.Rows[0]["unit_id"].ToString();
+                    itemUnitConversions[n].UnitId = unitDataTable.Rows[0]["unit_id"].ToString();
                     itemUnitConversions[n].Factor = 1;
                 }
             }
@@ -1274,22 +1274,22 @@ namespace BradeLix
             dtoItemUnitData.Connection = Connection;
             if (useTransaction) dtoItemUnitData.SetTransaction(Transaction);
 
-            DataTable dataTable;
+            DataTable minLengthTable;
             // Empty barcodes are excluded so they do not set the minimum length to 0.
-            dataTable = dtoItemUnitData.GetDataTable(new string[] { "min(char_length(barcode)) AS key_field_min_length" }, "barcode<>''");
-            if (dataTable.Rows.Count > 0)
+            minLengthTable = dtoItemUnitData.GetDataTable(new string[] { "min(char_length(barcode)) AS key_field_min_length" }, "barcode<>''");
+            if (minLengthTable.Rows.Count > 0)
             {
-                APP_Config.ItemBarcodeMinLength = UTIL_Data.ToInt32(dataTable.Rows[0]["key_field_min_length"]);
+                APP_Config.ItemBarcodeMinLength = UTIL_Data.ToInt32(minLengthTable.Rows[0]["key_field_min_length"]);
             }
             else
             {
                 APP_Config.ItemBarcodeMinLength = 0;
             }
-            DataTable dataTable2;
-            dataTable2 = dtoItemUnitData.GetDataTable(new string[] { "max(char_length(barcode)) AS key_field_max_length" }, "barcode<>''");
-            if (dataTable2.Rows.Count > 0)
+            DataTable maxLengthTable;
+            maxLengthTable = dtoItemUnitData.GetDataTable(new string[] { "max(char_length(barcode)) AS key_field_max_length" }, "barcode<>''");
+            if (maxLengthTable.Rows.Count > 0)
             {
-                APP_Config.ItemBarcodeMaxLength = UTIL_Data.ToInt32(dataTable2.Rows[0]["key_field_max_length"]);
+                APP_Config.ItemBarcodeMaxLength = UTIL_Data.ToInt32(maxLengthTable.Rows[0]["key_field_max_length"]);
             }
             else
             {
