@@ -757,25 +757,25 @@ namespace BradeLix
             // every customer type's lot price is listed.
             string w = "a.lot_no='" + SqlText(this.lotNo) + "' AND a.unit_id='" + SqlText(this.unitId) + "'";
             string[] ob = { "a.customer_type" };
-            System.Data.DataTable dataTable = dtoLotUnitPrice.GetJoinDataTable(t1, t2, j, f, w, ob);
-            if (dataTable.Rows.Count > 0)
+            System.Data.DataTable lotPriceTable = dtoLotUnitPrice.GetJoinDataTable(t1, t2, j, f, w, ob);
+            if (lotPriceTable.Rows.Count > 0)
             {
                 int Rowindex = -1;
-                for (int n = 0; n < dataTable.Rows.Count; n++)
+                for (int n = 0; n < lotPriceTable.Rows.Count; n++)
                 {
                     Rowindex = this.dgvStandardPriceByCustomerType.Rows.Add();
-                    this.dgvStandardPriceByCustomerType["customerType", Rowindex].Value = dataTable.Rows[n]["customer_type"].ToString();
+                    this.dgvStandardPriceByCustomerType["customerType", Rowindex].Value = lotPriceTable.Rows[n]["customer_type"].ToString();
                     this.dgvStandardPriceByCustomerType["priceMode", Rowindex].Value = "0";
                     // The "/L" suffix and priceMode "0" mark lot prices, while item prices get
                     // "/I" and "1". activate_selected_unitprice_row finds a row by customerType
                     // together with priceMode, so both sources can hold the same customer type
                     // without clashing.
-                    this.dgvStandardPriceByCustomerType["customerTypeCode", Rowindex].Value = dataTable.Rows[n]["customer_type"].ToString() + "/L";
-                    this.dgvStandardPriceByCustomerType["customerTypeName", Rowindex].Value = dataTable.Rows[n]["customer_type_text"].ToString();
+                    this.dgvStandardPriceByCustomerType["customerTypeCode", Rowindex].Value = lotPriceTable.Rows[n]["customer_type"].ToString() + "/L";
+                    this.dgvStandardPriceByCustomerType["customerTypeName", Rowindex].Value = lotPriceTable.Rows[n]["customer_type_text"].ToString();
                     // The cell holds formatted text, not a number.
                     // selectStandardPriceByCustomerType reads it back with UTIL_Data.ToDecimal, so
                     // the display format must still parse to the same value.
-                    this.dgvStandardPriceByCustomerType["unitPrice", Rowindex].Value = UTIL_Data.ToProperText(dataTable.Rows[n]["lot_unit_price"], APP_Config.CurrencyDecimalShow, true);
+                    this.dgvStandardPriceByCustomerType["unitPrice", Rowindex].Value = UTIL_Data.ToProperText(lotPriceTable.Rows[n]["lot_unit_price"], APP_Config.CurrencyDecimalShow, true);
 
                     this.dgvStandardPriceByCustomerType["customerTypeCode", Rowindex].Style.BackColor = Color.LightGoldenrodYellow;
                     this.dgvStandardPriceByCustomerType["customerTypeName", Rowindex].Style.BackColor = Color.LightGoldenrodYellow;
@@ -815,18 +815,18 @@ namespace BradeLix
             // the lot rows, so lot prices always appear first.
             string w2 = "a.item_code='" + SqlText(this.itemCode) + "' AND a.unit_id='" + SqlText(this.unitId) + "'";
             string[] ob2 = { "a.customer_type" };
-            System.Data.DataTable dataTable2 = dtoItemUnitPrice.GetJoinDataTable(t3, t4, j2, f2, w2, ob2);
-            if (dataTable2.Rows.Count > 0)
+            System.Data.DataTable itemPriceTable = dtoItemUnitPrice.GetJoinDataTable(t3, t4, j2, f2, w2, ob2);
+            if (itemPriceTable.Rows.Count > 0)
             {
                 int Rowindex = -1;
-                for (int n = 0; n < dataTable2.Rows.Count; n++)
+                for (int n = 0; n < itemPriceTable.Rows.Count; n++)
                 {
                     Rowindex = this.dgvStandardPriceByCustomerType.Rows.Add();
-                    this.dgvStandardPriceByCustomerType["customerType", Rowindex].Value = dataTable2.Rows[n]["customer_type"].ToString();
+                    this.dgvStandardPriceByCustomerType["customerType", Rowindex].Value = itemPriceTable.Rows[n]["customer_type"].ToString();
                     this.dgvStandardPriceByCustomerType["priceMode", Rowindex].Value = "1";
-                    this.dgvStandardPriceByCustomerType["customerTypeCode", Rowindex].Value = dataTable2.Rows[n]["customer_type"].ToString() + "/I";
-                    this.dgvStandardPriceByCustomerType["customerTypeName", Rowindex].Value = dataTable2.Rows[n]["customer_type_text"].ToString();
-                    this.dgvStandardPriceByCustomerType["unitPrice", Rowindex].Value = UTIL_Data.ToProperText(dataTable2.Rows[n]["item_unit_price"], APP_Config.CurrencyDecimalShow, true);
+                    this.dgvStandardPriceByCustomerType["customerTypeCode", Rowindex].Value = itemPriceTable.Rows[n]["customer_type"].ToString() + "/I";
+                    this.dgvStandardPriceByCustomerType["customerTypeName", Rowindex].Value = itemPriceTable.Rows[n]["customer_type_text"].ToString();
+                    this.dgvStandardPriceByCustomerType["unitPrice", Rowindex].Value = UTIL_Data.ToProperText(itemPriceTable.Rows[n]["item_unit_price"], APP_Config.CurrencyDecimalShow, true);
 
                     this.dgvStandardPriceByCustomerType["customerTypeCode", Rowindex].Style.BackColor = Color.Ivory;
                     this.dgvStandardPriceByCustomerType["customerTypeName", Rowindex].Style.BackColor =Color.Ivory;
@@ -939,16 +939,16 @@ namespace BradeLix
             string[] t3 = { "lp_id", "min_qty", "item_level_amount" };
             string w3 = "item_code='" + SqlText(this.itemCode) + "' AND unit_id='" + SqlText(this.unitId) + "'";
             string[] orb3 = { "min_qty" };
-            System.Data.DataTable dataTable3 = dtolevelPrice.GetDataTable(t3, w3, orb3);
-            if (dataTable3.Rows.Count > 0)
+            System.Data.DataTable levelPriceTable = dtolevelPrice.GetDataTable(t3, w3, orb3);
+            if (levelPriceTable.Rows.Count > 0)
             {
                 int Rowindex = -1;
-                for (int n = 0; n < dataTable3.Rows.Count; n++)
+                for (int n = 0; n < levelPriceTable.Rows.Count; n++)
                 {
                     Rowindex = this.dgvStandardPriceByQty.Rows.Add();
-                    this.dgvStandardPriceByQty["lpId", Rowindex].Value = dataTable3.Rows[n]["lp_id"].ToString();
-                    this.dgvStandardPriceByQty["minQty", Rowindex].Value = UTIL_Data.ToProperText(dataTable3.Rows[n]["min_qty"], APP_Config.QtyDecimal, true);
-                    this.dgvStandardPriceByQty["amount", Rowindex].Value = UTIL_Data.ToProperText(dataTable3.Rows[n]["item_level_amount"], APP_Config.CurrencyDecimalShow, true);
+                    this.dgvStandardPriceByQty["lpId", Rowindex].Value = levelPriceTable.Rows[n]["lp_id"].ToString();
+                    this.dgvStandardPriceByQty["minQty", Rowindex].Value = UTIL_Data.ToProperText(levelPriceTable.Rows[n]["min_qty"], APP_Config.QtyDecimal, true);
+                    this.dgvStandardPriceByQty["amount", Rowindex].Value = UTIL_Data.ToProperText(levelPriceTable.Rows[n]["item_level_amount"], APP_Config.CurrencyDecimalShow, true);
                 }
             }
 
