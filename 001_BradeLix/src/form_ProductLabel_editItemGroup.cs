@@ -87,10 +87,10 @@ namespace BradeLix
                 DataTable dataTable = dTO_Sys_ProductLabelItemGroupList.GetDataTable(new string[] { "itemgroup_list_id" }, "itemgroup_id=" + this.itemGroupId.ToString() + " AND item_code='" + this.tbxItemCode.Text.Replace("'", "''") + "' AND unit_id='" + this.cboUnit.SelectedValue.ToString().Replace("'", "''") + "'");
                 // nudLabelNumber allows 1 to 65536. The value goes through ToInt16, so any count
                 // above the Int16 range depends on how UTIL_Data.ToInt16 handles it.
-                int num = UTIL_Data.ToInt16(this.nudLabelNumber.Value);
+                int qty = UTIL_Data.ToInt16(this.nudLabelNumber.Value);
                 // qty is set before the branch so that both the update and the insert write it.
                 // The insert branch then adds the key columns to the same DTO.
-                dTO_Sys_ProductLabelItemGroupList.SetValue("qty", num);
+                dTO_Sys_ProductLabelItemGroupList.SetValue("qty", qty);
                 // Both grid switches go off while the add or update writes to the grid, so
                 // CellValidating and CellValueChanged skip those writes. Without this, setting
                 // labelQty in code would run CellValueChanged and send a second qty UPDATE for the
@@ -104,7 +104,7 @@ namespace BradeLix
                     // zero rows counts as success here.
                     if (dTO_Sys_ProductLabelItemGroupList.Update("itemgroup_list_id=" + id.ToString()) >= 0)
                     {
-                        this.dgvItemList_updateRowQty(id, num);
+                        this.dgvItemList_updateRowQty(id, qty);
                     }
                 }
                 else
@@ -118,7 +118,7 @@ namespace BradeLix
                     {
                         // The new row gets no barcode cell value, so it shows empty until
                         // reload_dgvItemList runs, even when the item unit already has a barcode.
-                        this.dgvItemList_insertNewRow(dTO_Sys_ProductLabelItemGroupList.InsertId, this.tbxItemCode.Text, this.tbxTradeName.Text, this.cboUnit.SelectedValue.ToString(), this.cboUnit.Text, num);
+                        this.dgvItemList_insertNewRow(dTO_Sys_ProductLabelItemGroupList.InsertId, this.tbxItemCode.Text, this.tbxTradeName.Text, this.cboUnit.SelectedValue.ToString(), this.cboUnit.Text, qty);
                     }
                 }
                 // The switches come back on only here. An exception anywhere between the
@@ -206,7 +206,7 @@ namespace BradeLix
         /// </summary>
         private int dgvItemList_insertNewRow(int itemgroupListId, string itemCode, string tradeName, string unitId, string unitDesc, int qty)
         {
-            int num = -1;
+            int insertedRowIndex = -1;
             try
             {
                 int insertRowIndex = this.dgvItemList.Rows.Count;
@@ -232,7 +232,7 @@ namespace BradeLix
                 DataGridViewImageCell cell = new DataGridViewImageCell();
                 cell.Value = Properties.Resources.grid_bt_delete01;
                 this.dgvItemList["btDel", insertRowIndex] = cell;
-                num = insertRowIndex;
+                insertedRowIndex = insertRowIndex;
                 // After an insert, every row below it shifts, so the sequence column is renumbered
                 // from 1.
                 this.dgvItemList_rearangeSeq();
@@ -240,7 +240,7 @@ namespace BradeLix
             catch
             {
             }
-            return num;
+            return insertedRowIndex;
         }
 
         private void dgvItemList_rearangeSeq()
@@ -269,20 +269,19 @@ namespace BradeLix
 
         private void dgvItemList_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            int num;
+            int itemgroupListId;
             string name = this.dgvItemList.Columns[e.ColumnIndex].Name;
-            string str = name;
-            if ((str != null) && (str == "btDel") && (e.RowIndex >= 0))
+            if ((name != null) && (name == "btDel") && (e.RowIndex >= 0))
             {
                 if (MessageBox.Show("แน่ใจว่าต้องการลบรายการสินค้า '" + this.dgvItemList["tradeName", e.RowIndex].Value.ToString() + "' ออกจากกลุ่มสินค้านี้หรือไม่ ?", APP_Config.CaptionPleaseConfirm, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                 {
-                    num = UTIL_Data.ToInt32(this.dgvItemList["itemgroupListId", e.RowIndex].Value);
+                    itemgroupListId = UTIL_Data.ToInt32(this.dgvItemList["itemgroupListId", e.RowIndex].Value);
                     DTO_Sys_ProductLabelItemGroupList groupList = new DTO_Sys_ProductLabelItemGroupList();
                     groupList.Connection = base.NewDbConnection();
                     groupList.dbOpen();
                     // The row is removed from the grid only after the database delete succeeds, so
                     // the grid never drops a row that is still stored.
-                    if (groupList.Delete(num))
+                    if (groupList.Delete(itemgroupListId))
                     {
                         this.dgvItemList.Rows.RemoveAt(e.RowIndex);
                         this.dgvItemList_rearangeSeq();
@@ -295,10 +294,9 @@ namespace BradeLix
         private void dgvItemList_CellEnter(object sender, DataGridViewCellEventArgs e)
         {
             string name = this.dgvItemList.Columns[e.ColumnIndex].Name;
-            string str = name;
             // Editing starts as soon as an editable cell is entered, so typing replaces the value
             // without an extra click or F2.
-            if ((str != null) && ((str == "labelQty") || (str == "barcode")))
+            if ((name != null) && ((name == "labelQty") || (name == "barcode")))
             {
                 this.dgvItemList.BeginEdit(true);
             }
@@ -309,12 +307,11 @@ namespace BradeLix
             if (this.SwitchOn_dgvItemList_CellValidating)
             {
                 string name = this.dgvItemList.Columns[e.ColumnIndex].Name;
-                string str = name;
-                if (str != null)
+                if (name != null)
                 {
-                    if (str != "labelQty")
+                    if (name != "labelQty")
                     {
-                        if (str == "barcode")
+                        if (name == "barcode")
                         {
                             // A barcode longer than 30 characters keeps the cell in edit mode
                             // until it is shortened.
@@ -330,8 +327,8 @@ namespace BradeLix
                         // Text that does not parse is checked as whatever ToInt16 returns for it.
                         // A result below 1 is rejected, so zero and negative counts never reach
                         // CellValueChanged.
-                        int num = UTIL_Data.ToInt16(e.FormattedValue.ToString());
-                        if (num < 1)
+                        int qty = UTIL_Data.ToInt16(e.FormattedValue.ToString());
+                        if (qty < 1)
                         {
                             e.Cancel = true;
                             MessageBox.Show("กรุณาป้อนจำนวนฉลากมากกว่า ศูนย์", APP_Config.CaptionWarning, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -346,13 +343,12 @@ namespace BradeLix
             if (this.SwitchOn_dgvItemList_CellValueChanged)
             {
                 string name = this.dgvItemList.Columns[e.ColumnIndex].Name;
-                string str = name;
-                if (str != null)
+                if (name != null)
                 {
-                    object[] objArray1;
-                    if (str != "labelQty")
+                    object[] whereParts;
+                    if (name != "labelQty")
                     {
-                        if (str == "barcode")
+                        if (name == "barcode")
                         {
                             DTO_ItemUnitData data = new DTO_ItemUnitData();
                             data.Connection = base.NewDbConnection();
@@ -370,8 +366,8 @@ namespace BradeLix
                             // The barcode belongs to the item unit, not to the group. Changing it
                             // here updates inv_item_unit_data for that item and unit, and every
                             // group that uses the pair sees the change.
-                            objArray1 = new object[] { "item_code='", this.dgvItemList["itemCode", e.RowIndex].Value.ToString().Replace("'", "''"), "' AND unit_id='", this.dgvItemList["unitId", e.RowIndex].Value.ToString().Replace("'", "''"), "'" };
-                            data.Update(string.Concat(objArray1));
+                            whereParts = new object[] { "item_code='", this.dgvItemList["itemCode", e.RowIndex].Value.ToString().Replace("'", "''"), "' AND unit_id='", this.dgvItemList["unitId", e.RowIndex].Value.ToString().Replace("'", "''"), "'" };
+                            data.Update(string.Concat(whereParts));
                             data.dbClose();
                         }
                     }
@@ -381,9 +377,9 @@ namespace BradeLix
                         groupList.Connection = base.NewDbConnection();
                         groupList.dbOpen();
                         // Each qty edit is saved at once, keyed by the hidden itemgroupListId.
-                        objArray1 = new object[] { "itemgroup_list_id=", UTIL_Data.ToInt32(this.dgvItemList["itemgroupListId", e.RowIndex].Value) };
+                        whereParts = new object[] { "itemgroup_list_id=", UTIL_Data.ToInt32(this.dgvItemList["itemgroupListId", e.RowIndex].Value) };
                         groupList.SetValue("qty", UTIL_Data.ToInt16(this.dgvItemList["labelQty", e.RowIndex].Value));
-                        groupList.Update(string.Concat(objArray1));
+                        groupList.Update(string.Concat(whereParts));
                         groupList.dbClose();
                     }
                 }
@@ -396,14 +392,14 @@ namespace BradeLix
         /// </summary>
         private int find_dgvItemList_rowIndex(int itemgroupListId)
         {
-            int num = -1;
+            int rowIndex = -1;
             try
             {
                 for (int i = 0; i < this.dgvItemList.Rows.Count; i++)
                 {
                     if (UTIL_Data.ToInt32(this.dgvItemList["itemgroupListId", i].Value) == itemgroupListId)
                     {
-                        num = i;
+                        rowIndex = i;
                         break;
                     }
                 }
@@ -411,7 +407,7 @@ namespace BradeLix
             catch
             {
             }
-            return num;
+            return rowIndex;
         }
 
         private void finalset_cacUniversalSearch()
