@@ -118,7 +118,7 @@ namespace BradeLix
                 // Fractional part only. It decides between the whole-number path and the decimal
                 // paths. For negative values Math.Floor makes this positive, for example -1.25
                 // gives 0.75.
-                decimal v = value - Math.Floor(value);
+                decimal fraction = value - Math.Floor(value);
                 try
                 {
                     if (fixDecimal)
@@ -129,28 +129,28 @@ namespace BradeLix
                     }
                     else
                     {
-                        if (v > 0)
+                        if (fraction > 0)
                         {
                             if (decimalNumber > -1)
                             {
-                                decimal v2 = Math.Round(value, decimalNumber);
+                                decimal roundedValue = Math.Round(value, decimalNumber);
                                 // The value is scaled by 10000 and then by 100 to count its
                                 // significant decimals. More than four decimals prints the rounded
                                 // value with decimalNumber places. Three or four decimals prints
                                 // with four places. One or two decimals prints with two, e.g. 12.5
                                 // gives "12.50".
-                                decimal v3 = value * 10000;
-                                decimal v4 = v3 - Math.Floor(v3);
-                                if (v4 != 0)
-                                    text = v2.ToString("0." + RepeatString("0", decimalNumber));
+                                decimal valueTimes10000 = value * 10000;
+                                decimal beyondFourDecimals = valueTimes10000 - Math.Floor(valueTimes10000);
+                                if (beyondFourDecimals != 0)
+                                    text = roundedValue.ToString("0." + RepeatString("0", decimalNumber));
                                 else
                                 {
-                                    decimal v5 = value * 100;
-                                    decimal v6 = v5 - Math.Floor(v5);
-                                    if (v6 != 0)
-                                        text = v2.ToString("0." + RepeatString("0", 4));
+                                    decimal valueTimes100 = value * 100;
+                                    decimal beyondTwoDecimals = valueTimes100 - Math.Floor(valueTimes100);
+                                    if (beyondTwoDecimals != 0)
+                                        text = roundedValue.ToString("0." + RepeatString("0", 4));
                                     else
-                                        text = v2.ToString("0." + RepeatString("0", 2));
+                                        text = roundedValue.ToString("0." + RepeatString("0", 2));
                                 }
                             }
                             else
