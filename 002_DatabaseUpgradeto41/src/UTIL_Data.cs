@@ -493,39 +493,39 @@ namespace Database_Upgrade_to_4_1
                 // inner zeros are skipped.
                 for (int digit = 1; digit <= number.Length; ++digit)
                 {
-                    string text = number.Substring((number.Length - digit), 1);
+                    string digitText = number.Substring((number.Length - digit), 1);
 
-                    int value = ToInt32(text);
-                    if (value > 0)
+                    int digitValue = ToInt32(digitText);
+                    if (digitValue > 0)
                     {
                         switch (digit)
                         {
                             case 1:
-                                returnValue = read1digitTh(text) + returnValue;
+                                returnValue = read1digitTh(digitText) + returnValue;
                                 break;
                             case 2:
                                 // Position 2 reads the last two digits together and replaces the
                                 // whole result. This is how read2digitTh builds the "สิบเอ็ด"
                                 // forms, and it is also why the ones word from position 1 is not
                                 // added a second time.
-                                text = number.Substring((number.Length - 2), 2);
-                                returnValue = read2digitTh(text);
+                                digitText = number.Substring((number.Length - 2), 2);
+                                returnValue = read2digitTh(digitText);
                                 if (isOverMillion)
                                 {
                                     returnValue += "ล้าน";
                                 }
                                 break;
                             case 3:
-                                returnValue = read1digitTh(text) + "ร้อย" + returnValue;
+                                returnValue = read1digitTh(digitText) + "ร้อย" + returnValue;
                                 break;
                             case 4:
-                                returnValue = read1digitTh(text) + "พัน" + returnValue;
+                                returnValue = read1digitTh(digitText) + "พัน" + returnValue;
                                 break;
                             case 5:
-                                returnValue = read1digitTh(text) + "หมื่น" + returnValue;
+                                returnValue = read1digitTh(digitText) + "หมื่น" + returnValue;
                                 break;
                             case 6:
-                                returnValue = read1digitTh(text) + "แสน" + returnValue;
+                                returnValue = read1digitTh(digitText) + "แสน" + returnValue;
                                 break;
                         }
                     }
@@ -636,44 +636,28 @@ namespace Database_Upgrade_to_4_1
                     }
                     break;
                 case "2":
-                    string s = "Twenty";
-                    string h = secondDigit == "0" ? "" : "-";
-                    returnValue = s + h + read1digitEn(secondDigit);
+                    returnValue = "Twenty" + (secondDigit == "0" ? "" : "-") + read1digitEn(secondDigit);
                     break;
                 case "3":
-                    string t = "Thirty";
-                    string i = secondDigit == "0" ? "" : "-";
-                    returnValue = t + i + read1digitEn(secondDigit);
+                    returnValue = "Thirty" + (secondDigit == "0" ? "" : "-") + read1digitEn(secondDigit);
                     break;
                 case "4":
-                    string u = "Forty";
-                    string j = secondDigit == "0" ? "" : "-";
-                    returnValue = u + j + read1digitEn(secondDigit);
+                    returnValue = "Forty" + (secondDigit == "0" ? "" : "-") + read1digitEn(secondDigit);
                     break;
                 case "5":
-                    string v = "Fifty";
-                    string k = secondDigit == "0" ? "" : "-";
-                    returnValue = v + k + read1digitEn(secondDigit);
+                    returnValue = "Fifty" + (secondDigit == "0" ? "" : "-") + read1digitEn(secondDigit);
                     break;
                 case "6":
-                    string w = "Sixty";
-                    string l = secondDigit == "0" ? "" : "-";
-                    returnValue = w + l + read1digitEn(secondDigit);
+                    returnValue = "Sixty" + (secondDigit == "0" ? "" : "-") + read1digitEn(secondDigit);
                     break;
                 case "7":
-                    string x = "Seventy";
-                    string m = secondDigit == "0" ? "" : "-";
-                    returnValue = x + m + read1digitEn(secondDigit);
+                    returnValue = "Seventy" + (secondDigit == "0" ? "" : "-") + read1digitEn(secondDigit);
                     break;
                 case "8":
-                    string y = "Eighty";
-                    string n = secondDigit == "0" ? "" : "-";
-                    returnValue = y + n + read1digitEn(secondDigit);
+                    returnValue = "Eighty" + (secondDigit == "0" ? "" : "-") + read1digitEn(secondDigit);
                     break;
                 case "9":
-                    string z = "Ninety";
-                    string o = secondDigit == "0" ? "" : "-";
-                    returnValue = z + o + read1digitEn(secondDigit);
+                    returnValue = "Ninety" + (secondDigit == "0" ? "" : "-") + read1digitEn(secondDigit);
                     break;
                 default:
                     break;
@@ -736,15 +720,15 @@ namespace Database_Upgrade_to_4_1
             {
                 for (int digit = 1; digit <= number.Length; ++digit)
                 {
-                    string text = number.Substring((number.Length - digit), 1);
+                    string digitText = number.Substring((number.Length - digit), 1);
 
-                    int value = ToInt32(text);
-                    if (value > 0)
+                    int digitValue = ToInt32(digitText);
+                    if (digitValue > 0)
                     {
                         switch (digit)
                         {
                             case 1:
-                                text = number.Substring((number.Length - 1), 1);
+                                digitText = number.Substring((number.Length - 1), 1);
                                 // "and " is put before a last digit only when the tens digit is
                                 // zero in a number of three or more digits, as in "105", which
                                 // gives "One Hundred and Five". When the tens digit is not zero,
@@ -756,25 +740,25 @@ namespace Database_Upgrade_to_4_1
                                         returnValue = "and ";
                                     }
                                 }
-                                returnValue += read1digitEn(text);
+                                returnValue += read1digitEn(digitText);
                                 break;
                             case 2:
-                                text = number.Substring((number.Length - 2), 2);
+                                digitText = number.Substring((number.Length - 2), 2);
                                 // "and " is used only when hundreds or thousands will be placed
                                 // before this part. Position 2 replaces whatever position 1 built.
-                                returnValue = (number.Length > 2 ? "and " : "") + read2digitEn(text);
+                                returnValue = (number.Length > 2 ? "and " : "") + read2digitEn(digitText);
                                 if (isOverMillion)
                                 {
                                     returnValue += " Million";
                                 }
                                 break;
                             case 3:
-                                returnValue = read1digitEn(text) + " Hundred" + (returnValue != string.Empty ? " " : "") + returnValue;
+                                returnValue = read1digitEn(digitText) + " Hundred" + (returnValue != string.Empty ? " " : "") + returnValue;
                                 break;
                             case 4:
                                 // Position 4 is reached only for four-digit strings, because five
                                 // and six digits are handled by the branches above.
-                                returnValue = read1digitEn(text) + " Thousand" + (returnValue != string.Empty ? " " : "") + returnValue;
+                                returnValue = read1digitEn(digitText) + " Thousand" + (returnValue != string.Empty ? " " : "") + returnValue;
                                 break;
                         }
                     }
@@ -797,28 +781,28 @@ namespace Database_Upgrade_to_4_1
         {
             string returnValue = string.Empty;
 
-            string valueText = string.Empty;
+            string bahtText = string.Empty;
             string satangText = string.Empty;
 
             // Whole baht and satang are split apart. The fraction is rounded to whole satang, so
             // 12.345 gives 12 baht and 35 satang (Math.Round rounds to even at .5). A value above
             // int range gives zero through ToInt32's catch.
-            int valueNumber = ToInt32(Math.Floor(value));
-            int satangNumber = ToInt32(Math.Round((value - Math.Floor(value)) * 100));
+            int bahtValue = ToInt32(Math.Floor(value));
+            int satangValue = ToInt32(Math.Round((value - Math.Floor(value)) * 100));
 
-            valueText = valueNumber.ToString();
-            if (satangNumber > 0)
+            bahtText = bahtValue.ToString();
+            if (satangValue > 0)
             {
-                satangText = satangNumber.ToString();
+                satangText = satangValue.ToString();
             }
 
-            returnValue = language == Language.English ? ReadNumberEn(valueText) : ReadNumberTh(valueText);
+            returnValue = language == Language.English ? ReadNumberEn(bahtText) : ReadNumberTh(bahtText);
             returnValue += language == Language.English ? " Bahts" : "บาท";
             if (satangText != string.Empty)
             {
                 // The joiner between baht and satang is used only when there is a whole-baht part.
                 // The text is trimmed afterwards so that there is no leading space.
-                returnValue += (valueNumber > 0 ? language == Language.English ? " and " : " " : "");
+                returnValue += (bahtValue > 0 ? language == Language.English ? " and " : " " : "");
                 returnValue += language == Language.English ? ReadNumberEn(satangText) : ReadNumberTh(satangText);
                 returnValue += language == Language.English ? " Satangs" : "สตางค์";
             }
@@ -846,10 +830,10 @@ namespace Database_Upgrade_to_4_1
             // the year difference alone.
             if (birthYear > 0)
             {
-                decimal valueYear = ToDecimal(currentYear - birthYear);
+                decimal ageYear = ToDecimal(currentYear - birthYear);
                 if (birthMonth > 0)
                 {
-                    int valueMonth = 0;
+                    int ageMonth = 0;
 
                     // The month offset adds one year when the current month is more than six
                     // months past the birth month. It takes one away when the birth month is more
@@ -860,22 +844,22 @@ namespace Database_Upgrade_to_4_1
                     {
                         if (currentMonth - birthMonth > 6)
                         {
-                            valueMonth += 1;
+                            ageMonth += 1;
                         }
                     }
                     else
                     {
                         if (birthMonth - currentMonth > 5)
                         {
-                            valueMonth -= 1;
+                            ageMonth -= 1;
                         }
                     }
 
-                    ages = valueYear + valueMonth;
+                    ages = ageYear + ageMonth;
                 }
                 else
                 {
-                    ages = valueYear;
+                    ages = ageYear;
                 }
             }
             else
@@ -898,24 +882,24 @@ namespace Database_Upgrade_to_4_1
         {
             decimal returnValue = 0;
             decimal addValue = 0;
-            decimal realPrice = Math.Floor(price);
-            decimal value = price - realPrice;
+            decimal intPrice = Math.Floor(price);
+            decimal floatPrice = price - intPrice;
             // The bounds follow the ranges in the summary. For example 10.40 rounds to 10.50 and
             // 10.90 rounds to 11.00. With a negative price the fraction is measured up from the
             // floor, so -1.10 gives -1.00.
-            if (value >= 0.88M)
+            if (floatPrice >= 0.88M)
             {
-                realPrice += 1;
+                intPrice += 1;
             }
-            else if (value >= 0.63M)
+            else if (floatPrice >= 0.63M)
             {
                 addValue = 0.75M;
             }
-            else if (value >= 0.38M)
+            else if (floatPrice >= 0.38M)
             {
                 addValue = 0.5M;
             }
-            else if (value >= 0.13M)
+            else if (floatPrice >= 0.13M)
             {
                 addValue = 0.25M;
             }
@@ -924,7 +908,7 @@ namespace Database_Upgrade_to_4_1
                 addValue = 0M;
             }
 
-            returnValue = realPrice + addValue;
+            returnValue = intPrice + addValue;
 
             return returnValue;
         }
@@ -939,19 +923,19 @@ namespace Database_Upgrade_to_4_1
             decimal returnValue = 0;
             
             decimal addValue = 0;
-            decimal realPrice = Math.Floor(price);
-            decimal value = price - realPrice;
+            decimal intPrice = Math.Floor(price);
+            decimal floatPrice = price - intPrice;
             // For example 3.74 gives 3.50, and 3.75 gives 4.00.
-            if (value >= 0.75M)
+            if (floatPrice >= 0.75M)
             {
-                realPrice += 1;
+                intPrice += 1;
             }
-            else if (value >= 0.25M)
+            else if (floatPrice >= 0.25M)
             {
                 addValue = 0.5M;
             }
 
-            returnValue = realPrice + addValue;
+            returnValue = intPrice + addValue;
          
             return returnValue;
         }
