@@ -156,21 +156,21 @@ namespace BradeLix
         public string GetDocNo(string docCode, bool fromDatabase, string customLastDocNo, bool showRunningNumber) {
             char runningNumberChar = '#';
             string result = "";
-            bool chk = true;
+            bool docCodeFound = true;
 
             if(docCode == "")
-                chk = false;
+                docCodeFound = false;
 
             DTO_Doc dto = new DTO_Doc();
             dto.Connection = NewDbConnection();
             dto.dbOpen();
             string[] columns = { "*" };
-            // An unknown code leaves chk false and shows an error box; the result is then "".
+            // An unknown code leaves docCodeFound false and shows an error box; the result is then "".
             DataTable dt = dto.GetDataTable(columns, "doc_code='" + (docCode ?? "").Replace("'", "''") + "'");
             if(!(dt.Rows.Count > 0))
-                chk = false;
+                docCodeFound = false;
 
-            if(chk) {
+            if(docCodeFound) {
                 string docPrefix = "";
                 string docSuffix = "";
                 string tableName = dt.Rows[0]["table_name"].ToString();
@@ -224,34 +224,34 @@ namespace BradeLix
                 // MAX compares as text, which matches numeric order only because the numbers are
                 // zero-padded to a fixed length.
                 if(docNum.Rows.Count > 0 && docNum.Rows[0]["max_of_doc_no"].ToString() != "") {
-                    string str = docNum.Rows[0]["max_of_doc_no"].ToString().Substring(docPrefix.Length, RunningNoLength);
-                    string str2 = "";
+                    string runningNoText = docNum.Rows[0]["max_of_doc_no"].ToString().Substring(docPrefix.Length, RunningNoLength);
+                    string runningDigits = "";
                     // Keeps the trailing digits only; setting i to 0 ends the loop at the first
                     // non-digit.
-                    for(i = str.Length - 1; i >= 0; i--) {
-                        if(regEx.IsMatch(str[i].ToString())) {
-                            str2 = str[i].ToString() + str2;
+                    for(i = runningNoText.Length - 1; i >= 0; i--) {
+                        if(regEx.IsMatch(runningNoText[i].ToString())) {
+                            runningDigits = runningNoText[i].ToString() + runningDigits;
                         }
                         else {
                             i = 0;
                         }
                     }
-                    runningNo = Convert.ToInt32(str2);
+                    runningNo = Convert.ToInt32(runningDigits);
                 }
                 // A number the caller has already issued can raise the base, so it is not given
                 // out twice.
                 if(customLastDocNo != string.Empty) {
-                    string str = customLastDocNo.Substring(docPrefix.Length, RunningNoLength);
-                    string str2 = "";
-                    for(i = str.Length - 1; i >= 0; i--) {
-                        if(regEx.IsMatch(str[i].ToString())) {
-                            str2 = str[i].ToString() + str2;
+                    string runningNoText = customLastDocNo.Substring(docPrefix.Length, RunningNoLength);
+                    string runningDigits = "";
+                    for(i = runningNoText.Length - 1; i >= 0; i--) {
+                        if(regEx.IsMatch(runningNoText[i].ToString())) {
+                            runningDigits = runningNoText[i].ToString() + runningDigits;
                         }
                         else {
                             i = 0;
                         }
                     }
-                    int previousRunningNo = UTIL_Data.ToInt32(str2);
+                    int previousRunningNo = UTIL_Data.ToInt32(runningDigits);
                     if(previousRunningNo > runningNo) runningNo = previousRunningNo;
                 }
 
@@ -334,23 +334,23 @@ namespace BradeLix
                 Regex thaiAlphabetRegex = new Regex("^([ก-ฮ]|[เ-ไ])$");
                 Regex numberRegex = new Regex("^[0-9]$");
                 // Only the first character of testText is looked at.
-                string opeCharacter = testText.Substring(0, 1);
+                string firstCharacter = testText.Substring(0, 1);
                 switch (method) {
                     case ItemDefiningMethod.DescriptionPrefix:
                         Regex regEx;
-                        if (alphabeticalRegex.IsMatch(opeCharacter)) {
+                        if (alphabeticalRegex.IsMatch(firstCharacter)) {
                             // Upper- or lower-case text both expect one upper-case letter plus the
                             // digits, for example "A0001".
                             regEx = new Regex("^[A-Z][0-9]{" + runningNoLength + "}$");
                             if (regEx.IsMatch(itemCode))
                                 chkResult = true;
                         }
-                        else if (thaiAlphabetRegex.IsMatch(opeCharacter)) {
+                        else if (thaiAlphabetRegex.IsMatch(firstCharacter)) {
                             regEx = new Regex(@"^TH-[0-9]{" + runningNoLength + "}$");
                             if (regEx.IsMatch(itemCode))
                                 chkResult = true;
                         }
-                        else if (numberRegex.IsMatch(opeCharacter)) {
+                        else if (numberRegex.IsMatch(firstCharacter)) {
                             regEx = new Regex(@"^[0-9]{" + runningNoLength + "}$");
                             if (regEx.IsMatch(itemCode))
                                 chkResult = true;
