@@ -54,12 +54,12 @@ namespace BradeLix
         /// </summary>
         public bool ParentInfoValidate(BomParentInfo bomParentInfo)
         {
-            bool flag = true;
+            bool isValid = true;
             if (bomParentInfo.BomParentId <= 0)
             {
-                flag = false;
+                isValid = false;
             }
-            if (flag)
+            if (isValid)
             {
                 DTO_Item item = new DTO_Item();
                 item.Connection = base.Connection;
@@ -71,15 +71,15 @@ namespace BradeLix
                 }
                 if (!item.ItemExists(bomParentInfo.ItemCode))
                 {
-                    flag = false;
+                    isValid = false;
                 }
             }
             // A batch size of zero or below is rejected.
-            if (flag && (bomParentInfo.BatchSize <= 0M))
+            if (isValid && (bomParentInfo.BatchSize <= 0M))
             {
-                flag = false;
+                isValid = false;
             }
-            if (flag)
+            if (isValid)
             {
                 DTO_Unit unit = new DTO_Unit();
                 unit.Connection = base.Connection;
@@ -89,10 +89,10 @@ namespace BradeLix
                 }
                 if (!unit.UnitExists(bomParentInfo.UnitId))
                 {
-                    flag = false;
+                    isValid = false;
                 }
             }
-            return flag;
+            return isValid;
         }
 
         /// <summary>
@@ -100,13 +100,13 @@ namespace BradeLix
         /// </summary>
         public int GetBomParentId(string parentItemCode, string parentUnitId)
         {
-            int num = 0;
+            int bomParentId = 0;
             DataTable table = this.GetDataTable(new string[] { "bom_parent_id" }, "parent_code='" + EscapeLiteral(parentItemCode) + "' AND parent_unit_id='" + EscapeLiteral(parentUnitId) + "'");
             if (table.Rows.Count > 0)
             {
-                num = UTIL_Data.ToInt32(table.Rows[0]["bom_parent_id"]);
+                bomParentId = UTIL_Data.ToInt32(table.Rows[0]["bom_parent_id"]);
             }
-            return num;
+            return bomParentId;
         }
 
         /// <summary>
@@ -114,26 +114,26 @@ namespace BradeLix
         /// </summary>
         public int GetBomParentId(string parentItemCode)
         {
-            int num = 0;
+            int bomParentId = 0;
             base.ClearQueryParameters();
             DataTable table = this.GetDataTable(new string[] { "bom_parent_id" }, "parent_code='" + EscapeLiteral(parentItemCode) + "'");
             if (table.Rows.Count > 0)
             {
-                num = UTIL_Data.ToInt32(table.Rows[0]["bom_parent_id"]);
+                bomParentId = UTIL_Data.ToInt32(table.Rows[0]["bom_parent_id"]);
             }
-            return num;
+            return bomParentId;
         }
 
         public string GetBomParentUnitId(string parentItemCode)
         {
-            string str = string.Empty;
+            string parentUnitId = string.Empty;
             base.ClearQueryParameters();
             DataTable table = this.GetDataTable(new string[] { "parent_unit_id" }, "parent_code='" + EscapeLiteral(parentItemCode) + "'");
             if (table.Rows.Count > 0)
             {
-                str = table.Rows[0]["parent_unit_id"].ToString();
+                parentUnitId = table.Rows[0]["parent_unit_id"].ToString();
             }
-            return str;
+            return parentUnitId;
         }
 
         /// <summary>
@@ -158,39 +158,39 @@ namespace BradeLix
         /// </summary>
         public int GetRowCount(string parentItemCode)
         {
-            int num = 0;
+            int rowCount = 0;
             DataTable table = this.GetDataTable(new string[] { "COUNT(bom_parent_id) AS row_count" }, "parent_code='" + EscapeLiteral(parentItemCode) + "'");
             if (table.Rows.Count > 0)
             {
-                num = UTIL_Data.ToInt32(table.Rows[0]["row_count"]);
+                rowCount = UTIL_Data.ToInt32(table.Rows[0]["row_count"]);
             }
-            return num;
+            return rowCount;
         }
 
         public bool RowExists(string parentItemCode, string parentUnitId)
         {
-            bool flag = false;
+            bool rowExists = false;
             base.ClearQueryParameters();
             if (this.GetDataTable(new string[] { "bom_parent_id" }, "parent_code='" + EscapeLiteral(parentItemCode) + "' AND parent_unit_id='" + EscapeLiteral(parentUnitId) + "'").Rows.Count > 0)
             {
-                flag = true;
+                rowExists = true;
             }
-            return flag;
+            return rowExists;
         }
 
         public bool IsParentItem(string parentItemCode)
         {
-            bool flag = false;
+            bool isParentItem = false;
             base.ClearQueryParameters();
             // One row is enough to answer, and the limit is cleared afterwards so later queries on
             // this object are not cut to one row.
             base.SetLimit(1);
             if (this.GetDataTable(new string[] { "bom_parent_id" }, "parent_code='" + EscapeLiteral(parentItemCode) + "'").Rows.Count > 0)
             {
-                flag = true;
+                isParentItem = true;
             }
             base.ClearLimit();
-            return flag;
+            return isParentItem;
         }
 
         /// <summary>
