@@ -53,7 +53,7 @@ namespace BradeLix
         #region Public Static Methods
         public static int VersionStringToInteger(string versionString) {
             int result = 0;
-            string text = String.Empty;
+            string versionDigits = String.Empty;
             if (versionString != String.Empty) {
                 // This makes at least three numeric parts, so versions with and without a patch
                 // number compare alike.
@@ -62,21 +62,21 @@ namespace BradeLix
                 }
                 // The "-r" revision becomes the fourth part.
                 versionString = versionString.Replace("-r", ".");
-                char[] charArr = { '.' };
-                string[] strArr = versionString.Split(charArr);
-                for (int i = 0; i < strArr.Length; i++) {
-                    int num = Convert.ToInt32(strArr[i]);
-                    text += UTIL_Data.ZeroLeadingNumber(num, 2);
+                char[] separators = { '.' };
+                string[] versionParts = versionString.Split(separators);
+                for (int i = 0; i < versionParts.Length; i++) {
+                    int partNumber = Convert.ToInt32(versionParts[i]);
+                    versionDigits += UTIL_Data.ZeroLeadingNumber(partNumber, 2);
                 }
                 // A missing revision counts as 00.
-                if (strArr.Length < 4) {
-                    text += "00";
+                if (versionParts.Length < 4) {
+                    versionDigits += "00";
                 }
-                if (text != String.Empty)
-                    result = Convert.ToInt32(text);
+                if (versionDigits != String.Empty)
+                    result = Convert.ToInt32(versionDigits);
             }
-            if (text != String.Empty)
-                result = Convert.ToInt32(text);
+            if (versionDigits != String.Empty)
+                result = Convert.ToInt32(versionDigits);
             return result;
         }   // end function
         #endregion
