@@ -570,31 +570,31 @@ namespace BradeLix
                 {
                     transferQty = requiredQty;
                     conversionQty = 0;
-                    int i16 = 0;
+                    int unitIndex = 0;
                     // Stops at the unit just below the required one, and stops at the first
                     // failure so that later conversions do not run on a broken state.
-                    while (r && transferQty > 0 && i16 < currentUnitScaleOrder - 1)
+                    while (r && transferQty > 0 && unitIndex < currentUnitScaleOrder - 1)
                     {
                         decimal convertQty = 0;
-                        if (convData[i16].AdaptiveOnhand < transferQty)
+                        if (convData[unitIndex].AdaptiveOnhand < transferQty)
                         {
                             // This unit cannot cover the rest, so its whole on hand is converted
                             // and the remainder moves on to the next unit.
-                            convertQty = convData[i16].Onhand;
-                            transferQty -= convData[i16].AdaptiveOnhand;
+                            convertQty = convData[unitIndex].Onhand;
+                            transferQty -= convData[unitIndex].AdaptiveOnhand;
                         }
                         else
                         {
                             // The remaining required-unit quantity is turned back into this unit's
                             // count by dividing by its factor.
-                            convertQty = Math.Round(transferQty / convData[i16].Factor, APP_Config.QtyDecimal);
+                            convertQty = Math.Round(transferQty / convData[unitIndex].Factor, APP_Config.QtyDecimal);
                             transferQty = 0;
                         }
                         qItem.ClearTransactionInfo();
-                        if (!qItem.SetTransactionItemInfo(requiredItemCode, requiredOwnerId, requiredLotNo, convData[i16].UnitId))
+                        if (!qItem.SetTransactionItemInfo(requiredItemCode, requiredOwnerId, requiredLotNo, convData[unitIndex].UnitId))
                         {
                             r = false;
-                            AddAutoConvertMessage("ไม่สามารถเตรียมข้อมูลสำหรับการแปลงหน่วยจาก " + convData[i16].UnitId + " เป็น " + requiredUnitId + " ได้");
+                            AddAutoConvertMessage("ไม่สามารถเตรียมข้อมูลสำหรับการแปลงหน่วยจาก " + convData[unitIndex].UnitId + " เป็น " + requiredUnitId + " ได้");
                         }
                         if (r)
                         {
@@ -603,10 +603,10 @@ namespace BradeLix
                             if (!qItem.TrConvert(locationId, convertQty, requiredUnitId))
                             {
                                 r = false;
-                                AddAutoConvertMessage("ไม่สามารถทำการแปลงหน่วยจาก " + convData[i16].UnitId + " เป็น " + requiredUnitId + " ได้");
+                                AddAutoConvertMessage("ไม่สามารถทำการแปลงหน่วยจาก " + convData[unitIndex].UnitId + " เป็น " + requiredUnitId + " ได้");
                             }
                         }
-                        i16++;
+                        unitIndex++;
                     }
                 }
                 else
@@ -630,25 +630,25 @@ namespace BradeLix
                         transferQty = 0;
                         conversionQty = requiredQty;
                     }
-                    int ii17 = 0;
-                    while (r && transferQty > 0 && ii17 < currentUnitScaleOrder - 1)
+                    int unitIndex = 0;
+                    while (r && transferQty > 0 && unitIndex < currentUnitScaleOrder - 1)
                     {
                         decimal convertQty = 0;
-                        if (convData[ii17].AdaptiveOnhand < transferQty)
+                        if (convData[unitIndex].AdaptiveOnhand < transferQty)
                         {
-                            convertQty = convData[ii17].Onhand;
-                            transferQty -= convData[ii17].AdaptiveOnhand;
+                            convertQty = convData[unitIndex].Onhand;
+                            transferQty -= convData[unitIndex].AdaptiveOnhand;
                         }
                         else
                         {
-                            convertQty = Math.Round(transferQty / convData[ii17].Factor, APP_Config.QtyDecimal);
+                            convertQty = Math.Round(transferQty / convData[unitIndex].Factor, APP_Config.QtyDecimal);
                             transferQty = 0;
                         }
                         qItem.ClearTransactionInfo();
-                        if (!qItem.SetTransactionItemInfo(requiredItemCode, requiredOwnerId, requiredLotNo, convData[ii17].UnitId))
+                        if (!qItem.SetTransactionItemInfo(requiredItemCode, requiredOwnerId, requiredLotNo, convData[unitIndex].UnitId))
                         {
                             r = false;
-                            AddAutoConvertMessage("ไม่สามารถเตรียมข้อมูลสำหรับการแปลงหน่วยจาก " + convData[ii17].UnitId + " เป็น " + requiredUnitId + " ได้");
+                            AddAutoConvertMessage("ไม่สามารถเตรียมข้อมูลสำหรับการแปลงหน่วยจาก " + convData[unitIndex].UnitId + " เป็น " + requiredUnitId + " ได้");
                         }
                         if (r)
                         {
@@ -657,10 +657,10 @@ namespace BradeLix
                             if (!qItem.TrConvert(locationId, convertQty, requiredUnitId))
                             {
                                 r = false;
-                                AddAutoConvertMessage("ไม่สามารถทำการแปลงหน่วยจาก " + convData[ii17].UnitId + " เป็น " + requiredUnitId + " ได้");
+                                AddAutoConvertMessage("ไม่สามารถทำการแปลงหน่วยจาก " + convData[unitIndex].UnitId + " เป็น " + requiredUnitId + " ได้");
                             }
                         }
-                        ii17++;
+                        unitIndex++;
                     }
 
                     #endregion
@@ -682,22 +682,22 @@ namespace BradeLix
                             {
                                 // Runs from the largest unit down, so that each conversion finds
                                 // the stock the previous one produced.
-                                for (int i18 = fromLargerUnitConversionData.Length - 1; i18 >= 0; i18--)
+                                for (int conversionIndex = fromLargerUnitConversionData.Length - 1; conversionIndex >= 0; conversionIndex--)
                                 {
                                     qItem.ClearTransactionInfo();
-                                    if (!qItem.SetTransactionItemInfo(requiredItemCode, requiredOwnerId, requiredLotNo, fromLargerUnitConversionData[i18].FromUnitId))
+                                    if (!qItem.SetTransactionItemInfo(requiredItemCode, requiredOwnerId, requiredLotNo, fromLargerUnitConversionData[conversionIndex].FromUnitId))
                                     {
                                         r = false;
-                                        AddAutoConvertMessage("ไม่สามารถเตรียมข้อมูลสำหรับการแปลงหน่วยจาก " + fromLargerUnitConversionData[i18].FromUnitId + " เป็น " + fromLargerUnitConversionData[i18].ToUnitId + " ได้");
+                                        AddAutoConvertMessage("ไม่สามารถเตรียมข้อมูลสำหรับการแปลงหน่วยจาก " + fromLargerUnitConversionData[conversionIndex].FromUnitId + " เป็น " + fromLargerUnitConversionData[conversionIndex].ToUnitId + " ได้");
                                     }
                                     if (r)
                                     {
                                         qItem.SetTransactionDateTime(transactionDateTime);
                                         qItem.SetReferenceNumber(autoConvertReferenceNo);
-                                        if (!qItem.TrConvert(locationId, fromLargerUnitConversionData[i18].ConversionQty, fromLargerUnitConversionData[i18].ToUnitId))
+                                        if (!qItem.TrConvert(locationId, fromLargerUnitConversionData[conversionIndex].ConversionQty, fromLargerUnitConversionData[conversionIndex].ToUnitId))
                                         {
                                             r = false;
-                                            AddAutoConvertMessage("ไม่สามารถทำการแปลงหน่วยจาก " + fromLargerUnitConversionData[i18].FromUnitId + " เป็น " + fromLargerUnitConversionData[i18].ToUnitId + " ได้");
+                                            AddAutoConvertMessage("ไม่สามารถทำการแปลงหน่วยจาก " + fromLargerUnitConversionData[conversionIndex].FromUnitId + " เป็น " + fromLargerUnitConversionData[conversionIndex].ToUnitId + " ได้");
                                         }
                                     }
                                 }
