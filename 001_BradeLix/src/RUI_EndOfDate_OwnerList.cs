@@ -57,22 +57,22 @@ namespace BradeLix
             dgvHelper.RemoveAllColumns(ref dgvCheckList);
             dgvHelper.SetDefaultPropertiesType1(ref dgvCheckList);
 
-            DataGridViewCheckBoxColumn c1 = dgvHelper.CreateDgvCheckBoxColumn("selected", "", "");
-            c1.FillWeight = 30f;
-            c1.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            c1.CellTemplate = new DataGridViewCheckBoxCell();
+            DataGridViewCheckBoxColumn selectedColumn = dgvHelper.CreateDgvCheckBoxColumn("selected", "", "");
+            selectedColumn.FillWeight = 30f;
+            selectedColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            selectedColumn.CellTemplate = new DataGridViewCheckBoxCell();
 
-            DataGridViewTextBoxColumn c2 = dgvHelper.CreateDgvTextBoxColumn("id", "รหัสผู้ขาย", "");
-            c2.ReadOnly = true;
-            c2.FillWeight = 90f;
+            DataGridViewTextBoxColumn vendorIdColumn = dgvHelper.CreateDgvTextBoxColumn("id", "รหัสผู้ขาย", "");
+            vendorIdColumn.ReadOnly = true;
+            vendorIdColumn.FillWeight = 90f;
 
-            DataGridViewTextBoxColumn c3 = dgvHelper.CreateDgvTextBoxColumn("desc", "ชื่อผู้ขาย", "");
-            c3.ReadOnly = true;
-            c3.FillWeight = 180f;
+            DataGridViewTextBoxColumn vendorDescColumn = dgvHelper.CreateDgvTextBoxColumn("desc", "ชื่อผู้ขาย", "");
+            vendorDescColumn.ReadOnly = true;
+            vendorDescColumn.FillWeight = 180f;
 
-            dgvCheckList.Columns.Add(c1);
-            dgvCheckList.Columns.Add(c2);
-            dgvCheckList.Columns.Add(c3);
+            dgvCheckList.Columns.Add(selectedColumn);
+            dgvCheckList.Columns.Add(vendorIdColumn);
+            dgvCheckList.Columns.Add(vendorDescColumn);
         }
 
         private void reload_dgv_checklist_owners()
@@ -110,9 +110,9 @@ namespace BradeLix
             {
                 if (Convert.ToBoolean(dgvCheckList["selected", r].Value))
                 {
-                    int s = selectedItems.Length;
-                    Array.Resize(ref selectedItems, s + 1);
-                    selectedItems[s] = dgvCheckList["id", r].Value.ToString();
+                    int newItemIndex = selectedItems.Length;
+                    Array.Resize(ref selectedItems, newItemIndex + 1);
+                    selectedItems[newItemIndex] = dgvCheckList["id", r].Value.ToString();
                 }
             }
             return selectedItems;
