@@ -641,11 +641,11 @@ namespace BradeLix
         #region PRIVATE MEMEBERS
         private string get_filter_sql_where(bool isExact)
         {
-            string str = sqlWhereText;
+            string sqlWhere = sqlWhereText;
 
             if (filter)
             {
-                if (sqlWhereText != string.Empty) str += " AND (";
+                if (sqlWhereText != string.Empty) sqlWhere += " AND (";
 
                 string filterText = textBox.Text.ToUpper();
                 filterText = filterText.Replace("'", "''");
@@ -655,9 +655,9 @@ namespace BradeLix
                 {
                     for (int i = 0; i < conditionFields.Length; i++)
                     {
-                        str += "UPPER(" + conditionFields[i] + ") = E'" + filterText + "'";
+                        sqlWhere += "UPPER(" + conditionFields[i] + ") = E'" + filterText + "'";
 
-                        if (i + 1 < conditionFields.Length) str += " OR ";
+                        if (i + 1 < conditionFields.Length) sqlWhere += " OR ";
                     }
                 }
                 else
@@ -666,18 +666,18 @@ namespace BradeLix
                     {
                         if (searchFromFirstChar)
                         { 
-                            str += "UPPER(" + conditionFields[i] + ") LIKE E'" + filterText + "%'";
+                            sqlWhere += "UPPER(" + conditionFields[i] + ") LIKE E'" + filterText + "%'";
                         }
                         else
                         {
-                            str += "UPPER(" + conditionFields[i] + ") LIKE E'%" + filterText + "%'";
+                            sqlWhere += "UPPER(" + conditionFields[i] + ") LIKE E'%" + filterText + "%'";
                         }
-                        if (i + 1 < conditionFields.Length) str += " OR ";
+                        if (i + 1 < conditionFields.Length) sqlWhere += " OR ";
                     }
                 }
-                if (sqlWhereText != string.Empty) str += ")";
+                if (sqlWhereText != string.Empty) sqlWhere += ")";
             }
-            return str;
+            return sqlWhere;
         }
 
         private DataTable get_autocomplete_data_table()
@@ -702,7 +702,7 @@ namespace BradeLix
 
         private DataTable get_autocomplete_data_table(int limit, SortDirection sortDirection, bool isExact)
         {
-            DataTable _dataTable = new DataTable();
+            DataTable dataTable = new DataTable();
 
             if (textBox.Text != string.Empty || filter == false)
             {
@@ -715,20 +715,20 @@ namespace BradeLix
                 if (groupByFields.Length > 0)
                     newDTO.GroupByFields = groupByFields;
 
-                bool ad = sortDirection == BradeLix.SortDirection.Descending;
+                bool isDescending = sortDirection == BradeLix.SortDirection.Descending;
                 if (tableNames.Length > 1 && joinFields.Length > 1 && joinTypes.Length > 0)
                 {
-                    _dataTable = newDTO.GetJoinDataTable(get_join_tables(), joinFields, joinTypes, SelectFields, get_filter_sql_where(isExact), OrderFields, ad);
+                    dataTable = newDTO.GetJoinDataTable(get_join_tables(), joinFields, joinTypes, SelectFields, get_filter_sql_where(isExact), OrderFields, isDescending);
                 }
                 else
                 {
-                    _dataTable = newDTO.GetDataTable(SelectFields, get_filter_sql_where(isExact), OrderFields, ad);
+                    dataTable = newDTO.GetDataTable(SelectFields, get_filter_sql_where(isExact), OrderFields, isDescending);
                 }
                 
                 newDTO.dbClose();
             }
 
-            return _dataTable;
+            return dataTable;
         }
 
         protected void show_gridview()
@@ -761,10 +761,10 @@ namespace BradeLix
             DataTable dataTable = get_autocomplete_data_table(-1, this.sortDirection);
             if (firstRowText != string.Empty)
             {
-                DataRow _emptyRow;
-                _emptyRow = dataTable.NewRow();
-                _emptyRow[firstRowDisplayedColumnIndex] = firstRowText;
-                dataTable.Rows.InsertAt(_emptyRow, 0);
+                DataRow emptyRow;
+                emptyRow = dataTable.NewRow();
+                emptyRow[firstRowDisplayedColumnIndex] = firstRowText;
+                dataTable.Rows.InsertAt(emptyRow, 0);
             }
 
             if (dataTable.Rows.Count > 0)
