@@ -257,16 +257,7 @@ namespace BradeLix.Tests
         public void BillDiscount_IsSharedByTheRowsAfterTheirRowDiscounts()
         {
             var pos = OpenPos();
-            Field<CheckBox>(pos, "SAL_cbxAutoAddRow").Checked = false;
-            Type(pos, "SAL_atcItemCode", "SAL_atc_listItemCode", "A001");
-            Assert.Empty(Boxes(() =>
-            {
-                Call(pos, "SAL_atc_listItemCode_AutoCompleteSelected");
-                Field<TextBox>(pos, "SAL_tbxQty").Text = "4";
-                Field<TextBox>(pos, "SAL_tbxRowDiscountRate").Text = "50";
-                Click(pos, "SAL_tbxRowDiscountRate_Leave");
-                Click(pos, "SAL_btRecordRow_Click");
-            }));
+            Assert.Empty(AddRow(pos, "A001", "4", "50"));
             Assert.Empty(AddRow(pos, "A001", "2"));
             string invoiceNo = InvoiceNo(pos);
             Assert.Equal(20m, Amount("total_amount", invoiceNo));

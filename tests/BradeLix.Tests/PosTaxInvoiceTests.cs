@@ -73,16 +73,7 @@ namespace BradeLix.Tests
             string taxInvoiceNo = Field<TextBox>(pos, "TIV_mccTaxInvoiceNo").Text;
             Assert.Equal(taxInvoiceNo, TaxInvoice("tax_invoice_no", invoiceNo));
 
-            var before = Directory.Exists(db.PrintDir) ? Directory.GetFiles(db.PrintDir) : new string[0];
-            Assert.Empty(Answering<printPanel_TaxInvoice>(p =>
-            {
-                Field<CheckBox>(p, "cbxOriginal").Checked = true;
-                Field<NumericUpDown>(p, "nudOriginal").Value = 1;
-                Field<CheckBox>(p, "cbxCopy").Checked = false;
-                Click(p, "btPrint_Click");
-            }, () => Click(pos, "TIV_btPrint_Click")));
-
-            string printed = File.ReadAllText(Directory.GetFiles(db.PrintDir).Except(before).Single());
+            string printed = PrintOriginal(pos);
             Assert.Contains("CR_FORM_TaxInvoice_A4", printed);
             Assert.Contains(taxInvoiceNo, printed);
             Assert.Contains("Aspirin", printed);
@@ -104,23 +95,27 @@ namespace BradeLix.Tests
                 NewTaxInvoice(pos, invoiceNo);
                 Assert.Empty(Boxes(() => Click(pos, "TIV_btSave_Click")));
 
-                var before = Directory.Exists(db.PrintDir) ? Directory.GetFiles(db.PrintDir) : new string[0];
-                Assert.Empty(Answering<printPanel_TaxInvoice>(p =>
-                {
-                    Field<CheckBox>(p, "cbxOriginal").Checked = true;
-                    Field<NumericUpDown>(p, "nudOriginal").Value = 1;
-                    Field<CheckBox>(p, "cbxCopy").Checked = false;
-                    Click(p, "btPrint_Click");
-                }, () => Click(pos, "TIV_btPrint_Click")));
-
-                string printed = File.ReadAllText(Directory.GetFiles(db.PrintDir).Except(before).Single());
-                Assert.Contains("Formula fAddress: 'King''s Court", printed);
+                Assert.Contains("Formula fAddress: 'King''s Court", PrintOriginal(pos));
                 pos.Close();
             }
             finally
             {
                 PosDatabase.Execute("UPDATE sys_shop SET address=@a, province_id=@p WHERE shop_id=@s", new NpgsqlParameter("a", address), new NpgsqlParameter("p", province), new NpgsqlParameter("s", APP_Config.ShopId));
             }
+        }
+
+        // Prints one original of the tax invoice on screen; the text the print stand-in wrote.
+        string PrintOriginal(FormPOS pos)
+        {
+            var before = Directory.Exists(db.PrintDir) ? Directory.GetFiles(db.PrintDir) : new string[0];
+            Assert.Empty(Answering<printPanel_TaxInvoice>(p =>
+            {
+                Field<CheckBox>(p, "cbxOriginal").Checked = true;
+                Field<NumericUpDown>(p, "nudOriginal").Value = 1;
+                Field<CheckBox>(p, "cbxCopy").Checked = false;
+                Click(p, "btPrint_Click");
+            }, () => Click(pos, "TIV_btPrint_Click")));
+            return File.ReadAllText(Directory.GetFiles(db.PrintDir).Except(before).Single());
         }
 
         // Edit unlocks a saved tax invoice: a new date saved updates its row; delete, confirmed,

@@ -201,9 +201,10 @@ namespace BradeLix.Tests
         }
 
         /// <summary>
-        /// Picks an item by its code as the item code list does, sets the quantity and adds the row.
+        /// Picks an item by its code as the item code list does, sets the quantity (and the row
+        /// discount rate, when given) and adds the row.
         /// </summary>
-        internal static List<string> AddRow(FormPOS pos, string itemCode, string qty)
+        internal static List<string> AddRow(FormPOS pos, string itemCode, string qty, string rowDiscountRate = null)
         {
             Field<CheckBox>(pos, "SAL_cbxAutoAddRow").Checked = false;
             Type(pos, "SAL_atcItemCode", "SAL_atc_listItemCode", itemCode);
@@ -211,6 +212,11 @@ namespace BradeLix.Tests
             {
                 Call(pos, "SAL_atc_listItemCode_AutoCompleteSelected");
                 Field<TextBox>(pos, "SAL_tbxQty").Text = qty;
+                if (rowDiscountRate != null)
+                {
+                    Field<TextBox>(pos, "SAL_tbxRowDiscountRate").Text = rowDiscountRate;
+                    Click(pos, "SAL_tbxRowDiscountRate_Leave");
+                }
                 Click(pos, "SAL_btRecordRow_Click");
             });
         }
@@ -386,16 +392,7 @@ namespace BradeLix.Tests
         public void GoodsReturn_RestOfAPartlyReturnedRowTakesItsShareOfTheDiscount()
         {
             var pos = OpenPos();
-            Field<CheckBox>(pos, "SAL_cbxAutoAddRow").Checked = false;
-            Type(pos, "SAL_atcItemCode", "SAL_atc_listItemCode", "A001");
-            Assert.Empty(Boxes(() =>
-            {
-                Call(pos, "SAL_atc_listItemCode_AutoCompleteSelected");
-                Field<TextBox>(pos, "SAL_tbxQty").Text = "3";
-                Field<TextBox>(pos, "SAL_tbxRowDiscountRate").Text = "10";
-                Click(pos, "SAL_tbxRowDiscountRate_Leave");
-                Click(pos, "SAL_btRecordRow_Click");
-            }));
+            Assert.Empty(AddRow(pos, "A001", "3", "10"));
             string invoiceNo = Field<TextBox>(pos, "SAL_mccInvoiceNo").Text;
             Assert.Empty(PayCash(pos, "20"));
 

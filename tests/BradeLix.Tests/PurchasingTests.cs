@@ -145,9 +145,7 @@ INSERT INTO pur_order_detail (po_no, item_code, row_status, order_qty, order_uni
             Ui.Run(f =>
             {
                 ReceiveOrderLine(f);
-                Ui.Select(f, "tabPagePAY");
-                Ui.Pick(f, "PAY_mccVendorId", "V1", "PAY_mcc_listVendorId_AutoCompleteSelected");
-                Ui.SelectRow(f, "PAY_dgvReceiptList", 0);
+                SelectReceiptToPay(f);
                 Ui.Edit(f, "PAY_dgvPaymentList", "payAmount", 0, "100");
                 DataGridView receipts = Ui.Field<DataGridView>(f, "PAY_dgvReceiptList");
                 Assert.Equal(33.75m, UTIL_Data.ToDecimal(receipts.SelectedRows[0].Cells["pendingAmount"].Value));
@@ -269,9 +267,7 @@ INSERT INTO pur_order_detail (po_no, item_code, row_status, order_qty, order_uni
             Ui.Run(f =>
             {
                 ReceiveOrderLine(f);
-                Ui.Select(f, "tabPagePAY");
-                Ui.Pick(f, "PAY_mccVendorId", "V1", "PAY_mcc_listVendorId_AutoCompleteSelected");
-                Ui.SelectRow(f, "PAY_dgvReceiptList", 0);
+                SelectReceiptToPay(f);
                 DataGridView grid = Ui.Field<DataGridView>(f, "PAY_dgvPaymentList");
                 grid.Focus();
                 grid.CurrentCell = grid["payAmount", 0];
@@ -292,6 +288,13 @@ INSERT INTO pur_order_detail (po_no, item_code, row_status, order_qty, order_uni
             Ui.Click(f, "RCP_btSaveNew_Click");
             Assert.Equal("PO1", Ui.Call(f, "RCP_get_selected_pono"));
             Ui.CellClick(f, "RCP_dgvPODetail", "RCP_dgvPODetail_CellContentClick", "receipt", 0);
+        }
+
+        static void SelectReceiptToPay(FormSPM f)
+        {
+            Ui.Select(f, "tabPagePAY");
+            Ui.Pick(f, "PAY_mccVendorId", "V1", "PAY_mcc_listVendorId_AutoCompleteSelected");
+            Ui.SelectRow(f, "PAY_dgvReceiptList", 0);
         }
 
         static void StartReturnNote(FormSPM f)
