@@ -71,11 +71,11 @@ namespace BradeLix
                     // The stored path is kept encoded; it is decoded before the existence check
                     // and encoded again before saving.
                     backupDir = UTIL_Database.DirectoryStringDecode(GetSystemConfigString(sysConfigId_backupDirectory));
-                    var di = new DirectoryInfo(backupDir);
                     // Only an exception from the check triggers a reset, such as an illegal path.
                     // A well-formed folder that does not exist is left as stored.
                     try
                     {
+                        var di = new DirectoryInfo(backupDir);
                         if (!di.Exists)
                         {
                         }

@@ -96,5 +96,18 @@ namespace BradeLix.Tests
             Assert.Empty(Directory.GetFiles(folder));
             Assert.Equal("InvalidDirectory", StoredStatus());
         }
+
+        // A stored backup folder that is no path at all is set back to the default at start-up.
+        [Fact]
+        public void StartUpResetsAnEmptyBackupFolder()
+        {
+            var config = DataClassDatabase.Open<DTO_Sys_Config>();
+            config.SetSystemConfig(DTO_Sys_Config.sysConfigId_backupDirectory, "");
+            config.SystemConfigStartup();
+            string stored = config.GetSystemConfigString(DTO_Sys_Config.sysConfigId_backupDirectory);
+            config.dbClose();
+
+            Assert.Equal(UTIL_Database.DirectoryStringEncode(Directory.GetCurrentDirectory() + "\\backup"), stored);
+        }
     }
 }
