@@ -357,6 +357,7 @@ namespace BradeLix
                     successFlag = false;
                 }
 
+                if (successFlag) transaction.Commit(); else transaction.Rollback();
                 connection.Close();
             }
 
