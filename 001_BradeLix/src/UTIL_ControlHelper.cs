@@ -112,10 +112,10 @@ namespace BradeLix
 
         public static bool TextBoxCreditCardNumberValidate(ref TextBox textBox, ref string prevValueText)
         {
-            // Requires exactly 16 digits with optional hyphens after each group of four, so any
-            // partial entry fails and is rolled back.
+            // Allows up to 16 digits with optional hyphens after each group of four, so a partial
+            // entry passes while it is typed.
             return TextboxValidate(ref textBox, ref prevValueText
-                , "^[0-9]{4}-?[0-9]{4}-?[0-9]{4}-?[0-9]{4}$", "จำนวนที่ป้อนจะต้องเป็นตัวเลขหรือเครื่องหมาย - เท่านั้น!");
+                , "^([0-9]{4}-?){0,3}[0-9]{0,4}$", "จำนวนที่ป้อนจะต้องเป็นตัวเลขหรือเครื่องหมาย - เท่านั้น!");
         }
 
         public static void ComboBoxRemoveAllItems(ref ComboBox comboBox)
