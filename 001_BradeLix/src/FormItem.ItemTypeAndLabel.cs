@@ -530,9 +530,11 @@ namespace BradeLix
             {
                 if (productLabelFormat.FormatIdExists(oldFormatId))
                 {
+                    PBL_SwitchOn_cboProductLabelFormat_SelectedIndexChanged = false;
+                    PBL_set_formatId(oldFormatId);
+                    PBL_SwitchOn_cboProductLabelFormat_SelectedIndexChanged = true;
                     if (PBL_page_setting_test())
                     {
-                        PBL_set_formatId(oldFormatId);
                         PBL_printPreviewControl.InvalidatePreview();
                     }
                 }
@@ -551,9 +553,11 @@ namespace BradeLix
             {
                 if (productLabelFormat.FormatIdExists(oldFormatId))
                 {
+                    PBL_SwitchOn_cboProductLabelFormat_SelectedIndexChanged = false;
+                    PBL_set_formatId(oldFormatId);
+                    PBL_SwitchOn_cboProductLabelFormat_SelectedIndexChanged = true;
                     if (PBL_page_setting_test())
                     {
-                        PBL_set_formatId(oldFormatId);
                         PBL_printPreviewControl.InvalidatePreview();
                     }
                 }
