@@ -174,8 +174,8 @@ namespace BradeLix
         /// Full rebuild for one receipt number. It reads the bill discount settings, recomputes
         /// whichever of rate or amount is not the master value, spreads the discount over the
         /// lines, then writes the receipt totals. The order matters: each step reads the columns
-        /// written by the step before it. When isReceipt is false it also rewrites every row with
-        /// status 'P'.
+        /// written by the step before it. When isReceipt is false it also rewrites the receipt's
+        /// rows with status 'P'.
         /// </summary>
         public bool RebuildAllReceiptAmount(string receivedNumber, bool isReceipt)
         {
@@ -380,10 +380,11 @@ namespace BradeLix
                         decimal actualVatAmt = 0;
                         decimal netIncVat = 0;
 
-                        // The condition is only row_status='P', with no receipt number, so every
-                        // pending row in the table is selected. Each one gets no bill discount and
-                        // a recomputed net and VAT.
-                        DataTable dt5 = d2.GetDataTable(new string[4] { "po_detail_id", "actual_amount", "actual_discount_amount", "actual_vat_rate" }, "row_status='P'");
+                        // Only this receipt's pending rows (row_status 'P') are selected. Each one
+                        // gets no bill discount and a recomputed net and VAT.
+                        DataTable dt5 = UTIL_DbCommand.GetDataTable(Connection, Transaction,
+                            "SELECT po_detail_id, actual_amount, actual_discount_amount, actual_vat_rate FROM pur_order_detail WHERE receipt_no=@receipt_no AND row_status='P'",
+                            UTIL_DbCommand.Param("receipt_no", receivedNumber));
                         for (int i = 0; i < dt5.Rows.Count; i++)
                         {
                             int po_detail_id = UTIL_Data.ToInt32(dt5.Rows[i]["po_detail_id"]);

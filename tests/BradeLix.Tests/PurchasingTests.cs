@@ -242,6 +242,22 @@ INSERT INTO pur_order_detail (po_no, item_code, row_status, order_qty, order_uni
         }
 
         /// <summary>
+        /// Rebuilding one receipt for a return rewrites only its own pending lines: a pending line
+        /// of another receipt keeps its share of that receipt's bill discount.
+        /// </summary>
+        [Fact]
+        public void RebuildingAReceiptLeavesPendingLinesOfOtherReceipts()
+        {
+            Sql.Exec("INSERT INTO pur_receipt (receipt_no, vendor_id) VALUES ('RC1', 'V1'), ('RC2', 'V1');" +
+                "UPDATE pur_order_detail SET receipt_no='RC1', row_status='P', actual_bill_discount_amount=10");
+
+            var vo = new VO_PurReceive { Connection = Sql.Open() };
+            Assert.True(vo.RebuildAllReceiptAmount("RC2", false));
+
+            Assert.Equal(10m, Sql.Scalar("SELECT actual_bill_discount_amount FROM pur_order_detail WHERE receipt_no='RC1'"));
+        }
+
+        /// <summary>
         /// An order line's net amount typed while the discount is 100 percent by rate is worked
         /// back without dividing by zero: the amount is the net amount itself.
         /// </summary>
