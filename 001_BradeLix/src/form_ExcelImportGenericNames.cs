@@ -520,9 +520,9 @@ namespace BradeLix
               string destName = string.Empty;
               if (this.dgvDest["genName", destIndex] != null)
                 destName = this.dgvDest["genName", destIndex].Value.ToString();
-              // The update runs only if the names differ ignoring case. A matched row is counted
-              // as updated whether or not it was written.
-              if (destName.ToUpper() != sourceName.ToUpper())
+              // The update runs only if the names differ, letter case included. A matched row is
+              // counted as updated whether or not it was written.
+              if (destName != sourceName)
               {
                 dtoGenName.SetValue("generic_name", sourceName);
                 dtoGenName.SetValue("last_date", DateTime.Now);

@@ -290,5 +290,29 @@ namespace BradeLix.Tests
             Assert.Contains(boxes, b => b.StartsWith(APP_Config.CaptionWarning + "|ไม่พบไฟล์เวอร์คชีท ข้อมูลสินค้า ในไฟล์"));
             Assert.Equal(before, Rows(ItemsSnapshot));
         }
+
+        // A sheet name that differs from a stored generic name only in letter case is imported
+        // over it: the database then holds the sheet's spelling.
+        [Fact]
+        public void GenericNameDifferingOnlyInCaseTakesTheSheetSpelling()
+        {
+            Sql("INSERT INTO inv_gen_name (generic_name) VALUES ('Amoxicillin')");
+            string workbook = Path.Combine(folder, "names.xls");
+            Drive(screen =>
+            {
+                Click(screen, "EXI_btExportGenName");
+                Sql("UPDATE inv_gen_name SET generic_name='AMOXICILLIN' WHERE generic_name='Amoxicillin'");
+                screen.Controls.Find("EXI_tbxImportFile", true)[0].Text = workbook;
+                Invoke(screen, "EXI_test_import_file_exists");
+                Click(screen, "EXI_btImportGenName");
+            }, (caption, text) => DialogResult.Yes,
+                ("form_ExcelExportGenericNames", "btExport", f => { f.Controls.Find("tbxFileName", true)[0].Text = workbook; return true; }),
+                ("form_ExcelExportGenericNames", "btClose", null),
+                ("form_ExcelImportGenericNames", "pbxImport", null),
+                ("form_BackupProcess", "btClose", ProcessDone),
+                ("form_ExcelImportGenericNames", "btClose", null));
+
+            Assert.Equal("Amoxicillin", Rows("SELECT generic_name FROM inv_gen_name WHERE UPPER(generic_name)='AMOXICILLIN'"));
+        }
     }
 }
