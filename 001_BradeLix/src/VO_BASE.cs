@@ -194,7 +194,7 @@ namespace BradeLix {
                     // into the next UPDATE.
                     dto.ClearValues();
                     dto.SetValue(idFieldsName[i], changeToId);
-                    dto.Update(idFieldsName[i] + "='" + EscapeSql(changeFromId) + "'");
+                    if (dto.Update(idFieldsName[i] + "='" + EscapeSql(changeFromId) + "'") < 0) success = false;
                 }
             }
             catch {

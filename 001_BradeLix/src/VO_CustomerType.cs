@@ -152,21 +152,21 @@ namespace BradeLix {
                         frmp.Show();
                         frmp.Refresh();
                         //inv_item_unit_price                 
-                        ChangeId("inv_item_unit_price", new []{"customer_type"}, fromCustomerType, toCusomerType);
+                        if (!ChangeId("inv_item_unit_price", new []{"customer_type"}, fromCustomerType, toCusomerType)) success = false;
                         frmp.PerformStep();
                         frmp.RefreshProgressBar();
                         //inv_lot_unit_price
-                        ChangeId("inv_lot_unit_price", new[] { "customer_type" }, fromCustomerType , toCusomerType);
+                        if (!ChangeId("inv_lot_unit_price", new[] { "customer_type" }, fromCustomerType , toCusomerType)) success = false;
                         frmp.PerformStep();
                         frmp.RefreshProgressBar();
                         //sal_customer
-                        ChangeId("sal_customer", new[] { "customer_type" }, fromCustomerType, toCusomerType);
+                        if (!ChangeId("sal_customer", new[] { "customer_type" }, fromCustomerType, toCusomerType)) success = false;
                         frmp.PerformStep();
                         frmp.RefreshProgressBar();                      
                         //sal_customer_type
                         dtoCustomerType.SetValue("customer_type", toCusomerType);
                         // Renames the master row last, once references point to the new code.
-                        dtoCustomerType.Update("customer_type='"+EscapeSql(fromCustomerType)+"'");
+                        if (dtoCustomerType.Update("customer_type='"+EscapeSql(fromCustomerType)+"'") < 0) success = false;
                         frmp.PerformStep();
                         frmp.RefreshProgressBar();
                         // An exception skips these calls, so the progress form stays open.
