@@ -16,14 +16,17 @@ namespace BradeLix
 
         }
 
+        private static string escape_sql_value(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+
         private decimal get_lot_unit_data(string lotNo, string unitId, string fieldName)
         {
             decimal outcome = 0;
-            string[] fields = new string[] 
-            { 
-                fieldName
-            };
-            DataTable dt = this.GetDataTable(fields, "lot_no='" + lotNo + "' AND unit_id='" + unitId + "'");
+            DataTable dt = UTIL_DbCommand.GetDataTable(Connection, Transaction,
+                "SELECT " + fieldName + " FROM inv_lot_unit_data WHERE lot_no=@lot_no AND unit_id=@unit_id",
+                UTIL_DbCommand.Param("lot_no", lotNo), UTIL_DbCommand.Param("unit_id", unitId));
             if (dt.Rows.Count > 0)
             {
                 outcome = Convert.ToDecimal(dt.Rows[0][fieldName]);
@@ -35,8 +38,9 @@ namespace BradeLix
         {
             ClearQueryParameters();
             DataTable _dt;
-            string[] fields = new string[] { "lot_no", "unit_id" };
-            _dt = GetDataTable(fields, "lot_no='" + lotNo + "' AND unit_id='" + unitId + "'");
+            _dt = UTIL_DbCommand.GetDataTable(Connection, Transaction,
+                "SELECT lot_no, unit_id FROM inv_lot_unit_data WHERE lot_no=@lot_no AND unit_id=@unit_id",
+                UTIL_DbCommand.Param("lot_no", lotNo), UTIL_DbCommand.Param("unit_id", unitId));
             if (_dt.Rows.Count > 0)
             {
                 return true;
@@ -73,7 +77,7 @@ namespace BradeLix
             {
                 this.ClearValues();
                 this.SetValue("is_original_lot_row", isOriginalLotRow);
-                if (this.Update("lot_no='" + lotNo + "' AND unit_id='" + unitId + "'") > 0)
+                if (this.Update("lot_no='" + escape_sql_value(lotNo) + "' AND unit_id='" + escape_sql_value(unitId) + "'") > 0)
                 {
                     result = true;
                 }
@@ -91,15 +95,10 @@ namespace BradeLix
             ClearQueryParameters();
             DataTable _dt;
 
-            GroupByFields = new string[2] { "b.item_code", "a.unit_id" };
-
-            //*** Table 1
-            string[] JoinTable1 = new string[1] { "inv_lot" };
-            string[] JoinTable1ON = new string[2] { "a.lot_no", "b.lot_no" };
-            JoinType[] JoinType1 = new JoinType[] { JoinType.INNER };
-
-            string[] JoinResultFields = new string[] { "sum(a.lot_onhand) as item_unit_onhand" };
-            _dt = this.GetJoinDataTable(JoinTable1, JoinTable1ON, JoinType1, JoinResultFields, "b.item_code='" + itemCode + "' AND a.unit_id='" + unitId + "' AND a.lot_onhand<>0");
+            _dt = UTIL_DbCommand.GetDataTable(Connection, Transaction,
+                "SELECT sum(a.lot_onhand) as item_unit_onhand FROM inv_lot_unit_data AS a INNER JOIN inv_lot AS b ON a.lot_no = b.lot_no" +
+                " WHERE b.item_code=@item_code AND a.unit_id=@unit_id AND a.lot_onhand<>0 GROUP BY b.item_code, a.unit_id",
+                UTIL_DbCommand.Param("item_code", itemCode), UTIL_DbCommand.Param("unit_id", unitId));
             if (_dt.Rows.Count > 0)
             {
 
@@ -118,8 +117,9 @@ namespace BradeLix
         public decimal GetTotalLotAmount(string lotNo)
         {
             decimal _result = 0;
-            DataTable _dt = this.GetDataTable(new string[] { "(lot_onhand * lot_unit_cost) as row_amount" },
-                                              "lot_no='" + lotNo + "' AND lot_onhand<>0");
+            DataTable _dt = UTIL_DbCommand.GetDataTable(Connection, Transaction,
+                "SELECT (lot_onhand * lot_unit_cost) as row_amount FROM inv_lot_unit_data WHERE lot_no=@lot_no AND lot_onhand<>0",
+                UTIL_DbCommand.Param("lot_no", lotNo));
 
             if (_dt.Rows.Count > 0)
             {
@@ -140,14 +140,10 @@ namespace BradeLix
             ClearQueryParameters();
             DataTable _dt;
 
-            //*** Table 1
-            string[] JoinTable1 = new string[] { "inv_lot" };
-            string[] JoinTable1ON = new string[] { "a.lot_no", "b.lot_no" };
-            JoinType[] JoinType1 = new JoinType[] { JoinType.INNER };
-
-            _dt = this.GetJoinDataTable(JoinTable1, JoinTable1ON, JoinType1,
-                                        new string[] { "(a.lot_onhand * a.lot_unit_cost) as row_amount" },
-                                        "b.item_code='" + itemCode + "' AND a.lot_onhand<>0");
+            _dt = UTIL_DbCommand.GetDataTable(Connection, Transaction,
+                "SELECT (a.lot_onhand * a.lot_unit_cost) as row_amount FROM inv_lot_unit_data AS a INNER JOIN inv_lot AS b ON a.lot_no = b.lot_no" +
+                " WHERE b.item_code=@item_code AND a.lot_onhand<>0",
+                UTIL_DbCommand.Param("item_code", itemCode));
 
             if (_dt.Rows.Count > 0)
             {
@@ -184,18 +180,14 @@ namespace BradeLix
             }
 
             string itemCode = tableLot.GetItemCode(lotNo);
-            string[] fields = new string[]
-            { 
-                "lot_unit_cost", "unit_id" 
-            };
 
             string _sql = string.Empty;
             DataTable _dtLotUnitData = null;
             if (alwayRecalculate == false)
             {
                 //* try to get unit price in LotUnitData first *
-                _sql = "lot_no='" + lotNo + "' AND unit_id='" + unitId + "'";
-                _dtLotUnitData = this.GetDataTable(fields, _sql);
+                _sql = "SELECT lot_unit_cost, unit_id FROM inv_lot_unit_data WHERE lot_no=@lot_no AND unit_id=@unit_id";
+                _dtLotUnitData = UTIL_DbCommand.GetDataTable(Connection, Transaction, _sql, UTIL_DbCommand.Param("lot_no", lotNo), UTIL_DbCommand.Param("unit_id", unitId));
                 if (_dtLotUnitData.Rows.Count > 0)
                 {
                     //find unit_cost is ready
@@ -207,8 +199,8 @@ namespace BradeLix
             if (resultIsFound == false)
             {
                 //* try to get Original Lot Unit Price *
-                _sql = "lot_no='" + lotNo + "' AND is_original_lot_row";
-                _dtLotUnitData = this.GetDataTable(fields, _sql);
+                _sql = "SELECT lot_unit_cost, unit_id FROM inv_lot_unit_data WHERE lot_no=@lot_no AND is_original_lot_row";
+                _dtLotUnitData = UTIL_DbCommand.GetDataTable(Connection, Transaction, _sql, UTIL_DbCommand.Param("lot_no", lotNo));
                 if (_dtLotUnitData.Rows.Count > 0)
                 {
                     decimal lotUnitCost = UTIL_Data.ToDecimal(_dtLotUnitData.Rows[0]["lot_unit_cost"]);
@@ -228,9 +220,8 @@ namespace BradeLix
             if (resultIsFound == false)
             {
                 //* The Original Lot isn't found, back dated version to be used (The First Original Lot Unit Price) *
-                _sql = "lot_no='" + lotNo + "' AND lot_unit_cost > 0";
-                this.SetLimit(1);
-                _dtLotUnitData = this.GetDataTable(fields, _sql);
+                _sql = "SELECT lot_unit_cost, unit_id FROM inv_lot_unit_data WHERE lot_no=@lot_no AND lot_unit_cost > 0 LIMIT 1";
+                _dtLotUnitData = UTIL_DbCommand.GetDataTable(Connection, Transaction, _sql, UTIL_DbCommand.Param("lot_no", lotNo));
                 if (_dtLotUnitData.Rows.Count > 0)
                 {
                     decimal lotUnitCost = UTIL_Data.ToDecimal(_dtLotUnitData.Rows[0]["lot_unit_cost"]);
@@ -242,7 +233,6 @@ namespace BradeLix
                         resultIsFound = true;
                     }
                 }
-                this.ClearLimit();
             }
 
             return _result;
@@ -258,10 +248,10 @@ namespace BradeLix
             LotUnitData result = new LotUnitData();
 
             ClearQueryParameters();
-            string[] fields = new string[] { "unit_id", "lot_unit_cost" };
 
-            string sqlWhere = "lot_no='" + lotNo + "' AND is_original_lot_row";
-            DataTable dt = this.GetDataTable(fields, sqlWhere);
+            DataTable dt = UTIL_DbCommand.GetDataTable(Connection, Transaction,
+                "SELECT unit_id, lot_unit_cost FROM inv_lot_unit_data WHERE lot_no=@lot_no AND is_original_lot_row",
+                UTIL_DbCommand.Param("lot_no", lotNo));
             if (dt.Rows.Count > 0)
             {
                 result.UnitId = dt.Rows[0]["unit_id"].ToString();
@@ -297,17 +287,14 @@ namespace BradeLix
                         objUnitConversion.SetTransaction(this.Transaction);
                     }
 
-                    string[] fields;
-                    string sqlWhere;
                     DataTable dt;
 
                     if (unitId == string.Empty)
                     {
                         //rebuild for all units
-                        fields = new string[] { "unit_id" };
-                        sqlWhere = string.Empty;
-                        sqlWhere = "lot_no='" + lotNo + "' AND (NOT is_original_lot_row)";
-                        dt = this.GetDataTable(fields, sqlWhere);
+                        dt = UTIL_DbCommand.GetDataTable(Connection, Transaction,
+                            "SELECT unit_id FROM inv_lot_unit_data WHERE lot_no=@lot_no AND (NOT is_original_lot_row)",
+                            UTIL_DbCommand.Param("lot_no", lotNo));
                         if (dt.Rows.Count > 0)
                         {
                             for (int row = 0; row < dt.Rows.Count; row++)
@@ -317,7 +304,7 @@ namespace BradeLix
 
                                 this.ClearValues();
                                 this.SetValue("lot_unit_cost", lotUnitCost);
-                                this.Update("lot_no='" + lotNo + "' AND unit_id='" + dt.Rows[row]["unit_id"].ToString() + "'");
+                                this.Update("lot_no='" + escape_sql_value(lotNo) + "' AND unit_id='" + escape_sql_value(dt.Rows[row]["unit_id"].ToString()) + "'");
                             }
                         }
                     }
@@ -328,7 +315,7 @@ namespace BradeLix
                         decimal lotUnitCost = (conversionRateFactor != 0) ? System.Math.Round(originalLotUnitCost.LotUnitCost / conversionRateFactor, APP_Config.CurrencyDecimal) : 0;
                         this.ClearValues();
                         this.SetValue("lot_unit_cost", lotUnitCost);
-                        this.Update("lot_no='" + lotNo + "' AND unit_id='" + unitId + "'");
+                        this.Update("lot_no='" + escape_sql_value(lotNo) + "' AND unit_id='" + escape_sql_value(unitId) + "'");
                     }
                 }
             }
@@ -341,16 +328,10 @@ namespace BradeLix
 
         public void RebuildLotUnitCost_by_Item(string itemCode)
         {
-            string[] joinTables = new string[] { "inv_lot" };
-            string[] joinTablesOn = new string[] { "lot_no", "lot_no" };
-            JoinType[] joinType = new JoinType[] { JoinType.INNER };
-
-            string[] fields = new string[] { "a.lot_no" };
-            this.GroupByFields = new string[] { "a.lot_no" };
-
-            string sqlWhere = "b.item_code='" + itemCode + "'";
-
-            DataTable _dt = this.GetJoinDataTable(joinTables, joinTablesOn, joinType, fields, sqlWhere);
+            DataTable _dt = UTIL_DbCommand.GetDataTable(Connection, Transaction,
+                "SELECT a.lot_no FROM inv_lot_unit_data AS a INNER JOIN inv_lot AS b ON a.lot_no = b.lot_no" +
+                " WHERE b.item_code=@item_code GROUP BY a.lot_no",
+                UTIL_DbCommand.Param("item_code", itemCode));
             if (_dt.Rows.Count > 0)
             {
                 for (int row = 0; row < _dt.Rows.Count; row++)
@@ -369,7 +350,7 @@ namespace BradeLix
         /// <param name="unitId">Unit Id</param>
         public int Update(string lotNo, string unitId)
         {
-            return Update("lot_no='" + lotNo + "' AND unit_id='" + unitId + "'");
+            return Update("lot_no='" + escape_sql_value(lotNo) + "' AND unit_id='" + escape_sql_value(unitId) + "'");
         }
 
         /// <summary>
@@ -377,13 +358,11 @@ namespace BradeLix
         /// </summary>
         public bool LotDataExists(string lotNo)
         {
-            string[] fields;
             DataTable dt;
 
-            fields = new string[] { "unit_id" };
-            this.SetLimit(1);
-            dt = this.GetDataTable(fields, "lot_no='" + lotNo + "'");
-            this.ClearLimit();
+            dt = UTIL_DbCommand.GetDataTable(Connection, Transaction,
+                "SELECT unit_id FROM inv_lot_unit_data WHERE lot_no=@lot_no LIMIT 1",
+                UTIL_DbCommand.Param("lot_no", lotNo));
             if (dt.Rows.Count > 0)
             {
                 return true;
@@ -399,22 +378,20 @@ namespace BradeLix
         /// </summary>
         public bool LotOnhandExists(string lotNo)
         {
-            string[] fields = new string[] { "lot_onhand" };
-            string sqlWhere = "lot_no='" + lotNo + "' AND lot_onhand<>0";
-            DataTable dt = GetDataTable(fields, sqlWhere);
+            DataTable dt = UTIL_DbCommand.GetDataTable(Connection, Transaction,
+                "SELECT lot_onhand FROM inv_lot_unit_data WHERE lot_no=@lot_no AND lot_onhand<>0",
+                UTIL_DbCommand.Param("lot_no", lotNo));
             if (dt.Rows.Count > 0) return true;
             else return false;
         }
 
         public bool LotUnitDataExists(string lotNo, string unitId)
         {
-            string[] fields;
             DataTable dt;
 
-            fields = new string[] { "lot_no" };
-            this.SetLimit(1);
-            dt = this.GetDataTable(fields, "lot_no='" + lotNo + "' AND unit_id='" + unitId + "'");
-            this.ClearLimit();
+            dt = UTIL_DbCommand.GetDataTable(Connection, Transaction,
+                "SELECT lot_no FROM inv_lot_unit_data WHERE lot_no=@lot_no AND unit_id=@unit_id LIMIT 1",
+                UTIL_DbCommand.Param("lot_no", lotNo), UTIL_DbCommand.Param("unit_id", unitId));
             if (dt.Rows.Count > 0)
             {
                 return true;
@@ -434,23 +411,12 @@ namespace BradeLix
             string result = string.Empty;
             this.ClearQueryParameters();
 
-            //*** Table Joins ***
-            string[] joinTables, joinTablesOn;
-            JoinType[] joinType;
-            string[] fields;
-            string sqlWhere;
-            string[] orderBy;
             DataTable dt;
 
-            joinTables = new string[] { "inv_unit" };
-            joinTablesOn = new string[] { "unit_id", "unit_id" };
-
-            joinType = new JoinType[] { JoinType.INNER };
-            fields = new string[] { "a.lot_onhand", "b.unit_desc_local AS unit_desc" };
-
-            sqlWhere = "a.lot_no='" + lotNo + "' AND a.lot_onhand<>0";
-            orderBy = new string[] { "b.scale" };
-            dt = this.GetJoinDataTable(joinTables, joinTablesOn, joinType, fields, sqlWhere, orderBy, true);
+            dt = UTIL_DbCommand.GetDataTable(Connection, Transaction,
+                "SELECT a.lot_onhand, b.unit_desc_local AS unit_desc FROM inv_lot_unit_data AS a INNER JOIN inv_unit AS b ON a.unit_id = b.unit_id" +
+                " WHERE a.lot_no=@lot_no AND a.lot_onhand<>0 ORDER BY b.scale DESC",
+                UTIL_DbCommand.Param("lot_no", lotNo));
             if (dt.Rows.Count > 0)
             {
                 for (int row = 0; row < dt.Rows.Count; row++)
