@@ -814,15 +814,14 @@ namespace BradeLix
 				bool isVatIncludePrice = dTO_Sal_Invoice.IsPriceIncVat(invoiceNo);
 
 				DiscountMode rowDiscountMode = dTO_Sal_InvoiceDetail.GetRowDiscountMode(invoiceDetailId);
-				// Follows the mode as the code has it: ByAmount recomputes the amount from the
-				// stored rate, and ByRate recomputes the rate from the stored amount, against the
-				// new gross.
-				if (rowDiscountMode == DiscountMode.ByAmount)
+				// As AddSaleDetailItem does: ByRate recomputes the amount from the stored rate, and
+				// ByAmount recomputes the rate from the stored amount, against the new gross.
+				if (rowDiscountMode == DiscountMode.ByRate)
 				{
 					decimal newDiscAmount = Math.Round((dTO_Sal_InvoiceDetail.GetRowDiscountRate(invoiceDetailId) * dTO_Sal_InvoiceDetail.GetGrossAmount(invoiceDetailId)) / 100, APP_Config.CurrencyDecimal);
 					if (!dTO_Sal_InvoiceDetail.SetRowDiscountAmount(invoiceDetailId, newDiscAmount)) result = false;
 				}
-				else if (rowDiscountMode == DiscountMode.ByRate)
+				else if (rowDiscountMode == DiscountMode.ByAmount)
 				{
 					decimal newDiscRate = Math.Round((dTO_Sal_InvoiceDetail.GetRowDiscountAmount(invoiceDetailId) * 100) / dTO_Sal_InvoiceDetail.GetGrossAmount(invoiceDetailId), APP_Config.DiscountRateDecimal);
 					if (!dTO_Sal_InvoiceDetail.SetRowDiscountRate(invoiceDetailId, newDiscRate)) result = false;
@@ -1078,8 +1077,8 @@ namespace BradeLix
 		}
 
 		/// <summary>
-		/// Runs in its own connection and transaction, while the helpers it calls use this
-		/// instance's Connection. Only the two DTOs here are rolled back on failure.
+		/// Runs in its own connection and transaction, which the helpers it calls share through
+		/// a second VO_Sale, so all of it is rolled back on failure.
 		/// </summary>
 		public bool ChangeRow_GrossAmount(int invoiceDetailId, decimal grossAmount)
 		{
@@ -1098,6 +1097,9 @@ namespace BradeLix
 				DTO_Sal_InvoiceDetail dTO_Det = new DTO_Sal_InvoiceDetail();
 				dTO_Det.SetConnection(dcon, dtran);
 
+				VO_Sale vO_Tran = new VO_Sale();
+				vO_Tran.SetConnection(dcon, dtran);
+
 				// qty
 				decimal qty = dTO_Det.GetQty(invoiceDetailId);
 
@@ -1105,12 +1107,12 @@ namespace BradeLix
 				decimal grossUnitPrice = Math.Round(grossAmount / qty, APP_Config.CurrencyDecimal);
 				if (!dTO_Det.SetGrossAmount(invoiceDetailId, grossAmount)) result = false;
 				if (!dTO_Det.SetGrossUnitPrice(invoiceDetailId, grossUnitPrice)) result = false;
-				if (!ReGen_RowDiscountInfo(invoiceDetailId)) result = false;
+				if (!vO_Tran.ReGen_RowDiscountInfo(invoiceDetailId)) result = false;
 
 				string invoiceNo = dTO_Det.GetInvoiceNo(invoiceDetailId);
-				if (!Step1_RebuildInvoiceAmount(invoiceNo)) result = false;
-				if (!Step2_RebuildAllNetCurrencyOfInvoiceDetailAfterInvoiceDiscount(invoiceNo)) result = false;
-				if (!Step3_RebuildInvoiceAmount(invoiceNo)) result = false;
+				if (!vO_Tran.Step1_RebuildInvoiceAmount(invoiceNo)) result = false;
+				if (!vO_Tran.Step2_RebuildAllNetCurrencyOfInvoiceDetailAfterInvoiceDiscount(invoiceNo)) result = false;
+				if (!vO_Tran.Step3_RebuildInvoiceAmount(invoiceNo)) result = false;
 
 				// Commit Transaction
 				if (result) { dtran.Commit(); } else { dtran.Rollback(); }
@@ -1639,9 +1641,14 @@ namespace BradeLix
 					{
 						// adding and supporting multiple lot/item , create datarow
 						Array.Resize<int>(ref addInvoiceDetailIds, 0);
+						decimal restRowDiscountAmount = rowDiscountAmount;
 						for (int i = 0; i < saleLotNumbers.Length; i++)
 						{
-							int tmpInvoiceId = AddSaleDetailItem(invoiceNo, customerType, saleDetailInputMode, seqNo, autoAddRow, itemCode, saleLotNumbers[i], saleLocIds[i], saleQtys[i], curUnitId, priceSource, saleAmounts[i], rowDiscountMode, rowDiscountRate, rowDiscountAmount);
+							// A fixed row discount is shared among the rows by quantity, the last
+							// row taking what is left, so the rows add up to the amount entered.
+							decimal sliceRowDiscountAmount = (rowDiscountMode == DiscountMode.ByRate) ? rowDiscountAmount : (i == saleLotNumbers.Length - 1) ? restRowDiscountAmount : Math.Round((rowDiscountAmount * saleQtys[i]) / saleQty, APP_Config.CurrencyDecimal);
+							restRowDiscountAmount -= sliceRowDiscountAmount;
+							int tmpInvoiceId = AddSaleDetailItem(invoiceNo, customerType, saleDetailInputMode, seqNo, autoAddRow, itemCode, saleLotNumbers[i], saleLocIds[i], saleQtys[i], curUnitId, priceSource, saleAmounts[i], rowDiscountMode, rowDiscountRate, sliceRowDiscountAmount);
 							if (tmpInvoiceId > 0)
 							{
 								int jdx = addInvoiceDetailIds.Length;

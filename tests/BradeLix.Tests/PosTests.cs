@@ -456,6 +456,38 @@ namespace BradeLix.Tests
             pos.Close();
         }
 
+        // A fixed row discount of 2 on 2 tablets at 5, sold from two lots of 1 tablet each: the two
+        // rows share the 2 off, so the bill is 8.
+        [Fact]
+        public void RowDiscountAmount_IsSharedByTheLotsTheRowIsSoldFrom()
+        {
+            PosDatabase.Execute(
+                "INSERT INTO inv_item (item_code, trade_name, pur_unit_id, sal_unit_id, default_loc_id) VALUES ('B001', 'Bufferin', 'TAB', 'TAB', 'L1');" +
+                "INSERT INTO inv_item_unit_data (item_code, unit_id, item_onhand, item_unit_cost) VALUES ('B001', 'TAB', 2, 2.5);" +
+                "INSERT INTO inv_item_unit_price (item_code, unit_id, customer_type, item_unit_price) VALUES ('B001', 'TAB', '01', 5);" +
+                "INSERT INTO inv_lot (lot_no, item_code, owner_id, lot_receive_date) VALUES ('LB1', 'B001', @owner, '2024-03-01'), ('LB2', 'B001', @owner, '2024-03-02');" +
+                "INSERT INTO inv_lot_unit_data (lot_no, unit_id, lot_onhand, lot_unit_cost) VALUES ('LB1', 'TAB', 1, 2.5), ('LB2', 'TAB', 1, 2.5);" +
+                "INSERT INTO inv_loc_onhand (item_code, owner_id, loc_id, lot_no, unit_id, loc_onhand) VALUES ('B001', @owner, 'L1', 'LB1', 'TAB', 1), ('B001', @owner, 'L1', 'LB2', 'TAB', 1);",
+                new NpgsqlParameter("owner", APP_Config.ShopOwnerCode));
+            var pos = OpenPos();
+            Field<CheckBox>(pos, "SAL_cbxAutoAddRow").Checked = false;
+            Type(pos, "SAL_atcItemCode", "SAL_atc_listItemCode", "B001");
+            var boxes = Boxes(() =>
+            {
+                Call(pos, "SAL_atc_listItemCode_AutoCompleteSelected");
+                Field<TextBox>(pos, "SAL_tbxQty").Text = "2";
+                Field<TextBox>(pos, "SAL_tbxRowDiscountAmount").Text = "2";
+                Click(pos, "SAL_tbxRowDiscountAmount_Leave");
+                Click(pos, "SAL_btRecordRow_Click");
+            });
+
+            Assert.Empty(boxes);
+            string invoiceNo = Field<TextBox>(pos, "SAL_mccInvoiceNo").Text;
+            Assert.Equal(2L, Convert.ToInt64(PosDatabase.Scalar("SELECT count(*) FROM sal_invoice_detail WHERE invoice_no=@n", new NpgsqlParameter("n", invoiceNo))));
+            Assert.Equal(8m, Convert.ToDecimal(Invoice("net_amount_inc_vat", invoiceNo)));
+            pos.Close();
+        }
+
         // A scanned barcode picks the item and the unit it stands for.
         [Fact]
         public void ScannedBarcode_AddsItsItemToTheBill()
