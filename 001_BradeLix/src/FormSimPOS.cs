@@ -360,6 +360,7 @@ namespace BradeLix
                 if (successFlag) transaction.Commit(); else transaction.Rollback();
                 connection.Close();
             }
+            cus.dbClose();
 
             // The item box is cleared on every path, whether or not the customer check passed, so
             // the next scan starts from empty text.
